@@ -1,0 +1,15 @@
+using System.Windows.Forms;
+
+public sealed partial class MainForm
+{
+    public MainForm()
+    {
+        if (AppInfo.em)
+        {
+            this.FetchRemoteConfig();
+        }
+
+        this.InitializeComponent();
+        this.Text = AppInfo.aev() + " - " + AppInfo.ei;
+    }
+}
