@@ -2,6 +2,8 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using VisualStyleElement = System.Windows.Forms.VisualStyles.VisualStyleElement;
+using Telerik.WinControls.TextPrimitiveUtils;
 using Telerik.WinControls.Paint;
 
 namespace Telerik.WinControls
@@ -115,11 +117,61 @@ namespace Telerik.WinControls.UI
         public float GradientAngle { get; set; }
         public float GradientPercentage { get; set; }
         public float GradientPercentage2 { get; set; }
-        public int BorderThickness { get; set; }
+        public Padding BorderThickness { get; set; }
         public GradientStyles BorderGradientStyle { get; set; }
         public ContentAlignment ImageAlignment { get; set; }
         public TextImageRelation TextImageRelation { get; set; }
         public bool TextWrap { get; set; }
+        public ContentAlignment Alignment { get; set; }
+        public bool DisableHTMLRendering { get; set; }
+        public bool UseHTMLRendering { get; set; }
+
+        internal ITextBlock textBlock;
+        internal ITextPrimitive textPrimitiveImpl = new TextPrimitiveImpl();
+
+        protected bool AllowHTMLRendering()
+        {
+            return this.UseHTMLRendering && !this.DisableHTMLRendering;
+        }
+
+        protected TextParams CreateTextParams()
+        {
+            TextParams textParams = new TextParams();
+            textParams.text = this.Text;
+            textParams.font = this.Font;
+            textParams.foreColor = this.ForeColor;
+            textParams.alignment = this.TextAlignment;
+            textParams.paintingRectangle = new RectangleF(PointF.Empty, this.Size);
+            textParams.textBlock = this.AllowHTMLRendering() ? this.textBlock : null;
+            return textParams;
+        }
+
+        protected RectangleF GetPaintRectangle(float left, float angle, SizeF scale)
+        {
+            return new RectangleF(left, left, this.Size.Width - 2 * left, this.Size.Height - 2 * left);
+        }
+
+        protected virtual void InitializeSystemSkinPaint()
+        {
+        }
+
+        protected virtual void UnitializeSystemSkinPaint()
+        {
+        }
+
+        public virtual VisualStyleElement GetXPVisualStyle()
+        {
+            return null;
+        }
+
+        public virtual VisualStyleElement GetVistaVisualStyle()
+        {
+            return null;
+        }
+
+        protected virtual void PaintElementSkin(IGraphics graphics)
+        {
+        }
 
         protected override void PaintElement(IGraphics graphics, float angle, SizeF scale)
         {

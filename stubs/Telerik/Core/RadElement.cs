@@ -347,7 +347,7 @@ namespace Telerik.WinControls
 
         #region Layout
 
-        public SizeF DesiredSize { get; private set; }
+        public SizeF DesiredSize { get; protected set; }
 
         public void Measure(SizeF availableSize)
         {
@@ -572,7 +572,7 @@ namespace Telerik.WinControls
         public float DX;
         public float DY;
 
-        public void Translate(float offsetX, float offsetY)
+        public void Translate(float offsetX, float offsetY, System.Drawing.Drawing2D.MatrixOrder order)
         {
             this.DX += offsetX;
             this.DY += offsetY;
