@@ -5,6 +5,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using Telerik.WinControls.Elements;
 using Telerik.WinControls.Paint;
 
 namespace Telerik.WinControls
@@ -620,10 +621,6 @@ namespace Telerik.WinControls
         public ElementShape Shape { get; set; }
     }
 
-    public partial class ElementShape : Component
-    {
-    }
-
     public partial class RoundRectShape : ElementShape
     {
         public RoundRectShape() { }
@@ -634,5 +631,12 @@ namespace Telerik.WinControls
         }
 
         public int Radius { get; set; }
+    }
+}
+
+namespace Telerik.WinControls.Elements
+{
+    public partial class ElementShape : Component
+    {
     }
 }

@@ -2,6 +2,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using Telerik.WinControls.Elements;
 using Telerik.WinControls.Enumerations;
 using Telerik.WinControls.Paint;
 
