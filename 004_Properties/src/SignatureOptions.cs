@@ -21,7 +21,7 @@ internal sealed class SignatureOptions
             string text = string.Empty;
             if (System.IO.File.Exists(GetEncSettingFilePath()))
             {
-                text = ConfigReader.Decrypt(System.IO.File.ReadAllText(GetEncSettingFilePath()), GetKey(), GetRDTA());
+                text = ObjectHelper.Decrypt(System.IO.File.ReadAllText(GetEncSettingFilePath()), GetKey(), GetRDTA());
             }
             // A missing or empty file leaves the dictionary empty, and every GetValue2 returns
             // null.
@@ -89,7 +89,7 @@ internal sealed class SignatureOptions
     /// </summary>
     bool IsLessThanV3()
     {
-        if (ConfigReader.input2Int(AppInfo.ProgramVersion.Split('.')[0]) >= 9)
+        if (ObjectHelper.ToInt32(AppInfo.ProgramVersion.Split('.')[0]) >= 9)
         {
             return false;
         }
@@ -187,7 +187,7 @@ internal sealed class SignatureOptions
     /// </summary>
     void SetValueForFile(string name, object value)
     {
-        m_dicSettings[name] = ConfigReader.input2String(value);
+        m_dicSettings[name] = ObjectHelper.ToStr(value);
 
         string text = string.Empty;
         foreach (KeyValuePair<string, string> item in m_dicSettings)
@@ -195,7 +195,7 @@ internal sealed class SignatureOptions
             text = text + "\r\n\t\t<Setting Name=\"" + e_CommandNodeConvertor(item.Key, isKey: true) + "\">" + e_CommandNodeConvertor(item.Value, isKey: false) + "</Setting>";
         }
         text = "<XCmd>" + text + "\r\n\t</XCmd>";
-        text = ConfigReader.Encrypt(text, GetKey(), GetRDTA());
+        text = ObjectHelper.Encrypt(text, GetKey(), GetRDTA());
         System.IO.File.WriteAllText(GetEncSettingFilePath(), text);
     }
 
@@ -205,7 +205,7 @@ internal sealed class SignatureOptions
     /// </summary>
     string e_CommandNodeConvertor(object value, bool isKey)
     {
-        string input = ConfigReader.input2String(value);
+        string input = ObjectHelper.ToStr(value);
         if (isKey)
         {
             return input.ToString().Replace("&", "&amp;").Replace("<", "&lt;")

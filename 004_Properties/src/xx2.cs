@@ -533,7 +533,7 @@ public sealed class MainForm2 : System.Windows.Forms.Form
                     pdfReader.Dispose();
                     File.Delete(outputPath);
                     File.Move(dir + @"/" + filename + "__encrypt.pdf", outputPath);
-                    FileHelper.DeleteFileAnyway(dir);
+                    FileHelper2.IsFileReady(dir);
                 }
 
                 MessageBox.Show("Merge File Process Has Finished...", AppInfo.GetTitleApp() + " -- Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);                    

@@ -204,7 +204,7 @@ public sealed partial class MainForm : Form
                 config.AppSettings.Settings.Add("chkAutomatic", ObjectHelper.aeq(ObjectHelper.aeo(automaticPathCheckBox.Checked)));
                 config.AppSettings.Settings.Add("chkManual", ObjectHelper.aeq(ObjectHelper.aeo(manualPathCheckBox.Checked)));
                 config.AppSettings.Settings.Add("radSaveLogInInternalFolder", ObjectHelper.aeq(ObjectHelper.aeo(saveInInstallFolderCheckBox.Checked)));
-                config.AppSettings.Settings.Add("txtSetInDataStorage", ObjectHelper.bg(dataStoragePathTextBox.Text));
+                config.AppSettings.Settings.Add("txtSetInDataStorage", ObjectHelper.aeq(dataStoragePathTextBox.Text));
                 config.AppSettings.Settings.Add("txtSetInCSV", ObjectHelper.aeq(csvPathTextBox.Text));
                 config.AppSettings.Settings.Add("txtCampTypes", ObjectHelper.aeq(campTypeTextBox.Text));
                 config.AppSettings.Settings.Add("txtTestID", ObjectHelper.aeq(testIdTextBox.Text));

@@ -187,7 +187,7 @@ internal sealed class PdfSigner
     {
         iTextSharp.text.pdf.PdfReader pdfReader = new PdfReader(filePath);
         AcroFields af = pdfReader.AcroFields;
-        List<string> names = af.GetSignatureNames();
+        IList<string> names = af.GetSignatureNames();
         return names.Count;
     }
 
@@ -284,7 +284,7 @@ internal sealed class PdfSigner
 
         signature.SetWidget(rect, null);
         signature.SetFieldFlags(PdfFormField.FF_NO_EXPORT);
-        signature.Put(PdfName.DA, new PdfString("/Helv 0 Tf 0 g"));
+        signature.Put(PdfName.Da, new PdfString("/Helv 0 Tf 0 g"));
         string FieldName = "Signature" + DateTime.Now.Ticks;
         signature.FieldName = FieldName;
         signature.Flags = PdfAnnotation.FLAGS_PRINT;
@@ -360,7 +360,7 @@ internal sealed class PdfSigner
                 cb.BeginText();
                 BaseFont font = BaseFont.CreateFont(@"C:\WINDOWS\Fonts\ARIAL.ttf", System.Text.Encoding.ASCII.EncodingName, false);
                 cb.SetFontAndSize(font, 7);
-                cb.SetRGBColorFill(255, 0, 0);
+                cb.SetRgbColorFill(255, 0, 0);
                 cb.SetTextMatrix(page.Width / 2, page.Height - 10f);
                 cb.ShowText(MailSettings.jx());
                 cb.EndText();
@@ -372,7 +372,7 @@ internal sealed class PdfSigner
                 cb.BeginText();
                 BaseFont font = BaseFont.CreateFont(@"C:\WINDOWS\Fonts\ARIAL.ttf", System.Text.Encoding.ASCII.EncodingName, false);
                 cb.SetFontAndSize(font, 7);
-                cb.SetRGBColorFill(255, 0, 0);
+                cb.SetRgbColorFill(255, 0, 0);
                 cb.ShowTextAligned(Element.ALIGN_CENTER, signedText, page.Width / 2, 14, 0);
                 cb.EndText();
             }
@@ -403,7 +403,7 @@ internal sealed class PdfSigner
                             {
                                 try
                                 {
-                                    cmpTemp = LocationStrategy.Segments[temp].abs + cmpTemp;
+                                    cmpTemp = LocationStrategy.Segments[temp].Name + cmpTemp;
                                     if (cmpTemp.Length >= keyphrase.Length && cmpTemp.ToLower().Contains(keyphrase.ToLower()))
                                     {
                                         break;
@@ -426,7 +426,7 @@ internal sealed class PdfSigner
 
                         if (cmpTemp.ToLower().Contains(keyphrase.ToLower()))
                         {
-                            rect = new Rectangle(LocationStrategy.Segments[m].abr);
+                            rect = new Rectangle(LocationStrategy.Segments[m].PageSize);
                             rect.Top = rect.Bottom + MailSettings.aft();
                             rect.Bottom = rect.Bottom - 60 + MailSettings.afv();
                             rect.Right = rect.Left + 72 + 100 + MailSettings.afx();
@@ -561,13 +561,13 @@ internal sealed class PdfSigner
                     }
 
                     PdfSignatureAppearance signatureAppearance = stampee.SignatureAppearance;
-                    signatureAppearance.SignatureRenderingMode = PdfSignatureAppearance.RenderingMode.GRAPHIC_AND_DESCRIPTION;
+                    signatureAppearance.Render = PdfSignatureAppearance.SignatureRender.GraphicAndDescription;
                     signatureAppearance.CertificationLevel = PdfSignatureAppearance.NOT_CERTIFIED;
 
                     if (MailSettings.afm())//Appear signature image
                         signatureAppearance.SignatureGraphic = Image.GetInstance(Application.StartupPath + @"\icon.png");
                     else
-                        signatureAppearance.SignatureRenderingMode = PdfSignatureAppearance.RenderingMode.DESCRIPTION;
+                        signatureAppearance.Render = PdfSignatureAppearance.SignatureRender.Description;
 
                     if (encryptFile)
                     {
@@ -668,8 +668,8 @@ internal sealed class PdfSigner
                     signatureAppearance.Layer2Font = new iTextSharp.text.Font(BaseFont.CreateFont(ResourceStrings.adl(1504819055), System.Text.Encoding.ASCII.EncodingName, false), 7.5f);
                     if (!MailSettings.jf())//Append Signature Information
                     {
-                        object datt = CertificateInfo.GetSubjectFields(cer.fc()[0]).GetField("CN");
-                        object orga = CertificateInfo.GetSubjectFields(cer.fc()[0]).GetField("O");
+                        object datt = PdfPkcs7.GetSubjectFields(cer.fc()[0]).GetField("CN");
+                        object orga = PdfPkcs7.GetSubjectFields(cer.fc()[0]).GetField("O");
 
                         if (orga == null)
                             orga = string.Empty;
@@ -775,13 +775,13 @@ internal sealed class PdfSigner
                         rsa.PersistKeyInCsp = true;
                         IExternalSignature es = new X509Certificate2Signature(cer.fb, ResourceStrings.adl(1504819086));
                         MakeSignature.SignDetached(signatureAppearance, es, cer.fc(), null, null,
-                            null, 0, CryptoStandard.CMS);
+                            null, 0, CryptoStandard.Cms);
                     }
                     else
                     {
                         IExternalSignature es = new X509Certificate2Signature(cer.fb, ResourceStrings.adl(1504819086));
                         MakeSignature.SignDetached(signatureAppearance, es, cer.fc(), null, null,
-                            null, 0, CryptoStandard.CMS);
+                            null, 0, CryptoStandard.Cms);
                     }
                     ee.Close();
                     stampee.Close();

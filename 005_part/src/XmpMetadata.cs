@@ -80,7 +80,7 @@ internal sealed class XmpMetadata
         // Closing the writer finishes the XMP packet, so ToArray must come after Close.
         MemoryStream es = new MemoryStream();
         // Write the stored entries as XMP into the memory stream
-        XmpWriter xmp = new XmpWriter(es, entries);
+        XmpWriter xmp = new XmpWriter(es, new System.util.NullValueDictionary<string, string>(entries));
         xmp.Close();
         return es.ToArray();
     }

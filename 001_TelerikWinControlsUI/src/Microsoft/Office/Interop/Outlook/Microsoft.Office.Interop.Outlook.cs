@@ -24,14 +24,14 @@ namespace Microsoft.Office.Interop.Outlook {
       // rather than a raw pointer.
       [global::System.Runtime.InteropServices.DispIdAttribute(61440)]
       [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Interface)]
-      [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
       get;
     }
     
     [global::System.Runtime.InteropServices.DispIdAttribute(61450)]
     Microsoft.Office.Interop.Outlook.OlObjectClass Class {
       [global::System.Runtime.InteropServices.DispIdAttribute(61450)]
-      [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
       get;
     }
     
@@ -39,7 +39,7 @@ namespace Microsoft.Office.Interop.Outlook {
     Microsoft.Office.Interop.Outlook.NameSpace Session {
       [global::System.Runtime.InteropServices.DispIdAttribute(61451)]
       [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Interface)]
-      [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
       get;
     }
     
@@ -51,7 +51,7 @@ namespace Microsoft.Office.Interop.Outlook {
     object Parent {
       [global::System.Runtime.InteropServices.DispIdAttribute(61441)]
       [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.IDispatch)]
-      [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
       get;
     }
     
@@ -62,10 +62,10 @@ namespace Microsoft.Office.Interop.Outlook {
     [global::System.Runtime.InteropServices.DispIdAttribute(100)]
     Microsoft.Office.Interop.Outlook.OlActionCopyLike CopyLike {
       [global::System.Runtime.InteropServices.DispIdAttribute(100)]
-      [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
       get;
       [global::System.Runtime.InteropServices.DispIdAttribute(100)]
-      [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
       [param: global::System.Runtime.InteropServices.InAttribute()]
       set;
     }
@@ -73,10 +73,10 @@ namespace Microsoft.Office.Interop.Outlook {
     [global::System.Runtime.InteropServices.DispIdAttribute(103)]
     bool Enabled {
       [global::System.Runtime.InteropServices.DispIdAttribute(103)]
-      [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
       get;
       [global::System.Runtime.InteropServices.DispIdAttribute(103)]
-      [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
       [param: global::System.Runtime.InteropServices.InAttribute()]
       set;
     }
@@ -88,10 +88,10 @@ namespace Microsoft.Office.Interop.Outlook {
     string MessageClass {
       [global::System.Runtime.InteropServices.DispIdAttribute(26)]
       [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)]
-      [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
       get;
       [global::System.Runtime.InteropServices.DispIdAttribute(26)]
-      [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
       [param: global::System.Runtime.InteropServices.InAttribute()]
       [param: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)]
       set;
@@ -101,10 +101,10 @@ namespace Microsoft.Office.Interop.Outlook {
     string Name {
       [global::System.Runtime.InteropServices.DispIdAttribute(12289)]
       [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)]
-      [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
       get;
       [global::System.Runtime.InteropServices.DispIdAttribute(12289)]
-      [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
       [param: global::System.Runtime.InteropServices.InAttribute()]
       [param: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)]
       set;
@@ -114,10 +114,10 @@ namespace Microsoft.Office.Interop.Outlook {
     string Prefix {
       [global::System.Runtime.InteropServices.DispIdAttribute(61)]
       [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)]
-      [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
       get;
       [global::System.Runtime.InteropServices.DispIdAttribute(61)]
-      [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
       [param: global::System.Runtime.InteropServices.InAttribute()]
       [param: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)]
       set;
@@ -126,10 +126,10 @@ namespace Microsoft.Office.Interop.Outlook {
     [global::System.Runtime.InteropServices.DispIdAttribute(101)]
     Microsoft.Office.Interop.Outlook.OlActionReplyStyle ReplyStyle {
       [global::System.Runtime.InteropServices.DispIdAttribute(101)]
-      [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
       get;
       [global::System.Runtime.InteropServices.DispIdAttribute(101)]
-      [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
       [param: global::System.Runtime.InteropServices.InAttribute()]
       set;
     }
@@ -137,10 +137,10 @@ namespace Microsoft.Office.Interop.Outlook {
     [global::System.Runtime.InteropServices.DispIdAttribute(102)]
     Microsoft.Office.Interop.Outlook.OlActionResponseStyle ResponseStyle {
       [global::System.Runtime.InteropServices.DispIdAttribute(102)]
-      [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
       get;
       [global::System.Runtime.InteropServices.DispIdAttribute(102)]
-      [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
       [param: global::System.Runtime.InteropServices.InAttribute()]
       set;
     }
@@ -148,10 +148,10 @@ namespace Microsoft.Office.Interop.Outlook {
     [global::System.Runtime.InteropServices.DispIdAttribute(105)]
     Microsoft.Office.Interop.Outlook.OlActionShowOn ShowOn {
       [global::System.Runtime.InteropServices.DispIdAttribute(105)]
-      [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
       get;
       [global::System.Runtime.InteropServices.DispIdAttribute(105)]
-      [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
       [param: global::System.Runtime.InteropServices.InAttribute()]
       set;
     }
@@ -160,7 +160,7 @@ namespace Microsoft.Office.Interop.Outlook {
     /// InternalCall means there is no managed body. The runtime's COM stub forwards the call.
     /// </summary>
     [global::System.Runtime.InteropServices.DispIdAttribute(108)]
-    [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+    [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     void Delete();
     
     /// <summary>
@@ -168,7 +168,7 @@ namespace Microsoft.Office.Interop.Outlook {
     /// </summary>
     [global::System.Runtime.InteropServices.DispIdAttribute(106)]
     [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.IDispatch)]
-    [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+    [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     object Execute();
   }
   
@@ -184,14 +184,14 @@ namespace Microsoft.Office.Interop.Outlook {
     Microsoft.Office.Interop.Outlook.Application Application {
       [global::System.Runtime.InteropServices.DispIdAttribute(61440)]
       [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Interface)]
-      [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
       get;
     }
     
     [global::System.Runtime.InteropServices.DispIdAttribute(61450)]
     Microsoft.Office.Interop.Outlook.OlObjectClass Class {
       [global::System.Runtime.InteropServices.DispIdAttribute(61450)]
-      [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
       get;
     }
     
@@ -199,7 +199,7 @@ namespace Microsoft.Office.Interop.Outlook {
     Microsoft.Office.Interop.Outlook.NameSpace Session {
       [global::System.Runtime.InteropServices.DispIdAttribute(61451)]
       [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Interface)]
-      [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
       get;
     }
     
@@ -207,7 +207,7 @@ namespace Microsoft.Office.Interop.Outlook {
     object Parent {
       [global::System.Runtime.InteropServices.DispIdAttribute(61441)]
       [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.IDispatch)]
-      [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
       get;
     }
     
@@ -217,7 +217,7 @@ namespace Microsoft.Office.Interop.Outlook {
     [global::System.Runtime.InteropServices.DispIdAttribute(80)]
     int Count {
       [global::System.Runtime.InteropServices.DispIdAttribute(80)]
-      [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
       get;
     }
     
@@ -229,7 +229,7 @@ namespace Microsoft.Office.Interop.Outlook {
     Microsoft.Office.Interop.Outlook.Action this[[global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Struct)] object Index] {
       [global::System.Runtime.InteropServices.DispIdAttribute(0)]
       [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Interface)]
-      [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
       get;
     }
     
@@ -238,14 +238,14 @@ namespace Microsoft.Office.Interop.Outlook {
     /// </summary>
     [global::System.Runtime.InteropServices.DispIdAttribute(100)]
     [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Interface)]
-    [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+    [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     Microsoft.Office.Interop.Outlook.Action Add();
     
     /// <summary>
     /// Unlike the indexer, Remove takes a plain int, not a VARIANT.
     /// </summary>
     [global::System.Runtime.InteropServices.DispIdAttribute(82)]
-    [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+    [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     void Remove([global::System.Runtime.InteropServices.InAttribute()] int Index);
   }
   
@@ -262,14 +262,14 @@ namespace Microsoft.Office.Interop.Outlook {
     Microsoft.Office.Interop.Outlook.Application Application {
       [global::System.Runtime.InteropServices.DispIdAttribute(61440)]
       [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Interface)]
-      [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
       get;
     }
     
     [global::System.Runtime.InteropServices.DispIdAttribute(61450)]
     Microsoft.Office.Interop.Outlook.OlObjectClass Class {
       [global::System.Runtime.InteropServices.DispIdAttribute(61450)]
-      [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
       get;
     }
     
@@ -277,7 +277,7 @@ namespace Microsoft.Office.Interop.Outlook {
     Microsoft.Office.Interop.Outlook.NameSpace Session {
       [global::System.Runtime.InteropServices.DispIdAttribute(61451)]
       [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Interface)]
-      [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
       get;
     }
     
@@ -285,14 +285,14 @@ namespace Microsoft.Office.Interop.Outlook {
     object Parent {
       [global::System.Runtime.InteropServices.DispIdAttribute(61441)]
       [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.IDispatch)]
-      [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
       get;
     }
     
     [global::System.Runtime.InteropServices.DispIdAttribute(80)]
     int Count {
       [global::System.Runtime.InteropServices.DispIdAttribute(80)]
-      [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
       get;
     }
     
@@ -303,7 +303,7 @@ namespace Microsoft.Office.Interop.Outlook {
     Microsoft.Office.Interop.Outlook.AddressEntry this[[global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Struct)] object Index] {
       [global::System.Runtime.InteropServices.DispIdAttribute(0)]
       [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Interface)]
-      [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
       get;
     }
     
@@ -316,7 +316,7 @@ namespace Microsoft.Office.Interop.Outlook {
       [global::System.Runtime.InteropServices.DispIdAttribute(90)]
       [global::System.Runtime.InteropServices.TypeLibFuncAttribute(((short)(64)))]
       [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.IUnknown)]
-      [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+      [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
       get;
     }
     
@@ -326,7 +326,7 @@ namespace Microsoft.Office.Interop.Outlook {
     /// </summary>
     [global::System.Runtime.InteropServices.DispIdAttribute(95)]
     [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Interface)]
-    [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+    [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     Microsoft.Office.Interop.Outlook.AddressEntry Add([global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] string Type, [global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.OptionalAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Struct)] object Name, [global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.OptionalAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Struct)] object Address);
     
     /// <summary>
@@ -335,29 +335,29 @@ namespace Microsoft.Office.Interop.Outlook {
     /// </summary>
     [global::System.Runtime.InteropServices.DispIdAttribute(86)]
     [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Interface)]
-    [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+    [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     Microsoft.Office.Interop.Outlook.AddressEntry GetFirst();
     
     [global::System.Runtime.InteropServices.DispIdAttribute(88)]
     [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Interface)]
-    [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+    [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     Microsoft.Office.Interop.Outlook.AddressEntry GetLast();
     
     [global::System.Runtime.InteropServices.DispIdAttribute(87)]
     [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Interface)]
-    [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+    [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     Microsoft.Office.Interop.Outlook.AddressEntry GetNext();
     
     [global::System.Runtime.InteropServices.DispIdAttribute(89)]
     [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Interface)]
-    [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+    [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     Microsoft.Office.Interop.Outlook.AddressEntry GetPrevious();
     
     /// <summary>
     /// Both arguments are optional VARIANTs, so Sort can be called with none, one or both.
     /// </summary>
     [global::System.Runtime.InteropServices.DispIdAttribute(97)]
-    [global::System.Runtime.InteropServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+    [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     void Sort([global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.OptionalAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Struct)] object Property, [global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.OptionalAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Struct)] object Order);
   }
 }

@@ -1,0 +1,6 @@
+public enum DragMode
+{
+    MoveForm,
+    MoveControl,
+    Resize
+}

@@ -1,0 +1,122 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Security.Cryptography;
+using System.Text;
+using System.Text.RegularExpressions;
+
+internal static class ObjectHelper
+{
+    public static string aeq(object value)
+    {
+        return value == null || value == DBNull.Value ? string.Empty : value.ToString();
+    }
+
+    public static bool bh(object value)
+    {
+        if (value is bool)
+            return (bool)value;
+        string text = aeq(value).Trim();
+        double number;
+        if (double.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out number))
+            return number != 0;
+        return text.Equals("true", StringComparison.OrdinalIgnoreCase);
+    }
+
+    public static int aeo(object value)
+    {
+        if (value is bool)
+            return (bool)value ? 1 : 0;
+        return (int)aem(value);
+    }
+
+    public static double aem(object value)
+    {
+        double number;
+        return double.TryParse(aeq(value).Trim(), NumberStyles.Any, CultureInfo.InvariantCulture, out number) ? number : 0;
+    }
+
+    public static float aen(object value)
+    {
+        return (float)aem(value);
+    }
+
+    public static string ael(string value)
+    {
+        return aem(value).ToString();
+    }
+
+    public static DateTime aer(object value)
+    {
+        DateTime date;
+        return DateTime.TryParse(aeq(value), out date) ? date : DateTime.MinValue;
+    }
+
+    public static bool bg(object value)
+    {
+        return aeq(value) == string.Empty;
+    }
+
+    public static string bg(string text, string oldValue, string newValue)
+    {
+        return text.Replace(oldValue, newValue);
+    }
+
+    public static string bg(string text, string oldValue, string newValue, StringComparison comparison)
+    {
+        RegexOptions options = comparison == StringComparison.OrdinalIgnoreCase || comparison == StringComparison.CurrentCultureIgnoreCase || comparison == StringComparison.InvariantCultureIgnoreCase ? RegexOptions.IgnoreCase : RegexOptions.None;
+        return Regex.Replace(text, Regex.Escape(oldValue), newValue.Replace("$", "$$"), options);
+    }
+
+    public static string ToSafeString(object value) { return aeq(value); }
+    public static string AsString(object value) { return aeq(value); }
+    public static string ToStr(object value) { return aeq(value); }
+    public static bool IsNullOrEmpty(string value) { return string.IsNullOrEmpty(value); }
+    public static bool IsEmpty(string value) { return string.IsNullOrEmpty(value); }
+    public static int ToInt(string value) { return aeo(value); }
+    public static int ToInt32(string value) { return aeo(value); }
+
+    public static bool IsDefaultNumber(string value)
+    {
+        return aem(value) == 0 && aeq(value).Trim().Trim('0', '.') == string.Empty;
+    }
+
+    public static string AddSQLQuotes(string value)
+    {
+        return aeq(value).Replace("'", "''");
+    }
+
+    public static string EscapeSQLValue(string value)
+    {
+        return aeq(value).Replace("'", "''");
+    }
+
+    public static string Encrypt(string text, string key, string salt)
+    {
+        using (Aes aes = CreateAes(key, salt))
+        using (ICryptoTransform encryptor = aes.CreateEncryptor())
+        {
+            byte[] data = Encoding.UTF8.GetBytes(text);
+            return Convert.ToBase64String(encryptor.TransformFinalBlock(data, 0, data.Length));
+        }
+    }
+
+    public static string Decrypt(string text, string key, string salt)
+    {
+        using (Aes aes = CreateAes(key, salt))
+        using (ICryptoTransform decryptor = aes.CreateDecryptor())
+        {
+            byte[] data = Convert.FromBase64String(text);
+            return Encoding.UTF8.GetString(decryptor.TransformFinalBlock(data, 0, data.Length));
+        }
+    }
+
+    private static Aes CreateAes(string key, string salt)
+    {
+        Rfc2898DeriveBytes derive = new Rfc2898DeriveBytes(key, Encoding.UTF8.GetBytes(salt.PadRight(8, '0')), 1000);
+        Aes aes = Aes.Create();
+        aes.Key = derive.GetBytes(32);
+        aes.IV = derive.GetBytes(16);
+        return aes;
+    }
+}
