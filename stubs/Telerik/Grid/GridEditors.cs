@@ -1,0 +1,169 @@
+// Stand-in for the Telerik UI for WinForms library (not served by any registry): the grid's cell editors and the multi-column combo box.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Telerik.WinControls.UI
+{
+    public delegate void ValueChangingEventHandler(object sender, ValueChangingEventArgs e);
+
+    public partial interface IInputEditor
+    {
+        object Value { get; set; }
+        void BeginEdit();
+        bool EndEdit();
+    }
+
+    public abstract partial class BaseInputEditor : IInputEditor
+    {
+        private RadElement editorElement;
+        private object value;
+
+        public event ValueChangingEventHandler ValueChanging;
+        public event EventHandler ValueChanged;
+
+        public RadElement EditorElement
+        {
+            get
+            {
+                if (this.editorElement == null)
+                {
+                    this.editorElement = this.CreateEditorElement();
+                }
+                return this.editorElement;
+            }
+        }
+
+        public object OwnerElement { get; private set; }
+        public bool IsInitalizing { get; private set; }
+        public virtual bool EndEditOnLostFocus { get { return true; } }
+        public virtual Type DataType { get { return typeof(object); } }
+
+        public virtual object Value
+        {
+            get { return this.value; }
+            set { this.value = value; }
+        }
+
+        public virtual void Initialize(object owner, object value)
+        {
+            this.OwnerElement = owner;
+            RadControl control = owner as RadControl;
+            if (control != null)
+            {
+                this.EditorElement.ElementTree = control.ElementTree;
+            }
+            this.IsInitalizing = true;
+            this.Value = value;
+            this.IsInitalizing = false;
+        }
+
+        public virtual void BeginEdit() { }
+
+        public virtual bool EndEdit()
+        {
+            return true;
+        }
+
+        protected abstract RadElement CreateEditorElement();
+
+        protected virtual void OnValueChanging(ValueChangingEventArgs e)
+        {
+            if (this.ValueChanging != null)
+            {
+                this.ValueChanging(this, e);
+            }
+        }
+
+        protected virtual void OnValueChanged()
+        {
+            if (this.ValueChanged != null)
+            {
+                this.ValueChanged(this, EventArgs.Empty);
+            }
+        }
+    }
+
+    public abstract partial class BaseGridEditor : BaseInputEditor { }
+
+    public partial class GridSpinEditor : BaseGridEditor
+    {
+        public int DecimalPlaces { get; set; }
+        public decimal MinValue { get; set; }
+        public decimal MaxValue { get; set; }
+        public override Type DataType { get { return typeof(decimal); } }
+
+        public override object Value
+        {
+            get { return base.Value; }
+            set
+            {
+                decimal number;
+                base.Value = decimal.TryParse(Convert.ToString(value), out number)
+                    ? (object)Math.Round(Math.Min(this.MaxValue, Math.Max(this.MinValue, number)), this.DecimalPlaces) : null;
+            }
+        }
+
+        protected override RadElement CreateEditorElement()
+        {
+            return new LightVisualElement();
+        }
+    }
+
+    public partial class RadDateTimeEditor : BaseGridEditor
+    {
+        public string CustomFormat { get; set; }
+        public override Type DataType { get { return typeof(DateTime); } }
+
+        protected override RadElement CreateEditorElement()
+        {
+            return new LightVisualElement();
+        }
+    }
+
+    public partial class RadDropDownListEditorElement : LightVisualElement
+    {
+        public object DataSource { get; set; }
+        public string DisplayMember { get; set; }
+        public string ValueMember { get; set; }
+        public RadDropDownStyle DropDownStyle { get; set; }
+    }
+
+    public partial class RadDropDownListEditor : BaseGridEditor
+    {
+        protected override RadElement CreateEditorElement()
+        {
+            return new RadDropDownListEditorElement();
+        }
+    }
+
+    public partial class RadCheckBoxEditor : BaseGridEditor
+    {
+        public override Type DataType { get { return typeof(bool); } }
+
+        protected override RadElement CreateEditorElement()
+        {
+            return new LightVisualElement();
+        }
+    }
+
+    public partial class RadMultiColumnComboBox : RadControl
+    {
+        private readonly TextBox text = new TextBox();
+        private readonly ToolStripDropDown dropDown = new ToolStripDropDown();
+
+        public RadMultiColumnComboBox()
+        {
+            this.EditorControl = new RadGridView();
+            this.text.Dock = DockStyle.Fill;
+            this.text.ReadOnly = true;
+            this.text.Click += (s, e) => this.dropDown.Show(this, new Point(0, this.Height));
+            this.Controls.Add(this.text);
+            this.dropDown.Items.Add(new ToolStripControlHost(this.EditorControl));
+            this.EditorControl.CurrentRowChanged += (s, e) => this.text.Text = e.CurrentRow == null || this.EditorControl.ColumnCount == 0 ? string.Empty : Convert.ToString(e.CurrentRow.Cells[0].Value);
+        }
+
+        public RadGridView EditorControl { get; private set; }
+    }
+}
