@@ -155,6 +155,7 @@ namespace Telerik.WinControls
     {
         private readonly Dictionary<RadProperty, object> localValues = new Dictionary<RadProperty, object>();
         private readonly Dictionary<RadProperty, object> animatedValues = new Dictionary<RadProperty, object>();
+        private readonly Dictionary<RadProperty, object> defaultOverrides = new Dictionary<RadProperty, object>();
 
         public event RadPropertyChangedEventHandler RadPropertyChanged;
         public event EventHandler Disposed;
@@ -178,7 +179,18 @@ namespace Telerik.WinControls
             {
                 return this.InheritanceParent.GetValue(property);
             }
+            if (this.defaultOverrides.TryGetValue(property, out value))
+            {
+                return value;
+            }
             return property.DefaultMetadata.DefaultValue;
+        }
+
+        public void SetDefaultValueOverride(RadProperty property, object value)
+        {
+            object oldValue = this.GetValue(property);
+            this.defaultOverrides[property] = value;
+            this.NotifyChange(property, oldValue);
         }
 
         public ValueSource GetValueSource(RadProperty property)
