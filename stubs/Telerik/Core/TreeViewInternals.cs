@@ -278,6 +278,14 @@ namespace Telerik.WinControls.UI
         public void Toggle()
         {
             this.Expanded = !this.Expanded;
+            if (this.Expanded)
+            {
+                this.View.Expand();
+            }
+            else
+            {
+                this.View.Collapse();
+            }
         }
 
         public bool Contains(RadTreeNode node)
