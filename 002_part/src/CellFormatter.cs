@@ -19,6 +19,8 @@ public sealed class CellFormatter
     {
     }
 
+    public static CellFormatter uc(FarPoint.Win.Spread.Cell cell) { return Capture(cell); }
+
     /// <summary>
     /// Cloning the cell
     /// </summary>

@@ -17,15 +17,22 @@ public class DataAccessor
 
     private SqliteConnection Open()
     {
-        bool create = !File.Exists(DatabasePath);
+        CreateDatabase();
         SqliteConnection connection = new SqliteConnection("Data Source=" + DatabasePath);
         connection.Open();
-        if (create)
-        {
-            using (SqliteCommand command = new SqliteCommand(File.ReadAllText(Path.ChangeExtension(DatabasePath, ".sql")), connection))
-                command.ExecuteNonQuery();
-        }
         return connection;
+    }
+
+    // Creates the database file from the schema script beside it, when there is no file yet.
+    public static void CreateDatabase()
+    {
+        if (File.Exists(DatabasePath)) return;
+        using (SqliteConnection connection = new SqliteConnection("Data Source=" + DatabasePath))
+        using (SqliteCommand command = new SqliteCommand(File.ReadAllText(Path.ChangeExtension(DatabasePath, ".sql")), connection))
+        {
+            connection.Open();
+            command.ExecuteNonQuery();
+        }
     }
 
     public DataTable GetDataTable(string sql)

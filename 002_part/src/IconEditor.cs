@@ -81,6 +81,8 @@ internal sealed class IconEditor : BaseGridEditor
         editor.GetButton().Text = string.Empty;
     }
 
+    public void SetIcon(System.Drawing.Image img) { SetButtonImage(img); }
+
     /// <summary>
     /// Initialize the editor with the specified data context and the current row.
     /// </summary>

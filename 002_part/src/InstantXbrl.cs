@@ -319,6 +319,12 @@ class ColumnCatalog
 
         return modules;
     }
+
+    public static string[] apn { get { return PrimaryKeywords; } }
+    public static string[] apo { get { return SecondaryKeywords; } }
+    public static ArrayList app() { return GetAllowedList(); }
+    public static string[] apq() { return GetExtendedValues(); }
+    public static string[] apr() { return GetDefaultValues(); }
 }
 
 class LicenseRegistry
@@ -506,6 +512,13 @@ class LicenseRegistry
     {
         return "Software\\EVNOLIX IXBRL KEYS";
     }
+
+    public static Microsoft.Win32.RegistryKey OpenInstantKey() { return OpenRegistryRoot(); }
+    public static string GetTransactionsKeyName() { return AppState.GetSupportUrl(); }
+    public static bool IsLicenseKeyValid(string cusCode) { return IsKeyValid(cusCode); }
+    public static string apw(string comCode) { return HashValue(comCode); }
+    public static bool apz(string regCode, string comCode) { return StoreRegistration(regCode, comCode); }
+    public static bool aqa() { return IsKeyValid(AppState.RegisteredUser); }
     #endregion
 }
 
@@ -708,6 +721,47 @@ class AppState
         Config.Save(System.Configuration.ConfigurationSaveMode.Modified);
         System.Configuration.ConfigurationManager.RefreshSection("AppSettings");
     }
+
+    // Run is set by the trial reminder: true once a trial start was used. The web-check flags stay
+    // off unless set, so the dashboard calls no web service by itself.
+    public static bool Run;
+    public static bool IsFormCallService;
+    public static bool IsWebTime;
+    public static string MainUrl = string.Empty;
+    public static string DefaultReference = string.Empty;
+    public static string StorageMode = string.Empty;
+    public static string ConnectionOverride = string.Empty;
+    static string hubSessionGuid = Guid.NewGuid().ToString();
+
+    public static string GetAboutCaption() { return System.Windows.Forms.Application.ProductName + " " + GetVersionCaption(); }
+    public static string GetVersionCaption() { return System.Windows.Forms.Application.ProductVersion; }
+    public static bool IsMessagePanelVisible { get { return IsUnlicensed; } }
+    public static string UsrGroupValue { get { return ProductFolderName; } }
+    public static string UsrHubID { get { return RegisteredUser; } }
+    public static string GetHubSessionGuid() { return hubSessionGuid; }
+    public static void RegWebTime(bool webTime) { IsWebTime = webTime; }
+    public static bool IsLicenceExpired() { return IsTrialExpired(); }
+    public static string GetComputerName() { return Environment.MachineName; }
+    public static string GetDefaultReference() { return DefaultReference; }
+    public static string GetFilePath() { return GetConfigPath(); }
+    public static DateTime GetPeriodStart() { return GetTrialStartDate(); }
+    public static DateTime GetPeriodEnd() { return GetTrialEndDate(); }
+    public static string aqd { get { return GetVersionCaption(); } }
+    public static string aqe { get { return MainUrl; } }
+    public static bool aqf { get { return IsRegistered; } set { IsRegistered = value; } }
+    public static bool aqg { get { return IsUnlicensed; } set { IsUnlicensed = value; } }
+    public static string aqh { get { return RegisteredUser; } set { RegisteredUser = value; } }
+    public static string aqj { get { return RegistrationKey; } set { RegistrationKey = value; } }
+    public static string aqs() { return GetComputerName(); }
+    public static string aqt() { return Environment.OSVersion.ToString(); }
+    public static string aqu() { return ProductTitle; }
+    public static string arb() { return GetConfigPath(); }
+    public static string ard() { return GetServerAddress(); }
+    public static string arf() { return StorageMode; }
+    public static string arh() { return GetConnectionLabel(); }
+    public static string arj() { return GetAccessCode(); }
+    public static string arl() { return ConnectionOverride; }
+    public static bool arn() { return GetAutoSaveFlag(); }
 }
 
 public class ImportContext : System.Xml.XmlUrlResolver
@@ -715,6 +769,7 @@ public class ImportContext : System.Xml.XmlUrlResolver
     private string _cuuEntityPath;
 
     public Dictionary<string, string> EntityMap = new Dictionary<string, string>();
+    public Dictionary<string, string> arr { get { return EntityMap; } }
 
     public ImportContext(string entHome)
     {
@@ -786,6 +841,7 @@ public class Granularity
             return new SchemaLoader();
         }
     }
+    public static SchemaLoader arv(string jurisType) { return CreateLoader(jurisType); }
     public static ReportBase CreateReport(string jurisType, string path, string CompType, DateTime TimeStart, DateTime TimeEnd)
     {
         jurisType = jurisType.ToLower();
@@ -799,6 +855,8 @@ public class Granularity
             return new ReportBase(path, CompType, TimeStart, TimeEnd);
         }
     }
+    // The years are those of a financial year running from 1 April to 31 March.
+    public static ReportBase GetFinancialReportFunction(string jurisType, string path, string CompType, int startYear, int endYear) { return CreateReport(jurisType, path, CompType, new DateTime(startYear, 4, 1), new DateTime(endYear, 3, 31)); }
 
     public static ReportBase LoadReportFromFile(string CompType, string path, DateTime TimeStart, DateTime TimeEnd)
     {

@@ -72,7 +72,7 @@ internal static class Program
             AppState.LoadSettings();
             StartupTask lvUp = new StartupTask();
             lvUp.Run();
-            Application.Run(new MainForm3());
+            Application.Run(new MainForm());
         }
     }
 

@@ -99,7 +99,7 @@ public sealed class RecordImporter : SchemaLoader
                 return true;
             }
         }
-        if (Mode == Granularity.GenerationMode.BS)
+        if (Mode == Granularity.GenerationMode.BalanceSheet)
         {
             if (!IsUnknownType(ValueConverter.axw(row[StringTable.ahj(-1167380502)])) || System.Array.IndexOf(ColumnCatalog.apn, ValueConverter.axw(row[StringTable.ahj(-1167385722)]).ToLower()) > -1)
             {
@@ -148,7 +148,7 @@ public sealed class RecordImporter : SchemaLoader
     {
         if (ValueConverter.axw(row[StringTable.ahj(-1167385722)]) == StringTable.ahj(-1167348565))
         {
-            if (Mode == Granularity.GenerationMode.BS)
+            if (Mode == Granularity.GenerationMode.BalanceSheet)
             {
                 return StringTable.ahj(-1167362739);
             }

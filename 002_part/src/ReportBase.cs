@@ -590,4 +590,24 @@ public class ReportBase
             return string.Empty;
         }
     }
+
+    // The short names ReportValidator uses for the members above.
+    protected SchemaLoader ss { get { return Validator; } set { Validator = value; } }
+    protected System.Xml.XmlNamespaceManager tg { get { return namespaceManager; } set { namespaceManager = value; } }
+    protected XmlDocument tf { get { return Document; } set { Document = value; } }
+    protected DataTable st { get { return issues; } set { issues = value; } }
+    protected Dictionary<string, ReportParameters> su { get { return periodEntries; } set { periodEntries = value; } }
+    protected DateTime sx { get { return startDate; } set { startDate = value; } }
+    protected DateTime sy { get { return endDate; } set { endDate = value; } }
+    protected DateTime sz { get { return priorStartDate; } set { priorStartDate = value; } }
+    protected DateTime ta { get { return priorEndDate; } set { priorEndDate = value; } }
+    protected ReportParameters tb { get { return currentRange; } set { currentRange = value; } }
+    protected ReportParameters tc { get { return priorRange; } set { priorRange = value; } }
+    protected ReportParameters td { get { return currentInstant; } set { currentInstant = value; } }
+    protected ReportParameters te { get { return priorInstant; } set { priorInstant = value; } }
+    protected DataTable tp(string prefix, string message, int code, string context) { return AddIssue(prefix, message, code, context); }
+    protected string tq(System.Xml.XmlNode node, string name) { return GetAttributeValue(node, name); }
+    protected bool tm(string prefix, System.Xml.XmlNodeList nodes, int tokker) { return CheckMissingNodes(prefix, nodes, tokker); }
+    protected bool tn(string pre, System.Xml.XmlNodeList nodes) { return CheckNegativeValues(pre, nodes); }
+    public DataTable __nde25976d9adcc19622cb15c9() { return Validate(); }
 }

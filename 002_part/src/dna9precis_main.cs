@@ -314,6 +314,9 @@ public sealed class DetailForm : RadForm
         this.ownerName = value;
     }
 
+    public void SetFileName(string value) { SetSelectedKey(value); }
+    public void SetUploadFileName(string value) { SetOwnerName(value); }
+
     private void EditButton_Click(object sender, EventArgs e)
     {
         if (this.grid.CurrentRow != null)
@@ -418,6 +421,9 @@ internal sealed class FileTransfer
     public FileTransfer()
     {
     }
+
+    public static void ExportFile(string sourcePath, string archivePath) { CompressFile(sourcePath, archivePath); }
+    public static void ImportFile(string archivePath, string targetPath) { RestoreArchive(archivePath, targetPath); }
 
     /// <summary>
     /// Writes one entry named after the file name only, without its directory, at maximum
@@ -524,6 +530,8 @@ internal sealed class LookupParser
     }
 
     private static string requestTemplate = StringTable.Get(-1167342743);
+
+    public static System.Collections.Generic.Dictionary<string, string> retrieveGaapLabel(string value) { return PostAndParseResult(value); }
 
     /// <summary>
     /// On success both keys are always present, holding an empty string when their element is
