@@ -231,9 +231,12 @@ namespace Telerik.WinControls.UI
             set { this.comboBoxElement.ComboBox.BindingContext = value; }
         }
 
+        // Mono's host disposes the hosted combo box from the finalizer thread, so the host is kept out of finalization.
         protected override ToolStripItem CreateStripItem()
         {
-            return new ToolStripControlHost(this.comboBoxElement.ComboBox);
+            ToolStripControlHost host = new ToolStripControlHost(this.comboBoxElement.ComboBox);
+            GC.SuppressFinalize(host);
+            return host;
         }
 
         protected override void UpdateStripItem(ToolStripItem item)
