@@ -61,7 +61,7 @@ public sealed partial class MainForm
         this.flowLayoutPanelSamples = new FlowLayoutPanel();
         this.panelSamples = new Panel();
         this.SuspendLayout();
-        // Image lists: blank placeholders for the Validate, View, Delete and Export row commands.
+        // Image lists: blank placeholders.
         for (int i = 0; i < 4; i++)
         {
             this.imageListButtons.Images.Add(new Bitmap(16, 16));
@@ -155,13 +155,11 @@ public sealed partial class MainForm
         this.radLabelUploadHub.SetBounds(220, 6, 200, 18);
         this.radLabelUploadFileName.SetBounds(430, 6, 200, 18);
         this.radPanelMessage.Controls.AddRange(new Control[] { this.radLabelTitle, this.radLabelUploadHub, this.radLabelUploadFileName });
-        // The instance grid: the file name, then the Validate, View, Delete and Export commands.
+        // The instance grid shows one column, the instance's name; a click on a row opens it.
         this.radGridViewInstance.Dock = DockStyle.Fill;
         this.radGridViewInstance.Name = "radGridViewInstance";
         this.radGridViewInstance.MasterTemplate.AutoGenerateColumns = false;
-        this.radGridViewInstance.MasterTemplate.Columns.Add(new GridViewTextBoxColumn("UploadFileName", "UploadFileName") { HeaderText = "Instance", Width = 300 });
-        foreach (string command in new[] { "Validate", "View", "Delete", "Export" })
-            this.radGridViewInstance.MasterTemplate.Columns.Add(new GridViewCommandColumn(command, command) { HeaderText = command });
+        this.radGridViewInstance.MasterTemplate.Columns.Add(new GridViewTextBoxColumn("UploadFileName", "UploadFileName") { HeaderText = "Instance", Width = 400 });
         this.radGridViewInstance.CellFormatting += new CellFormattingEventHandler(this.RadGridViewInstance_CellFormatting);
         this.radGridViewInstance.CellClick += new GridViewCellEventHandler(this.RadGridViewInstance_CellClick);
         this.radGroupBoxInstance.Text = "Instances";
