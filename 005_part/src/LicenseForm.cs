@@ -258,7 +258,9 @@ public sealed class LicenseForm : System.Windows.Forms.Form
 		if (!AllowExit)
 		{
 			AppInfo.bWizard = false;
-			Application.Exit();
+			// Application.Exit closes this form again; only the user's close calls it.
+			if (e.CloseReason != CloseReason.ApplicationExitCall)
+				Application.Exit();
 		}
 	}
 	private void btn_cancel_Click(object sender, System.EventArgs e)
