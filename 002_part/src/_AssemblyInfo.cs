@@ -27,3 +27,4 @@ using System.Runtime.InteropServices;
 //      
 [assembly: AssemblyVersion("1.0.0.0")]
 [assembly: AssemblyFileVersion("1.0.0.0")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Tests")]

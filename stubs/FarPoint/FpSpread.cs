@@ -142,17 +142,17 @@ namespace FarPoint.Win.Spread
                     foreach (ICell source2 in row.Cells)
                     {
                         Cell cell = sheet.Cells[source2.RowIndex, source2.ColumnIndex];
-                        CellType type = source2.CellType;
-                        if (type == CellType.Formula)
+                        NPOI.SS.UserModel.CellType type = source2.CellType;
+                        if (type == NPOI.SS.UserModel.CellType.Formula)
                         {
                             cell.Formula = source2.CellFormula;
                             type = source2.CachedFormulaResultType;
                         }
-                        if (type == CellType.Numeric)
+                        if (type == NPOI.SS.UserModel.CellType.Numeric)
                             cell.Value = DateUtil.IsCellDateFormatted(source2) ? (object)source2.DateCellValue : source2.NumericCellValue;
-                        else if (type == CellType.Boolean)
+                        else if (type == NPOI.SS.UserModel.CellType.Boolean)
                             cell.Value = source2.BooleanCellValue;
-                        else if (type == CellType.String)
+                        else if (type == NPOI.SS.UserModel.CellType.String)
                             cell.Value = source2.StringCellValue;
                         if (source2.CellComment != null)
                             cell.Note = source2.CellComment.String.String;
@@ -160,7 +160,7 @@ namespace FarPoint.Win.Spread
                 }
                 for (int c = 0; c < sheet.ColumnCount; c++)
                 {
-                    sheet.Columns[c].Width = source.GetColumnWidth(c) / 256f * 7f;
+                    sheet.Columns[c].Width = (float)source.GetColumnWidth(c) / 256f * 7f;
                     sheet.Columns[c].Visible = !source.IsColumnHidden(c);
                 }
                 sheet.Visible = !workbook.IsSheetHidden(s);
