@@ -22,9 +22,6 @@ namespace Telerik.WinControls.UI
 
     public partial class RadLabel : Label, ISupportInitialize
     {
-        private readonly RootRadElement rootElement = new RootRadElement();
-
-        public RootRadElement RootElement { get { return this.rootElement; } }
         public string ThemeName { get; set; }
 
         public virtual void BeginInit() { }
@@ -36,7 +33,6 @@ namespace Telerik.WinControls.UI
         private readonly RootRadElement rootElement = new RootRadElement();
 
         public RootRadElement RootElement { get { return this.rootElement; } }
-        public string ThemeName { get; set; }
 
         public virtual void BeginInit() { }
         public virtual void EndInit() { }
@@ -44,20 +40,16 @@ namespace Telerik.WinControls.UI
 
     public partial class RadCheckBox : CheckBox, ISupportInitialize
     {
-        public string ThemeName { get; set; }
-
         public virtual void BeginInit() { }
         public virtual void EndInit() { }
     }
 
     public partial class RadTrackBar : TrackBar
     {
-        public string ThemeName { get; set; }
     }
 
     public partial class RadDateTimePicker : DateTimePicker, ISupportInitialize
     {
-        public string ThemeName { get; set; }
         public CultureInfo Culture { get; set; }
         public DateTime NullDate { get; set; }
 
@@ -95,7 +87,6 @@ namespace Telerik.WinControls.UI
         private readonly RootRadElement rootElement = new RootRadElement();
 
         public RootRadElement RootElement { get { return this.rootElement; } }
-        public string ThemeName { get; set; }
         public Padding HeaderMargin { get; set; }
         public int HeaderImageIndex { get; set; }
         public string HeaderImageKey { get; set; }
@@ -131,13 +122,8 @@ namespace Telerik.WinControls.UI
 
         public RadPanel()
         {
-            this.PanelElement = new RadPanelElement();
-            this.rootElement.Children.Add(this.PanelElement);
+            this.rootElement.Children.Add(new RadPanelElement());
         }
-
-        public RootRadElement RootElement { get { return this.rootElement; } }
-        public RadPanelElement PanelElement { get; private set; }
-        public string ThemeName { get; set; }
 
         public RadElement GetChildAt(int index)
         {
@@ -150,21 +136,11 @@ namespace Telerik.WinControls.UI
 
     public partial class RadButton : Button, ISupportInitialize
     {
-        private readonly RootRadElement rootElement = new RootRadElement();
+        private readonly RadButtonElement buttonElement = new RadButtonElement();
         private readonly ToolTip toolTip = new ToolTip();
-
-        public RadButton()
-        {
-            this.ButtonElement = new RadButtonElement();
-            this.rootElement.Children.Add(this.ButtonElement);
-        }
 
         public event ScreenTipNeededEventHandler ScreenTipNeeded;
         public event ToolTipTextNeededEventHandler ToolTipTextNeeded;
-
-        public RootRadElement RootElement { get { return this.rootElement; } }
-        public RadButtonElement ButtonElement { get; private set; }
-        public string ThemeName { get; set; }
 
         public virtual void BeginInit() { }
         public virtual void EndInit() { }
@@ -176,10 +152,10 @@ namespace Telerik.WinControls.UI
             string text = null;
             if (this.ScreenTipNeeded != null)
             {
-                ScreenTipNeededEventArgs args = new ScreenTipNeededEventArgs(this.ButtonElement);
+                ScreenTipNeededEventArgs args = new ScreenTipNeededEventArgs(this.buttonElement);
                 this.ScreenTipNeeded(this, args);
                 this.toolTip.InitialDelay = args.Delay;
-                RadOffice2007ScreenTipElement tip = this.ButtonElement.ScreenTip as RadOffice2007ScreenTipElement;
+                RadOffice2007ScreenTipElement tip = this.buttonElement.ScreenTip as RadOffice2007ScreenTipElement;
                 if (tip != null)
                 {
                     text = string.IsNullOrEmpty(tip.MainTextLabel.Text) ? tip.CaptionLabel.Text : tip.CaptionLabel.Text + Environment.NewLine + tip.MainTextLabel.Text;
@@ -187,7 +163,7 @@ namespace Telerik.WinControls.UI
             }
             if (this.ToolTipTextNeeded != null)
             {
-                ToolTipTextNeededEventArgs args = new ToolTipTextNeededEventArgs(this.ButtonElement.ToolTipText);
+                ToolTipTextNeededEventArgs args = new ToolTipTextNeededEventArgs(this.buttonElement.ToolTipText);
                 this.ToolTipTextNeeded(this, args);
                 text = args.ToolTipText;
             }
@@ -207,7 +183,6 @@ namespace Telerik.WinControls.UI
     public partial class RadSplitButton : Button, ISupportInitialize
     {
         public RadItem DefaultItem { get; set; }
-        public string ThemeName { get; set; }
 
         protected override void OnClick(EventArgs e)
         {
@@ -225,8 +200,6 @@ namespace Telerik.WinControls.UI
 
     public partial class RadSplitContainer : Panel, ISupportInitialize
     {
-        public string ThemeName { get; set; }
-
         public virtual void BeginInit() { }
         public virtual void EndInit() { }
     }
@@ -260,8 +233,6 @@ namespace Telerik.WinControls.UI
     public partial class RadPageView : Panel, ISupportInitialize
     {
         private RadPageViewPage selectedPage;
-
-        public string ThemeName { get; set; }
 
         public RadPageViewPage SelectedPage
         {

@@ -37,10 +37,6 @@ namespace Telerik.WinControls.UI
         private string text;
         private object value;
 
-        public RadListDataItem()
-        {
-        }
-
         public RadListDataItem(string text)
         {
             this.text = text;
@@ -66,7 +62,7 @@ namespace Telerik.WinControls.UI
         public object Value
         {
             get { return this.value ?? this.text; }
-            set { this.value = value; }
+            internal set { this.value = value; }
         }
 
         public bool Selected
@@ -170,7 +166,6 @@ namespace Telerik.WinControls.UI
         internal ComboBox ComboBox { get { return this.comboBox; } }
 
         public RadListDataItemCollection Items { get; private set; }
-        public string ThemeName { get; set; }
         public bool DropDownAnimationEnabled { get; set; }
         public bool ShowImageInEditorArea { get; set; }
 
@@ -239,12 +234,6 @@ namespace Telerik.WinControls.UI
                 }
                 this.comboBox.SelectedIndex = found;
             }
-        }
-
-        public override string Text
-        {
-            get { return this.comboBox.Text; }
-            set { this.comboBox.Text = value; }
         }
 
         internal void RefreshItem(RadListDataItem item)

@@ -29,11 +29,6 @@ namespace Telerik.WinControls.UI
             this.NewValue = newValue;
         }
 
-        public ValueChangingEventArgs(object newValue, object oldValue) : this(newValue)
-        {
-            this.OldValue = oldValue;
-        }
-
         public object NewValue { get; set; }
         public object OldValue { get; set; }
     }
@@ -66,7 +61,7 @@ namespace Telerik.WinControls.UI
 
         public Control HostedControl { get { return this.textBox; } }
 
-        public bool Multiline
+        internal bool Multiline
         {
             get { return this.textBox.Multiline; }
             set { this.textBox.Multiline = value; }

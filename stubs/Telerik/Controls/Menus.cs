@@ -186,7 +186,7 @@ namespace Telerik.WinControls.UI
 
         public event EventHandler SelectedIndexChanged;
 
-        public ComboBox ComboBox { get { return this.comboBox; } }
+        internal ComboBox ComboBox { get { return this.comboBox; } }
 
         public object DataSource
         {
@@ -285,10 +285,5 @@ namespace Telerik.WinControls.UI
 
         public RadItemCollection Items { get { return this.dropDown.Items; } }
         public RadDropDownMenu DropDown { get { return this.dropDown; } }
-
-        public void Show(Control control, Point location)
-        {
-            this.dropDown.Show(control, location);
-        }
     }
 }

@@ -25,10 +25,6 @@ namespace Telerik.WinControls
 
     public partial class ToolTipTextNeededEventArgs : EventArgs
     {
-        public ToolTipTextNeededEventArgs()
-        {
-        }
-
         public ToolTipTextNeededEventArgs(string toolTipText)
         {
             this.ToolTipText = toolTipText;

@@ -372,13 +372,6 @@ namespace Telerik.WinControls.UI
         public RadTreeNodeCollection Nodes { get; private set; }
         public SelectedTreeNodeCollection SelectedNodes { get; private set; }
         public RadContextMenu RadContextMenu { get; set; }
-        public string ThemeName { get; set; }
-
-        public ImageList ImageList
-        {
-            get { return this.hostedTree.ImageList; }
-            set { this.hostedTree.ImageList = value; }
-        }
 
         public RadTreeNode SelectedNode
         {
