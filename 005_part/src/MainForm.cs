@@ -1030,7 +1030,7 @@ public sealed partial class MainForm : Form
 
     private void OnChangePasswordClick(object sender, EventArgs e)
     {
-        var passwordForm = new MainForm3();
+        var passwordForm = new MainForm2();
         passwordForm.ShowDialog(this);
     }
 
