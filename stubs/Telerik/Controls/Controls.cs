@@ -137,7 +137,7 @@ namespace Telerik.WinControls.UI
     public partial class RadButton : Button, ISupportInitialize
     {
         private readonly RadButtonElement buttonElement = new RadButtonElement();
-        private readonly ToolTip toolTip = new ToolTip();
+        private ToolTip toolTip;
 
         public event ScreenTipNeededEventHandler ScreenTipNeeded;
         public event ToolTipTextNeededEventHandler ToolTipTextNeeded;
@@ -149,6 +149,14 @@ namespace Telerik.WinControls.UI
         protected override void OnMouseEnter(EventArgs e)
         {
             base.OnMouseEnter(e);
+            if (this.ScreenTipNeeded == null && this.ToolTipTextNeeded == null)
+            {
+                return;
+            }
+            if (this.toolTip == null)
+            {
+                this.toolTip = new ToolTip();
+            }
             string text = null;
             if (this.ScreenTipNeeded != null)
             {
@@ -172,7 +180,7 @@ namespace Telerik.WinControls.UI
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing)
+            if (disposing && this.toolTip != null)
             {
                 this.toolTip.Dispose();
             }
