@@ -85,7 +85,7 @@ internal sealed class PdfSigner
                 WriteLog(PagePath, "File Exist : ");
                 if (file.Substring(file.LastIndexOf('.')).ToUpper() == ".PDF" && file.ToLower().IndexOf("_all") == -1)
                 {
-                    string name = file.Substring(file.LastIndexOf('\\') + 1);
+                    string name = Path.GetFileName(file);
                     WriteLog(PagePath, ResourceStrings.adl(1504824994) + name);
                     string sourcefile = PagePath + @"\\" + name;
                     string destinationfile = digitalfullfilename + @"\\" + name;
@@ -975,7 +975,7 @@ internal sealed class PdfSigner
                 pagePassword = string.Empty;
                 if (file.Substring(file.LastIndexOf('.')).ToUpper() == ".PDF" && file.ToLower().IndexOf("_all") == -1)
                 {
-                    string name = file.Substring(file.LastIndexOf('\\') + 1);
+                    string name = Path.GetFileName(file);
                     if (tempPageLocator_Details_Arr != null && tempPageLocator_Details_Arr.Length > 1)
                     {
                         string dfdsf = Array.Find(tempPageLocator_Details_Arr, element => element.Contains(file + ","));
@@ -1000,7 +1000,7 @@ internal sealed class PdfSigner
                 {
                     if (file.Substring(file.LastIndexOf('.')).ToUpper() == ".PDF" && file.ToLower().IndexOf("_all") == -1)
                     {
-                        string name = file.Substring(file.LastIndexOf('\\') + 1);
+                        string name = Path.GetFileName(file);
                         if (tempPageLocator_Details_Arr != null && tempPageLocator_Details_Arr.Length > 1)
                         {
                             string dfdsf = Array.Find(tempPageLocator_Details_Arr, element => element.Contains(file + ","));

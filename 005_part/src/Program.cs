@@ -228,7 +228,7 @@ static class Program
                                     {
                                         if (Path.GetExtension(file).ToUpper() == ".PDF")
                                         {
-                                            String fileName = file.Substring(file.LastIndexOf('\\') + 1);
+                                            String fileName = Path.GetFileName(file);
                                             String signedFile = debugFilePath + "\\" + fileName;
                                             String logo2File = logo2 + "\\" + fileName;
                                             String targetFile = resultFilePath + "\\" + fileName;
@@ -269,7 +269,7 @@ static class Program
                                     String[] rootFiles = Directory.GetFiles(processFolderPath, "*.pdf");
                                     String[] rootFolders = Directory.GetDirectories(processFolderPath);
 
-                                    String rootName = processFolderPath.Substring(processFolderPath.LastIndexOf('\\') + 1);
+                                    String rootName = Path.GetFileName(processFolderPath);
                                     MailSettings.jb(logFile, "]------>" + processFolderPath);
 
                                     MailSettings.jb(logFile, "Transp]------>" + rootFiles.Length);
@@ -305,7 +305,7 @@ static class Program
                                         String firstFolder = rootFolders[first];
                                         String[] firstFiles = Directory.GetFiles(firstFolder, "*.pdf");
                                         String[] firstSubFolders = Directory.GetDirectories(firstFolder);
-                                        String firstName = firstFolder.Substring(firstFolder.LastIndexOf('\\') + 1);
+                                        String firstName = Path.GetFileName(firstFolder);
 
                                         MailSettings.jb(logFile, ResourceStrings.adl(1504819856) + first + ResourceStrings.adl(1504819875) + firstFolder);
                                         MailSettings.jb(logFile, ResourceStrings.adl(1504819892) + firstFiles.Length);
@@ -334,7 +334,7 @@ static class Program
                                             String secondFolder = firstSubFolders[second];
                                             String[] secondFiles = Directory.GetFiles(secondFolder, "*.pdf");
                                             String[] secondSubFolders = Directory.GetDirectories(secondFolder);
-                                            String secondName = secondFolder.Substring(secondFolder.LastIndexOf('\\') + 1);
+                                            String secondName = Path.GetFileName(secondFolder);
 
                                             MailSettings.jb(logFile, ResourceStrings.adl(1504819523) + second + ResourceStrings.adl(1504819875) + secondFolder);
                                             MailSettings.jb(logFile, ResourceStrings.adl(1504819550) + secondFiles.Length);
@@ -358,7 +358,7 @@ static class Program
                                             {
                                                 String thirdFolder = secondSubFolders[third];
                                                 String[] thirdFiles = Directory.GetFiles(thirdFolder, "*.pdf");
-                                                String thirdName = thirdFolder.Substring(thirdFolder.LastIndexOf('\\') + 1);
+                                                String thirdName = Path.GetFileName(thirdFolder);
                                                 String[] thirdSubFolders = Directory.GetDirectories(thirdFolder);
 
                                                 MailSettings.jb(logFile, ResourceStrings.adl(1504819574) + third + ResourceStrings.adl(1504819875) + thirdFolder);
@@ -383,7 +383,7 @@ static class Program
                                                 {
                                                     String fourthFolder = thirdSubFolders[fourth];
                                                     String[] fourthFiles = Directory.GetFiles(fourthFolder);
-                                                    String fourthName = fourthFolder.Substring(fourthFolder.LastIndexOf('\\') + 1);
+                                                    String fourthName = Path.GetFileName(fourthFolder);
                                                     String[] fourthSubFolders = Directory.GetDirectories(fourthFolder);
 
                                                     MailSettings.jb(logFile, ResourceStrings.adl(1504819482) + fourth + ResourceStrings.adl(1504819875) + fourthFolder);
@@ -414,7 +414,7 @@ static class Program
                                                         if (!fifthFolder.Contains(ResourceStrings.adl(1504819657)) && !fifthFolder.Contains(ResourceStrings.adl(1504819672)))
                                                         {
                                                             String[] fifthFiles = Directory.GetFiles(fifthFolder);
-                                                            String fifthName = fifthFolder.Substring(fifthFolder.LastIndexOf('\\') + 1);
+                                                            String fifthName = Path.GetFileName(fifthFolder);
 
                                                             MailSettings.jb(logFile, ResourceStrings.adl(1504819693) + fifth + ResourceStrings.adl(1504819875) + fifthFolder);
                                                             MailSettings.jb(logFile, ResourceStrings.adl(1504819704) + fifthFiles.Length);
@@ -580,7 +580,7 @@ static class Program
         {
             if (Path.GetExtension(file).ToUpper() == ".PDF")
             {
-                String fileName = file.Substring(file.LastIndexOf('\\') + 1);
+                String fileName = Path.GetFileName(file);
 
                 String resultFile = resultPath + "\\" + fileName;
                 String logo2File = logo2 + "\\" + fileName;
