@@ -12,7 +12,7 @@ public sealed class PageLayoutForm : Form
     public PageLayoutForm()
     {
         InitializeComponent();
-        EnableDrag.EnableMouseDrag(grCode);
+        EnableDrag.EnableMouseDrag(grCode, DragMode.MoveControl);
     }
 
     private void PageLayoutForm_Load(object sender, EventArgs e)

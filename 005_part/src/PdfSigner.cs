@@ -120,11 +120,13 @@ internal sealed class PdfSigner
             // clear temp file
             string deletefilepath = PendingSourcePath;
             string sfile = PendingOutputPath;
-            File.Delete(sfile);
+            if (sfile != string.Empty)
+                File.Delete(sfile);
             RunSigning();
             GC.Collect();
             GC.WaitForPendingFinalizers();
-            File.Delete(deletefilepath);
+            if (deletefilepath != string.Empty)
+                File.Delete(deletefilepath);
 
             PendingSourcePath = string.Empty;
             PendingOutputPath = string.Empty;
