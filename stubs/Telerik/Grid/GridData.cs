@@ -47,10 +47,33 @@ namespace Telerik.WinControls.Data
             this.Value = value;
         }
 
+        private FilterOperator filterOperator;
+        private object value;
+
+        internal event EventHandler Changed;
+
         public string PropertyName { get; set; }
-        public FilterOperator Operator { get; set; }
-        public object Value { get; set; }
         public bool IsFilterEditor { get; set; }
+
+        public FilterOperator Operator
+        {
+            get { return this.filterOperator; }
+            set { this.filterOperator = value; this.OnChanged(); }
+        }
+
+        public object Value
+        {
+            get { return this.value; }
+            set { this.value = value; this.OnChanged(); }
+        }
+
+        private void OnChanged()
+        {
+            if (this.Changed != null)
+            {
+                this.Changed(this, EventArgs.Empty);
+            }
+        }
 
         public bool Matches(object value)
         {

@@ -87,7 +87,9 @@ namespace Telerik.WinControls.UI
         {
             this.Rows.Clear();
             this.relations.Clear();
-            this.list = this.dataSource == null ? null : ListBindingHelper.GetList(this.dataSource, this.DataMember) as IList;
+            DataSet dataSet = this.dataSource as DataSet;
+            string member = string.IsNullOrEmpty(this.DataMember) && dataSet != null && dataSet.Tables.Count > 0 ? dataSet.Tables[0].TableName : this.DataMember;
+            this.list = this.dataSource == null ? null : ListBindingHelper.GetList(this.dataSource, member) as IList;
             this.properties = this.list == null ? null : ListBindingHelper.GetListItemProperties(this.list);
             if (this.list == null)
             {
@@ -321,6 +323,7 @@ namespace Telerik.WinControls.UI
     public partial class GridViewColumn
     {
         private string headerText;
+        private FilterDescriptor filterDescriptor;
 
         public GridViewColumn()
         {
@@ -350,7 +353,25 @@ namespace Telerik.WinControls.UI
         public bool EnableExpressionEditor { get; set; }
         public BestFitColumnMode AutoSizeMode { get; set; }
         public ContentAlignment TextAlignment { get; set; }
-        public FilterDescriptor FilterDescriptor { get; set; }
+        public FilterDescriptor FilterDescriptor
+        {
+            get { return this.filterDescriptor; }
+            set
+            {
+                if (this.filterDescriptor != null) this.filterDescriptor.Changed -= this.OnFilterChanged;
+                this.filterDescriptor = value;
+                if (value != null) value.Changed += this.OnFilterChanged;
+                this.OnFilterChanged(this, EventArgs.Empty);
+            }
+        }
+
+        private void OnFilterChanged(object sender, EventArgs e)
+        {
+            if (this.OwnerTemplate != null)
+            {
+                this.OwnerTemplate.Refresh();
+            }
+        }
         public List<ConditionalFormattingObject> ConditionalFormattingObjectList { get; private set; }
         public DisplayFormatType ExcelExportType { get; set; }
         public string ExcelExportFormatString { get; set; }

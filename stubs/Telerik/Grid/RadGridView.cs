@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Telerik.WinControls.UI
@@ -272,19 +273,29 @@ namespace Telerik.WinControls.UI
             }
             this.displayRows.AddRange(this.MasterView.PinnedRowsBottom);
             this.GridElement.ClearRows();
-            this.displayColumns.Clear();
-            this.displayColumns.AddRange(this.Columns.FindAll(c => c.IsVisible));
-            this.view.Columns.Clear();
-            foreach (GridViewColumn column in this.displayColumns)
+            List<GridViewColumn> columns = this.Columns.FindAll(c => c.IsVisible);
+            if (!columns.SequenceEqual(this.displayColumns))
             {
-                DataGridViewColumn viewColumn = column is GridViewCheckBoxColumn ? (DataGridViewColumn)new DataGridViewCheckBoxColumn() : new DataGridViewTextBoxColumn();
+                this.view.RowCount = 0;
+                this.displayColumns.Clear();
+                this.displayColumns.AddRange(columns);
+                this.view.Columns.Clear();
+                foreach (GridViewColumn column in this.displayColumns)
+                {
+                    this.view.Columns.Add(column is GridViewCheckBoxColumn ? (DataGridViewColumn)new DataGridViewCheckBoxColumn() : new DataGridViewTextBoxColumn());
+                }
+            }
+            for (int i = 0; i < this.displayColumns.Count; i++)
+            {
+                GridViewColumn column = this.displayColumns[i];
+                DataGridViewColumn viewColumn = this.view.Columns[i];
                 viewColumn.HeaderText = column.HeaderText;
+                viewColumn.AutoSizeMode = this.MasterTemplate.AutoSizeColumnsMode == GridViewAutoSizeColumnsMode.Fill ? DataGridViewAutoSizeColumnMode.Fill : DataGridViewAutoSizeColumnMode.NotSet;
+                viewColumn.FillWeight = column.Width;
                 viewColumn.Width = column.Width;
                 viewColumn.ReadOnly = column.ReadOnly || this.ReadOnly || this.MasterTemplate.ReadOnly;
-                viewColumn.AutoSizeMode = this.MasterTemplate.AutoSizeColumnsMode == GridViewAutoSizeColumnsMode.Fill ? DataGridViewAutoSizeColumnMode.Fill : DataGridViewAutoSizeColumnMode.NotSet;
-                this.view.Columns.Add(viewColumn);
             }
-            this.view.RowCount = this.displayRows.Count;
+            this.view.RowCount = this.displayColumns.Count == 0 ? 0 : this.displayRows.Count;
             if (!this.displayRows.Contains(this.currentRow))
             {
                 this.SetCurrentRow(this.displayRows.Count > 0 ? this.displayRows[0] : null);
