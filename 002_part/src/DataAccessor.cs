@@ -11,7 +11,7 @@ using Microsoft.Data.Sqlite;
 /// </summary>
 public class DataAccessor
 {
-    public static string DatabasePath = Path.Combine(Path.GetDirectoryName(typeof(DataAccessor).Assembly.Location), "xbrl.db");
+    public static string DatabasePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "xbrl.db");
 
     private string lastMessage = string.Empty;
 

@@ -187,7 +187,6 @@ public sealed partial class MainForm : RadForm
         {
             string sqry = "SELECT * FROM EvnolixXDocument;";
 
-            //self-reference relation of the table defined here
             DataTable dt = _ClsSoftTemplClass.RecordSet_Data(sqry);
             DataTable tt_dt = dt;
             // FileName is the primary key, so each FileName may appear only once, and later merges
@@ -195,10 +194,6 @@ public sealed partial class MainForm : RadForm
             tt_dt.PrimaryKey = new[] { dt.Columns["FileName"] };
             dt.TableName = "EvnolixXDocument";
             _EntitySet.Tables.Add(dt);
-
-            // The relation joins FileName to itself. The grid uses it to build its self-reference
-            // hierarchy.
-            _EntitySet.Relations.Add(new DataRelation("JoinKeys", dt.Columns["FileName"], dt.Columns["FileName"]));
         }
         Load_DataSourceDisplay();
     }
@@ -632,12 +627,11 @@ public sealed partial class MainForm : RadForm
         else
         {
             RecordEditForm2 frminfo = new RecordEditForm2();
-            frminfo.SetMode(@"Instance/xbrl:xbrl/xbrli:identifier");
-            frminfo.SetRecords(_EntitySet.Tables[0]);
+            frminfo.SetMode("AD");
+            frminfo.SetRecords(_ClsSoftTemplClass.GetDataTable("select FilingDataId, FilingDataLabel, FilingDataDisplayId from FilingData"));
             frminfo.ShowDialog();
 
-            // The dialog works on the shared table directly, so only a rebind is needed here, not
-            // a requery.
+            // The dialog adds its saved row to the FilingData rows handed to it.
             Load_DataSourceDisplay();
         }
     }

@@ -7,19 +7,22 @@ using System.Windows.Forms;
 /// </summary>
 internal static class MessageService
 {
+    // The message box every method shows; tests put a recorder in its place.
+    internal static Func<string, string, MessageBoxButtons, MessageBoxIcon, DialogResult> Box = MessageBox.Show;
+
     public static void ShowInfo(string message)
     {
-        MessageBox.Show(message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        Box(message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
     }
 
     public static void ShowWarning(string message)
     {
-        MessageBox.Show(message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        Box(message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
     }
 
     public static void ShowError(string message)
     {
-        MessageBox.Show(message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        Box(message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
     }
 
     public static void ShowException(Exception ex)
@@ -29,12 +32,12 @@ internal static class MessageService
 
     public static DialogResult AskYesNo(string message)
     {
-        return MessageBox.Show(message, Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+        return Box(message, Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
     }
 
     public static DialogResult PromptQuestion(string message)
     {
-        return MessageBox.Show(message, Application.ProductName, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+        return Box(message, Application.ProductName, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
     }
 
     public static void WriteDetailsLog(Exception ex)

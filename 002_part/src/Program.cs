@@ -66,14 +66,20 @@ internal static class Program
             UpdateReminderForm act = new UpdateReminderForm();
             act.ShowDialog();
         }
-        // If neither flag is set, Main returns without opening the main form.
-        if (AppState.IsUnlicensed || AppState.IsRegistered)
+        // The dashboard opens for a registered user, or for a trial user once the reminder has
+        // used one trial start; otherwise Main returns without opening it.
+        if (MayOpenDashboard())
         {
             AppState.LoadSettings();
             StartupTask lvUp = new StartupTask();
             lvUp.Run();
             Application.Run(new MainForm());
         }
+    }
+
+    internal static bool MayOpenDashboard()
+    {
+        return AppState.IsRegistered || (AppState.IsUnlicensed && AppState.Run);
     }
 
     private static string ReadArgumentFile()

@@ -279,6 +279,7 @@ public class SchemaLoader
         MappedColumnsTable.Columns.Add(StringTable.ahj(-1167380811), typeof(double));
         MappedColumnsTable.Columns.Add(StringTable.ahj(-1167380858), typeof(bool));
         MappedColumnsTable.Columns.Add(StringTable.ahj(-1167380844), typeof(bool));
+        MappedColumnsTable.Columns.Add(StringTable.ahj(-1167382783), typeof(int));
         DataColumn[] MappedColumnsPrimaryKey =
         {
             MappedColumnsTable.Columns[StringTable.ahj(-1167380867)]

@@ -49,9 +49,8 @@ public sealed class UpdateReminderForm : Telerik.WinControls.UI.RadForm
         catch (System.NullReferenceException)
         {
             Microsoft.Win32.RegistryKey rk = LicenseRegistry.OpenInstantKey();
-            rk.CreateSubKey(LicenseRegistry.GetTransactionsKeyName()).SetValue(StringTable.Get(-1167372187), ValueConverter.Encrypt(StringTable.Get(-1167372184)));
-            // The count is set here directly, not read back from the value just written.
             TotalTransactions = 20;
+            rk.CreateSubKey(LicenseRegistry.GetTransactionsKeyName()).SetValue(StringTable.Get(-1167372187), ValueConverter.Encrypt(TotalTransactions.ToString()));
         }
 
         // Only exactly zero disables launching.
@@ -325,7 +324,8 @@ public sealed class UpdateReminderForm : Telerik.WinControls.UI.RadForm
         this.Load += new System.EventHandler(this.ulcLoad);
         this.FormClosing += new System.Windows.Forms.FormClosingEventHandler((object sender, System.Windows.Forms.FormClosingEventArgs e) =>
         {
-            if (!UpdateAccepted)
+            // Application.Exit closes this form once more; that closing does not exit again.
+            if (!UpdateAccepted && e.CloseReason != System.Windows.Forms.CloseReason.ApplicationExitCall)
             {
                 AppState.Run = false;
                 System.Windows.Forms.Application.Exit();

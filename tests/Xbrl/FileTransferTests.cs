@@ -1,12 +1,16 @@
+extern alias xbrl;
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using FileTransfer = xbrl::FileTransfer;
+using MessageService = xbrl::MessageService;
+using StringTable = xbrl::StringTable;
 
 namespace Tests.Xbrl
 {
+    [Collection("Xbrl start")]
     public class FileTransferTests : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "xbrl-transfer-" + Guid.NewGuid().ToString("N"));
@@ -21,30 +25,21 @@ namespace Tests.Xbrl
             Directory.Delete(dir, true);
         }
 
-        // Runs the action and closes each message box it shows, returning the boxes' texts.
-        internal static List<string> ClosingMessages(Action action)
+        // Runs the action with the program's message boxes recorded instead of shown.
+        internal static List<string> RecordingMessages(Action action)
         {
             List<string> shown = new List<string>();
-            using (Timer timer = new Timer { Interval = 100 })
+            var box = MessageService.Box;
+            MessageService.Box = (text, caption, buttons, icon) => { shown.Add(text); return DialogResult.OK; };
+            try
             {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().ToList())
-                    {
-                        shown.Add(string.Join("|", box.Controls.Cast<Control>().Select(c => c.Text).Concat(new[] { MessageText(box) }).Where(t => !string.IsNullOrEmpty(t))));
-                        box.Close();
-                    }
-                };
-                timer.Start();
                 action();
             }
+            finally
+            {
+                MessageService.Box = box;
+            }
             return shown;
-        }
-
-        private static string MessageText(Form box)
-        {
-            var field = box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-            return field == null ? null : (string)field.GetValue(box);
         }
 
         [Fact]
@@ -56,7 +51,7 @@ namespace Tests.Xbrl
             File.WriteAllText(instance, "<xbrl><fact contextRef=\"FY\">42</fact></xbrl>");
             File.WriteAllText(sample, "old sample");
 
-            List<string> shown = ClosingMessages(() =>
+            List<string> shown = RecordingMessages(() =>
             {
                 FileTransfer.ExportFile(instance, archive);
                 FileTransfer.ImportFile(archive, sample);
@@ -64,9 +59,7 @@ namespace Tests.Xbrl
 
             Assert.NotEqual(File.ReadAllBytes(instance), File.ReadAllBytes(archive));
             Assert.Equal(File.ReadAllBytes(instance), File.ReadAllBytes(sample));
-            Assert.Equal(2, shown.Count);
-            Assert.Contains(StringTable.Get(-1167391217), shown[0]);
-            Assert.Contains(StringTable.Get(-1167391147), shown[1]);
+            Assert.Equal(new[] { StringTable.Get(-1167391217), StringTable.Get(-1167391147) }, shown);
         }
 
         [Fact]
@@ -75,16 +68,14 @@ namespace Tests.Xbrl
             string sample = Path.Combine(dir, "Samples", "EvnolixApple.xbrl");
             File.WriteAllText(sample, "old sample");
 
-            List<string> shown = ClosingMessages(() =>
+            List<string> shown = RecordingMessages(() =>
             {
                 FileTransfer.ExportFile(Path.Combine(dir, "missing.xbrl"), Path.Combine(dir, "export.xbrl"));
                 FileTransfer.ImportFile(Path.Combine(dir, "missing.zip"), sample);
             });
 
             Assert.Equal("old sample", File.ReadAllText(sample));
-            Assert.Equal(2, shown.Count);
-            Assert.Contains(StringTable.Get(-1167391124), shown[0]);
-            Assert.Contains(StringTable.Get(-1167391056), shown[1]);
+            Assert.Equal(new[] { StringTable.Get(-1167391124), StringTable.Get(-1167391056) }, shown);
         }
     }
 }
