@@ -65,10 +65,16 @@ namespace Tests.Xbrl
             File.Copy(schema, named, true);
             try
             {
+                // The form's Load runs the taxonomy load; its exception goes to the thread-exception handler.
+                Exception thrown = null;
+                System.Threading.ThreadExceptionEventHandler seen = (s, e) => thrown = e.Exception;
+                System.Windows.Forms.Application.ThreadException += seen;
                 using (HierarchyGridForm2 form = new HierarchyGridForm2())
                 {
-                    Assert.Throws<XPathException>(() => form.Show());
+                    try { form.Show(); } catch (Exception e) { thrown = e; }
                 }
+                System.Windows.Forms.Application.ThreadException -= seen;
+                Assert.IsType<XPathException>(thrown);
             }
             finally
             {
@@ -93,7 +99,9 @@ namespace Tests.Xbrl
             File.Copy(schema, Path.Combine(full, "t.xsd"));
 
             Assert.Throws<XPathException>(() => new SpreadReportBuilder(string.Empty, Path.Combine(full, "t.xsd")));
-            Assert.Throws<DirectoryNotFoundException>(() => new SpreadReportBuilder(string.Empty, "t.xsd"));
+            // A name without the full-path marker is joined to the program folder by the hidden separator.
+            FileNotFoundException missing = Assert.Throws<FileNotFoundException>(() => new SpreadReportBuilder(string.Empty, "t.xsd"));
+            Assert.EndsWith(Id(-1167388794) + "t.xsd", missing.FileName);
         }
 
         [Fact]
