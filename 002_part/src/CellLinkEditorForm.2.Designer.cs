@@ -604,7 +604,7 @@ public sealed partial class CellLinkEditorForm : RadForm
             if (spreadSheet.Visible)
             {
                 this.currentDisplayText = string.Empty;
-                this.activeTreeKind = DragSource.WantToRelocate;
+                this.activeTreeKind = DragSource.MainTree;
                 ValidateNode(e.Node);
                 StartHoverTimer();
             }

@@ -13,6 +13,8 @@ public sealed partial class CellLinkEditorForm
     {
         currentUserName = userName;
         projectCode = code;
+        InitializeComponent();
+        LoadEditor();
     }
 
     private SchemaLoader ik { get { return dataSource; } set { dataSource = value; } }

@@ -190,15 +190,23 @@ namespace Telerik.WinControls.UI
 
     public partial class RadSplitButton : Button, ISupportInitialize
     {
-        public RadItem DefaultItem { get; set; }
+        private readonly RadDropDownMenu dropDown = new RadDropDownMenu();
 
+        public RadItem DefaultItem { get; set; }
+        public RadItemCollection Items { get { return this.dropDown.Items; } }
+
+        // The arrow part at the right (or the whole button while there is no default item) opens the items.
         protected override void OnClick(EventArgs e)
         {
             base.OnClick(e);
             RadButtonItem item = this.DefaultItem as RadButtonItem;
-            if (item != null)
+            if (item != null && this.PointToClient(Cursor.Position).X < this.Width - 16)
             {
                 item.PerformClick();
+            }
+            else if (this.Items.Count > 0)
+            {
+                this.dropDown.Show(this, new Point(0, this.Height));
             }
         }
 

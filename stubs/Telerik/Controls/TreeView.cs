@@ -366,6 +366,8 @@ namespace Telerik.WinControls.UI
         public event RadTreeViewEventHandler SelectedNodeChanged;
         public event EventHandler<TreeNodeFormattingEventArgs> NodeFormatting;
         public event EventHandler<TreeViewContextMenuOpeningEventArgs> ContextMenuOpening;
+        // Raised when a mouse button goes down on a node, while the button is still held.
+        public event EventHandler<RadTreeViewMouseEventArgs> NodeMousePress;
 
         internal TreeView HostedTree { get { return this.hostedTree; } }
 
@@ -470,6 +472,10 @@ namespace Telerik.WinControls.UI
             if (node != null)
             {
                 this.OnNodeMouseDown(node, e);
+                if (this.NodeMousePress != null)
+                {
+                    this.NodeMousePress(this, new RadTreeViewMouseEventArgs(node, this));
+                }
             }
             this.OnMouseDown(e);
         }
