@@ -2,8 +2,11 @@ extern alias xbrl;
 using System;
 using System.Data;
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 using System.Xml.XPath;
 using Xunit;
+using DetailForm = xbrl::DetailForm;
 using Granularity = xbrl::Granularity;
 using HierarchyGridForm2 = xbrl::HierarchyGridForm2;
 using RecordImporter = xbrl::RecordImporter;
@@ -102,6 +105,19 @@ namespace Tests.Xbrl
             // A name without the full-path marker is joined to the program folder by the hidden separator.
             FileNotFoundException missing = Assert.Throws<FileNotFoundException>(() => new SpreadReportBuilder(string.Empty, "t.xsd"));
             Assert.EndsWith(Id(-1167388794) + "t.xsd", missing.FileName);
+        }
+
+        [Fact]
+        public void GenerateReportStopsAtItsHiddenFileFilter()
+        {
+            using (DetailForm form = new DetailForm())
+            {
+                form.SetFileName("t.xbrl");
+                form.Show();
+                Button generate = (Button)typeof(DetailForm).GetField("generateReportButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                ArgumentException e = Assert.Throws<ArgumentException>(() => generate.PerformClick());
+                Assert.Contains("filter", e.Message.ToLowerInvariant());
+            }
         }
 
         [Fact]
