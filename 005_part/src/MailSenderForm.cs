@@ -192,7 +192,7 @@ public sealed class MailSenderForm : Form
                     // true, every "CSV\" is removed, so "D:\Run\CSV\list.csv" becomes
                     // "D:\Run\list.csv". That result is not a folder, so the input is expected to
                     // sit in a folder whose path ends in "CSV".
-                    string[] files = Directory.GetFiles(UserGeneratedFile.Replace(!UseExcel ? @"\" + CSVFile : @"CSV\", string.Empty));
+                    string[] files = Directory.GetFiles(UserGeneratedFile.Replace(!UseExcel ? Path.DirectorySeparatorChar + CSVFile : @"CSV\", string.Empty));
                     try
                     {                            
                         BounceBackFileContent = string.Empty;
@@ -392,8 +392,9 @@ public sealed class MailSenderForm : Form
                                                         }
 
                                                         // The outcome comes back as a string in
-                                                        // NewPasswordFile. "100" is treated as success, and
-                                                        // any other text is logged as the error.
+                                                        // NewPasswordFile. MailSender's success text is
+                                                        // treated as success, and any other text is logged
+                                                        // as the error.
                                                         obj.SendMailWithAttachments(this.email, new_password, string.Empty, old_password, AuthenticationCode, true, Attachements, out NewPasswordFile);
                                                     }
                                                     else
@@ -405,7 +406,7 @@ public sealed class MailSenderForm : Form
                                                     // "Password Changed" and counted in rej, which is
                                                     // shown as the success count. The source file is
                                                     // then deleted if it still exists.
-                                                    if (NewPasswordFile == "100")
+                                                    if (NewPasswordFile == ResourceStrings.GetString(1504827722))
                                                     {
                                                         string EmailResponseTime = System.DateTime.Now.ToLongTimeString();
                                                         if (BounceBackFileContent == string.Empty)
@@ -704,7 +705,7 @@ public sealed class MailSenderForm : Form
                                     NewPasswordFile = @"Attachement file not fond... Please change password online";
                                 }
 
-                                if (NewPasswordFile == "100")
+                                if (NewPasswordFile == ResourceStrings.GetString(1504827722))
                                 {
                                     this.WriteLog("100");
                                     string EmailResponseTime = System.DateTime.Now.ToLongTimeString();
@@ -916,7 +917,7 @@ public sealed class MailSenderForm : Form
                                 }
                             }
 
-                            if (BounceBackFiles[k].Contains(Filter))
+                            if (BounceBackFiles[k].Replace(Path.DirectorySeparatorChar, '\\').Contains(Filter))
                             {
                                 Attachment = BounceBackFiles[k];
                                 this.ShowMessage("Sending Email.....");
@@ -1041,11 +1042,10 @@ public sealed class MailSenderForm : Form
         data.Columns.Add("SMTP_USER");
 
         string InputFile = MailSettings.GetCsvFile();
-        // The CC, subject and body settings are shown under the SMTP host, port and user headers.
-        // The grid fills those columns with those values.
-        string SMTPServerAddress = MailSettings.GetCcList();
-        string SMTPServerPort = MailSettings.GetSubject();
-        string SMTPUserName = MailSettings.GetHtmlBody();
+        // The SMTP host, port and user settings are shown under their own headers.
+        string SMTPServerAddress = MailSettings.GetSmtpHost();
+        string SMTPServerPort = MailSettings.GetSmtpPort().ToString();
+        string SMTPUserName = MailSettings.GetSmtpUserName();
 
         // A missing input file leaves the grid empty and skips all column setup below.
         if (!File.Exists(InputFile))

@@ -49,6 +49,6 @@ internal sealed class ReportMailer
 
         // The attachment flag is true, so filePath is sent as the file; ErrorMail is returned but
         // never checked here.
-        Mail.SendMailWithAttachments(MailSettings.GetSender(), Subject, string.Empty, MailSettings.GetCcAddress(), Signature, true, Att, out ErrorMail);
+        Mail.SendMailWithAttachments(MailSettings.GetSender(), MailSettings.GetCcAddress(), string.Empty, Subject, Signature, true, Att, out ErrorMail);
     }
 }

@@ -176,7 +176,7 @@ public sealed class SettingsForm : Form
         SMTPMessageLb.Name = "label1";
         SMTPMessageLb.Size = new System.Drawing.Size(21, 13);
         SMTPMessageLb.TabIndex = 11;
-        SMTPMessageLb.Text = "Message Body:";
+        SMTPMessageLb.Text = "Subject:";
         // 
         // SMTPAuthenticationCB
         // 
@@ -217,7 +217,7 @@ public sealed class SettingsForm : Form
         SMTPUsernameLb.Name = "SMTPUsernameLb";
         SMTPUsernameLb.Size = new System.Drawing.Size(43, 13);
         SMTPUsernameLb.TabIndex = 6;
-        SMTPUsernameLb.Text = "Logon:";
+        SMTPUsernameLb.Text = "Port:";
         // 
         // loginTB
         // 
@@ -233,7 +233,7 @@ public sealed class SettingsForm : Form
         PortNumberLb.Name = "PortNumberLb";
         PortNumberLb.Size = new System.Drawing.Size(69, 13);
         PortNumberLb.TabIndex = 4;
-        PortNumberLb.Text = "SMTP Server:";
+        PortNumberLb.Text = "Logon:";
         // 
         // smtpPORTTB
         // 
@@ -400,14 +400,11 @@ public sealed class SettingsForm : Form
         MailSettings.SetSmtpHost(smtpPORTTB.Text);
         MailSettings.SetSmtpUserName(loginTB.Text);
         MailSettings.SetSmtpPassword(SMTPPasswordTB.Text);
-        // The port is read from passwordTB, whose label is "Logon:"; the visible names and the
-        // fields do not line up.
         MailSettings.SetSmtpPort(ObjectHelper.ToInt(passwordTB.Text));
         MailSettings.SetEnableSsl(SMTPAuthenticationCB.Checked);
         MailSettings.SetUseOutlook(UseOutlookRB.Checked);
         MailSettings.SetCcAddress(CCaddressTB.Text);
         MailSettings.SetSignature(signatureTB.Text);
-        // MessageBodyTB is loaded and saved as the subject, not the body.
         MailSettings.SetSubject(MessageBodyTB.Text);
 
         // All setters run first and are written together here, so a returned validation error
@@ -458,13 +455,14 @@ public sealed class SettingsForm : Form
                     }
                 }
 
-                // The recipient set here is the sender, while the CC text goes into the Recipient
-                // argument of the send call.
+                // The test mail goes to the sender; the CC text goes into the CC argument of the
+                // send call.
                 Mail.SetRecipient(senderTB.Text);
                 Mail.SetFromAddress(senderTB.Text);
                 Mail.SetSmtpHost(smtpPORTTB.Text);
                 Mail.SetUserName(loginTB.Text);
                 Mail.SetPassword(SMTPPasswordTB.Text);
+                Mail.SetSmtpPort(ObjectHelper.ToInt(passwordTB.Text));
 
                 // The signature text is sent as the message body and the subject box supplies the
                 // subject.
@@ -491,11 +489,11 @@ public sealed class SettingsForm : Form
                     return;
                 }
 
-                Mail.SendMailWithAttachments(Sender, Subject, string.Empty, Recipient, Body, false, To, out errorMail);
+                Mail.SendMailWithAttachments(Sender, Recipient, string.Empty, Subject, Body, false, To, out errorMail);
 
-                // Success is known only when the out text equals VALUE_SUCCESS; any other text is
-                // shown to the user as the error.
-                if (errorMail == EMailStrings.VALUE_SUCCESS)
+                // Success is known only when the out text equals MailSender's success text; any
+                // other text is shown to the user as the error.
+                if (errorMail == ResourceStrings.GetString(1504827722))
                 {
                     MessageBox.Show(EMailStrings.SMTP_TEST_MAIL_SEND_SUCCESS, EMailStrings.MSG_BOX_CAPTION_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
