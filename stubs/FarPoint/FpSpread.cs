@@ -27,6 +27,7 @@ namespace FarPoint.Win.Spread
             grid.SelectionMode = DataGridViewSelectionMode.CellSelect;
             grid.CellValueNeeded += (s, e) => e.Value = ActiveSheet.Cells[e.RowIndex, e.ColumnIndex].Text;
             grid.CellValuePushed += (s, e) => ActiveSheet.Cells[e.RowIndex, e.ColumnIndex].Value = e.Value;
+            grid.CellFormatting += (s, e) => { Color back = ActiveSheet.Cells[e.RowIndex, e.ColumnIndex].BackColor; if (!back.IsEmpty) e.CellStyle.BackColor = back; };
             grid.CurrentCellChanged += OnCurrentCellChanged;
             grid.SelectionChanged += OnSelectionChanged;
             grid.DragOver += (s, e) => OnDragOver(e);
@@ -57,6 +58,13 @@ namespace FarPoint.Win.Spread
         {
             get { return grid.Font.Size / Control.DefaultFont.Size; }
             set { grid.Font = new Font(Control.DefaultFont.FontFamily, Control.DefaultFont.Size * value); }
+        }
+
+        // The menu belongs to the cells shown by the hosted grid.
+        public override ContextMenuStrip ContextMenuStrip
+        {
+            get { return base.ContextMenuStrip; }
+            set { base.ContextMenuStrip = value; grid.ContextMenuStrip = value; }
         }
 
         public override bool AllowDrop
@@ -96,7 +104,8 @@ namespace FarPoint.Win.Spread
         internal void ShowActiveCell()
         {
             SheetView sheet = ActiveSheet;
-            if (sheet == null || sheet.ActiveCell.Row.Index >= grid.RowCount || sheet.ActiveCell.Column.Index >= grid.ColumnCount) return;
+            // A grid not on screen yet has no current cell to move; the sheet keeps its active cell.
+            if (sheet == null || !grid.IsHandleCreated || sheet.ActiveCell.Row.Index >= grid.RowCount || sheet.ActiveCell.Column.Index >= grid.ColumnCount) return;
             grid.CurrentCell = grid[sheet.ActiveCell.Column.Index, sheet.ActiveCell.Row.Index];
         }
 
