@@ -211,6 +211,7 @@ public sealed partial class CellLinkEditorForm : RadForm
         this.searchTextBox2.Location = new Point(4, 4);
         this.searchTextBox2.Size = new Size(150, 20);
         this.searchTextBox2.KeyDown += new KeyEventHandler(this.OnSearchKeyDown);
+        this.searchTextBox2.TextChanging += new TextChangingEventHandler(this.OnSearchTextChanging);
         this.buttonFactsAdd.Text = "Search";
         this.buttonFactsAdd.Location = new Point(158, 2);
         this.buttonFactsAdd.Size = new Size(56, 24);
@@ -237,6 +238,10 @@ public sealed partial class CellLinkEditorForm : RadForm
         this.checkBoxShowEmpty.Text = "Names only";
         this.checkBoxShowHidden.Text = "This table";
         this.checkBoxShowErrors.Text = "Definitions";
+        foreach (RadCheckBox option in new[] { this.checkBoxShowAll, this.checkBoxShowEmpty, this.checkBoxShowHidden, this.checkBoxShowErrors })
+        {
+            option.ToggleStateChanged += new EventHandler<StateChangedEventArgs>(this.OnSearchStateChanged);
+        }
         this.filterPanel.Dock = DockStyle.Top;
         this.filterPanel.Height = 24;
         this.filterPanel.Visible = false;
@@ -434,6 +439,11 @@ public sealed partial class CellLinkEditorForm : RadForm
         this.dragLabel.AutoSize = true;
         this.dragLabel.BackColor = Color.LightYellow;
         this.dragLabel.Visible = false;
+        foreach (RadTreeView tree in new[] { this.categoryTree, this.secondLevelTree, this.thirdLevelTree })
+        {
+            tree.AllowDrop = true;
+            tree.DragOver += new DragEventHandler(this.HandleDragDenied);
+        }
         this.dragTimer.Interval = 100;
         this.dragTimer.Tick += new EventHandler(this.OnDragTick);
         this.autoSaveTimer.Interval = 150;
@@ -450,6 +460,7 @@ public sealed partial class CellLinkEditorForm : RadForm
         this.dragLabel.BringToFront();
         this.Name = "CellLinkEditorForm";
         this.Text = "Cell links";
+        this.DragEnter += new DragEventHandler(this.HandleDragOver);
         this.DragOver += new DragEventHandler(this.OnDragOver);
         this.Resize += new EventHandler(this.OnFormResized);
         this.FormClosing += new FormClosingEventHandler(this.OnFormClosing);

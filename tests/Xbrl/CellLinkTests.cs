@@ -147,6 +147,24 @@ namespace Tests.Xbrl
         }
 
         [Fact]
+        public void MarkingCellsAddsOneClipboardRowForTheNewlyMarkedCells()
+        {
+            sheet.Cells[1, 2].Value = "x";
+            sheet.Selections.Add(new xbrl::FarPoint.Win.Spread.Model.CellRange(1, 1, 1, 2));
+            DataTable marks = Table(T(-1167377591), T(-1167377498), T(-1167384503), T(-1167377483), T(-1167385604));
+            SetField("contextTable", marks);
+
+            Call("MarkCellsForLink", cell);
+            Call("MarkCellsForLink", cell);
+
+            Assert.Equal(1, marks.Rows.Count);
+            Assert.Equal("1200.5\tx\r\n", marks.Rows[0][T(-1167385604)]);
+            Assert.Equal("user1", marks.Rows[0][T(-1167377483)]);
+            Assert.Equal(Color.FromArgb(255, 255, 128), sheet.Cells[1, 2].BackColor);
+            Assert.Equal(marks.Rows[0][T(-1167377498)], ((Hashtable)cell.Tag)[T(-1167377646)]);
+        }
+
+        [Fact]
         public void ExportToExcelWritesTheSheetsAndTheFacts()
         {
             DataRow row = LinkableElementRow();

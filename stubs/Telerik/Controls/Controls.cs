@@ -31,8 +31,21 @@ namespace Telerik.WinControls.UI
     public partial class RadTextBox : TextBox, ISupportInitialize
     {
         private readonly RootRadElement rootElement = new RootRadElement();
+        private string lastText = string.Empty;
+
+        public event TextChangingEventHandler TextChanging;
 
         public RootRadElement RootElement { get { return this.rootElement; } }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            if (this.TextChanging != null)
+            {
+                this.TextChanging(this, new TextChangingEventArgs(this.lastText, this.Text));
+            }
+            this.lastText = this.Text;
+            base.OnTextChanged(e);
+        }
 
         public virtual void BeginInit() { }
         public virtual void EndInit() { }
@@ -40,6 +53,17 @@ namespace Telerik.WinControls.UI
 
     public partial class RadCheckBox : CheckBox, ISupportInitialize
     {
+        public event EventHandler<StateChangedEventArgs> ToggleStateChanged;
+
+        protected override void OnCheckedChanged(EventArgs e)
+        {
+            base.OnCheckedChanged(e);
+            if (this.ToggleStateChanged != null)
+            {
+                this.ToggleStateChanged(this, new StateChangedEventArgs());
+            }
+        }
+
         public virtual void BeginInit() { }
         public virtual void EndInit() { }
     }
