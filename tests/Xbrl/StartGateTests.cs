@@ -46,6 +46,9 @@ namespace Tests.Xbrl
             Application.DoEvents();
             if (launch) Field<RadButton>(reminder, "btnLaunch").PerformClick();
             reminder.Close();
+            // Closing without launch calls Application.Exit, which leaves a quit message queued;
+            // handling it here keeps it from ending the next test's message loop.
+            Application.DoEvents();
             return xbrl::Program.MayOpenDashboard();
         }
 
