@@ -38,6 +38,8 @@ public class DataAccessor
     public DataTable GetDataTable(string sql)
     {
         lastMessage = string.Empty;
+        // SQLite has no "select top N ...": it takes "select ... limit N".
+        sql = System.Text.RegularExpressions.Regex.Replace(sql, @"^\s*select\s+top\s+(\d+)\s+(.*)$", "select $2 limit $1", System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline);
         try
         {
             using (SqliteConnection connection = Open())

@@ -236,7 +236,7 @@ public sealed class RecordEditForm2 : Telerik.WinControls.UI.RadForm
                 ValueConverter.BoundQuote(txtDisplayName.Text) + ", " +
                 ValueConverter.BoundQuote(txtListId.Text) + ", " +
                 ValueConverter.BoundQuote(txtDefinition.Text) + ", " +
-                (cboPeriodType.SelectedIndex > 0 ? ValueConverter.BoundQuote(cboPeriodType.SelectedItem.Text) : string.Empty) + ", " +
+                (cboPeriodType.SelectedIndex >= 0 ? ValueConverter.BoundQuote(cboPeriodType.SelectedItem.Text) : string.Empty) + ", " +
                 ValueConverter.FormatValue(cboBalance.SelectedValue) + ")";
             objInvar.ePCExecute(strSql);
             // The caller's table gets a row only when the insert reports no error text.
@@ -266,7 +266,7 @@ public sealed class RecordEditForm2 : Telerik.WinControls.UI.RadForm
                 " FilingDataElement = " + ValueConverter.BoundQuote(txtDisplayName.Text) + ", " +
                 " FilingDataListId = " + ValueConverter.BoundQuote(txtListId.Text) + ", " +
                 " FilingDataDefinition = " + ValueConverter.BoundQuote(txtDefinition.Text) + ", " +
-                " FilingDataPeriodType = " + (cboPeriodType.SelectedIndex > 0 ? ValueConverter.BoundQuote(cboPeriodType.SelectedItem.Text) : string.Empty) + ", " +
+                " FilingDataPeriodType = " + (cboPeriodType.SelectedIndex >= 0 ? ValueConverter.BoundQuote(cboPeriodType.SelectedItem.Text) : string.Empty) + ", " +
                 " FilingDataBalance = " + ValueConverter.FormatValue(cboBalance.SelectedValue) + " " +
                 " where FilingDataId = '" + GetRecordId().Replace("'", "''") + "'";
             objInvar.ePCExecute(strSql);

@@ -39,16 +39,18 @@ namespace Tests.Xbrl
         }
 
         // Runs the action while a timer answers each message box it shows with the next answer
-        // (clicking that button) and hands the first other dialog it opens to onDialog.
+        // (clicking that button) and hands each other dialog it opens to onDialog.
         // Returns the texts of the message boxes.
         private static List<string> Drive(Action action, Action<Form> onDialog, params string[] answers)
         {
             List<string> shown = new List<string>();
-            HashSet<Form> seen = new HashSet<Form>();
+            HashSet<Form> seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            int ticks = 0;
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
                 Form top = Application.OpenForms.Cast<Form>().LastOrDefault();
+                if (top != null && ++ticks > 100) top.Close(); // a dialog left open fails the test instead of hanging the run
                 if (top == null || !top.Visible || !seen.Add(top)) return;
                 if (top.GetType().Name == "MessageBoxForm")
                 {
@@ -56,7 +58,7 @@ namespace Tests.Xbrl
                     string answer = answers[Math.Min(shown.Count, answers.Length) - 1];
                     top.Controls.OfType<Button>().First(b => b.Text == answer).PerformClick();
                 }
-                else if (onDialog != null && seen.Count > 1)
+                else if (onDialog != null)
                     top.BeginInvoke(onDialog, top);
             };
             timer.Start();
@@ -83,6 +85,7 @@ namespace Tests.Xbrl
         {
             xbrl::MainForm dashboard = new xbrl::MainForm();
             dashboard.Show();
+            dashboard.ReloadData();
             RadButton add = Field<RadButton>(dashboard, "radButtonAdd");
             List<string> shown = Drive(add.PerformClick, d => Enter(d, "Revenues", "us-gaap:Revenues"), "OK");
 
