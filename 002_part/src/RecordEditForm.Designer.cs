@@ -110,6 +110,7 @@ public sealed class RecordEditForm : RadForm
 
         cmdText = StringTable.GetString(-1167375265);
         System.Data.DataTable dtTemp_YD_M_STATUS = _dp.GetDataTable(cmdText);
+        if (dtTemp_YD_M_STATUS != null) {
         System.Data.DataRow dr_YD_M_STATUS = dtTemp_YD_M_STATUS.NewRow();
         dr_YD_M_STATUS[StringTable.GetString(-1167381608)] = StringTable.GetString(-1167381516);
         dr_YD_M_STATUS[StringTable.GetString(-1167381562)] = 0;
@@ -121,6 +122,7 @@ public sealed class RecordEditForm : RadForm
         RadDropDownList_Status.DisplayMember = StringTable.GetString(-1167382859);
         RadDropDownList_Status.ValueMember = StringTable.GetString(-1167381285);
         RadDropDownList_Status.DataSource = dtTemp_YD_M_STATUS;
+        }
 
         this.RadDropDownList_KansaUmu.Items.Add(StringTable.GetString(-1167344022));
         this.RadDropDownList_KansaUmu.Items.Add(StringTable.GetString(-1167344005));
@@ -148,6 +150,7 @@ public sealed class RecordEditForm : RadForm
 
         string cmdText_1 = StringTable.GetString(-1167343983) + ValueConverter.ToSqlString(GetUserId()) + StringTable.GetString(-1167388884);
         System.Data.DataTable dtTemp_Kiart_Data_Hdr = _dp.GetDataTable(cmdText_1);
+        if (dtTemp_Kiart_Data_Hdr == null) { MessageService.Info(_dp.GetMessage()); return; }
         RadTextBox_UserName.Text = ValueConverter.ToStr(dtTemp_Kiart_Data_Hdr.Rows[0][StringTable.GetString(-1167375103)]);
         RadTextBox_ReportName.Text = (StringTable.GetString(-1167343921) + AppState.GetPeriodStart().Year + StringTable.GetString(-1167388802) + AppState.GetPeriodEnd().Year + StringTable.GetString(-1167343915) + ValueConverter.ToStr(dtTemp_Kiart_Data_Hdr.Rows[0][StringTable.GetString(-1167381440)])).Trim();
 
@@ -328,7 +331,7 @@ public sealed class RecordEditForm : RadForm
         {
             DataTable dt = GetKiart_Data_Hdr();
 
-            if (dt.Rows.Count > 0)
+            if (dt != null && dt.Rows.Count > 0)
             {
                 RadTextBox_UserName.Text = ValueConverter.ToStr(dt.Rows[0][StringTable.GetString(-1167375103)]);
                 RadTextBox_ReportName.Text = ValueConverter.ToStr(dt.Rows[0][StringTable.GetString(-1167392567)]);
@@ -1020,7 +1023,7 @@ public sealed class RecordEditForm : RadForm
         //
         // RadDateTimePicker_Year1
         //
-        this.RadDateTimePicker_Year1.Culture = new System.Globalization.CultureInfo(StringTable.GetString(-1167390692));
+        this.RadDateTimePicker_Year1.Culture = System.Array.Find(System.Globalization.CultureInfo.GetCultures(System.Globalization.CultureTypes.AllCultures), c => c.Name == StringTable.GetString(-1167390692)) ?? System.Globalization.CultureInfo.CurrentCulture;
         this.RadDateTimePicker_Year1.Enabled = false;
         this.RadDateTimePicker_Year1.Format = System.Windows.Forms.DateTimePickerFormat.Short;
         this.RadDateTimePicker_Year1.Location = new System.Drawing.Point(170, 28);
@@ -1036,7 +1039,7 @@ public sealed class RecordEditForm : RadForm
         //
         // RadDateTimePicker_Year2
         //
-        this.RadDateTimePicker_Year2.Culture = new System.Globalization.CultureInfo(StringTable.GetString(-1167390692));
+        this.RadDateTimePicker_Year2.Culture = System.Array.Find(System.Globalization.CultureInfo.GetCultures(System.Globalization.CultureTypes.AllCultures), c => c.Name == StringTable.GetString(-1167390692)) ?? System.Globalization.CultureInfo.CurrentCulture;
         this.RadDateTimePicker_Year2.CustomFormat = string.Empty;
         this.RadDateTimePicker_Year2.Enabled = false;
         this.RadDateTimePicker_Year2.Format = System.Windows.Forms.DateTimePickerFormat.Short;
