@@ -103,13 +103,15 @@ public sealed partial class MainForm
         SetLink(this.linkLabelTax, "Tax", this.LinkLabelTax_LinkClicked);
         SetLink(this.linkLabelEdgar, "Edgar", this.LinkLabelEdgar_LinkClicked);
         SetLink(this.linkLabelCorporateActions, "Corporate actions", this.LinkLabelCorporateActions_LinkClicked);
-        this.flowLayoutPanelSamples.Dock = DockStyle.Fill;
+        this.flowLayoutPanelSamples.Dock = DockStyle.Top;
+        this.flowLayoutPanelSamples.AutoSize = true;
         this.flowLayoutPanelSamples.FlowDirection = FlowDirection.TopDown;
         this.flowLayoutPanelSamples.Visible = false;
         this.flowLayoutPanelSamples.Controls.AddRange(new Control[] { this.radButtonSample, this.radButtonSampleCustom, this.radButtonSampleDownload, this.linkLabelTax, this.linkLabelEdgar, this.linkLabelCorporateActions });
         foreach (Control sample in this.flowLayoutPanelSamples.Controls) sample.Width = 190;
         this.panelSamples.Dock = DockStyle.Top;
-        this.panelSamples.Height = 180;
+        this.panelSamples.AutoSize = true;
+        this.panelSamples.AutoSizeMode = AutoSizeMode.GrowAndShrink;
         this.panelSamples.Controls.Add(this.flowLayoutPanelSamples);
         // Portal and configuration details.
         this.radLabelPortalUser.Text = "Portal user";
@@ -136,10 +138,10 @@ public sealed partial class MainForm
         this.flowLayoutPanelSelect.Dock = DockStyle.Top;
         this.flowLayoutPanelSelect.Height = 26;
         this.flowLayoutPanelSelect.Controls.Add(this.linkLabelSelect);
-        this.linkLabelWebsite.Text = "http://www.example.com";
+        this.linkLabelWebsite.Text = "http://www.vendor.example";
         this.linkLabelWebsite.Dock = DockStyle.Bottom;
         this.linkLabelWebsite.LinkClicked += new LinkLabelLinkClickedEventHandler(this.LinkLabelWebsite_LinkClicked);
-        this.linkLabelEmail.Text = "support@example.com";
+        this.linkLabelEmail.Text = "support@vendor.example";
         this.linkLabelEmail.Dock = DockStyle.Bottom;
         this.linkLabelEmail.LinkClicked += new LinkLabelLinkClickedEventHandler(this.LinkLabelEmail_LinkClicked);
         this.radPanelLeft.Dock = DockStyle.Left;
@@ -183,7 +185,7 @@ public sealed partial class MainForm
         this.radPanelRight.Dock = DockStyle.Fill;
         this.radPanelRight.Controls.AddRange(new Control[] { this.radGroupBoxInstance, this.radPanelAddInit, this.radPanelEntity, this.radPanelMessage });
         // MainForm
-        this.ClientSize = new Size(1000, 640);
+        this.ClientSize = new Size(1000, 720);
         this.Controls.Add(this.radPanelRight);
         this.Controls.Add(this.radPanelLeft);
         this.Name = "MainForm";
