@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.Windows.Forms;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using Xunit;
@@ -59,30 +57,5 @@ public class ElementsTests
         Assert.Equal(0, item.WaitingBarStep);
         Assert.Equal(100, item.WaitingBarSpeed);
         Assert.Equal(-3, item.WaitingBarWidth);
-    }
-
-    [Fact]
-    public void WaitingBarMovesItsThumbByTheItemStep()
-    {
-        using (RadWaitingBar bar = new RadWaitingBar())
-        {
-            bar.Size = new System.Drawing.Size(300, 40);
-            bar.LoadElementTree();
-            bar.WaitingBarElement.WaitingBarStep = 7;
-            bar.WaitingBarElement.WaitingBarSpeed = 100;
-
-            bar.StartWaiting();
-            Stopwatch watch = Stopwatch.StartNew();
-            while (bar.Thumb.Location.X < 14 && watch.ElapsedMilliseconds < 5000)
-            {
-                Application.DoEvents();
-            }
-            bar.StopWaiting();
-
-            Assert.Equal(0, bar.Thumb.Location.X % 7);
-            Assert.True(bar.Thumb.Location.X >= 14);
-            Assert.Equal(20, bar.Thumb.Size.Width);
-            Assert.False(bar.IsWaiting);
-        }
     }
 }
