@@ -148,6 +148,14 @@ namespace Telerik.WinControls.UI
             this.view.CurrentCellChanged += this.OnViewCurrentCellChanged;
             this.view.CellToolTipTextNeeded += this.OnViewCellToolTipTextNeeded;
             this.view.CellMouseUp += this.OnViewCellMouseUp;
+            this.view.CellMouseEnter += (s, e) =>
+            {
+                GridViewCellInfo cell = this.GetCell(e.RowIndex, e.ColumnIndex);
+                if (cell != null)
+                {
+                    this.GridElement.GetCellElement(cell.RowInfo, cell.ColumnInfo).CallMouseEnter(e);
+                }
+            };
             this.Controls.Add(this.view);
         }
 
