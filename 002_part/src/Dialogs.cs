@@ -18,9 +18,9 @@ public class PlainDialog : RadForm
         Text = title;
         StartPosition = FormStartPosition.CenterParent;
         ClientSize = new System.Drawing.Size(480, 300);
-        layout.Dock = DockStyle.Fill;
+        layout.Dock = DockStyle.Top;
         layout.ColumnCount = 2;
-        layout.AutoScroll = true;
+        layout.AutoSize = true;
         buttons.Dock = DockStyle.Bottom;
         buttons.FlowDirection = FlowDirection.RightToLeft;
         buttons.Height = 36;

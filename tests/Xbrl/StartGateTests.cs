@@ -18,8 +18,18 @@ namespace Tests.Xbrl
 {
     // The trial reminder that Program.Main shows before the dashboard, and the dashboard's list.
     [Collection("Xbrl start")]
-    public class StartGateTests
+    public class StartGateTests : IDisposable
     {
+        // The trial counter is the machine's own: each test puts back what was there.
+        private readonly object savedStarts = LicenseRegistry.OpenInstantKey().CreateSubKey(LicenseRegistry.GetTransactionsKeyName()).GetValue(StringTable.Get(-1167372187));
+
+        public void Dispose()
+        {
+            Microsoft.Win32.RegistryKey key = LicenseRegistry.OpenInstantKey().CreateSubKey(LicenseRegistry.GetTransactionsKeyName());
+            if (savedStarts == null) key.DeleteValue(StringTable.Get(-1167372187), false);
+            else key.SetValue(StringTable.Get(-1167372187), savedStarts);
+        }
+
         private static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
