@@ -42,6 +42,7 @@ namespace Telerik.WinControls
         {
             this.RootElement.Arrange(new RectangleF(PointF.Empty, this.ClientSize));
             this.RootElement.UpdateLayout();
+            this.Invalidate();
         }
 
         protected override void OnLayout(LayoutEventArgs e)

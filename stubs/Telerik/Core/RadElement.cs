@@ -406,12 +406,16 @@ namespace Telerik.WinControls
 
         public void InvalidateMeasure()
         {
-            this.Invalidate();
+            ComponentThemableElementTree tree = this.ElementTree;
+            if (tree != null && tree.Control != null)
+            {
+                tree.Control.PerformLayout();
+            }
         }
 
         public void InvalidateArrange()
         {
-            this.Invalidate();
+            this.InvalidateMeasure();
         }
 
         public void Invalidate()
