@@ -11,7 +11,6 @@ namespace Telerik.WinControls.Design
     {
         public const string AppearanceCategory = "Appearance";
         public const string BehaviorCategory = "Behavior";
-        public const string LayoutCategory = "Layout";
     }
 }
 
@@ -46,7 +45,6 @@ namespace Telerik.WinControls
 
     public partial class RadThemeComponentBase : Component
     {
-        public string ThemeName { get; set; }
     }
 }
 

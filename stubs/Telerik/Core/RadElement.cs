@@ -311,19 +311,6 @@ namespace Telerik.WinControls
             set { this.Bounds = new Rectangle(value, this.bounds.Size); }
         }
 
-        public Rectangle ControlBoundingRectangle
-        {
-            get
-            {
-                Point p = this.bounds.Location;
-                for (RadElement e = this.Parent; e != null; e = e.Parent)
-                {
-                    p.Offset(e.bounds.Location);
-                }
-                return new Rectangle(p, this.bounds.Size);
-            }
-        }
-
         public RadProperty GetRegisteredRadProperty(string propertyName)
         {
             return RadProperty.Find(this.GetType(), propertyName);

@@ -12,11 +12,7 @@ namespace Telerik.WinControls
         AffectsLayout = 2,
         AffectsTheme = 4,
         CanInheritValue = 8,
-        InvalidatesLayout = 16,
-        AffectsMeasure = 32,
-        AffectsArrange = 64,
-        AffectsParentMeasure = 128,
-        AffectsParentArrange = 256
+        InvalidatesLayout = 16
     }
 
     [Flags]
@@ -95,11 +91,6 @@ namespace Telerik.WinControls
             return property;
         }
 
-        public static RadProperty RegisterAttached(string name, Type propertyType, Type ownerType, RadPropertyMetadata metadata)
-        {
-            return Register(name, propertyType, ownerType, metadata);
-        }
-
         public static RadProperty Find(Type ownerType, string name)
         {
             lock (registered)
@@ -158,7 +149,6 @@ namespace Telerik.WinControls
         private readonly Dictionary<RadProperty, object> defaultOverrides = new Dictionary<RadProperty, object>();
 
         public event RadPropertyChangedEventHandler RadPropertyChanged;
-        public event EventHandler Disposed;
 
         public bool IsDisposed { get; private set; }
 
@@ -279,10 +269,6 @@ namespace Telerik.WinControls
             }
             this.DisposeManagedResources();
             this.IsDisposed = true;
-            if (this.Disposed != null)
-            {
-                this.Disposed(this, EventArgs.Empty);
-            }
         }
 
         protected virtual void DisposeManagedResources()
