@@ -26,7 +26,7 @@ internal static class Program
         grid.Columns["Amount"].ExcelExportType = DisplayFormatType.Fixed;
         grid.Rows[2].PinPosition = PinnedRowPosition.Top;
         grid.Rows[2].IsPinned = true;
-        foreach (GridViewRowInfo row in new PinnedRowTraverser(grid.MasterView.PinnedRows, PinnedRowPosition.Top, grid.TableElement))
+        foreach (GridViewRowInfo row in new PinnedRowTraverser(new GridViewPinnedRowsCollection(grid.MasterView), PinnedRowPosition.Top, grid.TableElement))
         {
             Console.WriteLine("Pinned to the top: order " + row.Cells["Order"].Value);
         }

@@ -8,10 +8,7 @@ namespace Telerik.WinControls.Data
     public enum FilterOperator
     {
         None,
-        IsEqualTo,
-        IsNotEqualTo,
-        IsLike,
-        Contains
+        IsEqualTo
     }
 
     public partial class SortDescriptor
@@ -38,21 +35,11 @@ namespace Telerik.WinControls.Data
 
     public partial class FilterDescriptor
     {
-        public FilterDescriptor() { }
-
-        public FilterDescriptor(string propertyName, FilterOperator filterOperator, object value)
-        {
-            this.PropertyName = propertyName;
-            this.Operator = filterOperator;
-            this.Value = value;
-        }
-
         private FilterOperator filterOperator;
         private object value;
 
         internal event EventHandler Changed;
 
-        public string PropertyName { get; set; }
         public bool IsFilterEditor { get; set; }
 
         public FilterOperator Operator
@@ -77,16 +64,7 @@ namespace Telerik.WinControls.Data
 
         public bool Matches(object value)
         {
-            string text = Convert.ToString(value);
-            string wanted = Convert.ToString(this.Value);
-            switch (this.Operator)
-            {
-                case FilterOperator.IsEqualTo: return text == wanted;
-                case FilterOperator.IsNotEqualTo: return text != wanted;
-                case FilterOperator.IsLike:
-                case FilterOperator.Contains: return text.IndexOf(wanted, StringComparison.OrdinalIgnoreCase) >= 0;
-                default: return true;
-            }
+            return this.Operator != FilterOperator.IsEqualTo || Convert.ToString(value) == Convert.ToString(this.Value);
         }
     }
 }

@@ -20,9 +20,6 @@ namespace Telerik.WinControls.UI
         private RadElement editorElement;
         private object value;
 
-        public event ValueChangingEventHandler ValueChanging;
-        public event EventHandler ValueChanged;
-
         public RadElement EditorElement
         {
             get
@@ -35,8 +32,7 @@ namespace Telerik.WinControls.UI
             }
         }
 
-        public object OwnerElement { get; private set; }
-        public bool IsInitalizing { get; private set; }
+        internal object OwnerElement { get; private set; }
         public virtual bool EndEditOnLostFocus { get { return true; } }
         public virtual Type DataType { get { return typeof(object); } }
 
@@ -54,9 +50,7 @@ namespace Telerik.WinControls.UI
             {
                 this.EditorElement.ElementTree = control.ElementTree;
             }
-            this.IsInitalizing = true;
             this.Value = value;
-            this.IsInitalizing = false;
         }
 
         public virtual void BeginEdit() { }
@@ -70,17 +64,19 @@ namespace Telerik.WinControls.UI
 
         protected virtual void OnValueChanging(ValueChangingEventArgs e)
         {
-            if (this.ValueChanging != null)
+            RadGridView grid = this.OwnerElement as RadGridView;
+            if (grid != null)
             {
-                this.ValueChanging(this, e);
+                grid.RaiseValueChanging(this, e);
             }
         }
 
         protected virtual void OnValueChanged()
         {
-            if (this.ValueChanged != null)
+            RadGridView grid = this.OwnerElement as RadGridView;
+            if (grid != null)
             {
-                this.ValueChanged(this, EventArgs.Empty);
+                grid.RaiseValueChanged(this);
             }
         }
     }

@@ -44,7 +44,6 @@ namespace Telerik.WinControls.UI
         public GridDataView DataView { get; private set; }
         public SortDescriptorCollection SortDescriptors { get; private set; }
         public GridViewInfo ViewInfo { get; private set; }
-        public GridViewTemplate Parent { get; internal set; }
         internal RadGridView Owner { get; set; }
         internal DataRelation Relation { get; set; }
         public string DataMember { get; set; }
@@ -131,7 +130,6 @@ namespace Telerik.WinControls.UI
         {
             GridViewTemplate child = new GridViewTemplate();
             child.Owner = this.Owner;
-            child.Parent = this;
             child.Relation = relation;
             child.properties = ListBindingHelper.GetListItemProperties(relation.ChildTable.DefaultView);
             foreach (PropertyDescriptor property in child.properties)
@@ -252,15 +250,12 @@ namespace Telerik.WinControls.UI
             this.TableHeaderRow = new GridViewTableHeaderRowInfo(template);
             this.PinnedRowsTop = new List<GridViewRowInfo>();
             this.PinnedRowsBottom = new List<GridViewRowInfo>();
-            this.PinnedRows = new GridViewPinnedRowsCollection(this);
         }
 
         public GridViewTemplate ViewTemplate { get; private set; }
         public GridViewTableHeaderRowInfo TableHeaderRow { get; private set; }
         public List<GridViewRowInfo> PinnedRowsTop { get; private set; }
         public List<GridViewRowInfo> PinnedRowsBottom { get; private set; }
-        public GridViewPinnedRowsCollection PinnedRows { get; private set; }
-        public GridViewRowCollection Rows { get { return this.ViewTemplate.Rows; } }
     }
 
     public partial class GridViewColumnCollection : List<GridViewColumn>

@@ -10,7 +10,6 @@ namespace Telerik.WinControls.UI
 {
     public delegate void GridViewCellEventHandler(object sender, GridViewCellEventArgs e);
     public delegate void GridViewCellCancelEventHandler(object sender, GridViewCellCancelEventArgs e);
-    public delegate void GridViewRowEventHandler(object sender, GridViewRowEventArgs e);
     public delegate void CellFormattingEventHandler(object sender, CellFormattingEventArgs e);
     public delegate void RowFormattingEventHandler(object sender, RowFormattingEventArgs e);
     public delegate void CurrentRowChangedEventHandler(object sender, CurrentRowChangedEventArgs e);
@@ -29,8 +28,6 @@ namespace Telerik.WinControls.UI
         public GridViewRowInfo Row { get; private set; }
         public GridViewColumn Column { get; private set; }
         public object Value { get; private set; }
-        public int RowIndex { get { return this.Row == null ? -1 : this.Row.Index; } }
-        public int ColumnIndex { get { return this.Column == null ? -1 : this.Column.Index; } }
     }
 
     public partial class GridViewCellCancelEventArgs : CancelEventArgs
@@ -148,6 +145,13 @@ namespace Telerik.WinControls.UI
             this.view.CurrentCellChanged += this.OnViewCurrentCellChanged;
             this.view.CellToolTipTextNeeded += this.OnViewCellToolTipTextNeeded;
             this.view.CellMouseUp += this.OnViewCellMouseUp;
+            this.view.CurrentCellDirtyStateChanged += (s, e) =>
+            {
+                if (this.view.CurrentCell is DataGridViewCheckBoxCell)
+                {
+                    this.view.CommitEdit(DataGridViewDataErrorContexts.Commit);
+                }
+            };
             this.view.CellMouseEnter += (s, e) =>
             {
                 GridViewCellInfo cell = this.GetCell(e.RowIndex, e.ColumnIndex);
@@ -162,7 +166,6 @@ namespace Telerik.WinControls.UI
         public event GridViewCellEventHandler CellClick;
         public event GridViewCellEventHandler CellDoubleClick;
         public event GridViewCellEventHandler CellEndEdit;
-        public event GridViewCellEventHandler CellValueChanged;
         public event GridViewCellCancelEventHandler CellBeginEdit;
         public event CellFormattingEventHandler CellFormatting;
         public event CellFormattingEventHandler ViewCellFormatting;
@@ -173,6 +176,7 @@ namespace Telerik.WinControls.UI
         public event ContextMenuOpeningEventHandler ContextMenuOpening;
         public event ToolTipTextNeededEventHandler ToolTipTextNeeded;
         public event EventHandler ValueChanged;
+        public event ValueChangingEventHandler ValueChanging;
 
         public MasterGridViewTemplate MasterTemplate { get; private set; }
         public GridTableElement GridElement { get; private set; }
@@ -403,13 +407,26 @@ namespace Telerik.WinControls.UI
                 return;
             }
             cell.Value = e.Value;
-            if (this.CellValueChanged != null)
+            if (this.ActiveEditor != null)
             {
-                this.CellValueChanged(this, new GridViewCellEventArgs(cell.RowInfo, cell.ColumnInfo, cell.Value));
+                this.ActiveEditor.Value = e.Value;
             }
+            this.RaiseValueChanged((object)this.ActiveEditor ?? this);
+        }
+
+        internal void RaiseValueChanged(object sender)
+        {
             if (this.ValueChanged != null)
             {
-                this.ValueChanged((object)this.ActiveEditor ?? this, EventArgs.Empty);
+                this.ValueChanged(sender, EventArgs.Empty);
+            }
+        }
+
+        internal void RaiseValueChanging(object sender, ValueChangingEventArgs e)
+        {
+            if (this.ValueChanging != null)
+            {
+                this.ValueChanging(sender, e);
             }
         }
 
@@ -484,6 +501,10 @@ namespace Telerik.WinControls.UI
                 this.EditorRequired(this, required);
             }
             this.ActiveEditor = required.Editor as BaseGridEditor;
+            if (this.ActiveEditor == null && cell.ColumnInfo is GridViewCheckBoxColumn)
+            {
+                this.ActiveEditor = new RadCheckBoxEditor();
+            }
             if (this.ActiveEditor != null)
             {
                 this.ActiveEditor.Initialize(this, cell.Value);
