@@ -1,5 +1,6 @@
 // Stand-in for the Telerik UI for WinForms library (not served by any registry): the grid's cell editors and the multi-column combo box.
 using System;
+using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -55,6 +56,15 @@ namespace Telerik.WinControls.UI
 
         public virtual void BeginEdit() { }
 
+        internal virtual Control CreateHostControl()
+        {
+            return null;
+        }
+
+        internal virtual void ReadHostControl(Control control)
+        {
+        }
+
         public virtual bool EndEdit()
         {
             return true;
@@ -90,15 +100,29 @@ namespace Telerik.WinControls.UI
         public decimal MaxValue { get; set; }
         public override Type DataType { get { return typeof(decimal); } }
 
-        public override object Value
+        public GridSpinEditor()
         {
-            get { return base.Value; }
-            set
+            this.MinValue = decimal.MinValue;
+            this.MaxValue = decimal.MaxValue;
+        }
+
+        internal override Control CreateHostControl()
+        {
+            NumericUpDown box = new NumericUpDown();
+            box.Minimum = this.MinValue;
+            box.Maximum = this.MaxValue;
+            box.DecimalPlaces = this.DecimalPlaces;
+            decimal number;
+            if (decimal.TryParse(Convert.ToString(this.Value), out number))
             {
-                decimal number;
-                base.Value = decimal.TryParse(Convert.ToString(value), out number)
-                    ? (object)Math.Round(Math.Min(this.MaxValue, Math.Max(this.MinValue, number)), this.DecimalPlaces) : null;
+                box.Value = Math.Min(box.Maximum, Math.Max(box.Minimum, number));
             }
+            return box;
+        }
+
+        internal override void ReadHostControl(Control control)
+        {
+            this.Value = ((NumericUpDown)control).Value;
         }
 
         protected override RadElement CreateEditorElement()
@@ -112,6 +136,23 @@ namespace Telerik.WinControls.UI
         public string CustomFormat { get; set; }
         public override Type DataType { get { return typeof(DateTime); } }
 
+        internal override Control CreateHostControl()
+        {
+            DateTimePicker picker = new DateTimePicker();
+            picker.Format = this.CustomFormat == null ? DateTimePickerFormat.Short : DateTimePickerFormat.Custom;
+            picker.CustomFormat = this.CustomFormat;
+            if (this.Value is DateTime)
+            {
+                picker.Value = (DateTime)this.Value;
+            }
+            return picker;
+        }
+
+        internal override void ReadHostControl(Control control)
+        {
+            this.Value = ((DateTimePicker)control).Value;
+        }
+
         protected override RadElement CreateEditorElement()
         {
             return new LightVisualElement();
@@ -122,7 +163,6 @@ namespace Telerik.WinControls.UI
     {
         public object DataSource { get; set; }
         public string DisplayMember { get; set; }
-        public string ValueMember { get; set; }
         public RadDropDownStyle DropDownStyle { get; set; }
     }
 
@@ -131,6 +171,33 @@ namespace Telerik.WinControls.UI
         protected override RadElement CreateEditorElement()
         {
             return new RadDropDownListEditorElement();
+        }
+
+        internal override Control CreateHostControl()
+        {
+            RadDropDownListEditorElement element = (RadDropDownListEditorElement)this.EditorElement;
+            ComboBox box = new ComboBox();
+            box.DropDownStyle = element.DropDownStyle == RadDropDownStyle.DropDownList ? ComboBoxStyle.DropDownList : ComboBoxStyle.DropDown;
+            IList items = element.DataSource == null ? null : ListBindingHelper.GetList(element.DataSource) as IList;
+            if (items != null)
+            {
+                PropertyDescriptor display = string.IsNullOrEmpty(element.DisplayMember) ? null : ListBindingHelper.GetListItemProperties(items).Find(element.DisplayMember, true);
+                foreach (object item in items)
+                {
+                    box.Items.Add(Convert.ToString(display == null ? item : display.GetValue(item)));
+                }
+            }
+            box.SelectedItem = Convert.ToString(this.Value);
+            if (box.DropDownStyle == ComboBoxStyle.DropDown)
+            {
+                box.Text = Convert.ToString(this.Value);
+            }
+            return box;
+        }
+
+        internal override void ReadHostControl(Control control)
+        {
+            this.Value = control.Text;
         }
     }
 

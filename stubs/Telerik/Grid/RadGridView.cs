@@ -518,7 +518,52 @@ namespace Telerik.WinControls.UI
             if (this.ActiveEditor != null && !e.Cancel)
             {
                 this.ActiveEditor.BeginEdit();
+                Control host = this.ActiveEditor.CreateHostControl();
+                if (host != null)
+                {
+                    e.Cancel = true;
+                    this.ShowHostedEditor(host, cell, e.RowIndex, e.ColumnIndex);
+                }
             }
+        }
+
+        private void ShowHostedEditor(Control host, GridViewCellInfo cell, int rowIndex, int columnIndex)
+        {
+            BaseGridEditor editor = this.ActiveEditor;
+            bool closed = false;
+            Action<bool> close = delegate(bool commit)
+            {
+                if (closed)
+                {
+                    return;
+                }
+                closed = true;
+                if (commit)
+                {
+                    editor.ReadHostControl(host);
+                    cell.Value = editor.Value;
+                    this.RaiseValueChanged(editor);
+                }
+                editor.EndEdit();
+                this.ActiveEditor = null;
+                this.view.Controls.Remove(host);
+                if (commit)
+                {
+                    this.RaiseCellEvent(this.CellEndEdit, rowIndex, columnIndex);
+                }
+                this.view.Focus();
+            };
+            host.Leave += (s, a) => close(true);
+            host.KeyDown += (s, a) =>
+            {
+                if (a.KeyCode == Keys.Return || a.KeyCode == Keys.Escape)
+                {
+                    close(a.KeyCode == Keys.Return);
+                }
+            };
+            host.Bounds = this.view.GetCellDisplayRectangle(columnIndex, rowIndex, false);
+            this.view.Controls.Add(host);
+            host.Focus();
         }
 
         private void OnViewCurrentCellChanged(object sender, EventArgs e)
