@@ -455,14 +455,13 @@ namespace Telerik.WinControls.UI
         {
             string text = Convert.ToString(value);
             decimal number, wanted;
-            int order = decimal.TryParse(text, out number) && decimal.TryParse(this.Value1, out wanted)
-                ? number.CompareTo(wanted) : string.CompareOrdinal(text, this.Value1);
+            bool numeric = decimal.TryParse(text, out number) & decimal.TryParse(this.Value1, out wanted);
             switch (this.ConditionType)
             {
-                case ConditionTypes.Equal: return order == 0;
-                case ConditionTypes.NotEqual: return order != 0;
-                case ConditionTypes.Greater: return order > 0;
-                case ConditionTypes.Less: return order < 0;
+                case ConditionTypes.Equal: return numeric ? number == wanted : text == this.Value1;
+                case ConditionTypes.NotEqual: return numeric ? number != wanted : text != this.Value1;
+                case ConditionTypes.Greater: return numeric && number > wanted;
+                case ConditionTypes.Less: return numeric && number < wanted;
                 default: return text.Contains(this.Value1 ?? string.Empty);
             }
         }
