@@ -85,6 +85,8 @@ namespace Telerik.WinControls.UI
         internal void Bind()
         {
             this.Rows.Clear();
+            this.ViewInfo.PinnedRowsTop.Clear();
+            this.ViewInfo.PinnedRowsBottom.Clear();
             this.relations.Clear();
             DataSet dataSet = this.dataSource as DataSet;
             string member = string.IsNullOrEmpty(this.DataMember) && dataSet != null && dataSet.Tables.Count > 0 ? dataSet.Tables[0].TableName : this.DataMember;
