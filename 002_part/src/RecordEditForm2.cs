@@ -307,8 +307,8 @@ public sealed class RecordEditForm2 : Telerik.WinControls.UI.RadForm
         {
             // The returned dictionary must contain both keys, or the indexer throws. Both fields
             // are overwritten before the emptiness check, so a miss still clears them.
-            txtLabel.Text = GaapLabels["StandardLabel"];
-            txtDefinition.Text = GaapLabels["Definition"];
+            txtLabel.Text = GaapLabels[StringTable.Get(-1167369834)];
+            txtDefinition.Text = GaapLabels[StringTable.Get(-1167380684)];
             if (txtLabel.Text == String.Empty && txtDefinition.Text == String.Empty)
             {
                 MessageService.ShowWarning("Can't find any matched gaap element");
