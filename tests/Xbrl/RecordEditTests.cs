@@ -114,13 +114,30 @@ namespace Tests.Xbrl
             dialog.Close();
         }
 
-        // The details window lists its records through hidden SQL, so the test puts one row in its grid.
-        private static List<string> DeleteAnswering(string answer)
+        private static xbrl::DetailForm ShowDetails()
         {
             xbrl::DetailForm details = new xbrl::DetailForm();
             details.SetFileName("a-1");
             details.SetUploadFileName("Alpha 2024.xbrl");
             details.Show();
+            return details;
+        }
+
+        [Fact]
+        public void DetailsAddOpensTheRecordDialogAfterTheAccessorsMessage()
+        {
+            xbrl::DetailForm details = ShowDetails();
+            Form opened = null;
+            List<string> shown = Drive(Field<RadButton>(details, "addButton").PerformClick, d => { opened = d; d.Close(); }, "OK");
+            Assert.IsType<xbrl::RecordEditForm>(opened);
+            Assert.Contains("syntax error", shown.Single());
+            details.Close();
+        }
+
+        // The details window lists its records through hidden SQL, so the test puts one row in its grid.
+        private static List<string> DeleteAnswering(string answer)
+        {
+            xbrl::DetailForm details = ShowDetails();
             DataTable records = new DataTable();
             records.Columns.Add(StringTable.Get(-1167391867));
             records.Rows.Add("r-1");
