@@ -677,7 +677,7 @@ class AppState
         {
             SetConfigPath(System.Windows.Forms.Application.StartupPath + "\\Fi Solution Extracts");
         }
-        if (!System.IO.File.Exists(GetConfigPath()))
+        if (!System.IO.Directory.Exists(GetConfigPath()))
         {
             MessageService.aoc("The Solution Extractcs Path Mentioned In Configuration Settings Is Incorrect.\r\nPlease Make Sure Correct Path Is Mentioned.");
         }

@@ -157,11 +157,14 @@ public sealed partial class MainForm
         this.radLabelUploadHub.SetBounds(220, 6, 200, 18);
         this.radLabelUploadFileName.SetBounds(430, 6, 200, 18);
         this.radPanelMessage.Controls.AddRange(new Control[] { this.radLabelTitle, this.radLabelUploadHub, this.radLabelUploadFileName });
-        // The instance grid shows one column, the instance's name; a click on a row opens it.
+        // The instance grid shows the instance's name and, from column 1 on, the row commands that
+        // CellFormatting styles by name; a click on a row opens it.
         this.radGridViewInstance.Dock = DockStyle.Fill;
         this.radGridViewInstance.Name = "radGridViewInstance";
         this.radGridViewInstance.MasterTemplate.AutoGenerateColumns = false;
         this.radGridViewInstance.MasterTemplate.Columns.Add(new GridViewTextBoxColumn("UploadFileName", "UploadFileName") { HeaderText = "Instance", Width = 400 });
+        foreach (string command in new[] { "Validate", "View", "Delete", "Export" })
+            this.radGridViewInstance.MasterTemplate.Columns.Add(new GridViewCommandColumn(command) { DefaultText = command, HeaderText = string.Empty, Width = 70 });
         this.radGridViewInstance.CellFormatting += new CellFormattingEventHandler(this.RadGridViewInstance_CellFormatting);
         this.radGridViewInstance.CellClick += new GridViewCellEventHandler(this.RadGridViewInstance_CellClick);
         this.radGroupBoxInstance.Text = "Instances";

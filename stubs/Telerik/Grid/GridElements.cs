@@ -59,7 +59,7 @@ namespace Telerik.WinControls.UI
                 this.Children.Add(element);
                 foreach (GridViewColumn column in row.ViewTemplate.Columns)
                 {
-                    element.Children.Add(row is GridViewTableHeaderRowInfo ? new GridHeaderCellElement(column, element) : (GridCellElement)new GridDataCellElement(column, element));
+                    element.Children.Add(row is GridViewTableHeaderRowInfo ? new GridHeaderCellElement(column, element) : column is GridViewCommandColumn ? new GridCommandCellElement(column, element) : (GridCellElement)new GridDataCellElement(column, element));
                 }
                 this.rows.Add(row, element);
             }
@@ -225,7 +225,7 @@ namespace Telerik.WinControls.UI
     {
         public GridCommandCellElement(GridViewColumn column, GridRowElement row) : base(column, row)
         {
-            this.CommandButton = new RadButtonElement();
+            this.CommandButton = new RadButtonElement(((GridViewCommandColumn)column).DefaultText);
             this.Children.Add(this.CommandButton);
         }
 

@@ -404,6 +404,16 @@ namespace Telerik.WinControls.UI
 
     public partial class GridViewCheckBoxColumn : GridViewDataColumn { }
 
+    public partial class GridViewCommandColumn : GridViewDataColumn
+    {
+        public GridViewCommandColumn(string name)
+        {
+            this.Name = name;
+        }
+
+        public string DefaultText { get; set; }
+    }
+
     public partial class GridViewComboBoxColumn : GridViewDataColumn
     {
         public object DataSource { get; set; }

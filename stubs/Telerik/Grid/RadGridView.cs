@@ -158,8 +158,11 @@ namespace Telerik.WinControls.UI
                 if (cell != null)
                 {
                     this.GridElement.GetCellElement(cell.RowInfo, cell.ColumnInfo).CallMouseEnter(e);
+                    this.CommandButtonAt(e.RowIndex, e.ColumnIndex, b => b.CallMouseEnter(e));
+                    this.view.Invalidate();
                 }
             };
+            this.view.CellMouseLeave += (s, e) => this.CommandButtonAt(e.RowIndex, e.ColumnIndex, b => b.CallMouseLeave(e));
             this.Controls.Add(this.view);
         }
 
@@ -374,6 +377,16 @@ namespace Telerik.WinControls.UI
             return column == null ? null : row.Cells[column.Name];
         }
 
+        private void CommandButtonAt(int rowIndex, int columnIndex, Action<RadButtonElement> action)
+        {
+            GridViewCellInfo cell = this.GetCell(rowIndex, columnIndex);
+            GridCommandCellElement command = cell == null ? null : this.GridElement.GetCellElement(cell.RowInfo, cell.ColumnInfo) as GridCommandCellElement;
+            if (command != null && command.CommandButton.Visibility == ElementVisibility.Visible)
+            {
+                action(command.CommandButton);
+            }
+        }
+
         private void OnViewCellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
         {
             GridViewCellInfo cell = this.GetCell(e.RowIndex, e.ColumnIndex);
@@ -465,6 +478,12 @@ namespace Telerik.WinControls.UI
             if (element.GetValueSource(RadItem.TextProperty) == ValueSource.Local && !(e.Value is bool))
             {
                 e.Value = element.Text;
+                e.FormattingApplied = true;
+            }
+            GridCommandCellElement command = element as GridCommandCellElement;
+            if (command != null)
+            {
+                e.Value = command.CommandButton.Visibility == ElementVisibility.Visible ? command.CommandButton.Text : string.Empty;
                 e.FormattingApplied = true;
             }
         }
@@ -587,6 +606,7 @@ namespace Telerik.WinControls.UI
 
         private void OnViewCellToolTipTextNeeded(object sender, DataGridViewCellToolTipTextNeededEventArgs e)
         {
+            this.CommandButtonAt(e.RowIndex, e.ColumnIndex, b => e.ToolTipText = b.ToolTipText);
             GridViewCellInfo cell = this.GetCell(e.RowIndex, e.ColumnIndex);
             if (cell == null || this.ToolTipTextNeeded == null)
             {
