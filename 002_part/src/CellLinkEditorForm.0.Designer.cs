@@ -288,6 +288,7 @@ public sealed partial class CellLinkEditorForm : RadForm
         this.menuItemGlobalExit.Text = "Cancel";
         this.actionMenu.Items.AddRange(new ToolStripItem[] { this.menuItemGlobalOpen, this.menuItemGlobalSave, this.menuItemGlobalExit });
         this.actionMenu.ItemClicked += new ToolStripItemClickedEventHandler(this.HandleActionItemClicked);
+        this.actionMenu.Closing += new ToolStripDropDownClosingEventHandler(this.OnContextMenuClosing);
         this.pickerMenu.ItemClicked += new ToolStripItemClickedEventHandler(this.HandlePickerItemClicked);
         this.spreadSheet.Dock = DockStyle.Fill;
         this.spreadSheet.Sheets.Add(this.sheetView);

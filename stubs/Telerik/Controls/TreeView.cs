@@ -471,6 +471,11 @@ namespace Telerik.WinControls.UI
             RadTreeNode node = this.NodeAt(e.Location);
             if (node != null)
             {
+                // A press selects the node at once, so a drag started while the button is held carries it.
+                if (e.Button == MouseButtons.Left)
+                {
+                    this.SelectedNode = node;
+                }
                 this.OnNodeMouseDown(node, e);
                 if (this.NodeMousePress != null)
                 {
