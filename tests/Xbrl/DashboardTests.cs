@@ -1,0 +1,65 @@
+extern alias xbrl;
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Telerik.WinControls.UI;
+using Xunit;
+using DataAccessor = xbrl::DataAccessor;
+using DatabaseFactory = xbrl::DatabaseFactory;
+
+namespace Tests.Xbrl
+{
+    // The dashboard's row commands: shown on the hovered row, and a click on one opens the instance.
+    [Collection("Xbrl start")]
+    public class DashboardTests
+    {
+        private static void Raise(DataGridView view, string method, int column, int row)
+        {
+            typeof(DataGridView).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(DataGridViewCellEventArgs) }, null)
+                .Invoke(view, new object[] { new DataGridViewCellEventArgs(column, row) });
+        }
+
+        [Fact]
+        public void RowCommandsShowOnTheHoveredRowAndOpenTheInstance()
+        {
+            string dbPath = DataAccessor.DatabasePath;
+            DataAccessor.DatabasePath = Path.Combine(Path.GetTempPath(), "xbrl-" + Guid.NewGuid().ToString("N") + ".db");
+            File.Copy(Path.ChangeExtension(dbPath, ".sql"), Path.ChangeExtension(DataAccessor.DatabasePath, ".sql"));
+            xbrl::MainForm dashboard = new xbrl::MainForm();
+            try
+            {
+                DataAccessor db = DatabaseFactory.Create();
+                db.ExecuteNonQuery("INSERT INTO EvnolixXDocument VALUES ('a-1', 'Alpha 2024.xbrl', '2024-05-01')");
+                db.ExecuteNonQuery("INSERT INTO EvnolixXDocument VALUES ('b-2', 'Beta 2024.xbrl', '2024-06-01')");
+                dashboard.Show();
+                dashboard.ReloadData();
+                RadGridView grid = (RadGridView)typeof(xbrl::MainForm).GetField("radGridViewInstance", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dashboard);
+                DataGridView view = grid.Controls.OfType<DataGridView>().Single();
+                // Formats each cell of the row as painting does and gives the text of its command cells.
+                Func<int, string[]> commands = row => Enumerable.Range(0, 5).Select(c => Convert.ToString(view.Rows[row].Cells[c].FormattedValue)).ToArray().Skip(1).ToArray();
+
+                Assert.Equal(new[] { "", "", "", "" }, commands(0));
+                Assert.Equal(new[] { "", "", "", "" }, commands(1));
+                Raise(view, "OnCellMouseEnter", 0, 1);
+                // Validate stays hidden for a row that has its FileName.
+                Assert.Equal(new[] { "", "View", "Delete", "Export" }, commands(1));
+                Assert.Equal(new[] { "", "", "", "" }, commands(0));
+
+                view.CurrentCell = view[4, 1];
+                Raise(view, "OnCellClick", 4, 1);
+                Form details = Application.OpenForms.OfType<xbrl::DetailForm>().Single();
+                Assert.Equal("Beta 2024.xbrl - Details", details.Text);
+                details.Close();
+            }
+            finally
+            {
+                dashboard.Close();
+                File.Delete(DataAccessor.DatabasePath);
+                File.Delete(Path.ChangeExtension(DataAccessor.DatabasePath, ".sql"));
+                DataAccessor.DatabasePath = dbPath;
+            }
+        }
+    }
+}
