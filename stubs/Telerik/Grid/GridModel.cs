@@ -409,6 +409,7 @@ namespace Telerik.WinControls.UI
         public GridViewCommandColumn(string name)
         {
             this.Name = name;
+            this.ReadOnly = true;
         }
 
         public string DefaultText { get; set; }
