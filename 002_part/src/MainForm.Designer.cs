@@ -167,6 +167,8 @@ public sealed partial class MainForm
             this.radGridViewInstance.MasterTemplate.Columns.Add(new GridViewCommandColumn(command) { DefaultText = command, HeaderText = string.Empty, Width = 70 });
         this.radGridViewInstance.CellFormatting += new CellFormattingEventHandler(this.RadGridViewInstance_CellFormatting);
         this.radGridViewInstance.CellClick += new GridViewCellEventHandler(this.RadGridViewInstance_CellClick);
+        // The row's Export command runs the dashboard's export.
+        this.radGridViewInstance.CommandCellClick += (s, e) => { if (e.Column.Name == "Export") this.RadButtonExport_Click(s, e); };
         this.radGroupBoxInstance.Text = "Instances";
         this.radGroupBoxInstance.Dock = DockStyle.Fill;
         this.radGroupBoxInstance.Controls.Add(this.radGridViewInstance);

@@ -64,8 +64,8 @@ namespace Tests.Xbrl
                 Assert.Equal(new[] { "", "View", "Delete", "Export" }, commands(1));
                 Assert.Equal(new[] { "", "", "", "" }, commands(0));
 
-                view.CurrentCell = view[4, 1];
-                Raise(view, "OnCellClick", 4, 1);
+                view.CurrentCell = view[2, 1];
+                Raise(view, "OnCellClick", 2, 1);
                 Assert.Equal("Beta 2024.xbrl - Details", Application.OpenForms.OfType<xbrl::DetailForm>().Single().Text);
             });
         }

@@ -138,7 +138,11 @@ namespace Telerik.WinControls.UI
             this.view.CellValueNeeded += this.OnViewCellValueNeeded;
             this.view.CellValuePushed += this.OnViewCellValuePushed;
             this.view.CellFormatting += this.OnViewCellFormatting;
-            this.view.CellClick += (s, e) => this.RaiseCellEvent(this.CellClick, e.RowIndex, e.ColumnIndex);
+            this.view.CellClick += (s, e) =>
+            {
+                this.CommandButtonAt(e.RowIndex, e.ColumnIndex, b => this.RaiseCellEvent(this.CommandCellClick, e.RowIndex, e.ColumnIndex));
+                this.RaiseCellEvent(this.CellClick, e.RowIndex, e.ColumnIndex);
+            };
             this.view.CellDoubleClick += this.OnViewCellDoubleClick;
             this.view.CellEndEdit += (s, e) => this.RaiseCellEvent(this.CellEndEdit, e.RowIndex, e.ColumnIndex);
             this.view.CellBeginEdit += this.OnViewCellBeginEdit;
@@ -167,6 +171,7 @@ namespace Telerik.WinControls.UI
         }
 
         public event GridViewCellEventHandler CellClick;
+        public event GridViewCellEventHandler CommandCellClick;
         public event GridViewCellEventHandler CellDoubleClick;
         public event GridViewCellEventHandler CellEndEdit;
         public event GridViewCellCancelEventHandler CellBeginEdit;
