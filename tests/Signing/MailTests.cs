@@ -9,6 +9,8 @@ using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
+using static Tests.Reflect;
+
 namespace Tests.Signing
 {
     // The mail jobs: SettingsForm's save read back by the mail code, and MailSenderForm's CSV send
@@ -64,10 +66,6 @@ namespace Tests.Signing
             }
         }
 
-        private static T Field<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
 
         private static string NewFolder()
         {

@@ -6,6 +6,8 @@ using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
+using static Tests.Reflect;
+
 namespace Tests.Signing
 {
     [Collection("Signing")]
@@ -41,10 +43,10 @@ namespace Tests.Signing
             string output = Path.Combine(SigningJobTests.NewFolder(), "merged.pdf");
             signing::MainForm2 form = new signing::MainForm2();
             form.Show();
-            SigningJobTests.Field<TextBox>(form, "txtFolder").Text = folder;
-            SigningJobTests.Field<TextBox>(form, "txtOutput").Text = output;
+            Field<TextBox>(form, "txtFolder").Text = folder;
+            Field<TextBox>(form, "txtOutput").Text = output;
             ClickThroughMessages(form, "BtnList_Click");
-            DataGridView list = SigningJobTests.Field<DataGridView>(form, "dgList");
+            DataGridView list = Field<DataGridView>(form, "dgList");
             foreach (DataGridViewRow row in list.Rows)
                 row.Cells["cbx2"].Value = row.Cells["FileName"].Value.ToString() == "second.pdf" ? "1" : "2";
 
@@ -63,9 +65,9 @@ namespace Tests.Signing
             SigningJobTests.MakePdf(Path.Combine(second, "REF0000001_annex.pdf"), "annex-1");
             signing::PdfMergeForm form = new signing::PdfMergeForm();
             form.Show();
-            SigningJobTests.Field<TextBox>(form, "txtMailNotificationSourceFolder1").Text = first;
-            SigningJobTests.Field<TextBox>(form, "txtMailNotificationSourceFolder2").Text = second;
-            SigningJobTests.Field<TextBox>(form, "txtMailNotificationOutput").Text = output;
+            Field<TextBox>(form, "txtMailNotificationSourceFolder1").Text = first;
+            Field<TextBox>(form, "txtMailNotificationSourceFolder2").Text = second;
+            Field<TextBox>(form, "txtMailNotificationOutput").Text = output;
 
             ClickThroughMessages(form, "btnMailNotificationSubmit");
 
@@ -80,7 +82,7 @@ namespace Tests.Signing
             signing::PdfMergeForm form = new signing::PdfMergeForm();
             form.Show();
             ClickThroughMessages(form, "btnMailNotificationSubmit");
-            Assert.False(SigningJobTests.Field<Label>(form, "label5").Visible);
+            Assert.False(Field<Label>(form, "label5").Visible);
             form.Close();
         }
     }

@@ -8,6 +8,8 @@ using iTextSharp.text;
 using iTextSharp.text.pdf;
 using Xunit;
 
+using static Tests.Reflect;
+
 namespace Tests.Signing
 {
     [Collection("Signing")]
@@ -105,9 +107,5 @@ namespace Tests.Signing
             main.Dispose();
         }
 
-        internal static T Field<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
     }
 }

@@ -12,6 +12,8 @@ using DataAccessor = xbrl::DataAccessor;
 using DatabaseFactory = xbrl::DatabaseFactory;
 using StringTable = xbrl::StringTable;
 
+using static Tests.Reflect;
+
 namespace Tests.Xbrl
 {
     // The dashboard's Add dialog (RecordEditForm2) and the details window's delete, on a fresh database.
@@ -33,10 +35,6 @@ namespace Tests.Xbrl
             DataAccessor.DatabasePath = dbPath;
         }
 
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
 
         // Runs the action while a timer answers each message box it shows with the next answer
         // (clicking that button) and hands each other dialog it opens to onDialog.

@@ -14,6 +14,8 @@ using StringTable = xbrl::StringTable;
 using UpdateReminderForm = xbrl::UpdateReminderForm;
 using ValueConverter = xbrl::ValueConverter;
 
+using static Tests.Reflect;
+
 namespace Tests.Xbrl
 {
     // The trial reminder that Program.Main shows before the dashboard, and the dashboard's list.
@@ -30,10 +32,6 @@ namespace Tests.Xbrl
             else key.SetValue(StringTable.Get(-1167372187), savedStarts);
         }
 
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
 
         private static void SetTrialStarts(int count)
         {
