@@ -70,7 +70,10 @@ namespace Telerik.WinControls.UI
             return true;
         }
 
-        protected abstract RadElement CreateEditorElement();
+        protected virtual RadElement CreateEditorElement()
+        {
+            return new LightVisualElement();
+        }
 
         protected virtual void OnValueChanging(ValueChangingEventArgs e)
         {
@@ -124,11 +127,6 @@ namespace Telerik.WinControls.UI
         {
             this.Value = ((NumericUpDown)control).Value;
         }
-
-        protected override RadElement CreateEditorElement()
-        {
-            return new LightVisualElement();
-        }
     }
 
     public partial class RadDateTimeEditor : BaseGridEditor
@@ -151,11 +149,6 @@ namespace Telerik.WinControls.UI
         internal override void ReadHostControl(Control control)
         {
             this.Value = ((DateTimePicker)control).Value;
-        }
-
-        protected override RadElement CreateEditorElement()
-        {
-            return new LightVisualElement();
         }
     }
 
@@ -204,11 +197,6 @@ namespace Telerik.WinControls.UI
     public partial class RadCheckBoxEditor : BaseGridEditor
     {
         public override Type DataType { get { return typeof(bool); } }
-
-        protected override RadElement CreateEditorElement()
-        {
-            return new LightVisualElement();
-        }
     }
 
     public partial class RadMultiColumnComboBox : RadControl
