@@ -90,6 +90,12 @@ public sealed class RecordEditForm : RadForm
         this._str_BunyaCode = value;
     }
 
+    // The date pickers' culture is named by a hidden string; a name no culture has keeps the current one.
+    private static System.Globalization.CultureInfo GetPickerCulture()
+    {
+        return System.Array.Find(System.Globalization.CultureInfo.GetCultures(System.Globalization.CultureTypes.AllCultures), c => c.Name == StringTable.GetString(-1167390692)) ?? System.Globalization.CultureInfo.CurrentCulture;
+    }
+
     private void GetDataList()
     {
         string cmdText = StringTable.GetString(-1167343863);
@@ -1023,7 +1029,7 @@ public sealed class RecordEditForm : RadForm
         //
         // RadDateTimePicker_Year1
         //
-        this.RadDateTimePicker_Year1.Culture = System.Array.Find(System.Globalization.CultureInfo.GetCultures(System.Globalization.CultureTypes.AllCultures), c => c.Name == StringTable.GetString(-1167390692)) ?? System.Globalization.CultureInfo.CurrentCulture;
+        this.RadDateTimePicker_Year1.Culture = GetPickerCulture();
         this.RadDateTimePicker_Year1.Enabled = false;
         this.RadDateTimePicker_Year1.Format = System.Windows.Forms.DateTimePickerFormat.Short;
         this.RadDateTimePicker_Year1.Location = new System.Drawing.Point(170, 28);
@@ -1039,7 +1045,7 @@ public sealed class RecordEditForm : RadForm
         //
         // RadDateTimePicker_Year2
         //
-        this.RadDateTimePicker_Year2.Culture = System.Array.Find(System.Globalization.CultureInfo.GetCultures(System.Globalization.CultureTypes.AllCultures), c => c.Name == StringTable.GetString(-1167390692)) ?? System.Globalization.CultureInfo.CurrentCulture;
+        this.RadDateTimePicker_Year2.Culture = GetPickerCulture();
         this.RadDateTimePicker_Year2.CustomFormat = string.Empty;
         this.RadDateTimePicker_Year2.Enabled = false;
         this.RadDateTimePicker_Year2.Format = System.Windows.Forms.DateTimePickerFormat.Short;
