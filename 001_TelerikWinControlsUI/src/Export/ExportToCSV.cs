@@ -110,7 +110,7 @@ namespace Telerik.WinControls.UI.Export
         /// </summary>
         public void RunExport(string fileName)
         {
-            fileName = Path.GetDirectoryName(fileName) + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(fileName) + "." + this._fileExtension;
+            fileName = Path.Combine(Path.GetDirectoryName(fileName) ?? string.Empty, Path.GetFileNameWithoutExtension(fileName) + "." + this._fileExtension);
             // FileMode.Create truncates an existing file. The stream uses a 32 KB buffer.
             FileStream fileStream = new FileStream(fileName, FileMode.Create, FileAccess.Write, FileShare.Write, 32 * 1024, false);
             TableElement csvTableElement = new TableElement();
