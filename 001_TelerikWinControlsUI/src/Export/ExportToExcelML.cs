@@ -153,9 +153,8 @@ namespace Telerik.WinControls.UI.Export
         /// </summary>
         public void RunExport(string fileName)
         {
-            fileName = Path.GetDirectoryName(fileName)
-                + Path.DirectorySeparatorChar
-                + Path.GetFileNameWithoutExtension(fileName) + "." + fileExtension;
+            fileName = Path.Combine(Path.GetDirectoryName(fileName),
+                Path.GetFileNameWithoutExtension(fileName) + "." + fileExtension);
 
             // Style numbering restarts at 1 for every export, so style ids are unique only within
             // one workbook.
