@@ -91,7 +91,7 @@ namespace Telerik.WinControls.UI.Export
         public void RunExport(string fileName)
         {
             //Change file extension if needed.
-            fileName = Path.GetDirectoryName(fileName) + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(fileName) + "." + _fileExtension;
+            fileName = Path.Combine(Path.GetDirectoryName(fileName) ?? string.Empty, Path.GetFileNameWithoutExtension(fileName) + "." + _fileExtension);
             HtmlExportElement htmlDocument = new HtmlExportElement(_tableCaption);
             htmlDocument.Table.BorderThickness = this._borderThickness;
             HTMLTableCaptionFormattingEventArgs captionFormattingEventArgs = new HTMLTableCaptionFormattingEventArgs(htmlDocument.Table.Caption);
@@ -596,7 +596,7 @@ namespace Telerik.WinControls.UI.Export
                     headerCellElement = _radGridView.GridElement.GetCellElement(gridViewRowInfo, _radGridView.Columns[i]);
                     headerCellList.Add(headerCellElement);
                 }
-                GridCellElement neighbourCell = SearchForNeighbourElement(headerCellList, cellIndex) as GridCellElement;
+                GridCellElement neighbourCell = headerCellList.Exists(e => e != null) ? SearchForNeighbourElement(headerCellList, cellIndex) as GridCellElement : null;
                 if (neighbourCell != null)
                 {
                     AddStylesToHtmlElement(neighbourCell, htmlElement);
@@ -614,7 +614,7 @@ namespace Telerik.WinControls.UI.Export
             newStylesCollection.Add("color", Utils.ColorToHex(gridVisualElement.ForeColor));
             float fontSize = gridVisualElement.Font.Size;
             // Font size is scaled too, so with scale 2 a 9pt font becomes "18pt".
-            newStylesCollection.Add("font-size", string.Format("{0}pt", fontSize * _scale));
+            newStylesCollection.Add("font-size", string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}pt", fontSize * _scale));
             if (gridVisualElement.Font.Bold)
             {
                 newStylesCollection.Add("font-weight", "bold");
