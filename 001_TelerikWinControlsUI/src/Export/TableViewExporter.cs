@@ -157,7 +157,7 @@ namespace Telerik.WinControls.UI.Export
                 </html>"),
                 xhtmlEntitiesDtd,
                 xhtmlString,
-                pageTitle);
+                System.Security.SecurityElement.Escape(pageTitle));
 
             try
             {
