@@ -261,7 +261,7 @@ namespace Telerik.WinControls.UI.Export
                 }
             }
             // The chosen element's whole gradient is flattened, not only BackColor.
-            LightVisualElement parent = (LightVisualElement) e;
+            LightVisualElement parent = e as LightVisualElement ?? element;
             Color resultColor = ColorMixer(parent.GradientStyle, parent.NumberOfColors, parent.GradientPercentage,
                 parent.GradientPercentage2, parent.BackColor, parent.BackColor2, parent.BackColor3, parent.BackColor4);
             return resultColor;
