@@ -266,6 +266,11 @@ namespace Telerik.WinControls.UI
         /// <summary>
         /// Advances the enumerator to the next element of the RadListViewItemCollection.
         /// </summary>
+        public bool MoveNext()
+        {
+            return baseEnumerator.MoveNext();
+        }
+
         bool IEnumerator.MoveNext()
         {
             return baseEnumerator.MoveNext();
