@@ -19,7 +19,7 @@ namespace Telerik.WinControls.UI
             waitingbar.Size = new System.Drawing.Size(300, 40);
             ControlStyleBuilderInfoList infoList = new ControlStyleBuilderInfoList();
             ControlStyleBuilderInfo baseInfo = new ControlStyleBuilderInfo(waitingbar, waitingbar.RootElement);
-            baseInfo.MainElementClassName = typeof(RadListBoxElement).FullName;
+            baseInfo.MainElementClassName = typeof(RadWaitingBarItem).FullName;
             infoList.Add(baseInfo);
             return infoList;
         }

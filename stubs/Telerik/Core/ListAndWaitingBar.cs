@@ -48,10 +48,6 @@ namespace Telerik.WinControls.UI
         }
     }
 
-    public partial class RadListBoxElement : RadItem
-    {
-    }
-
     public partial class RadWaitingBar : RadControl
     {
         private readonly Timer timer = new Timer();
