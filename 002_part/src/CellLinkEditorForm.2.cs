@@ -553,7 +553,7 @@ public sealed partial class CellLinkEditorForm : RadForm {
 				if (cell != null)
 				{
 					Hashtable statusTable = cell.Tag as Hashtable;
-					if (statusTable != null)
+					if (statusTable != null && ValueConverter.ToText(statusTable[StringTable.Get(-1167384434)]) == StringTable.Get(-1167385604))
 					{
 						if (!tempSurroundingString.Contains(StringTable.Get(-1167377565) + ValueConverter.ToText(statusTable[StringTable.Get(-1167377646)]) + StringTable.Get(-1167377560)))
 						{
