@@ -655,6 +655,8 @@ public sealed partial class CellLinkEditorForm : RadForm
         // The handler is detached while it writes cell values, so that those writes do not start
         // it again.
         this.gridView.ValueChanged -= new EventHandler(this.OnCheckBoxValueChanged);
+        try
+        {
         if (this.gridView.CurrentColumn.Name == StringTable.Get(-1167377079))
         {
             RadCheckBoxEditor checkBoxEditor = sender as RadCheckBoxEditor;
@@ -679,9 +681,9 @@ public sealed partial class CellLinkEditorForm : RadForm
                 // defaults for numeric parents, or cleared for any other parent.
                 if (ValueConverter.ToText(checkBoxEditor.Value) != StringTable.Get(-1167377064))
                 {
-                    this.gridView.CurrentRow.Cells[StringTable.Get(-1167382555)].Value = DBNull.Value;
-
                     parentView[StringTable.Get(-1167380750) + ValueConverter.ToText(rowView[StringTable.Get(-1167385795)])] = rowView[StringTable.Get(-1167382555)];
+
+                    this.gridView.CurrentRow.Cells[StringTable.Get(-1167382555)].Value = DBNull.Value;
 
                     if (SchemaLoader.IsNumericTypeName( ValueConverter.ToText( parentView[StringTable.Get(-1167376991)] ) ))
                     {
@@ -720,7 +722,11 @@ public sealed partial class CellLinkEditorForm : RadForm
             }
         }
 
-        this.gridView.ValueChanged += new EventHandler(this.OnCheckBoxValueChanged);
+        }
+        finally
+        {
+            this.gridView.ValueChanged += new EventHandler(this.OnCheckBoxValueChanged);
+        }
     }
 
     private void OnCellValueChanged(object sender, GridViewCellEventArgs e)
