@@ -50,7 +50,7 @@ public sealed partial class CellLinkEditorForm : RadForm
 		// together at EndEdit.
 		groupRow.BeginEdit();
 		DataRow[] parentRows = null;
-		DataRow[] memberRows = detailTable.Select("Title='" + EscapeFilterValue(title) + "'");
+		DataRow[] memberRows = detailTable.Select("Group='" + EscapeFilterValue(title) + "'");
 		if (parentTitle != string.Empty && parentTitle != "General")
 		{
 			parentRows = detailTable.Select("ParentTitle='" + EscapeFilterValue(parentTitle) + "'");
@@ -574,9 +574,9 @@ public sealed partial class CellLinkEditorForm : RadForm
 				allFactsSheet.Cells[rowIndex, columnIndex].Value = ValueConverter.AsString(viewRow[columnIndex]);
 			}
 		}
-		// Paths ending in ".xbrl" (any case) are written in OOXML format. Any other path uses the
-		// library's default format.
-		if (outputPath.ToLower().EndsWith(".xbrl"))
+		// Paths ending in ".xbrl" or ".xlsx" (any case) are written in OOXML format. Any other path
+		// uses the library's default format.
+		if (outputPath.ToLower().EndsWith(".xbrl") || outputPath.ToLower().EndsWith(".xlsx"))
 		{
 			spreadSheet.SaveExcel(outputPath, FarPoint.Excel.ExcelSaveFlags.UseOOXMLFormat);
 		}
