@@ -202,7 +202,7 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
         _s = StringTable.ahj(-1167380996);
         labelsTable = dataLoader.__nae671992ec3d77ebb7649dd5(_s);
 
-        DataRow _base = baseTable.Rows[0];
+        DataRow _base = baseTable.Rows.Count > 0 ? baseTable.Rows[0] : baseTable.NewRow();
         defaultUnit = ValueConverter.axw(_base[StringTable.ahj(-1167381460)]);
         decimalPlaces = ValueConverter.axt(_base[StringTable.ahj(-1167381498)]);
         spreadFilePath = ValueConverter.axw(_base[StringTable.ahj(-1167390764)]);
@@ -352,7 +352,7 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
             if (_row >= 0 && _col >= 0)
             {
                 FarPoint.Win.Spread.Cell _cell = _sheet.Cells[_row, _col];
-                System.Collections.Hashtable _tag = new System.Collections.Hashtable();
+                System.Collections.Hashtable _tag = _cell.Tag as System.Collections.Hashtable ?? new System.Collections.Hashtable();
                 if (_tag[StringTable.ahj(-1167384386)] == null)
                 {
                     _tag[StringTable.ahj(-1167384386)] = CellFormatter.uc(_cell);
@@ -371,7 +371,7 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
             if (_row >= 0 && _col >= 0)
             {
                 FarPoint.Win.Spread.Cell _cell = _sheet.Cells[_row, _col];
-                System.Collections.Hashtable _tag = new System.Collections.Hashtable();
+                System.Collections.Hashtable _tag = _cell.Tag as System.Collections.Hashtable ?? new System.Collections.Hashtable();
                 if (_tag[StringTable.ahj(-1167384386)] == null)
                 {
                     _tag[StringTable.ahj(-1167384386)] = CellFormatter.uc(_cell);
@@ -481,11 +481,14 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
 
         string _keySeparator = StringTable.ahj(-1167383463);
         bool _addFlag = false;
+        System.Collections.Generic.HashSet<string> _doneLinks = new System.Collections.Generic.HashSet<string>();
         while (!_addFlag)
         {
             _addFlag = true;
+            bool _progress = false;
             foreach (string _s in parentLinks.Keys)
             {
+                if (_doneLinks.Contains(_s)) { continue; }
                 if (nodesByKey.ContainsKey(parentLinks[_s]))
                 {
                     Telerik.WinControls.UI.RadTreeNode _child = nodesByKey[parentLinks[_s]];
@@ -523,10 +526,13 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
                             this.logBuffer = this.logBuffer + StringTable.ahj(-1167388928) + ExtractTagValue(_s, GetFirstSegment(_child.Name)) + StringTable.ahj(-1167388928);
                             this.currentNode = _child;
                             this.addedNodesByKey[_s] = li(_s, _nparent);
+                            _doneLinks.Add(_s);
+                            _progress = true;
                         }
                     }
                 }
             }
+            if (!_progress) { _addFlag = true; }
         }
         kz();
         if (mainTree.Nodes.Count > 0) { mainTree.Nodes[0].Selected = true; }
