@@ -275,8 +275,16 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
             StringTable.Get(-1167383005), GetThirdSegment(kb.RootNode.Name),
             StringTable.Get(-1167388884)
         }));
+        string nodePath = GetNodePath(kb);
+        int parentCut = nodePath.LastIndexOf(StringTable.Get(-1167382982));
+        string parentPrefix = parentCut >= 0 ? nodePath.Substring(0, parentCut) : string.Empty;
         for (int i = 0; i < rows.Length; i++)
         {
+            string rowPath = ValueConverter.ToText(rows[i][StringTable.Get(-1167380886)]);
+            if (rowPath.Substring(0, rowPath.LastIndexOf(StringTable.Get(-1167382982))) != parentPrefix)
+            {
+                continue;
+            }
             rows[i].BeginEdit();
             // The index is updated before the path is rebuilt, so the new last segment uses the
             // shifted value. For example, a path ending in separator then 3, with offset 1, keeps
