@@ -362,7 +362,7 @@ public sealed class HierarchyGridForm : Telerik.WinControls.UI.RadForm
                         args.RowElement.NumberOfColors = 1;
                         args.RowElement.BackColor = Color.FromArgb(254, 236, 244);
                     }
-                    else if (Convert.ToInt32(args.RowElement.RowInfo.Cells["Ready"].Value) == 1)
+                    else if (Convert.IsDBNull(args.RowElement.RowInfo.Cells["Ready"].Value) == false && Convert.ToInt32(args.RowElement.RowInfo.Cells["Ready"].Value) == 1)
                     {
                         args.RowElement.DrawFill = true;
                         args.RowElement.NumberOfColors = 1;
