@@ -12,7 +12,7 @@ internal sealed class IconEditor : BaseGridEditor
 {
     /// <summary>
     /// A text editor for grid cells with a button that opens an expanded text box. This flag starts
-    /// true; the button click sets it false, and nothing in this class sets it back to true.
+    /// true; the button click sets it false, and BeginEdit sets it back to true.
     /// </summary>
     private bool endOnLostFocus = true;
     //---------------------
@@ -99,6 +99,7 @@ internal sealed class IconEditor : BaseGridEditor
     public override void BeginEdit()
     {
         base.BeginEdit();
+        this.endOnLostFocus = true;
         // Every handler added here is removed in EndEdit. Removing with a new delegate instance
         // works because delegates compare by target and method. Without that removal, each
         // BeginEdit would add another copy of each handler.
