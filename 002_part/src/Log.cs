@@ -252,9 +252,12 @@ public sealed class Log
         // null.
         System.Diagnostics.StackTrace st = new System.Diagnostics.StackTrace(entry, true);
 
-        debug = debug + "FILE: " + System.IO.Path.GetFileName(st.GetFrame(0).GetFileName()) + "\r\n";
-        debug = debug + "METHOD: " + st.GetFrame(0).GetMethod().Name + "\r\n";
-        debug = debug + "LINE: " + st.GetFrame(0).GetFileLineNumber().ToString() + "\r\n";
+        if (st.GetFrame(0) != null)
+        {
+            debug = debug + "FILE: " + System.IO.Path.GetFileName(st.GetFrame(0).GetFileName()) + "\r\n";
+            debug = debug + "METHOD: " + st.GetFrame(0).GetMethod().Name + "\r\n";
+            debug = debug + "LINE: " + st.GetFrame(0).GetFileLineNumber().ToString() + "\r\n";
+        }
         debug = debug + "Error: " + entry.Message + (entry.InnerException != null ? "\r\n" + entry.InnerException.Message : string.Empty) + "\r\n";
         debug = debug + "Entry Time: " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.ffff") + "\r\n";
         debug = debug + "End of error" + "\r\n";
