@@ -344,7 +344,7 @@ public sealed class RecordEditForm : RadForm
 
                 RadDropDownList_Barstfind.SelectedValue = ValueConverter.ToStr(dt.Rows[0][StringTable.GetString(-1167374469)]);
                 RadDropDownList_Gengo.SelectedValue = ValueConverter.ToStr(dt.Rows[0][StringTable.GetString(-1167381460)]);
-                RadDropDownList_Status.SelectedValue = ValueConverter.ToStr(dt.Rows[0][StringTable.GetString(-1167381498)]);
+                RadDropDownList_Status.SelectedValue = ValueConverter.ToInt(dt.Rows[0][StringTable.GetString(-1167381498)]);
                 RadTextBox_FilePath.Text = ValueConverter.ToStr(dt.Rows[0][StringTable.GetString(-1167390764)]);
 
                 RadDropDownList_KansaUmu.SelectedValue = ValueConverter.ToStr(dt.Rows[0][StringTable.GetString(-1167391775)]);
