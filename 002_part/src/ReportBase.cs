@@ -124,6 +124,10 @@ public class ReportBase
         int monthSpan = Math.Abs(12 * (startDate.Year - endDate.Year) + startDate.Month - endDate.Month) + 1;
         priorStartDate = startDate.AddMonths(-1 * monthSpan);
         priorEndDate = endDate.AddMonths(-1 * monthSpan);
+        if (endDate.Day == DateTime.DaysInMonth(endDate.Year, endDate.Month))
+        {
+            priorEndDate = priorEndDate.AddDays(DateTime.DaysInMonth(priorEndDate.Year, priorEndDate.Month) - priorEndDate.Day);
+        }
         // Dates are compared with exact DateTime equality, including time of day. If several
         // contexts match, the one enumerated last wins; if none match, the field stays null.
         foreach (string key in periodEntries.Keys)
@@ -234,14 +238,17 @@ public class ReportBase
                             for (int j = 0; j < node.ChildNodes.Count; j++)
                             {
                                 child = node.ChildNodes[j];
-                                // A child whose first child is not an element counts as a fact. An
-                                // empty child also passes, since its null first child is not an
-                                // XmlElement. Its contextRef must exist in periodEntries, or the
-                                // indexer throws KeyNotFoundException.
-                                if (!(child.ChildNodes[0] is XmlElement))
+                                // An element child whose first child is not an element counts as a
+                                // fact. An empty child also passes, since its null first child is
+                                // not an XmlElement. A contextRef missing from periodEntries adds
+                                // no date here.
+                                if (child is XmlElement && !(child.ChildNodes[0] is XmlElement))
                                 {
                                     contextRef = GetAttributeValue(child, StringTable.Get(-1167370355));
-                                    period = periodEntries[contextRef];
+                                    if (!periodEntries.TryGetValue(contextRef, out period))
+                                    {
+                                        continue;
+                                    }
                                     // Instant contexts contribute their instant date; range
                                     // contexts contribute their end date.
                                     if (ValueConverter.ToSafeString(period.GetReportType()).ToLower() == StringTable.Get(-1167370342))
@@ -304,9 +311,11 @@ public class ReportBase
                     {
                         if (SchemaLoader.IsGuidType(typeName))
                         {
-                            // The filter string is built from the raw value. The node is reported
-                            // with code 3 when no row matches.
-                            System.Data.DataRow[] matches = lookupTable.Select(StringTable.Get(-1167365877) + ValueConverter.ToSafeString(value) + StringTable.Get(-1167388884));
+                            // The filter string is built from the raw value once it parses as a
+                            // GUID; otherwise nothing matches. The node is reported with code 3
+                            // when no row matches.
+                            Guid guidValue;
+                            System.Data.DataRow[] matches = Guid.TryParse(ValueConverter.ToSafeString(value), out guidValue) ? lookupTable.Select(StringTable.Get(-1167365877) + ValueConverter.ToSafeString(value) + StringTable.Get(-1167388884)) : new System.Data.DataRow[0];
                             if (matches.GetLength(0) == 0)
                             {
                                 this.issues = AddIssue(elementName, StringTable.Get(-1167365787) + value + StringTable.Get(-1167365820) + GetAttributeValue(node, StringTable.Get(-1167370355)) + StringTable.Get(-1167382982), 3, contextName);
