@@ -732,7 +732,7 @@ internal sealed class ReportValidator : ReportBase
 											// The product of the two related values must equal
 											// this value exactly. For example, 10 * 2.5 must equal
 											// 25.
-											if (elements1.Count > 0 && elements2.Count > 0 && Convert.ToDecimal(elements1[0].InnerText) * ValueConverter.axq(elements2[0].InnerText) != ValueConverter.axq(element[j1].InnerText))
+											if (elements1.Count > 0 && elements2.Count > 0 && ValueConverter.axq(elements1[0].InnerText) * ValueConverter.axq(elements2[0].InnerText) != ValueConverter.axq(element[j1].InnerText))
 											{
 												st = tp(tableName, string.Concat(StringTable.ahj(-1167361032), elementId, StringTable.ahj(-1167361488), relatedConceptId, StringTable.ahj(-1167365449), contextId, StringTable.ahj(-1167382982)), 14, relatedElementId);
 											}
@@ -1013,8 +1013,8 @@ internal sealed class ReportValidator : ReportBase
 
 						if (element.Count > 0)
 						{
-							if ((ValueConverter.axw(tableNames[j]) != StringTable.ahj(-1167360255)) ||
-								(ValueConverter.axw(tableNames[j]) != StringTable.ahj(-1167360174)) ||
+							if ((ValueConverter.axw(tableNames[j]) != StringTable.ahj(-1167360255)) &&
+								(ValueConverter.axw(tableNames[j]) != StringTable.ahj(-1167360174)) &&
 								(ValueConverter.axw(tableNames[j]) != StringTable.ahj(-1167360029)))
 							{
 								if (filingCategory.ToLower() == StringTable.ahj(-1167381418))
@@ -1184,7 +1184,7 @@ internal sealed class ReportValidator : ReportBase
 							if (secondaryOption.ToLower() == StringTable.ahj(-1167383844).ToLower())
 								continue;
 						}
-						else if (columnType.ToLower() == StringTable.ahj(-1167383254).ToLower() && secondaryOption == StringTable.ahj(-1167383171).ToLower())
+						else if (columnType.ToLower() == StringTable.ahj(-1167383254).ToLower() && secondaryOption.ToLower() == StringTable.ahj(-1167383171).ToLower())
 							continue;
 					}
 
@@ -1429,6 +1429,7 @@ internal sealed class ReportValidator : ReportBase
 		if (te == null)
 		{
 			contextKey = string.Empty;
+			parameters = new ReportParameters();
 			parameters.SetReportType(Granularity.ReportType.Instant);
 			parameters.SetGeneratedOn(ValueConverter.ayc(ta));
 			string previousYear = ValueConverter.axw(ta.Year - 1);
