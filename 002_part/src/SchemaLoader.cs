@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -1159,9 +1160,9 @@ public class SchemaLoader
             relationRow[StringTable.ahj(-1167377953)] = ValueConverter.axp(elementRow[StringTable.ahj(-1167377953)]);
             relationRow[StringTable.ahj(-1167380534)] = ValueConverter.axp(elementRow[StringTable.ahj(-1167380534)]);
             relationRow[StringTable.ahj(-1167378386)] = ValueConverter.axw(elementRow[StringTable.ahj(-1167378386)]);
-            relationRow[StringTable.ahj(-1167377926)] = ValueConverter.axp(elementRow[StringTable.ahj(-1167377926)]);
-            relationRow[StringTable.ahj(-1167353254)] = ValueConverter.axp(elementRow[StringTable.ahj(-1167353254)]);
-            relationRow[StringTable.ahj(-1167353174)] = ValueConverter.axp(elementRow[StringTable.ahj(-1167353174)]);
+            relationRow[StringTable.ahj(-1167377926)] = ValueConverter.axw(elementRow[StringTable.ahj(-1167377926)]);
+            relationRow[StringTable.ahj(-1167353254)] = ValueConverter.axr(elementRow[StringTable.ahj(-1167353254)]);
+            relationRow[StringTable.ahj(-1167353174)] = ValueConverter.axr(elementRow[StringTable.ahj(-1167353174)]);
             relationRow[StringTable.ahj(-1167377972)] = ValueConverter.axw(elementRow[StringTable.ahj(-1167377972)]);
             // True exactly when the element's substitution group is the tuple group tested in
             // LoadSchema.
@@ -1257,9 +1258,9 @@ public class SchemaLoader
             relationRow[StringTable.ahj(-1167377953)] = ValueConverter.axp(elementRow[StringTable.ahj(-1167377953)]);
             relationRow[StringTable.ahj(-1167380534)] = ValueConverter.axp(elementRow[StringTable.ahj(-1167380534)]);
             relationRow[StringTable.ahj(-1167378386)] = ValueConverter.axw(elementRow[StringTable.ahj(-1167378386)]);
-            relationRow[StringTable.ahj(-1167377926)] = ValueConverter.axp(elementRow[StringTable.ahj(-1167377926)]);
-            relationRow[StringTable.ahj(-1167353254)] = ValueConverter.axp(elementRow[StringTable.ahj(-1167353254)]);
-            relationRow[StringTable.ahj(-1167353174)] = ValueConverter.axp(elementRow[StringTable.ahj(-1167353174)]);
+            relationRow[StringTable.ahj(-1167377926)] = ValueConverter.axw(elementRow[StringTable.ahj(-1167377926)]);
+            relationRow[StringTable.ahj(-1167353254)] = ValueConverter.axr(elementRow[StringTable.ahj(-1167353254)]);
+            relationRow[StringTable.ahj(-1167353174)] = ValueConverter.axr(elementRow[StringTable.ahj(-1167353174)]);
             relationRow[StringTable.ahj(-1167377972)] = ValueConverter.axw(elementRow[StringTable.ahj(-1167377972)]);
             relationRow[StringTable.ahj(-1167380515)] = ValueConverter.axw(elementRow[StringTable.ahj(-1167377972)]) == StringTable.ahj(-1167377807);
             relationRow[StringTable.ahj(-1167378369)] = elementRow[StringTable.ahj(-1167378369)];
@@ -1574,9 +1575,9 @@ public class SchemaLoader
             }
             entry = entry + StringTable.ahj(-1167349695) + decimals + StringTable.ahj(-1167349733);
             entry = entry + StringTable.ahj(-1167349596) + ValueConverter.axw(MappingRow[StringTable.ahj(-1167385745)]) + StringTable.ahj(-1167349733);
-            // Numeric sources are parsed and written back as text, so the output follows the
-            // number formatting of the current culture.
-            source = ValueConverter.axr(source).ToString();
+            // Numeric sources are parsed and written back as text, using the invariant culture's
+            // number formatting.
+            source = ValueConverter.axr(source).ToString(CultureInfo.InvariantCulture);
         }
         else
         {
@@ -1825,10 +1826,14 @@ public class SchemaLoader
                     mappedRow[StringTable.ahj(-1167383717)] = ValueConverter.axw(relationRow[StringTable.ahj(-1167383717)]);
                     mappedRow[StringTable.ahj(-1167385722)] = ValueConverter.axw(relationRow[StringTable.ahj(-1167386398)]);
                     mappedRow[StringTable.ahj(-1167380927)] = ValueConverter.axt(secondaryRow[StringTable.ahj(-1167383486)]);
-                    // The parent's id is found through the calculation row's path, which must
-                    // itself be a path of a calculation row.
-                    mappedRow[StringTable.ahj(-1167380907)] = ValueConverter.axt(FindRow(SecondaryRelationsTable, StringTable.ahj(-1167348394)
-                        + ValueConverter.axw(secondaryRow[StringTable.ahj(-1167380597)]) + StringTable.ahj(-1167388884))[StringTable.ahj(-1167383486)]);
+                    // The parent's id is found through the calculation row's path; when no
+                    // calculation row has that path, the parent id stays unset.
+                    DataRow parentRow = FindRow(SecondaryRelationsTable, StringTable.ahj(-1167348394)
+                        + ValueConverter.axw(secondaryRow[StringTable.ahj(-1167380597)]) + StringTable.ahj(-1167388884));
+                    if (parentRow != null)
+                    {
+                        mappedRow[StringTable.ahj(-1167380907)] = ValueConverter.axt(parentRow[StringTable.ahj(-1167383486)]);
+                    }
                     mappedRow[StringTable.ahj(-1167380811)] = ValueConverter.axr(secondaryRow[StringTable.ahj(-1167380811)]);
                     // Records whether any calculation row lies under this one, according to the
                     // filter built here.
@@ -1854,7 +1859,7 @@ public class SchemaLoader
                 DataRow[] candidates = MappedColumnsTable.Select(StringTable.ahj(-1167382765)
                     + ValueConverter.axw(mappedRow[StringTable.ahj(-1167385722)]) + StringTable.ahj(-1167348334)
                     + ValueConverter.axw(mappedRow[StringTable.ahj(-1167380927)]) + StringTable.ahj(-1167348243));
-                if (candidates != null)
+                if (candidates.Length > 0)
                 {
                     mappedRow.BeginEdit();
                     // With several candidates, the first one that satisfies the further Select
