@@ -600,7 +600,7 @@ internal sealed class SpreadReportBuilder
         {
             var sheet = spMain.Sheets[i];
 
-            bool isDetail = ValueConverter.axw(sheet.Cells[2, intColumn_Category].Value) == StringTable.ahj(-1167378420);
+            bool isDetail = ValueConverter.axw(sheet.Cells[3, intColumn_Category].Value) != StringTable.ahj(-1167378420);
             int iRowValue = isDetail ? 4 : 3;
 
             Dictionary<string, int> dicControl = new Dictionary<string, int>();
