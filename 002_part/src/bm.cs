@@ -102,8 +102,8 @@ public sealed class ExportGridForm : RadForm
 
     internal void SetGridData(DataTable bkDataTable)
     {
-        // Only the grid is rebound here. The Excel export still reads _bkData, the table passed to
-        // the constructor.
+        // The grid is rebound here, and the Excel export reads the same table through _bkData.
+        _bkData = bkDataTable;
         bmBookmarksTable.DataSource = bkDataTable;
     }
 
@@ -242,6 +242,10 @@ public sealed class ExportGridForm : RadForm
         this.bmExportToExcelButton.Text = "Export-Excel";
         this.bmExportToExcelButton.Click += new System.EventHandler((sender, e) =>
         {
+            if (owner == null)
+            {
+                return;
+            }
             _totalrows = 5;
             _spread.Sheets.Clear();
             SheetView sheetview = new SheetView(ReportTitleText);
