@@ -246,15 +246,11 @@ static class Program
                                             string destinationFile = Destination_Path + "\\" + fileName;
 
                                             // If the destination already has a file with that
-                                            // name, the source is deleted without being moved, so
-                                            // the older destination copy is kept.
+                                            // name, it is replaced by the source file.
                                             if (File.Exists(signedFile) || File.Exists(archivedFile))
                                             {
-                                                if (!File.Exists(destinationFile))
-                                                {
-                                                    File.Move(mSourceFile, destinationFile);
-                                                    FileHelper.MarkAsProcessed(destinationFile);
-                                                }
+                                                File.Copy(mSourceFile, destinationFile, true);
+                                                FileHelper.MarkAsProcessed(destinationFile);
 
                                                 File.Delete(mSourceFile);
                                             }
