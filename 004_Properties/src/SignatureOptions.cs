@@ -45,7 +45,7 @@ internal sealed class SignatureOptions
         }
     }
 
-    public SignatureOptions(bool flag)
+    public SignatureOptions(bool flag) : this()
     {
         isCU = flag;
     }
@@ -105,6 +105,7 @@ internal sealed class SignatureOptions
         if (isCU)
         {
             regKey = Registry.CurrentUser;
+            return regKey;
         }
         // Writing a test value under LocalMachine checks for machine-wide write access; any
         // failure falls back to CurrentUser.
