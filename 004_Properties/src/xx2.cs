@@ -290,6 +290,11 @@ public sealed class MainForm2 : System.Windows.Forms.Form
             MessageBox.Show("Please input output filename !", AppInfo.GetTitleApp() + " -- Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             return;
         }
+        if (!Directory.Exists(txtFolder.Text.Trim()))
+        {
+            MessageBox.Show("Folder source not found !", AppInfo.GetTitleApp() + " -- Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            return;
+        }
         tableFiles.Rows.Clear();
         lblProcess.Text = string.Empty;
         lblProcess.Visible = false;
@@ -435,7 +440,7 @@ public sealed class MainForm2 : System.Windows.Forms.Form
                 tableSelected.Columns.Remove("cbx2");
             }
         }
-        if (tableSelected != null || tableSelected.Rows.Count > 0)
+        if (orderTable.Rows.Count > 0 && tableSelected != null && tableSelected.Rows.Count > 0)
         {
             int count = 0;
             string outputFile = string.Empty;
@@ -469,10 +474,9 @@ public sealed class MainForm2 : System.Windows.Forms.Form
                     while (pageIndex < pageCount)
                     {
                         pageIndex++;
-                        // Every page of a file takes the rotated size of that file's first page,
-                        // so documents with mixed page sizes are imported at the first page's
-                        // size.
-                        document.SetPageSize(reader.GetPageSizeWithRotation(1));
+                        // Each page takes its own rotated size, so documents with mixed page
+                        // sizes keep each page's size.
+                        document.SetPageSize(reader.GetPageSizeWithRotation(pageIndex));
                         document.NewPage();
                         // A blank chunk on the first page of each file carries a named destination
                         // whose name is the file's full path.
@@ -496,6 +500,8 @@ public sealed class MainForm2 : System.Windows.Forms.Form
                             content.AddTemplate(page, 1F, 0F, 0F, 1F, 0F, 0F);
                         }
                     }
+                    writer.FreeReader(reader);
+                    reader.Close();
                 }
                 lblProcess.Visible = true;
                 lblProcess.Text = "total count merged files " + count;
@@ -674,6 +680,7 @@ public sealed class MainForm2 : System.Windows.Forms.Form
             lblDrag.Dispose();
             lblDrag = null;
         }
+        dragRowIndex = -1;
     }
 
 }
