@@ -421,14 +421,14 @@ public sealed class AttachmentMailerForm : Form
                                                                 {
                                                                     files[j]
                                                                 };
-                                                                // The pattern match copies to the archive folder in
-                                                                // both modes. Only batch mode also deletes the
-                                                                // source and attaches the copy.
-                                                                File.Copy(files[j], archivePath + ResourceStrings.Get(1504834510) + currentFileName, true);
-                                                                FileHelper2.WaitForFile(archivePath + ResourceStrings.Get(1504834510) + currentFileName);
-                                                                status = files[j];
+                                                                // Only batch mode copies the pattern match to the
+                                                                // archive folder, deletes the source and attaches
+                                                                // the copy.
                                                                 if (batchMode)
                                                                 {
+                                                                    File.Copy(files[j], archivePath + ResourceStrings.Get(1504834510) + currentFileName, true);
+                                                                    FileHelper2.WaitForFile(archivePath + ResourceStrings.Get(1504834510) + currentFileName);
+                                                                    status = files[j];
                                                                     try
                                                                     {
                                                                         attachments = new string[]
@@ -587,6 +587,7 @@ public sealed class AttachmentMailerForm : Form
                         }
                         catch (Exception)
                         {
+                            throw;
                         }
                     }
                 }
@@ -615,11 +616,10 @@ public sealed class AttachmentMailerForm : Form
                                 this.currentRecipient = parts[0];
                                 this.currentFileName = parts[1];
                                 // Lines with an empty recipient or file name are skipped without a
-                                // count. The continue also bypasses the progress step at the end
-                                // of the loop.
+                                // count, but still take the progress step at the end of the loop.
                                 if (this.currentRecipient == string.Empty || this.currentFileName == string.Empty)
                                 {
-                                    continue;
+                                    goto progressStep;
                                 }
                                 MailSender mailSender = new MailSender();
                                 string cc = this.ccTextBox.Text;
@@ -734,17 +734,17 @@ public sealed class AttachmentMailerForm : Form
                                         {
                                             files2[i]
                                         };
-                                        // The copy happens before the batch check, so interactive
-                                        // mode copies as well. The source is deleted only in batch
-                                        // mode.
-                                        File.Copy(files2[i], archivePath + ResourceStrings.Get(1504834510) + this.currentFileName, true);
-                                        FileHelper2.WaitForFile(archivePath + ResourceStrings.Get(1504834510) + this.currentFileName);
-                                        status = files2[i];
-                                        this.WriteLog(ResourceStrings.Get(1504828695));
+                                        // Interactive mode attaches the match as it is. Only batch
+                                        // mode copies it to the archive folder and deletes the
+                                        // source.
                                         if (!batchMode)
                                         {
                                             break;
                                         }
+                                        File.Copy(files2[i], archivePath + ResourceStrings.Get(1504834510) + this.currentFileName, true);
+                                        FileHelper2.WaitForFile(archivePath + ResourceStrings.Get(1504834510) + this.currentFileName);
+                                        status = files2[i];
+                                        this.WriteLog(ResourceStrings.Get(1504828695));
                                         try
                                         {
                                             attachments = new string[]
@@ -862,6 +862,7 @@ public sealed class AttachmentMailerForm : Form
                                 this.failedCount++;
                                 this.WriteLog(ResourceStrings.Get(1504828484) + this.statusLabel.Text);
                             }
+                            progressStep:
                             this.progressBar.Visible = true;
                             // Holds the value at the maximum so that it never exceeds totalLines.
                             if (this.progressBar.Value == this.totalLines)
