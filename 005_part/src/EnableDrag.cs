@@ -64,7 +64,7 @@ public sealed partial class EnableDrag
                 // (5,2), and the next event is measured from (10,10) again.
                 if (state.ModeSetting == DragMode.MoveForm)
                 {
-                    state.DragHandle.Parent.Location = new Point(state.DragHandle.Parent.Location.X + offset.X, state.DragHandle.Parent.Location.Y + offset.Y);
+                    state.DragHandle.FindForm().Location = new Point(state.DragHandle.FindForm().Location.X + offset.X, state.DragHandle.FindForm().Location.Y + offset.Y);
                 }
                 else if (state.ModeSetting == DragMode.MoveControl)
                 {
