@@ -525,7 +525,7 @@ public sealed partial class MainForm : Form
         MailSettings.jb(Convert.ToSingle(ObjectHelper.ael(GraceDaysBox.Text)));
         if (MailSettings.afh().Count > 0)
         {
-            MailSettings.jx(campaignComboBox.SelectedItem.ToString().ToLower() == "Import"
+            MailSettings.jx(campaignComboBox.SelectedItem.ToString().ToLower() == "import"
                 ? string.Empty : campaignComboBox.SelectedItem.ToString());
         }
         else
