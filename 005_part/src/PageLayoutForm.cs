@@ -354,6 +354,11 @@ public sealed class PageLayoutForm : Form
                     grCode.BackgroundImage.Dispose();
                 }
                 grCode.BackgroundImage = null;
+                string logoPath = AppDomain.CurrentDomain.BaseDirectory + ResourceStrings.adl(1504814364);
+                if (!string.Equals(Path.GetFullPath(txt_pic_download.Text), Path.GetFullPath(logoPath), StringComparison.OrdinalIgnoreCase))
+                {
+                    File.Copy(txt_pic_download.Text, logoPath, true);
+                }
             }
             this.Close();
         }
