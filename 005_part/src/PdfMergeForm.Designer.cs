@@ -225,7 +225,12 @@ public sealed partial class PdfMergeForm
 				string[] NotIntrestedFiles = System.IO.Directory.GetFiles(this.txtMailNotificationSourceFolder2.Text);
 				for (int i = 0; i < IntrestedFiles.Length; i++)
 				{
-					string RefNo = System.IO.Path.GetFileName(IntrestedFiles[i].ToString()).Substring(0, 10);
+					string RefNoName = System.IO.Path.GetFileName(IntrestedFiles[i].ToString());
+					if (RefNoName.Length < 10)
+					{
+						continue;
+					}
+					string RefNo = RefNoName.Substring(0, 10);
 					counter++;
 					string FileName = System.IO.Path.GetFileNameWithoutExtension(IntrestedFiles[i].ToString());
 					string[] NotIntrestedList;
@@ -282,6 +287,8 @@ public sealed partial class PdfMergeForm
 										cb.AddTemplate(page, 1f, 0f, 0f, 1f, 0f, 0f);
 									}
 								}
+								writer.FreeReader(reader);
+								reader.Close();
 							}
 							this.label5.Visible = true;
 							this.label5.Text = "Counter: " + counter;
@@ -305,7 +312,12 @@ public sealed partial class PdfMergeForm
 				{
 					for (int i = 0; i < NotIntrestedFiles.Length; i++)
 					{
-						string RefNo = System.IO.Path.GetFileName(NotIntrestedFiles[i].ToString()).Substring(0, 10);
+						string RefNoName = System.IO.Path.GetFileName(NotIntrestedFiles[i].ToString());
+						if (RefNoName.Length < 10)
+						{
+							continue;
+						}
+						string RefNo = RefNoName.Substring(0, 10);
 						counter++;
 						string FileName = System.IO.Path.GetFileNameWithoutExtension(NotIntrestedFiles[i].ToString());
 						string[] OutLookFilter = System.IO.Directory.GetFiles(this.txtMailNotificationCC.Text, RefNo + "*.pdf", System.IO.SearchOption.TopDirectoryOnly);
@@ -331,7 +343,7 @@ public sealed partial class PdfMergeForm
 									numberOfPages = reader.NumberOfPages;
 									for (int currentPage = 0; currentPage < numberOfPages; currentPage++)
 									{
-										OutputDocument.SetPageSize(reader.GetPageSizeWithRotation(1));
+										OutputDocument.SetPageSize(reader.GetPageSizeWithRotation(currentPage + 1));
 										OutputDocument.NewPage();
 										bool flag9 = currentPage == 0;
 										if (flag9)
@@ -352,6 +364,8 @@ public sealed partial class PdfMergeForm
 											cb.AddTemplate(page, 1f, 0f, 0f, 1f, 0f, 0f);
 										}
 									}
+									writer.FreeReader(reader);
+									reader.Close();
 								}
 								this.label5.Visible = true;
 								this.label5.Text = "Counter: " + counter;
