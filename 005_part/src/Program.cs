@@ -46,7 +46,9 @@ static class Program
                         // Back up the current executable and replace it with the update
                         if (File.Exists(Application.StartupPath + "\\PrjEvnolixDSignReg.exe"))
                         {
-                            File.Copy(Application.StartupPath + "\\PrjEvnolixDSignReg.exe", Application.StartupPath + "\\bkPrjEvnolixDSignReg.exe", true);
+                            if (File.Exists(Application.StartupPath + "\\bkPrjEvnolixDSignReg.exe"))
+                                File.Delete(Application.StartupPath + "\\bkPrjEvnolixDSignReg.exe");
+                            File.Move(Application.StartupPath + "\\PrjEvnolixDSignReg.exe", Application.StartupPath + "\\bkPrjEvnolixDSignReg.exe");
                         }
 
                         // The update replaces the running executable by copy and then deletes
