@@ -291,6 +291,7 @@ public sealed class MainForm3 : Form
     {
         dtInputFiles.Columns.Add("RowIndex", typeof(int));
         dtInputFiles.Columns.Add("Filename", typeof(string));
+        dtInputFiles.Columns.Add("NewRowIndex", typeof(int));
         // RowIndex numbers rows 1, 2, 3 in load order. It is each file's fixed identity, and
         // btnConvert_Click uses it to find the file name even after rows are reordered.
         dtInputFiles.Columns["RowIndex"].AutoIncrement = true;
@@ -298,8 +299,8 @@ public sealed class MainForm3 : Form
         dtInputFiles.Columns["RowIndex"].AutoIncrementStep = 1;
         // These grid columns come from the bound table, which is only attached in
         // btnAddItems_Click.
-        dgvFileNames.Columns["RowIndex"].Visible = false;
-        dgvFileNames.Columns["NewRowIndex"].Visible = false;
+        if (dgvFileNames.Columns.Contains("RowIndex")) dgvFileNames.Columns["RowIndex"].Visible = false;
+        if (dgvFileNames.Columns.Contains("NewRowIndex")) dgvFileNames.Columns["NewRowIndex"].Visible = false;
         btnConvert.Enabled = false;
         lblCount.Visible = false;
 
@@ -318,6 +319,11 @@ public sealed class MainForm3 : Form
             MessageBox.Show("Enter Master PDF Filename.", AppInfo.GetAppName() + " Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             return;
         }
+        if (!Directory.Exists(txtOutputPath.Text.Trim()))
+        {
+            MessageBox.Show("PDF Output Directory not found.", AppInfo.GetAppName() + " Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            return;
+        }
         dtInputFiles.Rows.Clear();
         lblCount.Text = string.Empty;
         lblCount.Visible = false;
@@ -329,8 +335,8 @@ public sealed class MainForm3 : Form
 
         if (dtInputFiles != null && dtInputFiles.Rows.Count > 0)
         {
-            dgvFileNames.Columns["RowIndex"].Visible = true;
-            dgvFileNames.Columns["NewRowIndex"].Visible = true;
+            if (dgvFileNames.Columns.Contains("RowIndex")) dgvFileNames.Columns["RowIndex"].Visible = true;
+            if (dgvFileNames.Columns.Contains("NewRowIndex")) dgvFileNames.Columns["NewRowIndex"].Visible = true;
 
             // The header row's index is -1. The check box is overlaid at (+13, +2) inside the
             // check column's header cell, because the header cell itself has no check box.
@@ -471,7 +477,7 @@ public sealed class MainForm3 : Form
             }
         }
 
-        if (dtConvertFiles != null && dtConvertFiles.Rows.Count > 0)
+        if (dtSelected.Rows.Count > 0 && dtConvertFiles != null && dtConvertFiles.Rows.Count > 0)
         {
             int iFileCount = 0;
             string strFileName = string.Empty;
@@ -511,7 +517,7 @@ public sealed class MainForm3 : Form
                         page += 1;
                         // Each new page takes its size, including rotation, from the reader before
                         // NewPage is called, so the blank page matches the imported one.
-                        doc.SetPageSize(reader.GetPageSizeWithRotation(1));
+                        doc.SetPageSize(reader.GetPageSizeWithRotation(page));
                         doc.NewPage();
 
                         if (page == 1)
@@ -539,6 +545,8 @@ public sealed class MainForm3 : Form
                             cb.AddTemplate(importedPage, 1f, 0, 0, 1f, 0, 0);
                         }
                     }
+                    writer.FreeReader(reader);
+                    reader.Close();
                 }
                 lblCount.Visible = true;
                 lblCount.Text = "Total Merged Files : " + iFileCount;
@@ -718,6 +726,7 @@ public sealed class MainForm3 : Form
             }
         }
 
+        introwindex = -1;
         // The floating label is removed after every release, whether or not a row moved.
         if (label1 != null)
         {
