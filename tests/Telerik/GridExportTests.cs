@@ -1,6 +1,9 @@
+using System;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Xml;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.UI.Export;
@@ -89,6 +92,46 @@ namespace Tests.Telerik
             Assert.Equal(new[] { grid.Rows[0] }, new PinnedRowTraverser(pinned, PinnedRowPosition.Bottom, grid.TableElement).ToArray());
             grid.Rows[2].IsPinned = false;
             Assert.Empty(new PinnedRowTraverser(pinned, PinnedRowPosition.Top, grid.TableElement));
+        }
+
+        [Fact]
+        public void ExportersWriteAPlainFileNameIntoTheWorkingFolder()
+        {
+            RadGridView grid = ExportToCSVTests.CreateGrid();
+            string name = "grid-export-" + Guid.NewGuid().ToString("N");
+            new ExportToCSV(grid).RunExport(name);
+            new ExportToHTML(grid).RunExport(name);
+            new ExportToExcelML(grid).RunExport(name);
+
+            foreach (string extension in new[] { ".csv", ".htm", ".xls" })
+            {
+                Assert.True(File.Exists(name + extension), extension);
+                File.Delete(name + extension);
+            }
+        }
+
+        [Fact]
+        public void HtmlFontSizesKeepADecimalPointUnderADecimalCommaCulture()
+        {
+            RadGridView grid = ExportToCSVTests.CreateGrid();
+            grid.Font = new Font(FontFamily.GenericSansSerif, 8.25f);
+            ExportToHTML exporter = new ExportToHTML(grid);
+            exporter.ExportVisualSettings = true;
+            string file = ExportToCSVTests.TempFile("htm");
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                exporter.RunExport(file);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            string html = File.ReadAllText(file);
+            File.Delete(file);
+            Assert.Contains("font-size:8.25pt", html.Replace(" ", string.Empty));
         }
     }
 }
