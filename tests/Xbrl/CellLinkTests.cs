@@ -147,6 +147,35 @@ namespace Tests.Xbrl
         }
 
         [Fact]
+        public void HighlightingTwiceStillRestoresTheCellsOwnFormat()
+        {
+            DataTable facts = Table(T(-1167384503), T(-1167384409), T(-1167384403), T(-1167385722));
+            facts.Rows.Add("Sheet1" + T(-1167377527) + "B2", "2", "2", "cash");
+            SetField("factsTable", facts);
+            Call("HighlightCells");
+            Call("HighlightCells");
+
+            Call("ClearCells");
+
+            Assert.Equal(Color.White, cell.BackColor);
+        }
+
+        [Fact]
+        public void UnmarkingASelectionLeavesItsLinkedCellsLinked()
+        {
+            DataRow row = LinkableElementRow();
+            SelectedConcept();
+            Call("LinkCellToNode", row, cell, "C1", false);
+            SetField("contextTable", new DataTable());
+
+            // the clipboard rows are then deleted through a hidden filter, where the run stops
+            Assert.ThrowsAny<Exception>(() => Call("UnmarkCells", cell));
+
+            Assert.Equal(T(-1167386482), ((Hashtable)cell.Tag)[T(-1167384434)]);
+            Assert.Equal(Color.FromArgb(244, 163, 51), cell.BackColor);
+        }
+
+        [Fact]
         public void MarkingCellsAddsOneClipboardRowForTheNewlyMarkedCells()
         {
             sheet.Cells[1, 2].Value = "x";
