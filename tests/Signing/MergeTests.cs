@@ -57,6 +57,31 @@ namespace Tests.Signing
         }
 
         [Fact]
+        public void ListMergeRefusesAMissingFolderAndAnEmptySelection()
+        {
+            string folder = SigningJobTests.NewFolder();
+            SigningJobTests.MakePdf(Path.Combine(folder, "first.pdf"), "first-1");
+            string output = Path.Combine(SigningJobTests.NewFolder(), "merged.pdf");
+            signing::MainForm2 form = new signing::MainForm2();
+            form.Show();
+            Field<TextBox>(form, "txtFolder").Text = Path.Combine(folder, "missing");
+            Field<TextBox>(form, "txtOutput").Text = output;
+            ClickThroughMessages(form, "BtnList_Click");
+            Assert.Equal(0, Field<System.Data.DataTable>(form, "tableFiles").Rows.Count);
+
+            Field<TextBox>(form, "txtFolder").Text = folder;
+            ClickThroughMessages(form, "BtnList_Click");
+            ClickThroughMessages(form, "BtnMerge_Click");
+            File.Delete(output);
+            foreach (DataGridViewRow row in Field<DataGridView>(form, "dgList").Rows)
+                row.Cells["cbx1"].Value = false;
+            ClickThroughMessages(form, "BtnMerge_Click");
+
+            Assert.False(File.Exists(output));
+            form.Close();
+        }
+
+        [Fact]
         public void PairMergeAppendsTheSecondFolderFilesWithTheSameReference()
         {
             string first = SigningJobTests.NewFolder(), second = SigningJobTests.NewFolder(), output = SigningJobTests.NewFolder();
@@ -73,6 +98,25 @@ namespace Tests.Signing
 
             Assert.Equal(new[] { "REF0000001_main_annex.pdf" }, Directory.GetFiles(output).Select(Path.GetFileName).ToArray());
             Assert.Equal(new[] { "main-1", "main-2", "annex-1" }, PageTexts(Path.Combine(output, "REF0000001_main_annex.pdf")));
+            form.Close();
+        }
+
+        [Fact]
+        public void PairMergeSkipsAFileNameShorterThanAReference()
+        {
+            string first = SigningJobTests.NewFolder(), second = SigningJobTests.NewFolder(), output = SigningJobTests.NewFolder();
+            SigningJobTests.MakePdf(Path.Combine(first, "a.pdf"), "short");
+            SigningJobTests.MakePdf(Path.Combine(first, "REF0000001_main.pdf"), "main-1");
+            SigningJobTests.MakePdf(Path.Combine(second, "REF0000001_annex.pdf"), "annex-1");
+            signing::PdfMergeForm form = new signing::PdfMergeForm();
+            form.Show();
+            Field<TextBox>(form, "txtMailNotificationSourceFolder1").Text = first;
+            Field<TextBox>(form, "txtMailNotificationSourceFolder2").Text = second;
+            Field<TextBox>(form, "txtMailNotificationOutput").Text = output;
+
+            ClickThroughMessages(form, "btnMailNotificationSubmit");
+
+            Assert.Equal(new[] { "main-1", "annex-1" }, PageTexts(Path.Combine(output, "REF0000001_main_annex.pdf")));
             form.Close();
         }
 
