@@ -17,7 +17,7 @@ public sealed class AppPaths
 
 	public static string GetBasePath()
 	{
-		if (AppState.arf() == StringTable.ahj(-1167389400))
+		if (AppState.arf() == StringTable.Get(-1167389400))
 		{
 			if (AppState.arl() != string.Empty)
 			{
@@ -25,27 +25,27 @@ public sealed class AppPaths
 			}
 			if (AppState.arn())
 			{
-				return StringTable.ahj(-1167389380) + AppState.ard() + StringTable.ahj(-1167389426);
+				return StringTable.Get(-1167389380) + AppState.ard() + StringTable.Get(-1167389426);
 			}
 			return string.Concat(new string[]
 			{
-				StringTable.ahj(-1167389380),
+				StringTable.Get(-1167389380),
 				AppState.ard(),
-				StringTable.ahj(-1167389313),
+				StringTable.Get(-1167389313),
 				AppState.arh(),
-				StringTable.ahj(-1167389359),
+				StringTable.Get(-1167389359),
 				AppState.arj()
 			});
 		}
 		else
 		{
-			if (AppState.arf() == StringTable.ahj(-1167389275))
+			if (AppState.arf() == StringTable.Get(-1167389275))
 			{
-				return StringTable.ahj(-1167389270) + Application.StartupPath + StringTable.ahj(-1167389255);
+				return StringTable.Get(-1167389270) + Application.StartupPath + StringTable.Get(-1167389255);
 			}
 			// A configured arb() value takes precedence; only when ValueConverter.axo rejects it
 			// does the folder beside the program get used.
-			return StringTable.ahj(-1167389204) + ((!ValueConverter.axo(AppState.arb())) ? AppState.arb() : (Application.StartupPath + StringTable.ahj(-1167389657))) + StringTable.ahj(-1167389645);
+			return StringTable.Get(-1167389204) + ((!ValueConverter.axo(AppState.arb())) ? AppState.arb() : (Application.StartupPath + StringTable.Get(-1167389657))) + StringTable.Get(-1167389645);
 		}
 	}
 
@@ -59,7 +59,7 @@ public sealed class AppPaths
 		}
 		// The alternate form mirrors GetBasePath branch for branch, and an arl() override still
 		// wins unchanged.
-		if (AppState.arf() == StringTable.ahj(-1167389400))
+		if (AppState.arf() == StringTable.Get(-1167389400))
 		{
 			if (AppState.arl() != string.Empty)
 			{
@@ -67,27 +67,27 @@ public sealed class AppPaths
 			}
 			if (AppState.arn())
 			{
-				return StringTable.ahj(-1167389380) + AppState.ard() + StringTable.ahj(-1167389599);
+				return StringTable.Get(-1167389380) + AppState.ard() + StringTable.Get(-1167389599);
 			}
 			return string.Concat(new string[]
 			{
-				StringTable.ahj(-1167389380),
+				StringTable.Get(-1167389380),
 				AppState.ard(),
-				StringTable.ahj(-1167389602),
+				StringTable.Get(-1167389602),
 				AppState.arh(),
-				StringTable.ahj(-1167389359),
+				StringTable.Get(-1167389359),
 				AppState.arj()
 			});
 		}
 		else
 		{
-			if (AppState.arf() == StringTable.ahj(-1167389275))
+			if (AppState.arf() == StringTable.Get(-1167389275))
 			{
-				return StringTable.ahj(-1167389270) + Application.StartupPath + StringTable.ahj(-1167389520);
+				return StringTable.Get(-1167389270) + Application.StartupPath + StringTable.Get(-1167389520);
 			}
 			// Unlike GetBasePath, this branch always uses the program folder and never consults
 			// arb().
-			return StringTable.ahj(-1167389204) + Application.StartupPath + StringTable.ahj(-1167389465);
+			return StringTable.Get(-1167389204) + Application.StartupPath + StringTable.Get(-1167389465);
 		}
 	}
 }

@@ -249,7 +249,7 @@ public sealed partial class CellLinkEditorForm : RadForm
     {
         this.splitButtonValidate.DefaultItem = menuItem;
         this.splitButtonValidate.Text = menuItem.Text;
-        if (ValueConverter.ExpToStr(menuItem.Tag) == StringTable.ahj(-1167385318))
+        if (ValueConverter.ExpToStr(menuItem.Tag) == StringTable.Get(-1167385318))
         {
             this.splitButtonValidate.ImageIndex = 5;
         }

@@ -173,126 +173,126 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
 
     public void LoadProject()
     {
-        string _s = StringTable.ahj(-1167382119) + projectCode + StringTable.ahj(-1167382360);
+        string _s = StringTable.Get(-1167382119) + projectCode + StringTable.Get(-1167382360);
         instanceTable = dataLoader.__nae671992ec3d77ebb7649dd5(_s);
-        _s = StringTable.ahj(-1167382351) + currentUserName + StringTable.ahj(-1167381752);
+        _s = StringTable.Get(-1167382351) + currentUserName + StringTable.Get(-1167381752);
         columnTable = dataLoader.__nae671992ec3d77ebb7649dd5(_s);
-        _s = StringTable.ahj(-1167381655);
+        _s = StringTable.Get(-1167381655);
         periodsTable = dataLoader.__nae671992ec3d77ebb7649dd5(_s);
 
         DataRow _r = periodsTable.NewRow();
-        _r[StringTable.ahj(-1167381608)] = StringTable.ahj(-1167381516);
-        _r[StringTable.ahj(-1167381562)] = 0;
+        _r[StringTable.Get(-1167381608)] = StringTable.Get(-1167381516);
+        _r[StringTable.Get(-1167381562)] = 0;
         periodsTable.Rows.InsertAt(_r, 0);
         _r = periodsTable.NewRow();
-        _r[StringTable.ahj(-1167381608)] = StringTable.ahj(-1167381549);
-        _r[StringTable.ahj(-1167381562)] = 100;
+        _r[StringTable.Get(-1167381608)] = StringTable.Get(-1167381549);
+        _r[StringTable.Get(-1167381562)] = 100;
         periodsTable.Rows.InsertAt(_r, 1);
 
-        _s = StringTable.ahj(-1167381977);
+        _s = StringTable.Get(-1167381977);
         unitTable = dataLoader.__nae671992ec3d77ebb7649dd5(_s);
-        _s = StringTable.ahj(-1167381950) + currentUserName + StringTable.ahj(-1167388884);
+        _s = StringTable.Get(-1167381950) + currentUserName + StringTable.Get(-1167388884);
         baseTable = dataLoader.__nae671992ec3d77ebb7649dd5(_s);
-        _s = StringTable.ahj(-1167381206) + currentUserName + StringTable.ahj(-1167388884);
+        _s = StringTable.Get(-1167381206) + currentUserName + StringTable.Get(-1167388884);
         factsTable = dataLoader.__nae671992ec3d77ebb7649dd5(_s);
-        _s = StringTable.ahj(-1167381149) + currentUserName + StringTable.ahj(-1167381158);
+        _s = StringTable.Get(-1167381149) + currentUserName + StringTable.Get(-1167381158);
         factView = dataLoader.__nae671992ec3d77ebb7649dd5(_s);
-        _s = StringTable.ahj(-1167381149) + currentUserName + StringTable.ahj(-1167381107);
+        _s = StringTable.Get(-1167381149) + currentUserName + StringTable.Get(-1167381107);
         contextTable = dataLoader.__nae671992ec3d77ebb7649dd5(_s);
-        _s = StringTable.ahj(-1167380996);
+        _s = StringTable.Get(-1167380996);
         labelsTable = dataLoader.__nae671992ec3d77ebb7649dd5(_s);
 
         DataRow _base = baseTable.Rows.Count > 0 ? baseTable.Rows[0] : baseTable.NewRow();
-        defaultUnit = ValueConverter.axw(_base[StringTable.ahj(-1167381460)]);
-        decimalPlaces = ValueConverter.axt(_base[StringTable.ahj(-1167381498)]);
-        spreadFilePath = ValueConverter.axw(_base[StringTable.ahj(-1167390764)]);
-        if (!spreadFilePath.Contains(StringTable.ahj(-1167381487)))
+        defaultUnit = ValueConverter.axw(_base[StringTable.Get(-1167381460)]);
+        decimalPlaces = ValueConverter.axt(_base[StringTable.Get(-1167381498)]);
+        spreadFilePath = ValueConverter.axw(_base[StringTable.Get(-1167390764)]);
+        if (!spreadFilePath.Contains(StringTable.Get(-1167381487)))
         {
-            spreadFilePath = System.Windows.Forms.Application.StartupPath + StringTable.ahj(-1167388794) + spreadFilePath;
+            spreadFilePath = System.Windows.Forms.Application.StartupPath + StringTable.Get(-1167388794) + spreadFilePath;
         }
-        currencyCode = ValueConverter.axw(_base[StringTable.ahj(-1167381402)]);
-        languageCode = ValueConverter.axw(_base[StringTable.ahj(-1167381387)]);
-        dataSourcePath = ValueConverter.axw(_base[StringTable.ahj(-1167391943)]);
-        entityName = ValueConverter.axw(instanceTable.Rows[0][StringTable.ahj(-1167381440)]);
-        reportType = (Granularity.ReportScope)(ValueConverter.axw(_base[StringTable.ahj(-1167391775)]).ToLower() == StringTable.ahj(-1167381418) ? 1 : 0);
+        currencyCode = ValueConverter.axw(_base[StringTable.Get(-1167381402)]);
+        languageCode = ValueConverter.axw(_base[StringTable.Get(-1167381387)]);
+        dataSourcePath = ValueConverter.axw(_base[StringTable.Get(-1167391943)]);
+        entityName = ValueConverter.axw(instanceTable.Rows[0][StringTable.Get(-1167381440)]);
+        reportType = (Granularity.ReportScope)(ValueConverter.axw(_base[StringTable.Get(-1167391775)]).ToLower() == StringTable.Get(-1167381418) ? 1 : 0);
         BuildTableSchemas();
     }
 
     public void BuildTableSchemas()
     {
-        columnTable.Columns.Add(StringTable.ahj(-1167381339));
-        columnTable.Columns.Add(StringTable.ahj(-1167381325));
-        columnTable.Columns.Add(StringTable.ahj(-1167381375), typeof(int));
-        columnTable.Columns.Add(StringTable.ahj(-1167381350), typeof(int));
-        columnTable.PrimaryKey = new DataColumn[] { columnTable.Columns[StringTable.ahj(-1167381257)] };
+        columnTable.Columns.Add(StringTable.Get(-1167381339));
+        columnTable.Columns.Add(StringTable.Get(-1167381325));
+        columnTable.Columns.Add(StringTable.Get(-1167381375), typeof(int));
+        columnTable.Columns.Add(StringTable.Get(-1167381350), typeof(int));
+        columnTable.PrimaryKey = new DataColumn[] { columnTable.Columns[StringTable.Get(-1167381257)] };
 
-        unitTable.Columns.Add(StringTable.ahj(-1167381307));
-        unitTable.PrimaryKey = new DataColumn[] { unitTable.Columns[StringTable.ahj(-1167381304)] };
+        unitTable.Columns.Add(StringTable.Get(-1167381307));
+        unitTable.PrimaryKey = new DataColumn[] { unitTable.Columns[StringTable.Get(-1167381304)] };
 
-        periodsTable.PrimaryKey = new DataColumn[] { periodsTable.Columns[StringTable.ahj(-1167381285)] };
+        periodsTable.PrimaryKey = new DataColumn[] { periodsTable.Columns[StringTable.Get(-1167381285)] };
 
-        linksTable.Columns.Add(StringTable.ahj(-1167380684));
-        linksTable.Columns.Add(StringTable.ahj(-1167380677));
-        linksTable.Columns.Add(StringTable.ahj(-1167386398), typeof(int));
-        linksTable.Columns.Add(StringTable.ahj(-1167380726), typeof(int));
-        linksTable.Columns.Add(StringTable.ahj(-1167380706), typeof(int));
-        linksTable.Columns.Add(StringTable.ahj(-1167380638), typeof(int));
-        linksTable.Columns.Add(StringTable.ahj(-1167380622), typeof(decimal));
-        linksTable.Columns.Add(StringTable.ahj(-1167380670), typeof(System.Drawing.Color));
-        linksTable.DefaultView.Sort = StringTable.ahj(-1167380642);
+        linksTable.Columns.Add(StringTable.Get(-1167380684));
+        linksTable.Columns.Add(StringTable.Get(-1167380677));
+        linksTable.Columns.Add(StringTable.Get(-1167386398), typeof(int));
+        linksTable.Columns.Add(StringTable.Get(-1167380726), typeof(int));
+        linksTable.Columns.Add(StringTable.Get(-1167380706), typeof(int));
+        linksTable.Columns.Add(StringTable.Get(-1167380638), typeof(int));
+        linksTable.Columns.Add(StringTable.Get(-1167380622), typeof(decimal));
+        linksTable.Columns.Add(StringTable.Get(-1167380670), typeof(System.Drawing.Color));
+        linksTable.DefaultView.Sort = StringTable.Get(-1167380642);
 
-        detailTable = new DataTable(StringTable.ahj(-1167380566));
-        detailTable.Columns.Add(StringTable.ahj(-1167380602), typeof(int));
-        detailTable.Columns.Add(StringTable.ahj(-1167380597), typeof(int));
-        detailTable.Columns.Add(StringTable.ahj(-1167385722));
-        detailTable.Columns.Add(StringTable.ahj(-1167380582));
-        detailTable.Columns.Add(StringTable.ahj(-1167386448));
-        detailTable.Columns.Add(StringTable.ahj(-1167386431));
-        detailTable.Columns.Add(StringTable.ahj(-1167380502));
-        detailTable.Columns.Add(StringTable.ahj(-1167380486));
-        detailTable.Columns.Add(StringTable.ahj(-1167380534), typeof(int));
-        detailTable.Columns.Add(StringTable.ahj(-1167380515), typeof(int));
-        detailTable.Columns.Add(StringTable.ahj(-1167380945));
-        detailTable.Columns.Add(StringTable.ahj(-1167380933));
-        detailTable.Columns.Add(StringTable.ahj(-1167385745));
-        detailTable.Columns.Add(StringTable.ahj(-1167385788));
-        detailTable.Columns.Add(StringTable.ahj(-1167380982), typeof(int));
-        detailTable.Columns.Add(StringTable.ahj(-1167380966), typeof(int));
-        detailTable.Columns.Add(StringTable.ahj(-1167380886));
-        detailTable.Columns.Add(StringTable.ahj(-1167380867), typeof(int));
-        detailTable.Columns.Add(StringTable.ahj(-1167380927));
-        detailTable.Columns.Add(StringTable.ahj(-1167380907));
-        detailTable.Columns.Add(StringTable.ahj(-1167380829));
-        detailTable.Columns.Add(StringTable.ahj(-1167380811), typeof(double));
-        detailTable.Columns.Add(StringTable.ahj(-1167380858), typeof(int));
-        detailTable.Columns.Add(StringTable.ahj(-1167380844), typeof(int));
-        detailTable.Columns.Add(StringTable.ahj(-1167380767), typeof(int));
+        detailTable = new DataTable(StringTable.Get(-1167380566));
+        detailTable.Columns.Add(StringTable.Get(-1167380602), typeof(int));
+        detailTable.Columns.Add(StringTable.Get(-1167380597), typeof(int));
+        detailTable.Columns.Add(StringTable.Get(-1167385722));
+        detailTable.Columns.Add(StringTable.Get(-1167380582));
+        detailTable.Columns.Add(StringTable.Get(-1167386448));
+        detailTable.Columns.Add(StringTable.Get(-1167386431));
+        detailTable.Columns.Add(StringTable.Get(-1167380502));
+        detailTable.Columns.Add(StringTable.Get(-1167380486));
+        detailTable.Columns.Add(StringTable.Get(-1167380534), typeof(int));
+        detailTable.Columns.Add(StringTable.Get(-1167380515), typeof(int));
+        detailTable.Columns.Add(StringTable.Get(-1167380945));
+        detailTable.Columns.Add(StringTable.Get(-1167380933));
+        detailTable.Columns.Add(StringTable.Get(-1167385745));
+        detailTable.Columns.Add(StringTable.Get(-1167385788));
+        detailTable.Columns.Add(StringTable.Get(-1167380982), typeof(int));
+        detailTable.Columns.Add(StringTable.Get(-1167380966), typeof(int));
+        detailTable.Columns.Add(StringTable.Get(-1167380886));
+        detailTable.Columns.Add(StringTable.Get(-1167380867), typeof(int));
+        detailTable.Columns.Add(StringTable.Get(-1167380927));
+        detailTable.Columns.Add(StringTable.Get(-1167380907));
+        detailTable.Columns.Add(StringTable.Get(-1167380829));
+        detailTable.Columns.Add(StringTable.Get(-1167380811), typeof(double));
+        detailTable.Columns.Add(StringTable.Get(-1167380858), typeof(int));
+        detailTable.Columns.Add(StringTable.Get(-1167380844), typeof(int));
+        detailTable.Columns.Add(StringTable.Get(-1167380767), typeof(int));
 
         foreach (DataRow _col in columnTable.Rows)
         {
-            string _key = ValueConverter.axw(_col[StringTable.ahj(-1167380793)]);
-            detailTable.Columns.Add(StringTable.ahj(-1167380750) + _key);
-            detailTable.Columns.Add(StringTable.ahj(-1167380779) + _key);
-            detailTable.Columns.Add(StringTable.ahj(-1167384283) + _key, typeof(bool));
-            detailTable.Columns.Add(StringTable.ahj(-1167384265) + _key);
-            detailTable.Columns.Add(StringTable.ahj(-1167384318) + _key, typeof(int));
-            detailTable.Columns.Add(StringTable.ahj(-1167384311) + _key, typeof(int));
+            string _key = ValueConverter.axw(_col[StringTable.Get(-1167380793)]);
+            detailTable.Columns.Add(StringTable.Get(-1167380750) + _key);
+            detailTable.Columns.Add(StringTable.Get(-1167380779) + _key);
+            detailTable.Columns.Add(StringTable.Get(-1167384283) + _key, typeof(bool));
+            detailTable.Columns.Add(StringTable.Get(-1167384265) + _key);
+            detailTable.Columns.Add(StringTable.Get(-1167384318) + _key, typeof(int));
+            detailTable.Columns.Add(StringTable.Get(-1167384311) + _key, typeof(int));
         }
-        detailTable.PrimaryKey = new DataColumn[] { detailTable.Columns[StringTable.ahj(-1167380602)] };
+        detailTable.PrimaryKey = new DataColumn[] { detailTable.Columns[StringTable.Get(-1167380602)] };
         dataSet.Tables.Add(detailTable);
-        dataSet.Relations.Add(new DataRelation(StringTable.ahj(-1167384293), detailTable.Columns[StringTable.ahj(-1167380602)], detailTable.Columns[StringTable.ahj(-1167380597)]));
+        dataSet.Relations.Add(new DataRelation(StringTable.Get(-1167384293), detailTable.Columns[StringTable.Get(-1167380602)], detailTable.Columns[StringTable.Get(-1167380597)]));
 
         foreach (DataRow _col in columnTable.Rows)
         {
-            _col[StringTable.ahj(-1167381339)] = ValueConverter.ayc(_col[StringTable.ahj(-1167384211)]).ToString(StringTable.ahj(-1167384195)) + StringTable.ahj(-1167384246) + ValueConverter.ayc(_col[StringTable.ahj(-1167384239)]).ToString(StringTable.ahj(-1167384195));
-            _col[StringTable.ahj(-1167381325)] = ValueConverter.ayc(_col[StringTable.ahj(-1167384211)]).ToString(StringTable.ahj(-1167384157)) + StringTable.ahj(-1167384139) + ValueConverter.ayc(_col[StringTable.ahj(-1167384239)]).ToString(StringTable.ahj(-1167384157));
+            _col[StringTable.Get(-1167381339)] = ValueConverter.ayc(_col[StringTable.Get(-1167384211)]).ToString(StringTable.Get(-1167384195)) + StringTable.Get(-1167384246) + ValueConverter.ayc(_col[StringTable.Get(-1167384239)]).ToString(StringTable.Get(-1167384195));
+            _col[StringTable.Get(-1167381325)] = ValueConverter.ayc(_col[StringTable.Get(-1167384211)]).ToString(StringTable.Get(-1167384157)) + StringTable.Get(-1167384139) + ValueConverter.ayc(_col[StringTable.Get(-1167384239)]).ToString(StringTable.Get(-1167384157));
         }
 
         foreach (DataRow _fact in factsTable.Rows)
         {
-            if (!ValueConverter.axn(_fact[StringTable.ahj(-1167380945)]) && !ValueConverter.axn(_fact[StringTable.ahj(-1167380486)]) && !ValueConverter.axw(_fact[StringTable.ahj(-1167380486)]).EndsWith(StringTable.ahj(-1167384131) + ValueConverter.axw(_fact[StringTable.ahj(-1167380945)])))
+            if (!ValueConverter.axn(_fact[StringTable.Get(-1167380945)]) && !ValueConverter.axn(_fact[StringTable.Get(-1167380486)]) && !ValueConverter.axw(_fact[StringTable.Get(-1167380486)]).EndsWith(StringTable.Get(-1167384131) + ValueConverter.axw(_fact[StringTable.Get(-1167380945)])))
             {
-                parentLinks[ValueConverter.axw(_fact[StringTable.ahj(-1167380486)])] = ValueConverter.axw(_fact[StringTable.ahj(-1167380502)]) + StringTable.ahj(-1167388858) + ValueConverter.axw(_fact[StringTable.ahj(-1167380945)]);
+                parentLinks[ValueConverter.axw(_fact[StringTable.Get(-1167380486)])] = ValueConverter.axw(_fact[StringTable.Get(-1167380502)]) + StringTable.Get(-1167388858) + ValueConverter.axw(_fact[StringTable.Get(-1167380945)]);
             }
         }
 
@@ -300,18 +300,18 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
         {
             DataRow _newRow = baseTable.NewRow();
             currentUserName = System.Guid.NewGuid().ToString();
-            _newRow[StringTable.ahj(-1167391867)] = currentUserName;
-            _newRow[StringTable.ahj(-1167391856)] = projectCode;
-            _newRow[StringTable.ahj(-1167384180)] = StringTable.ahj(-1167384165) + System.DateTime.Now.ToString(StringTable.ahj(-1167384087)) + StringTable.ahj(-1167384113);
-            _newRow[StringTable.ahj(-1167384105)] = System.DBNull.Value;
+            _newRow[StringTable.Get(-1167391867)] = currentUserName;
+            _newRow[StringTable.Get(-1167391856)] = projectCode;
+            _newRow[StringTable.Get(-1167384180)] = StringTable.Get(-1167384165) + System.DateTime.Now.ToString(StringTable.Get(-1167384087)) + StringTable.Get(-1167384113);
+            _newRow[StringTable.Get(-1167384105)] = System.DBNull.Value;
             baseTable.Rows.Add(_newRow);
         }
     }
 
     public void ImportSpreadsheetRows()
     {
-        FarPoint.Win.Spread.SheetView _factsSheet = spreadSheet.Sheets.Find(StringTable.ahj(-1167384520));
-        FarPoint.Win.Spread.SheetView _viewSheet = spreadSheet.Sheets.Find(StringTable.ahj(-1167384545));
+        FarPoint.Win.Spread.SheetView _factsSheet = spreadSheet.Sheets.Find(StringTable.Get(-1167384520));
+        FarPoint.Win.Spread.SheetView _viewSheet = spreadSheet.Sheets.Find(StringTable.Get(-1167384545));
         int _lastRow = 0;
         if (_factsSheet != null)
         {
@@ -346,38 +346,38 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
     {
         foreach (DataRow _r in factsTable.Rows)
         {
-            FarPoint.Win.Spread.SheetView _sheet = spreadSheet.Sheets.Find(ExtractSheetName(ValueConverter.axw(_r[StringTable.ahj(-1167384503)])));
-            int _row = ValueConverter.axt(_r[StringTable.ahj(-1167384409)]) - 1;
-            int _col = ValueConverter.axt(_r[StringTable.ahj(-1167384403)]) - 1;
+            FarPoint.Win.Spread.SheetView _sheet = spreadSheet.Sheets.Find(ExtractSheetName(ValueConverter.axw(_r[StringTable.Get(-1167384503)])));
+            int _row = ValueConverter.axt(_r[StringTable.Get(-1167384409)]) - 1;
+            int _col = ValueConverter.axt(_r[StringTable.Get(-1167384403)]) - 1;
             if (_row >= 0 && _col >= 0)
             {
                 FarPoint.Win.Spread.Cell _cell = _sheet.Cells[_row, _col];
                 System.Collections.Hashtable _tag = _cell.Tag as System.Collections.Hashtable ?? new System.Collections.Hashtable();
-                if (_tag[StringTable.ahj(-1167384386)] == null)
+                if (_tag[StringTable.Get(-1167384386)] == null)
                 {
-                    _tag[StringTable.ahj(-1167384386)] = CellFormatter.uc(_cell);
+                    _tag[StringTable.Get(-1167384386)] = CellFormatter.uc(_cell);
                 }
-                _tag[StringTable.ahj(-1167385722)] = ValueConverter.axw(_r[StringTable.ahj(-1167385722)]);
-                _tag[StringTable.ahj(-1167384434)] = StringTable.ahj(-1167386482);
+                _tag[StringTable.Get(-1167385722)] = ValueConverter.axw(_r[StringTable.Get(-1167385722)]);
+                _tag[StringTable.Get(-1167384434)] = StringTable.Get(-1167386482);
                 _cell.Tag = _tag;
                 _cell.BackColor = System.Drawing.Color.FromArgb(244, 163, 51);
             }
         }
         foreach (DataRow _r in factView.Rows)
         {
-            FarPoint.Win.Spread.SheetView _sheet = spreadSheet.Sheets.Find(ExtractSheetName(ValueConverter.axw(_r[StringTable.ahj(-1167384503)])));
-            int _row = ValueConverter.axt(_r[StringTable.ahj(-1167384409)]) - 1;
-            int _col = ValueConverter.axt(_r[StringTable.ahj(-1167384403)]) - 1;
+            FarPoint.Win.Spread.SheetView _sheet = spreadSheet.Sheets.Find(ExtractSheetName(ValueConverter.axw(_r[StringTable.Get(-1167384503)])));
+            int _row = ValueConverter.axt(_r[StringTable.Get(-1167384409)]) - 1;
+            int _col = ValueConverter.axt(_r[StringTable.Get(-1167384403)]) - 1;
             if (_row >= 0 && _col >= 0)
             {
                 FarPoint.Win.Spread.Cell _cell = _sheet.Cells[_row, _col];
                 System.Collections.Hashtable _tag = _cell.Tag as System.Collections.Hashtable ?? new System.Collections.Hashtable();
-                if (_tag[StringTable.ahj(-1167384386)] == null)
+                if (_tag[StringTable.Get(-1167384386)] == null)
                 {
-                    _tag[StringTable.ahj(-1167384386)] = CellFormatter.uc(_cell);
+                    _tag[StringTable.Get(-1167384386)] = CellFormatter.uc(_cell);
                 }
-                _tag[StringTable.ahj(-1167385722)] = ValueConverter.axw(_r[StringTable.ahj(-1167385722)]);
-                _tag[StringTable.ahj(-1167384434)] = StringTable.ahj(-1167385604);
+                _tag[StringTable.Get(-1167385722)] = ValueConverter.axw(_r[StringTable.Get(-1167385722)]);
+                _tag[StringTable.Get(-1167384434)] = StringTable.Get(-1167385604);
                 _cell.Tag = _tag;
                 _cell.BackColor = System.Drawing.Color.FromArgb(255, 255, 128);
             }
@@ -388,11 +388,11 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
     {
         foreach (DataRow _r in factsTable.Rows)
         {
-            _r[StringTable.ahj(-1167385693)] = ReadCellText(ValueConverter.axw(_r[StringTable.ahj(-1167384503)]), ValueConverter.axt(_r[StringTable.ahj(-1167384409)]), ValueConverter.axt(_r[StringTable.ahj(-1167384403)]));
+            _r[StringTable.Get(-1167385693)] = ReadCellText(ValueConverter.axw(_r[StringTable.Get(-1167384503)]), ValueConverter.axt(_r[StringTable.Get(-1167384409)]), ValueConverter.axt(_r[StringTable.Get(-1167384403)]));
         }
         foreach (DataRow _r in factView.Rows)
         {
-            _r[StringTable.ahj(-1167385693)] = ReadCellText(ValueConverter.axw(_r[StringTable.ahj(-1167384503)]), ValueConverter.axt(_r[StringTable.ahj(-1167384409)]), ValueConverter.axt(_r[StringTable.ahj(-1167384403)]));
+            _r[StringTable.Get(-1167385693)] = ReadCellText(ValueConverter.axw(_r[StringTable.Get(-1167384503)]), ValueConverter.axt(_r[StringTable.Get(-1167384409)]), ValueConverter.axt(_r[StringTable.Get(-1167384403)]));
         }
     }
 
@@ -400,7 +400,7 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
 
     private void OnFormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
     {
-        if (hasChanges) { System.Windows.Forms.DialogResult m_choice = MessageService.aog(StringTable.ahj(-1167383803)); if (m_choice == System.Windows.Forms.DialogResult.Yes) { SaveData(true); } else if (m_choice == System.Windows.Forms.DialogResult.Cancel) { e.Cancel = true; } else { return; } }
+        if (hasChanges) { System.Windows.Forms.DialogResult m_choice = MessageService.aog(StringTable.Get(-1167383803)); if (m_choice == System.Windows.Forms.DialogResult.Yes) { SaveData(true); } else if (m_choice == System.Windows.Forms.DialogResult.Cancel) { e.Cancel = true; } else { return; } }
     }
 
     private void OnDockContextMenuDisplaying(object sender, Telerik.WinControls.UI.Docking.ContextMenuDisplayingEventArgs e) { e.Cancel = true; }
@@ -425,61 +425,61 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
     private void PopulateTree(DataTable configTable)
     {
         DataRow _r = baseTable.Rows[0];
-        foreach (DataRow _r1 in configTable.Select(StringTable.ahj(-1167383696)))
+        foreach (DataRow _r1 in configTable.Select(StringTable.Get(-1167383696)))
         {
-            string _eleType = ValueConverter.axw(_r1[StringTable.ahj(-1167383717)]);
-            if (_eleType.ToLower() == StringTable.ahj(-1167383634).ToLower())
+            string _eleType = ValueConverter.axw(_r1[StringTable.Get(-1167383717)]);
+            if (_eleType.ToLower() == StringTable.Get(-1167383634).ToLower())
             {
-                if (ValueConverter.axw(_r[StringTable.ahj(-1167383553)]).ToLower() == StringTable.ahj(-1167383602).ToLower()) { continue; }
+                if (ValueConverter.axw(_r[StringTable.Get(-1167383553)]).ToLower() == StringTable.Get(-1167383602).ToLower()) { continue; }
             }
-            else if (_eleType.ToLower() == StringTable.ahj(-1167384007).ToLower())
+            else if (_eleType.ToLower() == StringTable.Get(-1167384007).ToLower())
             {
-                if (ValueConverter.axw(_r[StringTable.ahj(-1167383553)]).ToLower() == StringTable.ahj(-1167383988).ToLower()) { continue; }
+                if (ValueConverter.axw(_r[StringTable.Get(-1167383553)]).ToLower() == StringTable.Get(-1167383988).ToLower()) { continue; }
             }
-            else if (_eleType.ToLower() == StringTable.ahj(-1167383931).ToLower())
+            else if (_eleType.ToLower() == StringTable.Get(-1167383931).ToLower())
             {
-                if (ValueConverter.axw(_r[StringTable.ahj(-1167383859)]).ToLower() == StringTable.ahj(-1167383844).ToLower()) { continue; }
+                if (ValueConverter.axw(_r[StringTable.Get(-1167383859)]).ToLower() == StringTable.Get(-1167383844).ToLower()) { continue; }
             }
-            else if (_eleType.ToLower() == StringTable.ahj(-1167383254).ToLower())
+            else if (_eleType.ToLower() == StringTable.Get(-1167383254).ToLower())
             {
-                if (ValueConverter.axw(_r[StringTable.ahj(-1167383859)]).ToLower() == StringTable.ahj(-1167383171).ToLower()) { continue; }
+                if (ValueConverter.axw(_r[StringTable.Get(-1167383859)]).ToLower() == StringTable.Get(-1167383171).ToLower()) { continue; }
             }
-            else if (_eleType.ToLower() == StringTable.ahj(-1167383232).ToLower())
+            else if (_eleType.ToLower() == StringTable.Get(-1167383232).ToLower())
             {
-                if (ValueConverter.axw(_r[StringTable.ahj(-1167383141)]).ToLower() == StringTable.ahj(-1167383062).ToLower()) { continue; }
+                if (ValueConverter.axw(_r[StringTable.Get(-1167383141)]).ToLower() == StringTable.Get(-1167383062).ToLower()) { continue; }
             }
-            else if (_eleType.ToLower() == StringTable.ahj(-1167383098).ToLower())
+            else if (_eleType.ToLower() == StringTable.Get(-1167383098).ToLower())
             {
-                if (ValueConverter.axw(_r[StringTable.ahj(-1167383141)]).ToLower() == StringTable.ahj(-1167383533).ToLower()) { continue; }
+                if (ValueConverter.axw(_r[StringTable.Get(-1167383141)]).ToLower() == StringTable.Get(-1167383533).ToLower()) { continue; }
             }
 
-            Telerik.WinControls.UI.RadTreeNode _nroot = new Telerik.WinControls.UI.RadTreeNode(ValueConverter.axw(_r1[StringTable.ahj(-1167386448)]));
+            Telerik.WinControls.UI.RadTreeNode _nroot = new Telerik.WinControls.UI.RadTreeNode(ValueConverter.axw(_r1[StringTable.Get(-1167386448)]));
             int _index = 0;
             int _treeIndex = 0;
             int _levelIndex = 0;
-            if (ValueConverter.axp(_r1[StringTable.ahj(-1167383443)])) { _nroot.ForeColor = System.Drawing.Color.FromArgb(55, 55, 55); }
-            string _separator = StringTable.ahj(-1167383428);
-            _nroot.Name = ValueConverter.axw(_r1[StringTable.ahj(-1167386398)]) + _separator
-                + ValueConverter.axw(_r1[StringTable.ahj(-1167386431)]) + _separator
-                + ValueConverter.axw(_r1[StringTable.ahj(-1167383717)]) + _separator
-                + ValueConverter.axw(_r1[StringTable.ahj(-1167380945)]) + _separator
-                + ValueConverter.axw(_r1[StringTable.ahj(-1167380933)]) + _separator
-                + ValueConverter.axt(_r1[StringTable.ahj(-1167383486)]) + _separator
-                + ValueConverter.axt(_r1[StringTable.ahj(-1167383443)]) + _separator
-                + ValueConverter.axt(_r1[StringTable.ahj(-1167380515)]) + _separator
+            if (ValueConverter.axp(_r1[StringTable.Get(-1167383443)])) { _nroot.ForeColor = System.Drawing.Color.FromArgb(55, 55, 55); }
+            string _separator = StringTable.Get(-1167383428);
+            _nroot.Name = ValueConverter.axw(_r1[StringTable.Get(-1167386398)]) + _separator
+                + ValueConverter.axw(_r1[StringTable.Get(-1167386431)]) + _separator
+                + ValueConverter.axw(_r1[StringTable.Get(-1167383717)]) + _separator
+                + ValueConverter.axw(_r1[StringTable.Get(-1167380945)]) + _separator
+                + ValueConverter.axw(_r1[StringTable.Get(-1167380933)]) + _separator
+                + ValueConverter.axt(_r1[StringTable.Get(-1167383486)]) + _separator
+                + ValueConverter.axt(_r1[StringTable.Get(-1167383443)]) + _separator
+                + ValueConverter.axt(_r1[StringTable.Get(-1167380515)]) + _separator
                 + _index + _separator
                 + _treeIndex + _separator
                 + _levelIndex;
             _nroot.ImageIndex = 3;
-            ky(_nroot, configTable, ValueConverter.axw(_r1[StringTable.ahj(-1167383480)]), string.Empty);
-            if (!ValueConverter.axp(_r1[StringTable.ahj(-1167383443)]) || _nroot.Nodes.Count > 0)
+            ky(_nroot, configTable, ValueConverter.axw(_r1[StringTable.Get(-1167383480)]), string.Empty);
+            if (!ValueConverter.axp(_r1[StringTable.Get(-1167383443)]) || _nroot.Nodes.Count > 0)
             {
                 mainTree.Nodes.Add(_nroot);
             }
         }
         configTable.EndLoadData();
 
-        string _keySeparator = StringTable.ahj(-1167383463);
+        string _keySeparator = StringTable.Get(-1167383463);
         bool _addFlag = false;
         System.Collections.Generic.HashSet<string> _doneLinks = new System.Collections.Generic.HashSet<string>();
         while (!_addFlag)
@@ -504,8 +504,8 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
                             {
                                 parentStructCode = parentStructCode.Substring(parentStructCode.LastIndexOf(_keySeparator) + 1);
                             }
-                            parentStructCode = parentStructCode.Substring(0, parentStructCode.IndexOf(StringTable.ahj(-1167388842)));
-                            if (parentStructCode != StringTable.ahj(-1167383391) && parentStructCode != string.Empty && !addedNodesByKey.ContainsKey(parenttContext))
+                            parentStructCode = parentStructCode.Substring(0, parentStructCode.IndexOf(StringTable.Get(-1167388842)));
+                            if (parentStructCode != StringTable.Get(-1167383391) && parentStructCode != string.Empty && !addedNodesByKey.ContainsKey(parenttContext))
                             {
                                 _addFlag = false;
                                 _parentcontinue = true;
@@ -523,7 +523,7 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
                                     _nparent = addedNodesByKey[pcontext];
                                 }
                             }
-                            this.logBuffer = this.logBuffer + StringTable.ahj(-1167388928) + ExtractTagValue(_s, GetFirstSegment(_child.Name)) + StringTable.ahj(-1167388928);
+                            this.logBuffer = this.logBuffer + StringTable.Get(-1167388928) + ExtractTagValue(_s, GetFirstSegment(_child.Name)) + StringTable.Get(-1167388928);
                             this.currentNode = _child;
                             this.addedNodesByKey[_s] = li(_s, _nparent);
                             _doneLinks.Add(_s);

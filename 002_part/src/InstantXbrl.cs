@@ -102,14 +102,14 @@ public class HierarchyGridForm2 : Telerik.WinControls.UI.RadForm
             {
                 SchemaLoader doc = new SchemaLoader();
 
-                doc.LoadSchema(StringTable.ahj(-1167380437));
+                doc.LoadSchema(StringTable.Get(-1167380437));
 
                 DataTable valueTable = doc.GetRelationsTable();
 
                 valueTable.TableName = "value";
 
 
-                valueTable.DefaultView.Sort = StringTable.ahj(-1167384321);
+                valueTable.DefaultView.Sort = StringTable.Get(-1167384321);
 
 
                 ordersTable = valueTable.Clone();
@@ -121,7 +121,7 @@ public class HierarchyGridForm2 : Telerik.WinControls.UI.RadForm
                 {
                     DataRow newrow = ordersTable.NewRow();
                     DataRow importRow = valueTable.Rows[i];
-                    if (ValueConverter.axw(importRow["TransparentValidationError"]) == StringTable.ahj(-1167383634))
+                    if (ValueConverter.axw(importRow["TransparentValidationError"]) == StringTable.Get(-1167383634))
                     {
                         for (int j = 0; j < ordersTable.Columns.Count; j++)
                         {
@@ -132,11 +132,11 @@ public class HierarchyGridForm2 : Telerik.WinControls.UI.RadForm
 
                         if (!ValueConverter.axn(importRow["PATH_CONTEXT_OR_UNIT"]))
                         {
-                            DataRow titleRow = FindFirstRow(valueTable, StringTable.ahj(-1167380297) + ValueConverter.axw(importRow["PATH_CONTEXT_OR_UNIT"]) + StringTable.ahj(-1167388884));
+                            DataRow titleRow = FindFirstRow(valueTable, StringTable.Get(-1167380297) + ValueConverter.axw(importRow["PATH_CONTEXT_OR_UNIT"]) + StringTable.Get(-1167388884));
 
                             if (titleRow != null)
                             {
-                                newrow["parentID"] = ValueConverter.axt(titleRow[StringTable.ahj(-1167380329)]);
+                                newrow["parentID"] = ValueConverter.axt(titleRow[StringTable.Get(-1167380329)]);
                             }
 
                         }
@@ -163,7 +163,7 @@ public class HierarchyGridForm2 : Telerik.WinControls.UI.RadForm
                     {
                         DataRow newrow = productsParentTable.NewRow();
 
-                        newrow["PATH_CONTEXT_OR_UNIT"] = dr[StringTable.ahj(-1167380329)];
+                        newrow["PATH_CONTEXT_OR_UNIT"] = dr[StringTable.Get(-1167380329)];
                         newrow["Row_Num"] = i;
 
                         productsParentTable.Rows.Add(newrow);
@@ -177,14 +177,14 @@ public class HierarchyGridForm2 : Telerik.WinControls.UI.RadForm
                     gridView.MasterTemplate.Columns[c].IsVisible = false;
                 }
 
-                gridView.MasterTemplate.Columns.Add(StringTable.ahj(-1167386448), StringTable.ahj(-1167386448), StringTable.ahj(-1167386448));
+                gridView.MasterTemplate.Columns.Add(StringTable.Get(-1167386448), StringTable.Get(-1167386448), StringTable.Get(-1167386448));
                 gridView.MasterTemplate.AutoSizeColumnsMode = Telerik.WinControls.UI.GridViewAutoSizeColumnsMode.Fill;
 
                 DataSet dataSet = new DataSet();
                 dataSet.Tables.Add(ordersTable);
                 dataSet.Tables.Add(productsParentTable);
-                dataSet.Relations.Add(new DataRelation(StringTable.ahj(-1167380282), ordersTable.Columns[StringTable.ahj(-1167380329)], ordersTable.Columns["parentID"]));
-                dataSet.Relations.Add(new DataRelation(StringTable.ahj(-1167380269), ordersTable.Columns[StringTable.ahj(-1167380329)], productsParentTable.Columns[StringTable.ahj(-1167379666)]));
+                dataSet.Relations.Add(new DataRelation(StringTable.Get(-1167380282), ordersTable.Columns[StringTable.Get(-1167380329)], ordersTable.Columns["parentID"]));
+                dataSet.Relations.Add(new DataRelation(StringTable.Get(-1167380269), ordersTable.Columns[StringTable.Get(-1167380329)], productsParentTable.Columns[StringTable.Get(-1167379666)]));
 
                 gridView.DataSource = dataSet;
                 gridView.DataMember = "value";
@@ -240,10 +240,10 @@ public class HierarchyGridForm2 : Telerik.WinControls.UI.RadForm
     void okbutton_Click(object sender, EventArgs e)
     {
         // Only the first matching row is changed; no match leaves every row as is.
-        DataRow[] resp = productsParentTable.Select(StringTable.ahj(-1167379661));
+        DataRow[] resp = productsParentTable.Select(StringTable.Get(-1167379661));
 
         if (resp.Length > 0)
-            resp[0]["Action"] = StringTable.ahj(-1167379712);
+            resp[0]["Action"] = StringTable.Get(-1167379712);
     }
 
     
@@ -303,16 +303,16 @@ class ColumnCatalog
         // Index 0 is never assigned and stays null; code reading the array must allow for it.
         string[] modules = new string[14];
 
-        modules[1] = StringTable.ahj(-1167350779);
-        modules[2] = StringTable.ahj(-1167350757);
-        modules[3] = StringTable.ahj(-1167350627);
-        modules[4] = StringTable.ahj(-1167360353);
-        modules[5] = StringTable.ahj(-1167360306);
-        modules[6] = StringTable.ahj(-1167363785);
-        modules[7] = StringTable.ahj(-1167350563);
-        modules[8] = StringTable.ahj(-1167348565);
-        modules[9] = StringTable.ahj(-1167350006);
-        modules[10] = StringTable.ahj(-1167349892);
+        modules[1] = StringTable.Get(-1167350779);
+        modules[2] = StringTable.Get(-1167350757);
+        modules[3] = StringTable.Get(-1167350627);
+        modules[4] = StringTable.Get(-1167360353);
+        modules[5] = StringTable.Get(-1167360306);
+        modules[6] = StringTable.Get(-1167363785);
+        modules[7] = StringTable.Get(-1167350563);
+        modules[8] = StringTable.Get(-1167348565);
+        modules[9] = StringTable.Get(-1167350006);
+        modules[10] = StringTable.Get(-1167349892);
         modules[11] = "Check";
         modules[12] = "Assign via path";
         modules[13] = "Accept";
@@ -686,7 +686,7 @@ class AppState
         SetConnectionLabel(ValueConverter.axw(System.Configuration.ConfigurationManager.AppSettings["IntReports"]));
         // Keys encoded with aye and values decoded with ayg must mirror the aye encoding in
         // SaveSettings.
-        SetSenderAddress(ValueConverter.ayg(ValueConverter.axw(System.Configuration.ConfigurationManager.AppSettings[ValueConverter.aye(StringTable.ahj(-1167380329))])));
+        SetSenderAddress(ValueConverter.ayg(ValueConverter.axw(System.Configuration.ConfigurationManager.AppSettings[ValueConverter.aye(StringTable.Get(-1167380329))])));
         SetReceiverAddress(ValueConverter.ayg(ValueConverter.axw(System.Configuration.ConfigurationManager.AppSettings[ValueConverter.aye("IFStatement")])));
         SetAccessCode(ValueConverter.axw(System.Configuration.ConfigurationManager.AppSettings["CyvorioRequest"]));
 
@@ -705,14 +705,14 @@ class AppState
         Config.AppSettings.Settings.Remove("IntSolRpts");
         Config.AppSettings.Settings.Remove("IntAdtRpts");
         Config.AppSettings.Settings.Remove("IntReports");
-        Config.AppSettings.Settings.Remove(ValueConverter.aye(StringTable.ahj(-1167380329)));
+        Config.AppSettings.Settings.Remove(ValueConverter.aye(StringTable.Get(-1167380329)));
         Config.AppSettings.Settings.Remove(ValueConverter.aye("IFStatement"));
         Config.AppSettings.Settings.Remove("CustLimRptReports");
 
         Config.AppSettings.Settings.Add("IntSolRpts", GetConfigPath());
         Config.AppSettings.Settings.Add("IntAdtRpts", GetServerAddress());
         Config.AppSettings.Settings.Add("IntReports", GetConnectionLabel());
-        Config.AppSettings.Settings.Add(ValueConverter.aye(StringTable.ahj(-1167380329)), ValueConverter.aye(GetSenderAddress()));
+        Config.AppSettings.Settings.Add(ValueConverter.aye(StringTable.Get(-1167380329)), ValueConverter.aye(GetSenderAddress()));
         Config.AppSettings.Settings.Add(ValueConverter.aye("IFStatement"), ValueConverter.aye(GetReceiverAddress()));
         Config.AppSettings.Settings.Add("CustLimRptReports", ValueConverter.axt(GetAutoSaveFlag()).ToString());
 
@@ -832,7 +832,7 @@ public class Granularity
     {
         jurisType = jurisType.ToLower();
 
-        if (jurisType.Contains(StringTable.ahj(-1167329562)))
+        if (jurisType.Contains(StringTable.Get(-1167329562)))
         {
             return new RecordImporter();
         }
@@ -846,7 +846,7 @@ public class Granularity
     {
         jurisType = jurisType.ToLower();
 
-        if (jurisType.Contains(StringTable.ahj(-1167329562)))
+        if (jurisType.Contains(StringTable.Get(-1167329562)))
         {
             return new ReportValidator(path, CompType, TimeStart, TimeEnd);
         }
@@ -869,7 +869,7 @@ public class Granularity
         System.Xml.XmlNamespaceManager nsmgrnew = new System.Xml.XmlNamespaceManager(cuudoc.NameTable);
         nsmgrnew.AddNamespace("ci", "http://www.vendor.example/IXCompany/XBRL");
 
-        System.Xml.XmlNode node = cuudoc.SelectSingleNode(StringTable.ahj(-1167329560), nsmgrnew);
+        System.Xml.XmlNode node = cuudoc.SelectSingleNode(StringTable.Get(-1167329560), nsmgrnew);
         // When the node or its xmlns attribute is missing, jurisType stays empty.
         if (node != null)
         {

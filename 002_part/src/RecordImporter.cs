@@ -22,12 +22,12 @@ public sealed class RecordImporter : SchemaLoader
     public override string MapTypeName(string typeName, string defaultType)
     {
         typeName = typeName.ToLower();
-        if (typeName == StringTable.ahj(-1167355210))
-            return StringTable.ahj(-1167383038);
-        if (typeName == StringTable.ahj(-1167355198))
-            return StringTable.ahj(-1167348276);
-        else if (typeName == StringTable.ahj(-1167355261) || typeName == StringTable.ahj(-1167355235) || typeName == StringTable.ahj(-1167355160))
-            return StringTable.ahj(-1167383017);
+        if (typeName == StringTable.Get(-1167355210))
+            return StringTable.Get(-1167383038);
+        if (typeName == StringTable.Get(-1167355198))
+            return StringTable.Get(-1167348276);
+        else if (typeName == StringTable.Get(-1167355261) || typeName == StringTable.Get(-1167355235) || typeName == StringTable.Get(-1167355160))
+            return StringTable.Get(-1167383017);
         else
             return defaultType;
     }
@@ -35,7 +35,7 @@ public sealed class RecordImporter : SchemaLoader
     public override int __nec03a8de5bdadfe9f8010291(string typeName, int defaultLength)
     {
         typeName = typeName.ToLower();
-        if (typeName == StringTable.ahj(-1167355198))
+        if (typeName == StringTable.Get(-1167355198))
             return 100;
         return defaultLength;
     }
@@ -49,9 +49,9 @@ public sealed class RecordImporter : SchemaLoader
         if ((filter))
         {
             DataAccessor accessor = DatabaseFactory.aok(true);
-            var query = StringTable.ahj(-1167348262);
+            var query = StringTable.Get(-1167348262);
             hierarchyTable = accessor.__nae671992ec3d77ebb7649dd5(query);
-            hierarchyTable.PrimaryKey = new DataColumn[] { hierarchyTable.Columns[StringTable.ahj(-1167348635)] };
+            hierarchyTable.PrimaryKey = new DataColumn[] { hierarchyTable.Columns[StringTable.Get(-1167348635)] };
         }
         return base.GenerateCodeFile(elementTable, headerTable, detailTable, contextTable, templatePath, outputPath, mode, filter, fileName, out message);
     }
@@ -63,20 +63,20 @@ public sealed class RecordImporter : SchemaLoader
 
     protected override bool IsExcluded(DataRow row, string column)
     {
-        if (!ValueConverter.axp(row[StringTable.ahj(-1167384283) + column]))
+        if (!ValueConverter.axp(row[StringTable.Get(-1167384283) + column]))
         {
             if (filterHierarchy)
             {
                 if (!IsProcessed(row, column))
                 {
-                    if (hierarchyTable.Rows.Find((ValueConverter.axw(row[StringTable.ahj(-1167385722)])).Replace(StringTable.ahj(-1167348621), StringTable.ahj(-1167348668)).Replace(StringTable.ahj(-1167348663), StringTable.ahj(-1167348648))) != null)
+                    if (hierarchyTable.Rows.Find((ValueConverter.axw(row[StringTable.Get(-1167385722)])).Replace(StringTable.Get(-1167348621), StringTable.Get(-1167348668)).Replace(StringTable.Get(-1167348663), StringTable.Get(-1167348648))) != null)
                     {
                         return false;
                     }
                 }
             }
         }
-        if (ValueConverter.axw(row[StringTable.ahj(-1167385722)]) == StringTable.ahj(-1167348565))
+        if (ValueConverter.axw(row[StringTable.Get(-1167385722)]) == StringTable.Get(-1167348565))
         {
             if (column == OutputNamespace)
             {
@@ -84,24 +84,24 @@ public sealed class RecordImporter : SchemaLoader
             }
         }
 
-        if (!ValueConverter.axp(row[StringTable.ahj(-1167384283) + column]) || IsProcessed(row, column))
+        if (!ValueConverter.axp(row[StringTable.Get(-1167384283) + column]) || IsProcessed(row, column))
         {
             return true;
         }
-        if (ValueConverter.axp(row[StringTable.ahj(-1167384283) + column]) && ValueConverter.axw(row[StringTable.ahj(-1167386431)]).ToLower() == StringTable.ahj(-1167383423).ToLower()) //elements from statement of cash flow can be duplicated
+        if (ValueConverter.axp(row[StringTable.Get(-1167384283) + column]) && ValueConverter.axw(row[StringTable.Get(-1167386431)]).ToLower() == StringTable.Get(-1167383423).ToLower()) //elements from statement of cash flow can be duplicated
         {
             return true;
         }
         if (Mode == Granularity.GenerationMode.PL)
         {
-            if (!IsKnownType(ValueConverter.axw(row[StringTable.ahj(-1167380502)])) || System.Array.IndexOf(ColumnCatalog.apo, ValueConverter.axw(row[StringTable.ahj(-1167385722)]).ToLower()) > -1)
+            if (!IsKnownType(ValueConverter.axw(row[StringTable.Get(-1167380502)])) || System.Array.IndexOf(ColumnCatalog.apo, ValueConverter.axw(row[StringTable.Get(-1167385722)]).ToLower()) > -1)
             {
                 return true;
             }
         }
         if (Mode == Granularity.GenerationMode.BalanceSheet)
         {
-            if (!IsUnknownType(ValueConverter.axw(row[StringTable.ahj(-1167380502)])) || System.Array.IndexOf(ColumnCatalog.apn, ValueConverter.axw(row[StringTable.ahj(-1167385722)]).ToLower()) > -1)
+            if (!IsUnknownType(ValueConverter.axw(row[StringTable.Get(-1167380502)])) || System.Array.IndexOf(ColumnCatalog.apn, ValueConverter.axw(row[StringTable.Get(-1167385722)]).ToLower()) > -1)
             {
                 return true;
             }
@@ -122,7 +122,7 @@ public sealed class RecordImporter : SchemaLoader
     public bool IsKnownType(string typeName)
     {
         typeName = typeName.ToLower();
-        if (typeName == StringTable.ahj(-1167383931).ToLower() || typeName == StringTable.ahj(-1167383254).ToLower() || typeName == StringTable.ahj(-1167348593).ToLower() || typeName == StringTable.ahj(-1167348534).ToLower() || typeName == StringTable.ahj(-1167347950).ToLower() || typeName == StringTable.ahj(-1167347793).ToLower() || typeName == StringTable.ahj(-1167347771).ToLower() || typeName == StringTable.ahj(-1167348194).ToLower() || typeName == StringTable.ahj(-1167348036).ToLower() || IsSpecialType(typeName))
+        if (typeName == StringTable.Get(-1167383931).ToLower() || typeName == StringTable.Get(-1167383254).ToLower() || typeName == StringTable.Get(-1167348593).ToLower() || typeName == StringTable.Get(-1167348534).ToLower() || typeName == StringTable.Get(-1167347950).ToLower() || typeName == StringTable.Get(-1167347793).ToLower() || typeName == StringTable.Get(-1167347771).ToLower() || typeName == StringTable.Get(-1167348194).ToLower() || typeName == StringTable.Get(-1167348036).ToLower() || IsSpecialType(typeName))
         {
             return true;
         }
@@ -132,7 +132,7 @@ public sealed class RecordImporter : SchemaLoader
     public bool IsSpecialType(string typeName)
     {
         typeName = typeName.ToLower();
-        if (typeName == StringTable.ahj(-1167360449).ToLower() || typeName == StringTable.ahj(-1167348018).ToLower() || typeName == StringTable.ahj(-1167351444).ToLower() || typeName == StringTable.ahj(-1167351411).ToLower() || typeName == StringTable.ahj(-1167351762).ToLower() || typeName == StringTable.ahj(-1167351688).ToLower() || typeName == StringTable.ahj(-1167351678).ToLower() || typeName == StringTable.ahj(-1167351608).ToLower() || typeName == StringTable.ahj(-1167351010).ToLower() || typeName == StringTable.ahj(-1167350946).ToLower() || typeName == StringTable.ahj(-1167350812).ToLower() || typeName == StringTable.ahj(-1167351243).ToLower() || typeName == StringTable.ahj(-1167351173).ToLower() || typeName == StringTable.ahj(-1167351153).ToLower() || typeName == StringTable.ahj(-1167351077).ToLower() || typeName == StringTable.ahj(-1167350411).ToLower() || typeName == StringTable.ahj(-1167350378).ToLower())
+        if (typeName == StringTable.Get(-1167360449).ToLower() || typeName == StringTable.Get(-1167348018).ToLower() || typeName == StringTable.Get(-1167351444).ToLower() || typeName == StringTable.Get(-1167351411).ToLower() || typeName == StringTable.Get(-1167351762).ToLower() || typeName == StringTable.Get(-1167351688).ToLower() || typeName == StringTable.Get(-1167351678).ToLower() || typeName == StringTable.Get(-1167351608).ToLower() || typeName == StringTable.Get(-1167351010).ToLower() || typeName == StringTable.Get(-1167350946).ToLower() || typeName == StringTable.Get(-1167350812).ToLower() || typeName == StringTable.Get(-1167351243).ToLower() || typeName == StringTable.Get(-1167351173).ToLower() || typeName == StringTable.Get(-1167351153).ToLower() || typeName == StringTable.Get(-1167351077).ToLower() || typeName == StringTable.Get(-1167350411).ToLower() || typeName == StringTable.Get(-1167350378).ToLower())
         {
             return true;
         }
@@ -141,34 +141,34 @@ public sealed class RecordImporter : SchemaLoader
 
     protected override string GetKeyName(DataRow row, string column)
     {
-        return ValueConverter.axw(row[StringTable.ahj(-1167380486)]).Replace(StringTable.ahj(-1167388842), StringTable.ahj(-1167388850) + column + StringTable.ahj(-1167350308));
+        return ValueConverter.axw(row[StringTable.Get(-1167380486)]).Replace(StringTable.Get(-1167388842), StringTable.Get(-1167388850) + column + StringTable.Get(-1167350308));
     }
 
     protected override string GetColumnSource(DataRow row, DataRow typeRow, string column)
     {
-        if (ValueConverter.axw(row[StringTable.ahj(-1167385722)]) == StringTable.ahj(-1167348565))
+        if (ValueConverter.axw(row[StringTable.Get(-1167385722)]) == StringTable.Get(-1167348565))
         {
             if (Mode == Granularity.GenerationMode.BalanceSheet)
             {
-                return StringTable.ahj(-1167362739);
+                return StringTable.Get(-1167362739);
             }
             else if (Mode == Granularity.GenerationMode.PL)
             {
-                return StringTable.ahj(-1167350747);
+                return StringTable.Get(-1167350747);
             }
         }
         else
         {
-            if (SchemaLoader.IsNullLiteral(ValueConverter.axw(typeRow[StringTable.ahj(-1167380933)])))
+            if (SchemaLoader.IsNullLiteral(ValueConverter.axw(typeRow[StringTable.Get(-1167380933)])))
             {
-                return ValueConverter.axw(row[StringTable.ahj(-1167380750) + column]).ToLower();
+                return ValueConverter.axw(row[StringTable.Get(-1167380750) + column]).ToLower();
             }
-            else if (SchemaLoader.IsCharacterType(ValueConverter.axw(typeRow[StringTable.ahj(-1167380933)])))
+            else if (SchemaLoader.IsCharacterType(ValueConverter.axw(typeRow[StringTable.Get(-1167380933)])))
             {
-                return (Math.Round((ValueConverter.axq(row[StringTable.ahj(-1167380750) + column]) / 100M), 2)).ToString();
+                return (Math.Round((ValueConverter.axq(row[StringTable.Get(-1167380750) + column]) / 100M), 2)).ToString();
             }
         }
-        return ValueConverter.axw(row[StringTable.ahj(-1167380750) + column]);
+        return ValueConverter.axw(row[StringTable.Get(-1167380750) + column]);
     }
 
     protected override string DecorateColumn(DataRow row, DataRow typeRow, string column, string value)
@@ -178,114 +178,114 @@ public sealed class RecordImporter : SchemaLoader
 
     public override void OnRowProcessed(DataRow row, DataRow headerRow, DataRow periodRow, string column, Granularity.ReportScope scope)
     {
-        string elementName = ValueConverter.axw(row[StringTable.ahj(-1167385722)]).ToLower();
-        if (ValueConverter.axw(row[StringTable.ahj(-1167380582)]).ToLower() == StringTable.ahj(-1167360449).ToLower())
+        string elementName = ValueConverter.axw(row[StringTable.Get(-1167385722)]).ToLower();
+        if (ValueConverter.axw(row[StringTable.Get(-1167380582)]).ToLower() == StringTable.Get(-1167360449).ToLower())
         {
-            if (elementName == StringTable.ahj(-1167350779).ToLower() && column == OutputNamespace)
+            if (elementName == StringTable.Get(-1167350779).ToLower() && column == OutputNamespace)
             {
-                if (!ValueConverter.axn(headerRow[StringTable.ahj(-1167374990)]))
+                if (!ValueConverter.axn(headerRow[StringTable.Get(-1167374990)]))
                 {
-                    row[StringTable.ahj(-1167380750) + column] = ValueConverter.axw(headerRow[StringTable.ahj(-1167374990)]);
+                    row[StringTable.Get(-1167380750) + column] = ValueConverter.axw(headerRow[StringTable.Get(-1167374990)]);
                 }
             }
-            else if (elementName == StringTable.ahj(-1167350757).ToLower() && column == OutputNamespace)
+            else if (elementName == StringTable.Get(-1167350757).ToLower() && column == OutputNamespace)
             {
-                if (!ValueConverter.axn(headerRow[StringTable.ahj(-1167381440)]))
+                if (!ValueConverter.axn(headerRow[StringTable.Get(-1167381440)]))
                 {
-                    row[StringTable.ahj(-1167380750) + column] = ValueConverter.axw(headerRow[StringTable.ahj(-1167381440)]);
+                    row[StringTable.Get(-1167380750) + column] = ValueConverter.axw(headerRow[StringTable.Get(-1167381440)]);
                 }
             }
-            else if (elementName == StringTable.ahj(-1167350713).ToLower() && column == OutputNamespace)
+            else if (elementName == StringTable.Get(-1167350713).ToLower() && column == OutputNamespace)
             {
-                if (!ValueConverter.axn(headerRow[StringTable.ahj(-1167374570)]))
+                if (!ValueConverter.axn(headerRow[StringTable.Get(-1167374570)]))
                 {
-                    row[StringTable.ahj(-1167380750) + column] = ValueConverter.axw(headerRow[StringTable.ahj(-1167374570)]);
+                    row[StringTable.Get(-1167380750) + column] = ValueConverter.axw(headerRow[StringTable.Get(-1167374570)]);
                 }
             }
-            else if (elementName == StringTable.ahj(-1167350614).ToLower() && column == OutputNamespace)
+            else if (elementName == StringTable.Get(-1167350614).ToLower() && column == OutputNamespace)
             {
-                if (!ValueConverter.axn(headerRow[StringTable.ahj(-1167374487)]))
+                if (!ValueConverter.axn(headerRow[StringTable.Get(-1167374487)]))
                 {
                     if (column == OutputNamespace)
                     {
-                        row[StringTable.ahj(-1167380750) + column] = ValueConverter.axw(headerRow[StringTable.ahj(-1167374487)]);
+                        row[StringTable.Get(-1167380750) + column] = ValueConverter.axw(headerRow[StringTable.Get(-1167374487)]);
                     }
                 }
             }
-            else if (elementName == StringTable.ahj(-1167350627).ToLower() && column == OutputNamespace)
+            else if (elementName == StringTable.Get(-1167350627).ToLower() && column == OutputNamespace)
             {
-                if (!ValueConverter.axn(headerRow[StringTable.ahj(-1167350544)]))
+                if (!ValueConverter.axn(headerRow[StringTable.Get(-1167350544)]))
                 {
-                    row[StringTable.ahj(-1167380750) + column] = ValueConverter.axw(headerRow[StringTable.ahj(-1167350544)]);
+                    row[StringTable.Get(-1167380750) + column] = ValueConverter.axw(headerRow[StringTable.Get(-1167350544)]);
                 }
             }
-            else if (elementName == StringTable.ahj(-1167360353).ToLower())
+            else if (elementName == StringTable.Get(-1167360353).ToLower())
             {
-                row[StringTable.ahj(-1167380750) + column] = StringTable.ahj(-1167350579);
+                row[StringTable.Get(-1167380750) + column] = StringTable.Get(-1167350579);
             }
-            else if (elementName == StringTable.ahj(-1167360306).ToLower())
+            else if (elementName == StringTable.Get(-1167360306).ToLower())
             {
-                if (!ValueConverter.axn((periodRow[StringTable.ahj(-1167378146)])))
+                if (!ValueConverter.axn((periodRow[StringTable.Get(-1167378146)])))
                 {
                     if (column == OutputNamespace)
                     {
-                        row[StringTable.ahj(-1167380750) + column] = ValueConverter.ayc((periodRow[StringTable.ahj(-1167378146)])).ToString(StringTable.ahj(-1167377448));
+                        row[StringTable.Get(-1167380750) + column] = ValueConverter.ayc((periodRow[StringTable.Get(-1167378146)])).ToString(StringTable.Get(-1167377448));
                     }
                     else
                     {
-                        var ns = ValueConverter.ayc((periodRow[StringTable.ahj(-1167378146)]));
+                        var ns = ValueConverter.ayc((periodRow[StringTable.Get(-1167378146)]));
                         ns = ns.AddYears(-1);
-                        row[StringTable.ahj(-1167380750) + column] = ns.ToString(StringTable.ahj(-1167377448));
+                        row[StringTable.Get(-1167380750) + column] = ns.ToString(StringTable.Get(-1167377448));
                     }
                 }
             }
-            else if (elementName == StringTable.ahj(-1167363785).ToLower())
+            else if (elementName == StringTable.Get(-1167363785).ToLower())
             {
                 if (column == OutputNamespace)
                 {
-                    row[StringTable.ahj(-1167380750) + column] = ValueConverter.ayc((periodRow[StringTable.ahj(-1167378068)])).ToString(StringTable.ahj(-1167377448));
+                    row[StringTable.Get(-1167380750) + column] = ValueConverter.ayc((periodRow[StringTable.Get(-1167378068)])).ToString(StringTable.Get(-1167377448));
                 }
                 else
                 {
-                    var ns = ValueConverter.ayc((periodRow[StringTable.ahj(-1167378068)]));
+                    var ns = ValueConverter.ayc((periodRow[StringTable.Get(-1167378068)]));
                     ns = ns.AddYears(-1);
-                    row[StringTable.ahj(-1167380750) + column] = ns.ToString(StringTable.ahj(-1167377448));
+                    row[StringTable.Get(-1167380750) + column] = ns.ToString(StringTable.Get(-1167377448));
                 }
             }
-            else if (elementName == StringTable.ahj(-1167350563).ToLower() && column == OutputNamespace)
+            else if (elementName == StringTable.Get(-1167350563).ToLower() && column == OutputNamespace)
             {
-                row[StringTable.ahj(-1167380750) + column] = scope.ToString();
+                row[StringTable.Get(-1167380750) + column] = scope.ToString();
             }
-            else if (elementName == StringTable.ahj(-1167350006).ToLower() && column == OutputNamespace)
+            else if (elementName == StringTable.Get(-1167350006).ToLower() && column == OutputNamespace)
             {
-                row[StringTable.ahj(-1167380750) + column] = StringTable.ahj(-1167366816);
+                row[StringTable.Get(-1167380750) + column] = StringTable.Get(-1167366816);
             }
-            else if (elementName == StringTable.ahj(-1167349892).ToLower() && column == OutputNamespace)
+            else if (elementName == StringTable.Get(-1167349892).ToLower() && column == OutputNamespace)
             {
-                if (!ValueConverter.axn(periodRow[StringTable.ahj(-1167349847)]))
+                if (!ValueConverter.axn(periodRow[StringTable.Get(-1167349847)]))
                 {
-                    row[StringTable.ahj(-1167380750) + column] = ValueConverter.axw(periodRow[StringTable.ahj(-1167349847)]);
+                    row[StringTable.Get(-1167380750) + column] = ValueConverter.axw(periodRow[StringTable.Get(-1167349847)]);
                 }
             }
-            else if (elementName == StringTable.ahj(-1167349832).ToLower() && column == OutputNamespace)
+            else if (elementName == StringTable.Get(-1167349832).ToLower() && column == OutputNamespace)
             {
-                if (!ValueConverter.axn(periodRow[StringTable.ahj(-1167349861)]))
+                if (!ValueConverter.axn(periodRow[StringTable.Get(-1167349861)]))
                 {
-                    row[StringTable.ahj(-1167380750) + column] = ValueConverter.axw(periodRow[StringTable.ahj(-1167349861)]);
+                    row[StringTable.Get(-1167380750) + column] = ValueConverter.axw(periodRow[StringTable.Get(-1167349861)]);
                 }
             }
-            else if (elementName == StringTable.ahj(-1167349782).ToLower() && column == OutputNamespace)
+            else if (elementName == StringTable.Get(-1167349782).ToLower() && column == OutputNamespace)
             {
-                if (!ValueConverter.axn(periodRow[StringTable.ahj(-1167349816)]))
+                if (!ValueConverter.axn(periodRow[StringTable.Get(-1167349816)]))
                 {
-                    row[StringTable.ahj(-1167380750) + column] = ValueConverter.axw(periodRow[StringTable.ahj(-1167349816)]);
+                    row[StringTable.Get(-1167380750) + column] = ValueConverter.axw(periodRow[StringTable.Get(-1167349816)]);
                 }
             }
-            else if (elementName == StringTable.ahj(-1167349797).ToLower() && column == OutputNamespace)
+            else if (elementName == StringTable.Get(-1167349797).ToLower() && column == OutputNamespace)
             {
-                if (!ValueConverter.axn(periodRow[StringTable.ahj(-1167350265)]))
+                if (!ValueConverter.axn(periodRow[StringTable.Get(-1167350265)]))
                 {
-                    row[StringTable.ahj(-1167380750) + column] = ValueConverter.axw(periodRow[StringTable.ahj(-1167350265)]);
+                    row[StringTable.Get(-1167380750) + column] = ValueConverter.axw(periodRow[StringTable.Get(-1167350265)]);
                 }
             }
         }

@@ -23,9 +23,9 @@ internal sealed class ReportValidator : ReportBase
 		// these prefixes being registered here.
 		ss = new RecordImporter();
 		tg = new XmlNamespaceManager(tf.NameTable);
-		tg.AddNamespace(StringTable.ahj(-1167371021), StringTable.ahj(-1167371065));
-		tg.AddNamespace(StringTable.ahj(-1167364868), StringTable.ahj(-1167364928));
-		tg.AddNamespace(StringTable.ahj(-1167364302), StringTable.ahj(-1167364348));
+		tg.AddNamespace(StringTable.Get(-1167371021), StringTable.Get(-1167371065));
+		tg.AddNamespace(StringTable.Get(-1167364868), StringTable.Get(-1167364928));
+		tg.AddNamespace(StringTable.Get(-1167364302), StringTable.Get(-1167364348));
 	}
 
 	public override DataTable Validate()
@@ -37,7 +37,7 @@ internal sealed class ReportValidator : ReportBase
 		base.Validate();
 		RecordImporter importer = new RecordImporter();
 
-		string rulesQuery = StringTable.ahj(-1167364236);
+		string rulesQuery = StringTable.Get(-1167364236);
 		DataTable validationRulesTable = dataAccessor.GetDataTable(rulesQuery);
 
 		DataTable rulesTable = ss.GetElementsTable();
@@ -92,8 +92,8 @@ internal sealed class ReportValidator : ReportBase
 				elementId = string.Empty;
 				label = string.Empty;
 
-				label = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.ahj(-1167364272)]);
-				tableName = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.ahj(-1167378047)]);
+				label = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167364272)]);
+				tableName = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167378047)]);
 
 				// Row keys use '_' where the concept name uses ':', so the name is converted
 				// before the lookup.
@@ -102,20 +102,20 @@ internal sealed class ReportValidator : ReportBase
 				{
 					// Type 1 rules are evaluated against the td context title, and all other rules
 					// against tb.
-					rulesType = (ValueConverter.axw(rulesrow[StringTable.ahj(-1167378386)]).ToLower() == StringTable.ahj(-1167370342) ? 1 : 2);
+					rulesType = (ValueConverter.axw(rulesrow[StringTable.Get(-1167378386)]).ToLower() == StringTable.Get(-1167370342) ? 1 : 2);
 
 					rulesLabel = ValueConverter.axw(rulesType == 1 ? td.GetTitle() : tb.GetTitle());
 
-					tableShortName = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.ahj(-1167380486)]);
+					tableShortName = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167380486)]);
 
-					if (ValueConverter.axp(rulesrow[StringTable.ahj(-1167378369)]))
-						element = tf.SelectNodes(StringTable.ahj(-1167364181) + tableName, tg);
+					if (ValueConverter.axp(rulesrow[StringTable.Get(-1167378369)]))
+						element = tf.SelectNodes(StringTable.Get(-1167364181) + tableName, tg);
 					else
-						element = tf.SelectNodes(StringTable.ahj(-1167364217) + tableName, tg);
+						element = tf.SelectNodes(StringTable.Get(-1167364217) + tableName, tg);
 
 					// Indexing [0] requires at least one relation row for the concept; with none,
 					// this throws IndexOutOfRangeException.
-					shortName = ValueConverter.axw(specialConditionTable.Select(StringTable.ahj(-1167364206) + tableName.Replace(':', '_') + StringTable.ahj(-1167388884))[0][StringTable.ahj(-1167383717)]);
+					shortName = ValueConverter.axw(specialConditionTable.Select(StringTable.Get(-1167364206) + tableName.Replace(':', '_') + StringTable.Get(-1167388884))[0][StringTable.Get(-1167383717)]);
 
 					// A rule applies only when its column type matches the reporting basis:
 					// unknown types for basis 0, known types for basis 1.
@@ -125,7 +125,7 @@ internal sealed class ReportValidator : ReportBase
 						{
 							switch (label)
 							{
-								case string rule when rule == StringTable.ahj(-1167364121):
+								case string rule when rule == StringTable.Get(-1167364121):
 									// Inside the switch, continue skips to the next rule row, not
 									// just out of the case.
 									if (IsOptionExcluded(importer, shortName))
@@ -133,7 +133,7 @@ internal sealed class ReportValidator : ReportBase
 
 									tm(tableName, element, rulesType);
 									break;
-								case string rule when rule == StringTable.ahj(-1167364105):
+								case string rule when rule == StringTable.Get(-1167364105):
 									contextId = string.Empty;
 									if (IsOptionExcluded(importer, shortName))
 										continue;
@@ -143,16 +143,16 @@ internal sealed class ReportValidator : ReportBase
 										for (int j = 0; j < element.Count; j++)
 										{
 											relatedElementId = element[j].ParentNode.Name.Replace(':', '_');
-											contextId = tq(element[j], StringTable.ahj(-1167370355));
+											contextId = tq(element[j], StringTable.Get(-1167370355));
 
 											if (rulesType == 1)
 											{
 												if (td.GetTitle() != contextId)
-													tp(tableName, string.Concat(StringTable.ahj(-1167367316), td.GetTitle()), 3, relatedElementId);
+													tp(tableName, string.Concat(StringTable.Get(-1167367316), td.GetTitle()), 3, relatedElementId);
 											}
 											else if (tb.GetTitle() != contextId)
 											{
-												tp(tableName, string.Concat(StringTable.ahj(-1167367316), tb.GetTitle()), 3, relatedElementId);
+												tp(tableName, string.Concat(StringTable.Get(-1167367316), tb.GetTitle()), 3, relatedElementId);
 											}
 										}
 										// This break leaves the switch, so the "not reported"
@@ -160,17 +160,17 @@ internal sealed class ReportValidator : ReportBase
 										break;
 									}
 
-									tp(tableName, StringTable.ahj(-1167367335), 3, string.Empty);
+									tp(tableName, StringTable.Get(-1167367335), 3, string.Empty);
 									break;
-								case string rule when rule == StringTable.ahj(-1167364150):
+								case string rule when rule == StringTable.Get(-1167364150):
 									if (element.Count > 0)
 										break;
 
-									st = tp(tableName, StringTable.ahj(-1167367266), 3, string.Empty);
+									st = tp(tableName, StringTable.Get(-1167367266), 3, string.Empty);
 									break;
-								case string rule when rule == StringTable.ahj(-1167364569):
+								case string rule when rule == StringTable.Get(-1167364569):
 									instantElements = false;
-									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.ahj(-1167367223)]);
+									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
 									conceptsArray = ValueConverter.axw(elementId).Split(new char[] { ',' });
 
 									if (conceptsArray.Length <= 0)
@@ -178,11 +178,11 @@ internal sealed class ReportValidator : ReportBase
 
 									for (int j = 0; j < conceptsArray.Length; j++)
 									{
-										element = tf.SelectNodes(StringTable.ahj(-1167364217) + conceptsArray[j], tg);
+										element = tf.SelectNodes(StringTable.Get(-1167364217) + conceptsArray[j], tg);
 
 										if (element.Count > 0)
 										{
-											elements1 = tf.SelectNodes(StringTable.ahj(-1167364217) + tableName, tg);
+											elements1 = tf.SelectNodes(StringTable.Get(-1167364217) + tableName, tg);
 
 											if (elements1.Count > 0)
 											{
@@ -206,32 +206,32 @@ internal sealed class ReportValidator : ReportBase
 									if (instantElements == false)
 										break;
 
-									st = tp(tableName, StringTable.ahj(-1167367645), 3, string.Empty);
+									st = tp(tableName, StringTable.Get(-1167367645), 3, string.Empty);
 									break;
-								case string rule when rule == StringTable.ahj(-1167364559):
+								case string rule when rule == StringTable.Get(-1167364559):
 									if (element.Count <= 0)
 										break;
 
 									for (int j = 0; j < element.Count; j++)
 									{
 										relatedElementId = element[j].ParentNode.Name.Replace(':', '_');
-										elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.ahj(-1167367223)]);
+										elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
 
 										// The lookup is relative to the element's parent and
 										// restricted to the same context as the element.
-										elements1 = element[j].ParentNode.SelectNodes(elementId + StringTable.ahj(-1167367558) + tq(element[j], StringTable.ahj(-1167370355)) + StringTable.ahj(-1167367593), tg);
+										elements1 = element[j].ParentNode.SelectNodes(elementId + StringTable.Get(-1167367558) + tq(element[j], StringTable.Get(-1167370355)) + StringTable.Get(-1167367593), tg);
 
 										if (elements1.Count == 0)
-											tp(tableName, string.Concat(StringTable.ahj(-1167367588), elementId, StringTable.ahj(-1167367495), tq(element[j], StringTable.ahj(-1167370355))), 3, relatedElementId);
+											tp(tableName, string.Concat(StringTable.Get(-1167367588), elementId, StringTable.Get(-1167367495), tq(element[j], StringTable.Get(-1167370355))), 3, relatedElementId);
 									}
 									break;
-								case string rule when rule == StringTable.ahj(-1167364585):
+								case string rule when rule == StringTable.Get(-1167364585):
 									if (element.Count <= 0)
 										break;
 
 									tn(tableName, element);
 									break;
-								case string rule when rule == StringTable.ahj(-1167364507):
+								case string rule when rule == StringTable.Get(-1167364507):
 									if (element.Count <= 0)
 										break;
 
@@ -243,42 +243,42 @@ internal sealed class ReportValidator : ReportBase
 											relatedElementId = element[ck].ParentNode.Name.Replace(':', '_');
 
 											if (dateCheck > dt)
-												tp(tableName, string.Concat(StringTable.ahj(-1167367443), tq(element[ck], StringTable.ahj(-1167370355))), 16, relatedElementId);
+												tp(tableName, string.Concat(StringTable.Get(-1167367443), tq(element[ck], StringTable.Get(-1167370355))), 16, relatedElementId);
 										}
 									}
 									break;
-								case string rule when rule == StringTable.ahj(-1167364541):
+								case string rule when rule == StringTable.Get(-1167364541):
 									if (element.Count <= 0)
 										break;
 
 									CheckPatternMatches(tableName, element);
 									break;
-								case string rule when rule == StringTable.ahj(-1167364516):
+								case string rule when rule == StringTable.Get(-1167364516):
 									errorValue = string.Empty;
 									if (element.Count <= 0)
 										break;
 
-									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.ahj(-1167367223)]);
+									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
 
 									for (int x = 0; x < element.Count; x++)
 									{
 										errorValue = ValueConverter.axw(element[x].InnerText);
-										elements1 = tf.SelectNodes(string.Concat(StringTable.ahj(-1167364181), elementId, StringTable.ahj(-1167367558), tq(element[x], StringTable.ahj(-1167370355)), StringTable.ahj(-1167367593)), tg);
+										elements1 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364181), elementId, StringTable.Get(-1167367558), tq(element[x], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
 
 										// An issue is raised when the related concept in the same
 										// context holds exactly the same text.
 										if (elements1.Count > 0 && errorValue == elements1[0].InnerText)
-											st = tp(tableName, string.Concat(StringTable.ahj(-1167366870), elementId, StringTable.ahj(-1167366885)), 11, relatedElementId);
+											st = tp(tableName, string.Concat(StringTable.Get(-1167366870), elementId, StringTable.Get(-1167366885)), 11, relatedElementId);
 									}
 									break;
-								case string rule when rule == StringTable.ahj(-1167364422):
+								case string rule when rule == StringTable.Get(-1167364422):
 									for (int j = 0; j < element.Count; j++)
 									{
-										if (ValueConverter.axw(element[j].InnerText).ToUpper() != StringTable.ahj(-1167366816))
-											tp(tableName, string.Concat(StringTable.ahj(-1167366794), tq(element[j], StringTable.ahj(-1167370355)), StringTable.ahj(-1167382982)), 3, relatedElementId);
+										if (ValueConverter.axw(element[j].InnerText).ToUpper() != StringTable.Get(-1167366816))
+											tp(tableName, string.Concat(StringTable.Get(-1167366794), tq(element[j], StringTable.Get(-1167370355)), StringTable.Get(-1167382982)), 3, relatedElementId);
 									}
 									break;
-								case string rule when rule == StringTable.ahj(-1167364471):
+								case string rule when rule == StringTable.Get(-1167364471):
 									if (element.Count <= 0)
 										break;
 
@@ -290,21 +290,21 @@ internal sealed class ReportValidator : ReportBase
 										// 2010 gives 14, which is under 18 and is reported. A date
 										// in 2006 gives 18 and is not reported.
 										if (DateTime.TryParse(element[j].InnerText, out dateCheck) && dateCheck < dt && ValueConverter.axt(dt.Year) - ValueConverter.axt(dateCheck.Year) < 18)
-											tp(tableName, string.Concat(StringTable.ahj(-1167366749), tq(element[j], StringTable.ahj(-1167370355)), StringTable.ahj(-1167382982)), 19, relatedElementId);
+											tp(tableName, string.Concat(StringTable.Get(-1167366749), tq(element[j], StringTable.Get(-1167370355)), StringTable.Get(-1167382982)), 19, relatedElementId);
 									}
 									break;
-								case string rule when rule == StringTable.ahj(-1167364381):
+								case string rule when rule == StringTable.Get(-1167364381):
 									if (element.Count <= 0)
 										break;
 
-									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.ahj(-1167367223)]);
+									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
 
 									for (int x = 0; x < element.Count; x++)
 									{
 										dateCheck = default(DateTime);
 										if (DateTime.TryParse(element[x].InnerText, out dateCheck))
 										{
-											elements1 = tf.SelectNodes(string.Concat(StringTable.ahj(-1167364181), elementId, StringTable.ahj(-1167367558), tq(element[x], StringTable.ahj(-1167370355)), StringTable.ahj(-1167367593)), tg);
+											elements1 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364181), elementId, StringTable.Get(-1167367558), tq(element[x], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
 
 											if (elements1.Count > 0)
 											{
@@ -314,59 +314,59 @@ internal sealed class ReportValidator : ReportBase
 												// Unparseable text on either side is skipped.
 												if (DateTime.TryParse(elements1[0].InnerText, out endDate) && dateCheck < endDate)
 												{
-													tp(tableName, string.Concat(StringTable.ahj(-1167366690), elementId, StringTable.ahj(-1167367146), tq(element[x], StringTable.ahj(-1167370355)), StringTable.ahj(-1167382982)), 18, relatedElementId);
+													tp(tableName, string.Concat(StringTable.Get(-1167366690), elementId, StringTable.Get(-1167367146), tq(element[x], StringTable.Get(-1167370355)), StringTable.Get(-1167382982)), 18, relatedElementId);
 												}
 											}
 										}
 									}
 									break;
-								case string rule when rule == StringTable.ahj(-1167364393):
+								case string rule when rule == StringTable.Get(-1167364393):
 									if (element.Count <= 0)
 										break;
 
-									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.ahj(-1167367223)]);
+									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
 
 									for (int x = 0; x < element.Count; x++)
 									{
 										dateCheck = default(DateTime);
 										if (DateTime.TryParse(element[x].InnerText, out dateCheck))
 										{
-											elements1 = element[x].ParentNode.SelectNodes(elementId + StringTable.ahj(-1167367558) + tq(element[x], StringTable.ahj(-1167370355)) + StringTable.ahj(-1167367593), tg);
+											elements1 = element[x].ParentNode.SelectNodes(elementId + StringTable.Get(-1167367558) + tq(element[x], StringTable.Get(-1167370355)) + StringTable.Get(-1167367593), tg);
 											endDate = default(DateTime);
 											if (elements1.Count > 0 && DateTime.TryParse(elements1[0].InnerText, out endDate) && dateCheck < endDate)
 											{
-												tp(tableName, string.Concat(StringTable.ahj(-1167366690), elementId, StringTable.ahj(-1167367050), tq(element[x], StringTable.ahj(-1167370355)), StringTable.ahj(-1167382982)), 17, relatedElementId);
+												tp(tableName, string.Concat(StringTable.Get(-1167366690), elementId, StringTable.Get(-1167367050), tq(element[x], StringTable.Get(-1167370355)), StringTable.Get(-1167382982)), 17, relatedElementId);
 											}
 										}
 									}
 									break;
-								case string rule when rule == StringTable.ahj(-1167367880):
-									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.ahj(-1167367223)]);
+								case string rule when rule == StringTable.Get(-1167367880):
+									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
 									if (ValueConverter.axw(elementId) == string.Empty || element.Count <= 0 || !tn(tableName, element))
 										break;
 
 									for (int gg = 0; gg < element.Count; gg++)
 									{
-										elements1 = tf.SelectNodes(string.Concat(StringTable.ahj(-1167364217), elementId, StringTable.ahj(-1167367558), tq(element[gg], StringTable.ahj(-1167370355)), StringTable.ahj(-1167367593)), tg);
+										elements1 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), elementId, StringTable.Get(-1167367558), tq(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
 										// An issue is raised when this value exceeds the related
 										// concept's value in the same context. The case only runs
 										// after tn has returned true.
 										if (elements1.Count > 0 && ValueConverter.axq(element[gg].InnerText) > ValueConverter.axq(elements1[0].InnerText))
 										{
-											tp(tableName, string.Concat(StringTable.ahj(-1167367085), elementId, StringTable.ahj(-1167367018), tq(element[gg], StringTable.ahj(-1167370355)), StringTable.ahj(-1167366933)), 6, relatedElementId);
+											tp(tableName, string.Concat(StringTable.Get(-1167367085), elementId, StringTable.Get(-1167367018), tq(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167366933)), 6, relatedElementId);
 										}
 									}
 									break;
-								case string rule when rule == StringTable.ahj(-1167367836):
+								case string rule when rule == StringTable.Get(-1167367836):
 									contextId = string.Empty;
-									if (filingCategory.ToLower() == StringTable.ahj(-1167366928))
+									if (filingCategory.ToLower() == StringTable.Get(-1167366928))
 									{
 										if (element.Count <= 0)
 											break;
 
 										for (int gg = 0; gg < element.Count; gg++)
 										{
-											contextId = tq(element[gg], StringTable.ahj(-1167370355));
+											contextId = tq(element[gg], StringTable.Get(-1167370355));
 
 											// The rule's own context is allowed. Any other context
 											// that appears in su is reported.
@@ -376,7 +376,7 @@ internal sealed class ReportValidator : ReportBase
 											foreach (string key in su.Keys)
 											{
 												if (rulesLabel != key && key == contextId)
-													tp(tableName, string.Concat(StringTable.ahj(-1167366975), key, StringTable.ahj(-1167382982)), 2, relatedElementId);
+													tp(tableName, string.Concat(StringTable.Get(-1167366975), key, StringTable.Get(-1167382982)), 2, relatedElementId);
 											}
 										}
 										break;
@@ -384,40 +384,40 @@ internal sealed class ReportValidator : ReportBase
 
 									if (element.Count <= 0)
 										break;
-									tp(tableName, StringTable.ahj(-1167366341), 1, relatedElementId);
+									tp(tableName, StringTable.Get(-1167366341), 1, relatedElementId);
 									break;
-								case string rule when rule == StringTable.ahj(-1167367857):
+								case string rule when rule == StringTable.Get(-1167367857):
 									if (element.Count <= 0)
 										break;
 									CheckPercentageRange(tableName, element);
 									break;
-								case string rule when rule == StringTable.ahj(-1167367855):
-									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.ahj(-1167367223)]);
-									element = tf.SelectNodes(StringTable.ahj(-1167364217) + elementId, tg);
+								case string rule when rule == StringTable.Get(-1167367855):
+									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
+									element = tf.SelectNodes(StringTable.Get(-1167364217) + elementId, tg);
 									if (element.Count <= 0)
 										break;
 									for (int gj = 0; gj < element.Count; gj++)
 									{
 										if (ValueConverter.axr(element[gj].InnerText) > 0.0)
 										{
-											elements1 = tf.SelectNodes(string.Concat(StringTable.ahj(-1167364217), tableName, StringTable.ahj(-1167367558), tq(element[gj], StringTable.ahj(-1167370355)), StringTable.ahj(-1167367593)), tg);
+											elements1 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), tableName, StringTable.Get(-1167367558), tq(element[gj], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
 											if (elements1.Count == 0)
-												st = tp(tableName, string.Concat(StringTable.ahj(-1167366278), elementId, StringTable.ahj(-1167366308), tq(element[gj], StringTable.ahj(-1167370355))), 7, relatedElementId);
+												st = tp(tableName, string.Concat(StringTable.Get(-1167366278), elementId, StringTable.Get(-1167366308), tq(element[gj], StringTable.Get(-1167370355))), 7, relatedElementId);
 										}
 									}
 									break;
-								case string rule when rule == StringTable.ahj(-1167367798):
+								case string rule when rule == StringTable.Get(-1167367798):
 									contextId = string.Empty;
-									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.ahj(-1167367223)]);
-									element = tf.SelectNodes(string.Concat(StringTable.ahj(-1167364217), tableName, StringTable.ahj(-1167367558), rulesLabel, StringTable.ahj(-1167367593)), tg);
-									elements1 = tf.SelectNodes(StringTable.ahj(-1167364217) + elementId, tg);
+									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
+									element = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), tableName, StringTable.Get(-1167367558), rulesLabel, StringTable.Get(-1167367593)), tg);
+									elements1 = tf.SelectNodes(StringTable.Get(-1167364217) + elementId, tg);
 
 									if (element.Count <= 0 || !(ValueConverter.axr(element[0].InnerText) > 0.0))
 										break;
 
 									if (elements1.Count == 0)
 									{
-										tp(tableName, string.Concat(StringTable.ahj(-1167366242), elementId, StringTable.ahj(-1167366610), rulesLabel), 8, relatedElementId);
+										tp(tableName, string.Concat(StringTable.Get(-1167366242), elementId, StringTable.Get(-1167366610), rulesLabel), 8, relatedElementId);
 										break;
 									}
 
@@ -429,7 +429,7 @@ internal sealed class ReportValidator : ReportBase
 										{
 											for (int ck = 0; ck < elements1[ll].ChildNodes.Count; ck++)
 											{
-												contextId = tq(elements1[ll].ChildNodes[ck], StringTable.ahj(-1167370355));
+												contextId = tq(elements1[ll].ChildNodes[ck], StringTable.Get(-1167370355));
 												// Disclosure counts as present if any child of any
 												// related node uses either the td or the tb context.
 												if (contextId == td.GetTitle() || contextId == tb.GetTitle())
@@ -447,20 +447,20 @@ internal sealed class ReportValidator : ReportBase
 									if (isPresent == true)
 										break;
 
-									tp(tableName, string.Concat(StringTable.ahj(-1167366242), elementId, StringTable.ahj(-1167366610), rulesLabel, StringTable.ahj(-1167382982)), 8, relatedElementId);
+									tp(tableName, string.Concat(StringTable.Get(-1167366242), elementId, StringTable.Get(-1167366610), rulesLabel, StringTable.Get(-1167382982)), 8, relatedElementId);
 									break;
-								case string rule when rule == StringTable.ahj(-1167367743):
+								case string rule when rule == StringTable.Get(-1167367743):
 									contextId = string.Empty;
 									if (element.Count <= 0)
 										break;
 
-									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.ahj(-1167367223)]);
+									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
 									for (int n = 0; n < element.Count; n++)
 									{
 										if (element[n].ChildNodes.Count > 0)
 										{
 											childNames = new string[element[n].ChildNodes.Count];
-											contextId = tq(element[n].ChildNodes[0], StringTable.ahj(-1167370355));
+											contextId = tq(element[n].ChildNodes[0], StringTable.Get(-1167370355));
 											for (int o = 0; o < element[n].ChildNodes.Count; o++)
 											{
 												childNames[o] = element[n].ChildNodes[o].Name.ToLower();
@@ -471,26 +471,26 @@ internal sealed class ReportValidator : ReportBase
 											for (int q = 0; q < conceptsArray.Length; q++)
 											{
 												if (Array.IndexOf(childNames, conceptsArray[q].ToLower()) == -1)
-													missingMembers = string.Concat(missingMembers, ValueConverter.axw(conceptsArray[q]), StringTable.ahj(-1167388777));
+													missingMembers = string.Concat(missingMembers, ValueConverter.axw(conceptsArray[q]), StringTable.Get(-1167388777));
 											}
 
 											if (missingMembers.Trim() != string.Empty)
-												st = tp(tableName, string.Concat(StringTable.ahj(-1167366643), contextId, StringTable.ahj(-1167366565), missingMembers.Trim()), 9, relatedElementId);
+												st = tp(tableName, string.Concat(StringTable.Get(-1167366643), contextId, StringTable.Get(-1167366565), missingMembers.Trim()), 9, relatedElementId);
 										}
 									}
 									break;
-								case string rule when rule == StringTable.ahj(-1167368156):
+								case string rule when rule == StringTable.Get(-1167368156):
 									if (element.Count <= 0)
 										break;
 
-									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.ahj(-1167367223)]);
+									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
 									for (int r = 0; r < element.Count; r++)
 									{
 										dateCheck = default(DateTime);
 										endDate = default(DateTime);
 										if (DateTime.TryParse(element[r].InnerText, out dateCheck))
 										{
-											elements1 = tf.SelectNodes(string.Concat(StringTable.ahj(-1167364217), elementId, StringTable.ahj(-1167367558), tq(element[r], StringTable.ahj(-1167370355)), StringTable.ahj(-1167367593)), tg);
+											elements1 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), elementId, StringTable.Get(-1167367558), tq(element[r], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
 											if (elements1.Count > 0)
 											{
 												if (DateTime.TryParse(elements1[0].InnerText, out endDate))
@@ -502,35 +502,35 @@ internal sealed class ReportValidator : ReportBase
 													// is reported. Days are ignored.
 													months = Math.Abs(12 * (endDate.Year - dateCheck.Year) + endDate.Month - dateCheck.Month) + 1;
 													if (months > 18)
-														st = tp(tableName, string.Concat(StringTable.ahj(-1167366496), elementId, StringTable.ahj(-1167366512), tq(element[r], StringTable.ahj(-1167370355))), 20, relatedElementId);
+														st = tp(tableName, string.Concat(StringTable.Get(-1167366496), elementId, StringTable.Get(-1167366512), tq(element[r], StringTable.Get(-1167370355))), 20, relatedElementId);
 												}
 												else
 												{
-													st = tp(elementId, string.Concat(StringTable.ahj(-1167366444), tq(element[r], StringTable.ahj(-1167370355))), 20, relatedElementId);
+													st = tp(elementId, string.Concat(StringTable.Get(-1167366444), tq(element[r], StringTable.Get(-1167370355))), 20, relatedElementId);
 												}
 											}
 										}
 										else
 										{
-											st = tp(tableName, string.Concat(StringTable.ahj(-1167366444), tq(element[r], StringTable.ahj(-1167370355))), 20, relatedElementId);
+											st = tp(tableName, string.Concat(StringTable.Get(-1167366444), tq(element[r], StringTable.Get(-1167370355))), 20, relatedElementId);
 										}
 									}
 									break;
-								case string rule when rule == StringTable.ahj(-1167368170):
+								case string rule when rule == StringTable.Get(-1167368170):
 									values = new List<string>();
 									if (element.Count <= 0)
 										break;
 
-									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.ahj(-1167367223)]);
-									relatedConceptId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.ahj(-1167361769)]);
+									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
+									relatedConceptId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167361769)]);
 									contextIds = new string[element.Count];
 									for (int x = 0; x < element.Count; x++)
 									{
 										// Only the first child's context of each element is kept.
 										// A context seen before leaves its slot unset, so each
 										// distinct context is checked once.
-										if (Array.IndexOf(contextIds, tq(element[x].ChildNodes[0], StringTable.ahj(-1167370355))) == -1)
-											contextIds[x] = tq(element[x].ChildNodes[0], StringTable.ahj(-1167370355));
+										if (Array.IndexOf(contextIds, tq(element[x].ChildNodes[0], StringTable.Get(-1167370355))) == -1)
+											contextIds[x] = tq(element[x].ChildNodes[0], StringTable.Get(-1167370355));
 									}
 
 									for (int y = 0; y < contextIds.GetLength(0); y++)
@@ -539,7 +539,7 @@ internal sealed class ReportValidator : ReportBase
 										// Values for the concept are collected per context, and
 										// only groups with two or more values are checked for
 										// duplicates.
-										elements1 = tf.SelectNodes(string.Concat(StringTable.ahj(-1167364217), tableName, StringTable.ahj(-1167388834), elementId, StringTable.ahj(-1167367558), contextIds[y], StringTable.ahj(-1167367593)), tg);
+										elements1 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), tableName, StringTable.Get(-1167388834), elementId, StringTable.Get(-1167367558), contextIds[y], StringTable.Get(-1167367593)), tg);
 										if (elements1.Count > 0)
 										{
 											for (int z = 0; z < elements1.Count; z++)
@@ -552,12 +552,12 @@ internal sealed class ReportValidator : ReportBase
 											ReportDuplicateValues(elementId, tableName, values, contextIds[y]);
 									}
 									break;
-								case string rule when rule == StringTable.ahj(-1167368085):
+								case string rule when rule == StringTable.Get(-1167368085):
 									if (element.Count <= 0)
 										break;
 
-									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.ahj(-1167367223)]);
-									relatedConceptId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.ahj(-1167361769)]);
+									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
+									relatedConceptId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167361769)]);
 
 									for (int gg = 0; gg < element.Count; gg++)
 									{
@@ -567,108 +567,108 @@ internal sealed class ReportValidator : ReportBase
 										// the same context.
 										if (errorValue.ToLower() == elementId.ToLower())
 										{
-											if (relatedConceptId == StringTable.ahj(-1167361695))
+											if (relatedConceptId == StringTable.Get(-1167361695))
 											{
-												elements1 = tf.SelectNodes(StringTable.ahj(-1167364217) + tableShortName, tg);
+												elements1 = tf.SelectNodes(StringTable.Get(-1167364217) + tableShortName, tg);
 											}
 											else
 											{
-												elements1 = tf.SelectNodes(string.Concat(StringTable.ahj(-1167364181), relatedConceptId, StringTable.ahj(-1167367558), tq(element[gg], StringTable.ahj(-1167370355)), StringTable.ahj(-1167367593)), tg);
+												elements1 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364181), relatedConceptId, StringTable.Get(-1167367558), tq(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
 											}
 											if (elements1.Count == 0)
 											{
-												st = tp(tableName, string.Concat(StringTable.ahj(-1167361673), errorValue, StringTable.ahj(-1167361706), relatedConceptId, StringTable.ahj(-1167361622), tq(element[gg], StringTable.ahj(-1167370355)), StringTable.ahj(-1167382982)), 3, relatedElementId);
+												st = tp(tableName, string.Concat(StringTable.Get(-1167361673), errorValue, StringTable.Get(-1167361706), relatedConceptId, StringTable.Get(-1167361622), tq(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167382982)), 3, relatedElementId);
 											}
 										}
 									}
 									break;
-								case string rule when rule == StringTable.ahj(-1167368112):
+								case string rule when rule == StringTable.Get(-1167368112):
 									if (element.Count <= 0)
 										break;
 
-									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.ahj(-1167367223)]);
+									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
 									for (int gg = 0; gg < element.Count; gg++)
 									{
-										relatedConceptId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.ahj(-1167361769)]);
+										relatedConceptId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167361769)]);
 										if (relatedConceptId != string.Empty)
 										{
-											elements1 = tf.SelectNodes(string.Concat(StringTable.ahj(-1167364217), relatedConceptId, StringTable.ahj(-1167388834), elementId, StringTable.ahj(-1167367558), tq(element[gg], StringTable.ahj(-1167370355)), StringTable.ahj(-1167367593)), tg);
+											elements1 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), relatedConceptId, StringTable.Get(-1167388834), elementId, StringTable.Get(-1167367558), tq(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
 										}
 										else
 										{
-											elements1 = tf.SelectNodes(string.Concat(StringTable.ahj(-1167364217), elementId, StringTable.ahj(-1167367558), tq(element[gg], StringTable.ahj(-1167370355)), StringTable.ahj(-1167367593)), tg);
+											elements1 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), elementId, StringTable.Get(-1167367558), tq(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
 										}
 
 										// An issue is raised when both values match, ignoring
 										// case.
 										if (elements1.Count > 0 && element[gg].InnerText.ToLower() == elements1[0].InnerText.ToLower())
 										{
-											st = tp(tableName, string.Concat(StringTable.ahj(-1167361642), elementId, StringTable.ahj(-1167361595), tq(element[gg], StringTable.ahj(-1167370355)), StringTable.ahj(-1167382982)), 12, relatedElementId);
+											st = tp(tableName, string.Concat(StringTable.Get(-1167361642), elementId, StringTable.Get(-1167361595), tq(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167382982)), 12, relatedElementId);
 										}
 									}
 									break;
-								case string rule when rule == StringTable.ahj(-1167368013):
+								case string rule when rule == StringTable.Get(-1167368013):
 									if (element.Count <= 0)
 										break;
 
-									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.ahj(-1167367223)]);
-									relatedConceptId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.ahj(-1167361769)]);
+									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
+									relatedConceptId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167361769)]);
 									for (int gg = 0; gg < element.Count; gg++)
 									{
-										if (element[gg].InnerText.ToLower() == StringTable.ahj(-1167362002))
+										if (element[gg].InnerText.ToLower() == StringTable.Get(-1167362002))
 										{
 											relatedElementId = element[gg].ParentNode.Name.Replace(':', '_');
-											if (tableName == StringTable.ahj(-1167361998))
+											if (tableName == StringTable.Get(-1167361998))
 											{
 												// The rulesrow flag chooses between a lookup
 												// relative to the parent node and a document-wide
 												// lookup, as in the initial element selection.
-												if (ValueConverter.axp(rulesrow[StringTable.ahj(-1167378369)]))
-													elements1 = element[gg].ParentNode.SelectNodes(string.Concat(elementId, StringTable.ahj(-1167367558), tq(element[gg], StringTable.ahj(-1167370355)), StringTable.ahj(-1167367593)), tg);
+												if (ValueConverter.axp(rulesrow[StringTable.Get(-1167378369)]))
+													elements1 = element[gg].ParentNode.SelectNodes(string.Concat(elementId, StringTable.Get(-1167367558), tq(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
 												else
-													elements1 = tf.SelectNodes(string.Concat(StringTable.ahj(-1167364181), elementId, StringTable.ahj(-1167367558), tq(element[gg], StringTable.ahj(-1167370355)), StringTable.ahj(-1167367593)), tg);
+													elements1 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364181), elementId, StringTable.Get(-1167367558), tq(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
 
-												if (ValueConverter.axp(rulesrow[StringTable.ahj(-1167378369)]))
-													elements2 = element[gg].ParentNode.SelectNodes(string.Concat(relatedConceptId, StringTable.ahj(-1167367558), tq(element[gg], StringTable.ahj(-1167370355)), StringTable.ahj(-1167367593)), tg);
+												if (ValueConverter.axp(rulesrow[StringTable.Get(-1167378369)]))
+													elements2 = element[gg].ParentNode.SelectNodes(string.Concat(relatedConceptId, StringTable.Get(-1167367558), tq(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
 												else
-													elements2 = tf.SelectNodes(string.Concat(StringTable.ahj(-1167364181), relatedConceptId, StringTable.ahj(-1167367558), tq(element[gg], StringTable.ahj(-1167370355)), StringTable.ahj(-1167367593)), tg);
+													elements2 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364181), relatedConceptId, StringTable.Get(-1167367558), tq(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
 
 												// Under this concept both related concepts must be
 												// missing to raise an issue. Elsewhere, a missing
 												// elementId alone is enough.
 												if (elements1.Count == 0 && elements2.Count == 0)
 												{
-													st = tp(tableName, string.Concat(StringTable.ahj(-1167361932), elementId, StringTable.ahj(-1167361878), relatedConceptId, StringTable.ahj(-1167361622), tq(element[gg], StringTable.ahj(-1167370355)), StringTable.ahj(-1167366885)), 3, relatedElementId);
+													st = tp(tableName, string.Concat(StringTable.Get(-1167361932), elementId, StringTable.Get(-1167361878), relatedConceptId, StringTable.Get(-1167361622), tq(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167366885)), 3, relatedElementId);
 												}
 											}
 											else
 											{
-												if (ValueConverter.axp(rulesrow[StringTable.ahj(-1167378369)]))
-													elements1 = element[gg].ParentNode.SelectNodes(string.Concat(elementId, StringTable.ahj(-1167367558), tq(element[gg], StringTable.ahj(-1167370355)), StringTable.ahj(-1167367593)), tg);
+												if (ValueConverter.axp(rulesrow[StringTable.Get(-1167378369)]))
+													elements1 = element[gg].ParentNode.SelectNodes(string.Concat(elementId, StringTable.Get(-1167367558), tq(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
 												else
-													elements1 = tf.SelectNodes(string.Concat(StringTable.ahj(-1167364181), elementId, StringTable.ahj(-1167367558), tq(element[gg], StringTable.ahj(-1167370355)), StringTable.ahj(-1167367593)), tg);
+													elements1 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364181), elementId, StringTable.Get(-1167367558), tq(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
 
 												if (elements1.Count == 0)
 												{
-													st = tp(elementId, string.Concat(StringTable.ahj(-1167366278), tableName, StringTable.ahj(-1167361863), tq(element[gg], StringTable.ahj(-1167370355)), StringTable.ahj(-1167366885)), 3, relatedElementId);
+													st = tp(elementId, string.Concat(StringTable.Get(-1167366278), tableName, StringTable.Get(-1167361863), tq(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167366885)), 3, relatedElementId);
 												}
 											}
 										}
 									}
 									break;
-								case string rule when rule == StringTable.ahj(-1167368046):
+								case string rule when rule == StringTable.Get(-1167368046):
 									if (element.Count <= 0)
 										break;
 
 									for (int gj = 0; gj < element.Count; gj++)
 									{
-										if (element[gj].InnerText.ToLower() != StringTable.ahj(-1167375037).ToLower())
-											st = tp(tableName, string.Concat(StringTable.ahj(-1167361799), tq(element[gj], StringTable.ahj(-1167370355))), 1, relatedElementId);
+										if (element[gj].InnerText.ToLower() != StringTable.Get(-1167375037).ToLower())
+											st = tp(tableName, string.Concat(StringTable.Get(-1167361799), tq(element[gj], StringTable.Get(-1167370355))), 1, relatedElementId);
 									}
 									break;
-								case string rule when rule == StringTable.ahj(-1167367956):
+								case string rule when rule == StringTable.Get(-1167367956):
 									percentageValue = decimal.Zero;
-									if (filingCategory.ToLower() != StringTable.ahj(-1167366928) || ValueConverter.axw(tableName) != StringTable.ahj(-1167361271))
+									if (filingCategory.ToLower() != StringTable.Get(-1167366928) || ValueConverter.axw(tableName) != StringTable.Get(-1167361271))
 										break;
 
 									percentageTotals = new Dictionary<string, decimal>();
@@ -682,12 +682,12 @@ internal sealed class ReportValidator : ReportBase
 
 									for (int j = 0; j < percentageConcepts.Count; j++)
 									{
-										elements1 = tf.SelectNodes(StringTable.ahj(-1167364217) + percentageConcepts[j], tg);
+										elements1 = tf.SelectNodes(StringTable.Get(-1167364217) + percentageConcepts[j], tg);
 										if (elements1.Count > 0)
 										{
 											for (int j1 = 0; j1 < elements1.Count; j1++)
 											{
-												contextId = tq(elements1[j1], StringTable.ahj(-1167370355));
+												contextId = tq(elements1[j1], StringTable.Get(-1167370355));
 												if (contextId == td.GetTitle() || contextId == tb.GetTitle())
 												{
 													if (!percentageTotals.ContainsKey(contextId))
@@ -698,7 +698,7 @@ internal sealed class ReportValidator : ReportBase
 													if (decimal.TryParse(elements1[j1].InnerText, out percentageValue))
 														percentageTotals[contextId] += percentageValue;
 													else
-														st = tp(ValueConverter.axw(percentageConcepts[j]), string.Concat(StringTable.ahj(-1167361158), contextId), 15, relatedElementId);
+														st = tp(ValueConverter.axw(percentageConcepts[j]), string.Concat(StringTable.Get(-1167361158), contextId), 15, relatedElementId);
 												}
 											}
 										}
@@ -710,10 +710,10 @@ internal sealed class ReportValidator : ReportBase
 										// are fractions rather than percentages. For example, 0.6
 										// + 0.4 passes and 60 + 40 is reported.
 										if (keyValuePair.Value != decimal.One)
-											st = tp(tableName, string.Concat(StringTable.ahj(-1167361096), keyValuePair.Key), 15, relatedElementId);
+											st = tp(tableName, string.Concat(StringTable.Get(-1167361096), keyValuePair.Key), 15, relatedElementId);
 									}
 									break;
-								case string rule when rule == StringTable.ahj(-1167367942):
+								case string rule when rule == StringTable.Get(-1167367942):
 									contextId = string.Empty;
 									if (element.Count <= 0)
 										break;
@@ -722,29 +722,29 @@ internal sealed class ReportValidator : ReportBase
 									{
 										if (ValueConverter.axq(element[j1].InnerText) > decimal.Zero)
 										{
-											contextId = tq(element[j1], StringTable.ahj(-1167370355));
-											elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.ahj(-1167367223)]);
-											relatedConceptId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.ahj(-1167361769)]);
+											contextId = tq(element[j1], StringTable.Get(-1167370355));
+											elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
+											relatedConceptId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167361769)]);
 
-											elements1 = element[j1].ParentNode.SelectNodes(string.Concat(elementId, StringTable.ahj(-1167367558), contextId, StringTable.ahj(-1167367593)), tg);
-											elements2 = element[j1].ParentNode.SelectNodes(string.Concat(relatedConceptId, StringTable.ahj(-1167367558), contextId, StringTable.ahj(-1167367593)), tg);
+											elements1 = element[j1].ParentNode.SelectNodes(string.Concat(elementId, StringTable.Get(-1167367558), contextId, StringTable.Get(-1167367593)), tg);
+											elements2 = element[j1].ParentNode.SelectNodes(string.Concat(relatedConceptId, StringTable.Get(-1167367558), contextId, StringTable.Get(-1167367593)), tg);
 
 											// The product of the two related values must equal
 											// this value exactly. For example, 10 * 2.5 must equal
 											// 25.
 											if (elements1.Count > 0 && elements2.Count > 0 && ValueConverter.axq(elements1[0].InnerText) * ValueConverter.axq(elements2[0].InnerText) != ValueConverter.axq(element[j1].InnerText))
 											{
-												st = tp(tableName, string.Concat(StringTable.ahj(-1167361032), elementId, StringTable.ahj(-1167361488), relatedConceptId, StringTable.ahj(-1167365449), contextId, StringTable.ahj(-1167382982)), 14, relatedElementId);
+												st = tp(tableName, string.Concat(StringTable.Get(-1167361032), elementId, StringTable.Get(-1167361488), relatedConceptId, StringTable.Get(-1167365449), contextId, StringTable.Get(-1167382982)), 14, relatedElementId);
 											}
 										}
 									}
 									break;
-								case string rule when rule == StringTable.ahj(-1167367988):
+								case string rule when rule == StringTable.Get(-1167367988):
 									dateList = null;
 									if (element.Count <= 0)
 										break;
 
-									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.ahj(-1167367223)]);
+									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
 									// The rule row must list at least three comma-separated
 									// concepts, because indexes 0 to 2 are read below.
 									conceptsArray = elementId.Split(new char[] { ',' });
@@ -752,30 +752,30 @@ internal sealed class ReportValidator : ReportBase
 									for (int j1 = 0; j1 < element.Count; j1++)
 									{
 										dateList = null;
-										elements1 = tf.SelectNodes(string.Concat(StringTable.ahj(-1167364217), conceptsArray[0], StringTable.ahj(-1167367558), tq(element[j1], StringTable.ahj(-1167370355)), StringTable.ahj(-1167367593)), tg);
-										elements2 = tf.SelectNodes(string.Concat(StringTable.ahj(-1167364217), conceptsArray[1], StringTable.ahj(-1167367558), tq(element[j1], StringTable.ahj(-1167370355)), StringTable.ahj(-1167367593)), tg);
-										elements3 = tf.SelectNodes(string.Concat(StringTable.ahj(-1167364217), conceptsArray[2], StringTable.ahj(-1167367558), tq(element[j1], StringTable.ahj(-1167370355)), StringTable.ahj(-1167367593)), tg);
+										elements1 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), conceptsArray[0], StringTable.Get(-1167367558), tq(element[j1], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
+										elements2 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), conceptsArray[1], StringTable.Get(-1167367558), tq(element[j1], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
+										elements3 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), conceptsArray[2], StringTable.Get(-1167367558), tq(element[j1], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
 
 										// Every matching date from the three concepts is collected
 										// into one comma-terminated list. Collection order does
 										// not matter, since only the latest entry is used.
 										if (elements2.Count > 0)
 										{
-											dateList = dateList + ValueConverter.ayc(elements2[0].InnerText).ToString(StringTable.ahj(-1167361531)) + StringTable.ahj(-1167388928);
+											dateList = dateList + ValueConverter.ayc(elements2[0].InnerText).ToString(StringTable.Get(-1167361531)) + StringTable.Get(-1167388928);
 										}
 
 										if (elements1.Count > 0)
 										{
 											for (int j2 = 0; j2 < elements1.Count; j2++)
 											{
-												dateList = dateList + ValueConverter.ayc(elements1[j2].InnerText).ToString(StringTable.ahj(-1167361531)) + StringTable.ahj(-1167388928);
+												dateList = dateList + ValueConverter.ayc(elements1[j2].InnerText).ToString(StringTable.Get(-1167361531)) + StringTable.Get(-1167388928);
 											}
 										}
 										if (elements3.Count > 0)
 										{
 											for (int j2 = 0; j2 < elements3.Count; j2++)
 											{
-												dateList = dateList + ValueConverter.ayc(elements3[j2].InnerText).ToString(StringTable.ahj(-1167361531)) + StringTable.ahj(-1167388928);
+												dateList = dateList + ValueConverter.ayc(elements3[j2].InnerText).ToString(StringTable.Get(-1167361531)) + StringTable.Get(-1167388928);
 											}
 										}
 
@@ -788,30 +788,30 @@ internal sealed class ReportValidator : ReportBase
 											// the latest of the collected dates.
 											if (DateTime.TryParse(element[j1].InnerText, out dateCheck) && dateCheck < latestDate)
 											{
-												tp(tableName, string.Concat(StringTable.ahj(-1167361518), conceptsArray[0], StringTable.ahj(-1167382890), conceptsArray[1], StringTable.ahj(-1167382890), conceptsArray[2], StringTable.ahj(-1167361363), tq(element[j1], StringTable.ahj(-1167370355)), StringTable.ahj(-1167382982)), 18, relatedElementId);
+												tp(tableName, string.Concat(StringTable.Get(-1167361518), conceptsArray[0], StringTable.Get(-1167382890), conceptsArray[1], StringTable.Get(-1167382890), conceptsArray[2], StringTable.Get(-1167361363), tq(element[j1], StringTable.Get(-1167370355)), StringTable.Get(-1167382982)), 18, relatedElementId);
 											}
 										}
 									}
 									break;
-								case string rule when rule == StringTable.ahj(-1167367377):
+								case string rule when rule == StringTable.Get(-1167367377):
 									expenseTotal = decimal.Zero;
 
 									if (element.Count <= 0)
 										break;
 
-									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.ahj(-1167367223)]);
-									relatedConceptId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.ahj(-1167361769)]);
+									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
+									relatedConceptId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167361769)]);
 
 									for (int j1 = 0; j1 < element.Count; j1++)
 									{
-										elements1 = tf.SelectNodes(string.Concat(StringTable.ahj(-1167364217), tableShortName, StringTable.ahj(-1167388834), elementId, StringTable.ahj(-1167367558), tq(element[j1], StringTable.ahj(-1167370355)), StringTable.ahj(-1167367593)), tg);
+										elements1 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), tableShortName, StringTable.Get(-1167388834), elementId, StringTable.Get(-1167367558), tq(element[j1], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
 										if (elements1.Count > 0)
 										{
 											expenseTotal = decimal.Zero;
 											for (int j2 = 0; j2 < elements1.Count; j2++)
 											{
 												elements2 = elements1[j2].ParentNode.SelectNodes(relatedConceptId, tg);
-												if (elements2.Count > 0 && ValueConverter.axw(elements2[0].InnerText).ToLower() == StringTable.ahj(-1167361403))
+												if (elements2.Count > 0 && ValueConverter.axw(elements2[0].InnerText).ToLower() == StringTable.Get(-1167361403))
 												{
 													expenseTotal = expenseTotal + ValueConverter.axq(elements1[j2].InnerText);
 												}
@@ -822,30 +822,30 @@ internal sealed class ReportValidator : ReportBase
 											// sum of the matching-type values.
 											if (expenseTotal > decimal.Zero && ValueConverter.axq(element[j1].InnerText) != expenseTotal)
 											{
-												tp(tableName, string.Concat(new object[] { StringTable.ahj(-1167361386), tableName, StringTable.ahj(-1167361297), ValueConverter.axq(element[j1].InnerText), StringTable.ahj(-1167361284), expenseTotal, StringTable.ahj(-1167360713), tableShortName, StringTable.ahj(-1167360763), tq(element[j1], StringTable.ahj(-1167370355)), StringTable.ahj(-1167382982) }), 18, relatedElementId);
+												tp(tableName, string.Concat(new object[] { StringTable.Get(-1167361386), tableName, StringTable.Get(-1167361297), ValueConverter.axq(element[j1].InnerText), StringTable.Get(-1167361284), expenseTotal, StringTable.Get(-1167360713), tableShortName, StringTable.Get(-1167360763), tq(element[j1], StringTable.Get(-1167370355)), StringTable.Get(-1167382982) }), 18, relatedElementId);
 											}
 										}
 									}
 									break;
-								case string rule when rule == StringTable.ahj(-1167367366):
+								case string rule when rule == StringTable.Get(-1167367366):
 									incomeTotal = decimal.Zero;
 
 									if (element.Count <= 0)
 										break;
 
-									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.ahj(-1167367223)]);
-									relatedConceptId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.ahj(-1167361769)]);
+									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
+									relatedConceptId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167361769)]);
 
 									for (int j1 = 0; j1 < element.Count; j1++)
 									{
-										elements1 = tf.SelectNodes(string.Concat(StringTable.ahj(-1167364217), tableShortName, StringTable.ahj(-1167388834), elementId, StringTable.ahj(-1167367558), tq(element[j1], StringTable.ahj(-1167370355)), StringTable.ahj(-1167367593)), tg);
+										elements1 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), tableShortName, StringTable.Get(-1167388834), elementId, StringTable.Get(-1167367558), tq(element[j1], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
 										if (elements1.Count > 0)
 										{
 											incomeTotal = decimal.Zero;
 											for (int j2 = 0; j2 < elements1.Count; j2++)
 											{
 												elements2 = elements1[j2].ParentNode.SelectNodes(relatedConceptId, tg);
-												if (elements2.Count > 0 && ValueConverter.axw(elements2[0].InnerText).ToLower() == StringTable.ahj(-1167360742))
+												if (elements2.Count > 0 && ValueConverter.axw(elements2[0].InnerText).ToLower() == StringTable.Get(-1167360742))
 												{
 													incomeTotal = incomeTotal + ValueConverter.axq(elements1[j2].InnerText);
 												}
@@ -853,12 +853,12 @@ internal sealed class ReportValidator : ReportBase
 
 											if (incomeTotal > decimal.Zero && ValueConverter.axq(element[j1].InnerText) != incomeTotal)
 											{
-												tp(tableName, string.Concat(new object[] { StringTable.ahj(-1167361386), tableName, StringTable.ahj(-1167361297), ValueConverter.axq(element[j1].InnerText), StringTable.ahj(-1167360661), incomeTotal, StringTable.ahj(-1167360713), tableShortName, StringTable.ahj(-1167360763), tq(element[j1], StringTable.ahj(-1167370355)), StringTable.ahj(-1167382982) }), 18, relatedElementId);
+												tp(tableName, string.Concat(new object[] { StringTable.Get(-1167361386), tableName, StringTable.Get(-1167361297), ValueConverter.axq(element[j1].InnerText), StringTable.Get(-1167360661), incomeTotal, StringTable.Get(-1167360713), tableShortName, StringTable.Get(-1167360763), tq(element[j1], StringTable.Get(-1167370355)), StringTable.Get(-1167382982) }), 18, relatedElementId);
 											}
 										}
 									}
 									break;
-								case string rule when rule == StringTable.ahj(-1167367403):
+								case string rule when rule == StringTable.Get(-1167367403):
 									balanceContexts = string.Empty;
 									expenseBalance = decimal.Zero;
 									incomeBalance = decimal.Zero;
@@ -870,8 +870,8 @@ internal sealed class ReportValidator : ReportBase
 									if (element.Count <= 0)
 										break;
 
-									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.ahj(-1167367223)]);
-									relatedConceptId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.ahj(-1167361769)]);
+									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
+									relatedConceptId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167361769)]);
 									// The related-concept column must list six comma-separated
 									// concepts: pairs 0/1, 2/3 and 4/5 are compared against the
 									// three balances.
@@ -881,8 +881,8 @@ internal sealed class ReportValidator : ReportBase
 									{
 										// Builds a comma-terminated list of the contexts used by
 										// the elements.
-										if (balanceContexts.Contains(tq(element[j1], StringTable.ahj(-1167370355))) == false)
-											balanceContexts = string.Concat(balanceContexts, tq(element[j1], StringTable.ahj(-1167370355)), StringTable.ahj(-1167388928));
+										if (balanceContexts.Contains(tq(element[j1], StringTable.Get(-1167370355))) == false)
+											balanceContexts = string.Concat(balanceContexts, tq(element[j1], StringTable.Get(-1167370355)), StringTable.Get(-1167388928));
 									}
 
 									// Outer commas are trimmed before splitting, so a trailing
@@ -893,7 +893,7 @@ internal sealed class ReportValidator : ReportBase
 									{
 										for (int j1 = 0; j1 < contextIds.GetLength(0); j1++)
 										{
-											elements1 = tf.SelectNodes(string.Concat(StringTable.ahj(-1167364217), tableShortName, StringTable.ahj(-1167388834), tableName, StringTable.ahj(-1167367558), contextIds[j1], StringTable.ahj(-1167367593)), tg);
+											elements1 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), tableShortName, StringTable.Get(-1167388834), tableName, StringTable.Get(-1167367558), contextIds[j1], StringTable.Get(-1167367593)), tg);
 											// The balances are reset per context, so each
 											// context's sums are independent.
 											expenseBalance = decimal.Zero;
@@ -907,21 +907,21 @@ internal sealed class ReportValidator : ReportBase
 													elements2 = elements1[j2].ParentNode.SelectNodes(elementId, tg);
 													if (elements2.Count > 0)
 													{
-														if (ValueConverter.axw(elements2[0].InnerText).ToLower() == StringTable.ahj(-1167360594))
+														if (ValueConverter.axw(elements2[0].InnerText).ToLower() == StringTable.Get(-1167360594))
 															expenseBalance = expenseBalance + ValueConverter.axq(elements1[j2].InnerText);
 
-														if (ValueConverter.axw(elements2[0].InnerText).ToLower() == StringTable.ahj(-1167360627))
+														if (ValueConverter.axw(elements2[0].InnerText).ToLower() == StringTable.Get(-1167360627))
 															incomeBalance = incomeBalance + ValueConverter.axq(elements1[j2].InnerText);
 
-														if (ValueConverter.axw(elements2[0].InnerText).ToLower() == StringTable.ahj(-1167360535))
+														if (ValueConverter.axw(elements2[0].InnerText).ToLower() == StringTable.Get(-1167360535))
 															otherBalance = otherBalance + ValueConverter.axq(elements1[j2].InnerText);
 													}
 												}
 
 												if (expenseBalance > decimal.Zero)
 												{
-													elements2 = tf.SelectNodes(string.Concat(StringTable.ahj(-1167364217), conceptsArray[0], StringTable.ahj(-1167367558), contextIds[j1], StringTable.ahj(-1167367593)), tg);
-													elements3 = tf.SelectNodes(string.Concat(StringTable.ahj(-1167364217), conceptsArray[1], StringTable.ahj(-1167367558), contextIds[j1], StringTable.ahj(-1167367593)), tg);
+													elements2 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), conceptsArray[0], StringTable.Get(-1167367558), contextIds[j1], StringTable.Get(-1167367593)), tg);
+													elements3 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), conceptsArray[1], StringTable.Get(-1167367558), contextIds[j1], StringTable.Get(-1167367593)), tg);
 
 													varType1Total = decimal.Zero;
 
@@ -935,14 +935,14 @@ internal sealed class ReportValidator : ReportBase
 													// example, 70 + 30 against a balance of 100 passes.
 													if (expenseBalance != varType1Total)
 													{
-														tp(tableName, string.Concat(new object[] { StringTable.ahj(-1167360554), conceptsArray[0], StringTable.ahj(-1167360970), conceptsArray[1], StringTable.ahj(-1167361024), varType1Total, StringTable.ahj(-1167361004), expenseBalance, StringTable.ahj(-1167360713), tableShortName, StringTable.ahj(-1167361363), contextIds[j1], StringTable.ahj(-1167382982) }), 18, relatedElementId);
+														tp(tableName, string.Concat(new object[] { StringTable.Get(-1167360554), conceptsArray[0], StringTable.Get(-1167360970), conceptsArray[1], StringTable.Get(-1167361024), varType1Total, StringTable.Get(-1167361004), expenseBalance, StringTable.Get(-1167360713), tableShortName, StringTable.Get(-1167361363), contextIds[j1], StringTable.Get(-1167382982) }), 18, relatedElementId);
 													}
 												}
 
 												if (incomeBalance > decimal.Zero)
 												{
-													elements2 = tf.SelectNodes(string.Concat(StringTable.ahj(-1167364217), conceptsArray[2], StringTable.ahj(-1167367558), contextIds[j1], StringTable.ahj(-1167367593)), tg);
-													elements3 = tf.SelectNodes(string.Concat(StringTable.ahj(-1167364217), conceptsArray[3], StringTable.ahj(-1167367558), contextIds[j1], StringTable.ahj(-1167367593)), tg);
+													elements2 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), conceptsArray[2], StringTable.Get(-1167367558), contextIds[j1], StringTable.Get(-1167367593)), tg);
+													elements3 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), conceptsArray[3], StringTable.Get(-1167367558), contextIds[j1], StringTable.Get(-1167367593)), tg);
 
 													varType2Total = decimal.Zero;
 
@@ -954,14 +954,14 @@ internal sealed class ReportValidator : ReportBase
 
 													if (incomeBalance != varType2Total)
 													{
-														tp(tableName, string.Concat(new object[] { StringTable.ahj(-1167360554), conceptsArray[2], StringTable.ahj(-1167360970), conceptsArray[3], StringTable.ahj(-1167361024), varType2Total, StringTable.ahj(-1167360935), incomeBalance, StringTable.ahj(-1167360713), tableShortName, StringTable.ahj(-1167361363), contextIds[j1], StringTable.ahj(-1167382982) }), 18, relatedElementId);
+														tp(tableName, string.Concat(new object[] { StringTable.Get(-1167360554), conceptsArray[2], StringTable.Get(-1167360970), conceptsArray[3], StringTable.Get(-1167361024), varType2Total, StringTable.Get(-1167360935), incomeBalance, StringTable.Get(-1167360713), tableShortName, StringTable.Get(-1167361363), contextIds[j1], StringTable.Get(-1167382982) }), 18, relatedElementId);
 													}
 												}
 
 												if (otherBalance > decimal.Zero)
 												{
-													elements2 = tf.SelectNodes(string.Concat(StringTable.ahj(-1167364217), conceptsArray[4], StringTable.ahj(-1167367558), contextIds[j1], StringTable.ahj(-1167367593)), tg);
-													elements3 = tf.SelectNodes(string.Concat(StringTable.ahj(-1167364217), conceptsArray[5], StringTable.ahj(-1167367558), contextIds[j1], StringTable.ahj(-1167367593)), tg);
+													elements2 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), conceptsArray[4], StringTable.Get(-1167367558), contextIds[j1], StringTable.Get(-1167367593)), tg);
+													elements3 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), conceptsArray[5], StringTable.Get(-1167367558), contextIds[j1], StringTable.Get(-1167367593)), tg);
 
 													varType3Total = decimal.Zero;
 
@@ -973,7 +973,7 @@ internal sealed class ReportValidator : ReportBase
 
 													if (otherBalance != varType3Total)
 													{
-														tp(tableName, string.Concat(new object[] { StringTable.ahj(-1167360554), conceptsArray[4], StringTable.ahj(-1167360970), conceptsArray[5], StringTable.ahj(-1167361024), varType3Total, StringTable.ahj(-1167360789), otherBalance, StringTable.ahj(-1167360713), tableShortName, StringTable.ahj(-1167361363), contextIds[j1], StringTable.ahj(-1167382982) }), 18, relatedElementId);
+														tp(tableName, string.Concat(new object[] { StringTable.Get(-1167360554), conceptsArray[4], StringTable.Get(-1167360970), conceptsArray[5], StringTable.Get(-1167361024), varType3Total, StringTable.Get(-1167360789), otherBalance, StringTable.Get(-1167360713), tableShortName, StringTable.Get(-1167361363), contextIds[j1], StringTable.Get(-1167382982) }), 18, relatedElementId);
 													}
 												}
 											}
@@ -1001,50 +1001,50 @@ internal sealed class ReportValidator : ReportBase
 		{
 			if ((importer.IsUnknownType(tableNames[j]) && ValueConverter.axt(reportingBasis) == 0) || (importer.IsKnownType(tableNames[j]) && ValueConverter.axt(reportingBasis) == 1))
 			{
-				finalValues = specialConditionTable.Select(string.Concat(StringTable.ahj(-1167360194), tableNames[j], StringTable.ahj(-1167388884)));
+				finalValues = specialConditionTable.Select(string.Concat(StringTable.Get(-1167360194), tableNames[j], StringTable.Get(-1167388884)));
 				for (int j1 = 0; j1 < finalValues.Length; j1++)
 				{
-					if (ValueConverter.axw(finalValues[j1][StringTable.ahj(-1167378047)]) != string.Empty &&
-						!ValueConverter.axp(finalValues[j1][StringTable.ahj(-1167380515)]) &&
-						!ValueConverter.axp(finalValues[j1][StringTable.ahj(-1167380534)]))
+					if (ValueConverter.axw(finalValues[j1][StringTable.Get(-1167378047)]) != string.Empty &&
+						!ValueConverter.axp(finalValues[j1][StringTable.Get(-1167380515)]) &&
+						!ValueConverter.axp(finalValues[j1][StringTable.Get(-1167380534)]))
 					{
 						// Names are stored with '_' and restored to ':' to form the XML tag name.
-						element = tf.GetElementsByTagName(ValueConverter.axw(finalValues[j1][StringTable.ahj(-1167386398)]).Replace('_', ':'));
+						element = tf.GetElementsByTagName(ValueConverter.axw(finalValues[j1][StringTable.Get(-1167386398)]).Replace('_', ':'));
 
 						if (element.Count > 0)
 						{
-							if ((ValueConverter.axw(tableNames[j]) != StringTable.ahj(-1167360255)) &&
-								(ValueConverter.axw(tableNames[j]) != StringTable.ahj(-1167360174)) &&
-								(ValueConverter.axw(tableNames[j]) != StringTable.ahj(-1167360029)))
+							if ((ValueConverter.axw(tableNames[j]) != StringTable.Get(-1167360255)) &&
+								(ValueConverter.axw(tableNames[j]) != StringTable.Get(-1167360174)) &&
+								(ValueConverter.axw(tableNames[j]) != StringTable.Get(-1167360029)))
 							{
-								if (filingCategory.ToLower() == StringTable.ahj(-1167381418))
+								if (filingCategory.ToLower() == StringTable.Get(-1167381418))
 								{
-									if (ValueConverter.axw(tableNames[j]) == StringTable.ahj(-1167360449))
+									if (ValueConverter.axw(tableNames[j]) == StringTable.Get(-1167360449))
 									{
-										if (Array.IndexOf(excludedElements, ValueConverter.axw(finalValues[j1][StringTable.ahj(-1167386398)])) != -1)
+										if (Array.IndexOf(excludedElements, ValueConverter.axw(finalValues[j1][StringTable.Get(-1167386398)])) != -1)
 											continue;
 
-										tp(ValueConverter.axw(finalValues[j1][StringTable.ahj(-1167386398)]), StringTable.ahj(-1167360431), 1, emptyReference);
+										tp(ValueConverter.axw(finalValues[j1][StringTable.Get(-1167386398)]), StringTable.Get(-1167360431), 1, emptyReference);
 										continue;
 									}
 
-									tp(ValueConverter.axw(finalValues[j1][StringTable.ahj(-1167386398)]), StringTable.ahj(-1167360431), 1, emptyReference);
+									tp(ValueConverter.axw(finalValues[j1][StringTable.Get(-1167386398)]), StringTable.Get(-1167360431), 1, emptyReference);
 									continue;
 								}
 							}
 
-							if ((ValueConverter.axw(tableNames[j]) != StringTable.ahj(-1167360449)) ||
-								((ValueConverter.axw(finalValues[j1][StringTable.ahj(-1167386398)]) != StringTable.ahj(-1167360353)) &&
-								(ValueConverter.axw(finalValues[j1][StringTable.ahj(-1167386398)]) != StringTable.ahj(-1167360306)) &&
-								(ValueConverter.axw(finalValues[j1][StringTable.ahj(-1167386398)]) != StringTable.ahj(-1167363785))))
+							if ((ValueConverter.axw(tableNames[j]) != StringTable.Get(-1167360449)) ||
+								((ValueConverter.axw(finalValues[j1][StringTable.Get(-1167386398)]) != StringTable.Get(-1167360353)) &&
+								(ValueConverter.axw(finalValues[j1][StringTable.Get(-1167386398)]) != StringTable.Get(-1167360306)) &&
+								(ValueConverter.axw(finalValues[j1][StringTable.Get(-1167386398)]) != StringTable.Get(-1167363785))))
 							{
 								// Recording the concept here makes the compulsory-column pass
 								// below skip it.
-								relatedElements.Add(ValueConverter.axw(finalValues[j1][StringTable.ahj(-1167386398)]));
+								relatedElements.Add(ValueConverter.axw(finalValues[j1][StringTable.Get(-1167386398)]));
 
 								for (int j2 = 0; j2 < element.Count; j2++)
 								{
-									checkedContext = tq(element[j2], StringTable.ahj(-1167370355));
+									checkedContext = tq(element[j2], StringTable.Get(-1167370355));
 
 									if ((td.GetTitle() != checkedContext) && (tb.GetTitle() != checkedContext))
 									{
@@ -1053,7 +1053,7 @@ internal sealed class ReportValidator : ReportBase
 											// A context that is neither current title is reported
 											// only if su knows it.
 											if ((td.GetTitle() != s1) && (tb.GetTitle() != checkedContext) && (s1 == checkedContext))
-												tp(ValueConverter.axw(finalValues[j1][StringTable.ahj(-1167386398)]), string.Concat(StringTable.ahj(-1167363810), checkedContext, StringTable.ahj(-1167382982)), 2, emptyReference);
+												tp(ValueConverter.axw(finalValues[j1][StringTable.Get(-1167386398)]), string.Concat(StringTable.Get(-1167363810), checkedContext, StringTable.Get(-1167382982)), 2, emptyReference);
 										}
 									}
 								}
@@ -1064,7 +1064,7 @@ internal sealed class ReportValidator : ReportBase
 			}
 		}
 
-		finalValues = specialConditionTable.Select(StringTable.ahj(-1167363754));
+		finalValues = specialConditionTable.Select(StringTable.Get(-1167363754));
 
 		bool compulsoryColumn1Flag = false;
 		bool compulsoryColumn2Flag = false;
@@ -1074,11 +1074,11 @@ internal sealed class ReportValidator : ReportBase
 		for (int j = 0; j < finalValues.Length; j++)
 		{
 			// Concepts already handled in the previous pass are skipped.
-			if ((ValueConverter.axw(finalValues[j][StringTable.ahj(-1167386398)]) != string.Empty) && (!relatedElements.Contains(ValueConverter.axw(finalValues[j][StringTable.ahj(-1167386398)]))))
+			if ((ValueConverter.axw(finalValues[j][StringTable.Get(-1167386398)]) != string.Empty) && (!relatedElements.Contains(ValueConverter.axw(finalValues[j][StringTable.Get(-1167386398)]))))
 			{
-				if ((importer.IsUnknownType(ValueConverter.axw(finalValues[j][StringTable.ahj(-1167383717)])) && ValueConverter.axt(reportingBasis) == 0) || (importer.IsKnownType(ValueConverter.axw(finalValues[j][StringTable.ahj(-1167383717)])) && ValueConverter.axt(reportingBasis) == 1))
+				if ((importer.IsUnknownType(ValueConverter.axw(finalValues[j][StringTable.Get(-1167383717)])) && ValueConverter.axt(reportingBasis) == 0) || (importer.IsKnownType(ValueConverter.axw(finalValues[j][StringTable.Get(-1167383717)])) && ValueConverter.axt(reportingBasis) == 1))
 				{
-					element = tf.SelectNodes(StringTable.ahj(-1167364217) + ValueConverter.axw(finalValues[j][StringTable.ahj(-1167386398)]).Replace('_', ':'), tg);
+					element = tf.SelectNodes(StringTable.Get(-1167364217) + ValueConverter.axw(finalValues[j][StringTable.Get(-1167386398)]).Replace('_', ':'), tg);
 
 					if (element.Count != 0)
 					{
@@ -1089,7 +1089,7 @@ internal sealed class ReportValidator : ReportBase
 
 						for (int gg = 0; gg < element.Count; gg++)
 						{
-							checkedContext = tq(element[gg], StringTable.ahj(-1167370355));
+							checkedContext = tq(element[gg], StringTable.Get(-1167370355));
 
 							if (checkedContext == tb.GetTitle())
 								compulsoryColumn1Flag = true;
@@ -1108,27 +1108,27 @@ internal sealed class ReportValidator : ReportBase
 						// one without its partner is reported, naming the missing one.
 						if ((compulsoryColumn1Flag == true) && (compulsoryColumn3Flag == false))
 						{
-							tp(ValueConverter.axw(finalValues[j][StringTable.ahj(-1167386398)]), string.Concat(StringTable.ahj(-1167363698), tc.GetTitle(), StringTable.ahj(-1167382982)), 2, emptyReference);
+							tp(ValueConverter.axw(finalValues[j][StringTable.Get(-1167386398)]), string.Concat(StringTable.Get(-1167363698), tc.GetTitle(), StringTable.Get(-1167382982)), 2, emptyReference);
 						}
 
 						if (compulsoryColumn1Flag == false)
 						{
 							if (compulsoryColumn3Flag == true)
 							{
-								tp(ValueConverter.axw(finalValues[j][StringTable.ahj(-1167386398)]), string.Concat(StringTable.ahj(-1167363619), tb.GetTitle(), StringTable.ahj(-1167382982)), 2, emptyReference);
+								tp(ValueConverter.axw(finalValues[j][StringTable.Get(-1167386398)]), string.Concat(StringTable.Get(-1167363619), tb.GetTitle(), StringTable.Get(-1167382982)), 2, emptyReference);
 							}
 						}
 
 						if (compulsoryColumn2Flag == true && compulsoryColumn4Flag == false)
 						{
-							tp(ValueConverter.axw(finalValues[j][StringTable.ahj(-1167386398)]), string.Concat(StringTable.ahj(-1167363698), te.GetTitle(), StringTable.ahj(-1167382982)), 2, emptyReference);
+							tp(ValueConverter.axw(finalValues[j][StringTable.Get(-1167386398)]), string.Concat(StringTable.Get(-1167363698), te.GetTitle(), StringTable.Get(-1167382982)), 2, emptyReference);
 						}
 
 						if (compulsoryColumn2Flag == false)
 						{
 							if (compulsoryColumn4Flag == true)
 							{
-								tp(ValueConverter.axw(finalValues[j][StringTable.ahj(-1167386398)]), string.Concat(StringTable.ahj(-1167363619), td.GetTitle(), StringTable.ahj(-1167382982)), 2, emptyReference);
+								tp(ValueConverter.axw(finalValues[j][StringTable.Get(-1167386398)]), string.Concat(StringTable.Get(-1167363619), td.GetTitle(), StringTable.Get(-1167382982)), 2, emptyReference);
 							}
 						}
 					}
@@ -1148,7 +1148,7 @@ internal sealed class ReportValidator : ReportBase
 			// The filtered view is copied into its own table by ToTable. That copy is what lets
 			// the loop below reassign RowFilter per group without disturbing the rows being
 			// iterated.
-			validationMessageTable.DefaultView.RowFilter = StringTable.ahj(-1167363992);
+			validationMessageTable.DefaultView.RowFilter = StringTable.Get(-1167363992);
 			DataTable relatedCalculationData = validationMessageTable.DefaultView.ToTable();
 			reportedTotal = decimal.Zero;
 
@@ -1156,39 +1156,39 @@ internal sealed class ReportValidator : ReportBase
 			{
 				for (int r = 0; r < relatedCalculationData.Rows.Count; r++)
 				{
-					calculationGroup = ValueConverter.axt(relatedCalculationData.Rows[r][StringTable.ahj(-1167380927)]);
-					columnType = ValueConverter.axw(relatedCalculationData.Rows[r][StringTable.ahj(-1167383717)]);
+					calculationGroup = ValueConverter.axt(relatedCalculationData.Rows[r][StringTable.Get(-1167380927)]);
+					columnType = ValueConverter.axw(relatedCalculationData.Rows[r][StringTable.Get(-1167383717)]);
 
-					if (columnType.ToLower() == StringTable.ahj(-1167383232).ToLower())
+					if (columnType.ToLower() == StringTable.Get(-1167383232).ToLower())
 					{
-						if (statementOption.ToLower() == StringTable.ahj(-1167383062).ToLower())
+						if (statementOption.ToLower() == StringTable.Get(-1167383062).ToLower())
 							continue;
 					}
-					else if (columnType.ToLower() == StringTable.ahj(-1167383098).ToLower() && statementOption.ToLower() == StringTable.ahj(-1167383533).ToLower())
+					else if (columnType.ToLower() == StringTable.Get(-1167383098).ToLower() && statementOption.ToLower() == StringTable.Get(-1167383533).ToLower())
 						continue;
 
 					if (importer.IsUnknownType(columnType) && ValueConverter.axt(reportingBasis) == 0)
 					{
-						if (columnType.ToLower() == StringTable.ahj(-1167383634).ToLower())
+						if (columnType.ToLower() == StringTable.Get(-1167383634).ToLower())
 						{
-							if (primaryOption.ToLower() == StringTable.ahj(-1167383602).ToLower())
+							if (primaryOption.ToLower() == StringTable.Get(-1167383602).ToLower())
 								continue;
 						}
-						else if (columnType.ToLower() == StringTable.ahj(-1167384007).ToLower() && primaryOption.ToLower() == StringTable.ahj(-1167383988).ToLower())
+						else if (columnType.ToLower() == StringTable.Get(-1167384007).ToLower() && primaryOption.ToLower() == StringTable.Get(-1167383988).ToLower())
 							continue;
 					}
 					else if (importer.IsKnownType(columnType) && ValueConverter.axt(reportingBasis) == 1)
 					{
-						if (columnType.ToLower() == StringTable.ahj(-1167383931).ToLower())
+						if (columnType.ToLower() == StringTable.Get(-1167383931).ToLower())
 						{
-							if (secondaryOption.ToLower() == StringTable.ahj(-1167383844).ToLower())
+							if (secondaryOption.ToLower() == StringTable.Get(-1167383844).ToLower())
 								continue;
 						}
-						else if (columnType.ToLower() == StringTable.ahj(-1167383254).ToLower() && secondaryOption.ToLower() == StringTable.ahj(-1167383171).ToLower())
+						else if (columnType.ToLower() == StringTable.Get(-1167383254).ToLower() && secondaryOption.ToLower() == StringTable.Get(-1167383171).ToLower())
 							continue;
 					}
 
-					element = tf.SelectNodes(StringTable.ahj(-1167364217) + ValueConverter.axw(relatedCalculationData.Rows[r][StringTable.ahj(-1167385722)]).Replace('_', ':'), tg);
+					element = tf.SelectNodes(StringTable.Get(-1167364217) + ValueConverter.axw(relatedCalculationData.Rows[r][StringTable.Get(-1167385722)]).Replace('_', ':'), tg);
 
 					if (element.Count > 0)
 					{
@@ -1196,11 +1196,11 @@ internal sealed class ReportValidator : ReportBase
 						{
 							calculatedTotal = decimal.Zero;
 							reportedTotal = ValueConverter.axq(element[gj].InnerText);
-							rulesLabel = tq(element[gj], StringTable.ahj(-1167370355));
+							rulesLabel = tq(element[gj], StringTable.Get(-1167370355));
 
 							// The view is refiltered for every reported element so that it holds
 							// only the members of this calculation group.
-							validationMessageTable.DefaultView.RowFilter = StringTable.ahj(-1167363925) + calculationGroup;
+							validationMessageTable.DefaultView.RowFilter = StringTable.Get(-1167363925) + calculationGroup;
 							memberList = string.Empty;
 
 							if (validationMessageTable.DefaultView.Count > 0)
@@ -1208,8 +1208,8 @@ internal sealed class ReportValidator : ReportBase
 								missingCount = 0;
 								for (int k1 = 0; k1 < validationMessageTable.DefaultView.Count; k1++)
 								{
-									memberList = string.Concat(memberList, ValueConverter.axw(validationMessageTable.DefaultView[k1][StringTable.ahj(-1167385722)]), StringTable.ahj(-1167388777));
-									elements1 = tf.SelectNodes(string.Concat(StringTable.ahj(-1167364217), ValueConverter.axw(validationMessageTable.DefaultView[k1][StringTable.ahj(-1167385722)]).Replace('_', ':'), StringTable.ahj(-1167363964), rulesLabel, StringTable.ahj(-1167367593)), tg);
+									memberList = string.Concat(memberList, ValueConverter.axw(validationMessageTable.DefaultView[k1][StringTable.Get(-1167385722)]), StringTable.Get(-1167388777));
+									elements1 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), ValueConverter.axw(validationMessageTable.DefaultView[k1][StringTable.Get(-1167385722)]).Replace('_', ':'), StringTable.Get(-1167363964), rulesLabel, StringTable.Get(-1167367593)), tg);
 
 									if (elements1.Count == 0)
 									{
@@ -1222,7 +1222,7 @@ internal sealed class ReportValidator : ReportBase
 											// Each member value is multiplied by its weight column
 											// before summing. For example, members 100 and 40 with
 											// weights 1 and -1 give 60.
-											calculatedTotal = calculatedTotal + (ValueConverter.axq(elements1[k2].InnerText) * ValueConverter.axq(validationMessageTable.DefaultView[k1][StringTable.ahj(-1167380811)]));
+											calculatedTotal = calculatedTotal + (ValueConverter.axq(elements1[k2].InnerText) * ValueConverter.axq(validationMessageTable.DefaultView[k1][StringTable.Get(-1167380811)]));
 										}
 									}
 								}
@@ -1235,12 +1235,12 @@ internal sealed class ReportValidator : ReportBase
 								{
 									if (reportedTotal != decimal.Zero)
 									{
-										st = tp(ValueConverter.axw(relatedCalculationData.Rows[r][StringTable.ahj(-1167385722)]), string.Concat(StringTable.ahj(-1167363940), ValueConverter.axw(relatedCalculationData.Rows[r][StringTable.ahj(-1167385722)]), StringTable.ahj(-1167363852), rulesLabel, StringTable.ahj(-1167363874), memberList.Trim(), StringTable.ahj(-1167363328)), 25, emptyReference);
+										st = tp(ValueConverter.axw(relatedCalculationData.Rows[r][StringTable.Get(-1167385722)]), string.Concat(StringTable.Get(-1167363940), ValueConverter.axw(relatedCalculationData.Rows[r][StringTable.Get(-1167385722)]), StringTable.Get(-1167363852), rulesLabel, StringTable.Get(-1167363874), memberList.Trim(), StringTable.Get(-1167363328)), 25, emptyReference);
 									}
 								}
 								else if (calculatedTotal != reportedTotal)
 								{
-									st = tp(ValueConverter.axw(relatedCalculationData.Rows[r][StringTable.ahj(-1167385722)]), string.Concat(StringTable.ahj(-1167363227), rulesLabel, StringTable.ahj(-1167382982)), 25, emptyReference);
+									st = tp(ValueConverter.axw(relatedCalculationData.Rows[r][StringTable.Get(-1167385722)]), string.Concat(StringTable.Get(-1167363227), rulesLabel, StringTable.Get(-1167382982)), 25, emptyReference);
 								}
 							}
 						}
@@ -1252,10 +1252,10 @@ internal sealed class ReportValidator : ReportBase
 		// The issues are sorted first, then numbered 1, 2, 3 in that order. ToTable returns a
 		// sorted copy carrying those numbers.
 		DataView resultView = st.DefaultView;
-		resultView.Sort = StringTable.ahj(-1167371129);
+		resultView.Sort = StringTable.Get(-1167371129);
 		for (int i = 0; i < resultView.Count; i++)
 		{
-			resultView[i][StringTable.ahj(-1167376496)] = i + 1;
+			resultView[i][StringTable.Get(-1167376496)] = i + 1;
 		}
 
 		return resultView.ToTable();
@@ -1271,17 +1271,17 @@ internal sealed class ReportValidator : ReportBase
 
 		if (importer.IsUnknownType(columnType) && ValueConverter.axt(reportingBasis) == 0)
 		{
-			if (type == StringTable.ahj(-1167383634).ToLower())
-				return primaryOption.ToLower() == StringTable.ahj(-1167383602).ToLower();
-			if (type == StringTable.ahj(-1167384007).ToLower())
-				return primaryOption.ToLower() == StringTable.ahj(-1167383988).ToLower();
+			if (type == StringTable.Get(-1167383634).ToLower())
+				return primaryOption.ToLower() == StringTable.Get(-1167383602).ToLower();
+			if (type == StringTable.Get(-1167384007).ToLower())
+				return primaryOption.ToLower() == StringTable.Get(-1167383988).ToLower();
 		}
 		else if (importer.IsKnownType(columnType) && ValueConverter.axt(reportingBasis) == 1)
 		{
-			if (type == StringTable.ahj(-1167383931).ToLower())
-				return secondaryOption.ToLower() == StringTable.ahj(-1167383844).ToLower();
-			if (type == StringTable.ahj(-1167383254).ToLower())
-				return secondaryOption.ToLower() == StringTable.ahj(-1167383171).ToLower();
+			if (type == StringTable.Get(-1167383931).ToLower())
+				return secondaryOption.ToLower() == StringTable.Get(-1167383844).ToLower();
+			if (type == StringTable.Get(-1167383254).ToLower())
+				return secondaryOption.ToLower() == StringTable.Get(-1167383171).ToLower();
 		}
 		else
 		{
@@ -1290,10 +1290,10 @@ internal sealed class ReportValidator : ReportBase
 
 		// The statement option is checked only for types that the basis branches above did not
 		// decide.
-		if (type == StringTable.ahj(-1167383232).ToLower())
-			return statementOption.ToLower() == StringTable.ahj(-1167383062).ToLower();
+		if (type == StringTable.Get(-1167383232).ToLower())
+			return statementOption.ToLower() == StringTable.Get(-1167383062).ToLower();
 
-		return type == StringTable.ahj(-1167383098).ToLower() && statementOption.ToLower() == StringTable.ahj(-1167383533).ToLower();
+		return type == StringTable.Get(-1167383098).ToLower() && statementOption.ToLower() == StringTable.Get(-1167383533).ToLower();
 	}
 
 	/// <summary>
@@ -1330,21 +1330,21 @@ internal sealed class ReportValidator : ReportBase
 		string[] dates = text.Split(new char[] { ',' });
 		// The scan starts from this seed value. An entry replaces it only if it compares strictly
 		// later, so with no later entry the seed itself is parsed and returned.
-		latest = StringTable.ahj(-1167363239);
+		latest = StringTable.Get(-1167363239);
 		foreach (string date in dates)
 		{
 			if (CompareDates(date, latest) > 0)
 				latest = date;
 		}
 		// ParseExact throws FormatException if the chosen entry does not match the format exactly.
-		latestDate = DateTime.ParseExact(latest, StringTable.ahj(-1167361531), null);
+		latestDate = DateTime.ParseExact(latest, StringTable.Get(-1167361531), null);
 		return latestDate;
 	}
 
 	private void CheckPatternMatches(string tableName, XmlNodeList nodes)
 	{
 		string relatedElementId = string.Empty;
-		string pattern = StringTable.ahj(-1167363146);
+		string pattern = StringTable.Get(-1167363146);
 
 		for (int index = 0; index < nodes.Count; index++)
 		{
@@ -1353,7 +1353,7 @@ internal sealed class ReportValidator : ReportBase
 			// Every element's text must match the pattern. The issue names the offending text and
 			// its context.
 			if (!Regex.IsMatch(ValueConverter.axw(nodes[index].InnerText), pattern))
-				tp(tableName, StringTable.ahj(-1167363180) + nodes[index].InnerText + StringTable.ahj(-1167363176) + tq(nodes[index], StringTable.ahj(-1167370355)) + StringTable.ahj(-1167382982), 13, relatedElementId);
+				tp(tableName, StringTable.Get(-1167363180) + nodes[index].InnerText + StringTable.Get(-1167363176) + tq(nodes[index], StringTable.Get(-1167370355)) + StringTable.Get(-1167382982), 13, relatedElementId);
 		}
 	}
 
@@ -1365,10 +1365,10 @@ internal sealed class ReportValidator : ReportBase
 		{
 			relatedElementId = nodes[index].ParentNode.Name.Replace(':', '_');
 
-			string contextId = tq(nodes[index], StringTable.ahj(-1167370355));
+			string contextId = tq(nodes[index], StringTable.Get(-1167370355));
 			// The accepted range is 0 to 100 inclusive.
 			if (ValueConverter.axr(nodes[index].InnerText) > 100.0 || ValueConverter.axr(nodes[index].InnerText) < 0.0)
-				tp(tableName, StringTable.ahj(-1167363127) + contextId, 5, relatedElementId);
+				tp(tableName, StringTable.Get(-1167363127) + contextId, 5, relatedElementId);
 		}
 	}
 
@@ -1395,7 +1395,7 @@ internal sealed class ReportValidator : ReportBase
 				}
 				if (duplicateFound)
 				{
-					st = tp(elementId, StringTable.ahj(-1167363574) + duplicateValue + StringTable.ahj(-1167363481) + tableName + StringTable.ahj(-1167363461) + contextId + StringTable.ahj(-1167382982), 10, string.Empty);
+					st = tp(elementId, StringTable.Get(-1167363574) + duplicateValue + StringTable.Get(-1167363481) + tableName + StringTable.Get(-1167363461) + contextId + StringTable.Get(-1167382982), 10, string.Empty);
 				}
 			}
 		}
@@ -1420,8 +1420,8 @@ internal sealed class ReportValidator : ReportBase
 			string previousYear = ValueConverter.axw(sy.Year - 1);
 			// The title combines the previous year with the year of the date, and the same string
 			// becomes the key in su.
-			parameters.SetTitle(StringTable.ahj(-1167363491) + previousYear + StringTable.ahj(-1167363410) + ValueConverter.axw(sy.Year));
-			contextKey = StringTable.ahj(-1167363491) + previousYear + StringTable.ahj(-1167363410) + ValueConverter.axw(sy.Year);
+			parameters.SetTitle(StringTable.Get(-1167363491) + previousYear + StringTable.Get(-1167363410) + ValueConverter.axw(sy.Year));
+			contextKey = StringTable.Get(-1167363491) + previousYear + StringTable.Get(-1167363410) + ValueConverter.axw(sy.Year);
 			su[contextKey] = parameters;
 			td = parameters;
 		}
@@ -1433,8 +1433,8 @@ internal sealed class ReportValidator : ReportBase
 			parameters.SetReportType(Granularity.ReportType.Instant);
 			parameters.SetGeneratedOn(ValueConverter.ayc(ta));
 			string previousYear = ValueConverter.axw(ta.Year - 1);
-			parameters.SetTitle(StringTable.ahj(-1167363491) + previousYear + StringTable.ahj(-1167363410) + ValueConverter.axw(ta.Year));
-			contextKey = StringTable.ahj(-1167363491) + previousYear + StringTable.ahj(-1167363410) + ValueConverter.axw(ta.Year);
+			parameters.SetTitle(StringTable.Get(-1167363491) + previousYear + StringTable.Get(-1167363410) + ValueConverter.axw(ta.Year));
+			contextKey = StringTable.Get(-1167363491) + previousYear + StringTable.Get(-1167363410) + ValueConverter.axw(ta.Year);
 			su[contextKey] = parameters;
 			te = parameters;
 		}
@@ -1445,29 +1445,29 @@ internal sealed class ReportValidator : ReportBase
 		{
 			if (tb == null)
 			{
-				tp(StringTable.ahj(-1167363406), string.Concat(
-					StringTable.ahj(-1167363446),
-					sx.ToString(StringTable.ahj(-1167361531)),
-					StringTable.ahj(-1167363332),
-					sy.ToString(StringTable.ahj(-1167361531)),
-					StringTable.ahj(-1167382982)), 0, string.Empty);
+				tp(StringTable.Get(-1167363406), string.Concat(
+					StringTable.Get(-1167363446),
+					sx.ToString(StringTable.Get(-1167361531)),
+					StringTable.Get(-1167363332),
+					sy.ToString(StringTable.Get(-1167361531)),
+					StringTable.Get(-1167382982)), 0, string.Empty);
 			}
 			else if (tc == null)
 			{
-				tp(StringTable.ahj(-1167363406), string.Concat(
-					StringTable.ahj(-1167363446),
-					sz.ToString(StringTable.ahj(-1167361531)),
-					StringTable.ahj(-1167363332),
-					ta.ToString(StringTable.ahj(-1167361531)),
-					StringTable.ahj(-1167382982)), 0, string.Empty);
+				tp(StringTable.Get(-1167363406), string.Concat(
+					StringTable.Get(-1167363446),
+					sz.ToString(StringTable.Get(-1167361531)),
+					StringTable.Get(-1167363332),
+					ta.ToString(StringTable.Get(-1167361531)),
+					StringTable.Get(-1167382982)), 0, string.Empty);
 			}
 			return true;
 		}
 
-		basisNodes = tf.SelectNodes(StringTable.ahj(-1167363389) + tb.GetTitle() + StringTable.ahj(-1167367593), tg);
+		basisNodes = tf.SelectNodes(StringTable.Get(-1167363389) + tb.GetTitle() + StringTable.Get(-1167367593), tg);
 		if (basisNodes.Count == 0)
 		{
-			tp(StringTable.ahj(-1167362755), StringTable.ahj(-1167362795), 0, string.Empty);
+			tp(StringTable.Get(-1167362755), StringTable.Get(-1167362795), 0, string.Empty);
 			return true;
 		}
 		// Reads the text node of the first child, not InnerText.
@@ -1475,40 +1475,40 @@ internal sealed class ReportValidator : ReportBase
 
 		// The raw basis value is replaced by one of two fixed values, and only the options
 		// belonging to that basis are read.
-		if (reportingBasis == StringTable.ahj(-1167362739))
+		if (reportingBasis == StringTable.Get(-1167362739))
 		{
-			reportingBasis = StringTable.ahj(-1167390003);
-			optionNodes = tf.SelectNodes(StringTable.ahj(-1167362727) + tb.GetTitle() + StringTable.ahj(-1167367593), tg);
+			reportingBasis = StringTable.Get(-1167390003);
+			optionNodes = tf.SelectNodes(StringTable.Get(-1167362727) + tb.GetTitle() + StringTable.Get(-1167367593), tg);
 			if (optionNodes.Count == 0)
 			{
-				tp(StringTable.ahj(-1167362658), StringTable.ahj(-1167362574), 0, string.Empty);
+				tp(StringTable.Get(-1167362658), StringTable.Get(-1167362574), 0, string.Empty);
 				return true;
 			}
 			primaryOption = optionNodes[0].InnerText;
-			basisNodes = tf.SelectNodes(StringTable.ahj(-1167363019) + tb.GetTitle() + StringTable.ahj(-1167367593), tg);
+			basisNodes = tf.SelectNodes(StringTable.Get(-1167363019) + tb.GetTitle() + StringTable.Get(-1167367593), tg);
 			if (basisNodes.Count == 0)
 			{
-				tp(StringTable.ahj(-1167362953), StringTable.ahj(-1167362988), 0, string.Empty);
+				tp(StringTable.Get(-1167362953), StringTable.Get(-1167362988), 0, string.Empty);
 				return true;
 			}
 			statementOption = basisNodes[0].InnerText;
 		}
 		else
 		{
-			reportingBasis = StringTable.ahj(-1167384921);
-			optionNodes = tf.SelectNodes(StringTable.ahj(-1167362928) + tb.GetTitle() + StringTable.ahj(-1167367593), tg);
+			reportingBasis = StringTable.Get(-1167384921);
+			optionNodes = tf.SelectNodes(StringTable.Get(-1167362928) + tb.GetTitle() + StringTable.Get(-1167367593), tg);
 			if (optionNodes.Count == 0)
 			{
-				tp(StringTable.ahj(-1167362860), StringTable.ahj(-1167362250), 0, string.Empty);
+				tp(StringTable.Get(-1167362860), StringTable.Get(-1167362250), 0, string.Empty);
 				return true;
 			}
 			secondaryOption = optionNodes[0].InnerText;
 		}
-		basisNodes = tf.SelectNodes(StringTable.ahj(-1167362185) + tb.GetTitle() + StringTable.ahj(-1167367593), tg);
+		basisNodes = tf.SelectNodes(StringTable.Get(-1167362185) + tb.GetTitle() + StringTable.Get(-1167367593), tg);
 
 		if (basisNodes.Count == 0)
 		{
-			tp(StringTable.ahj(-1167362118), StringTable.ahj(-1167362155), 0, string.Empty);
+			tp(StringTable.Get(-1167362118), StringTable.Get(-1167362155), 0, string.Empty);
 			return true;
 		}
 		// The filing category is read last, so it is set only when every earlier setting was

@@ -60,15 +60,15 @@ internal sealed class SpreadReportBuilder
 
         xls = (xls == "") ? AppState.aqu() : xls;
 
-        if (!xls.Contains(StringTable.ahj(-1167381487)))
+        if (!xls.Contains(StringTable.Get(-1167381487)))
         {
-            xls = System.Windows.Forms.Application.StartupPath + StringTable.ahj(-1167388794) + xls;
+            xls = System.Windows.Forms.Application.StartupPath + StringTable.Get(-1167388794) + xls;
         }
 
         XbrlFile.LoadSchema(xls);
 
-        XbrlFile.GetRelationsTable().DefaultView.Sort = StringTable.ahj(-1167384321);
-        XbrlFile.GetSecondaryRelationsTable().DefaultView.Sort = StringTable.ahj(-1167384368);
+        XbrlFile.GetRelationsTable().DefaultView.Sort = StringTable.Get(-1167384321);
+        XbrlFile.GetSecondaryRelationsTable().DefaultView.Sort = StringTable.Get(-1167384368);
     }
 
     public void BuildWorkbook()
@@ -89,31 +89,31 @@ internal sealed class SpreadReportBuilder
         #region SheetCreate
         spMain.Sheets.Clear();
 
-        SheetView o_dev = new SheetView(StringTable.ahj(-1167345566));
+        SheetView o_dev = new SheetView(StringTable.Get(-1167345566));
         o_dev.Visible = false;
         spMain.Sheets.Add(o_dev);
 
-        SheetView o_AnttDetal = new SheetView(StringTable.ahj(-1167345549));
+        SheetView o_AnttDetal = new SheetView(StringTable.Get(-1167345549));
         o_AnttDetal.Visible = false;
         spMain.Sheets.Add(o_AnttDetal);
 
-        SheetView o_App = new SheetView(StringTable.ahj(-1167345596));
+        SheetView o_App = new SheetView(StringTable.Get(-1167345596));
         o_App.Visible = false;
         spMain.Sheets.Add(o_App);
 
-        string PDT_GetStyle = StringTable.ahj(-1167380996);
+        string PDT_GetStyle = StringTable.Get(-1167380996);
         DataTable PDT_Styles = MethodPool.__nae671992ec3d77ebb7649dd5(PDT_GetStyle);
 
         for (int i = 0; i < PDT_Styles.Rows.Count; i++)
         {
-            o_App.Cells[i, 0].Value = ValueConverter.axw(PDT_Styles.Rows[i][StringTable.ahj(-1167345582)]);
+            o_App.Cells[i, 0].Value = ValueConverter.axw(PDT_Styles.Rows[i][StringTable.Get(-1167345582)]);
         }
 
-        SheetView o_AnttValueDetal = new SheetView(StringTable.ahj(-1167345504));
+        SheetView o_AnttValueDetal = new SheetView(StringTable.Get(-1167345504));
         o_AnttValueDetal.Visible = false;
         spMain.Sheets.Add(o_AnttValueDetal);
 
-        SheetView o_Indice = new SheetView(StringTable.ahj(-1167383171));
+        SheetView o_Indice = new SheetView(StringTable.Get(-1167383171));
         spMain.Sheets.Add(o_Indice);
 
         for (int c = 2; c < o_Indice.Columns.Count; c++)
@@ -121,7 +121,7 @@ internal sealed class SpreadReportBuilder
             o_Indice.Columns[c].Visible = false;
         }
 
-        o_Indice.Cells[0, 0].Value = StringTable.ahj(-1167345473);
+        o_Indice.Cells[0, 0].Value = StringTable.Get(-1167345473);
         o_Indice.Cells[0, 0].Font = new Font(FontFamily.GenericSansSerif, 12, FontStyle.Bold);
         o_Indice.Cells[0, 0].HorizontalAlignment = CellHorizontalAlignment.Center;
         o_Indice.Cells[0, 0].BackColor = Color.FromArgb(188, 204, 228);
@@ -129,20 +129,20 @@ internal sealed class SpreadReportBuilder
         intRow_Index = 2;
         #endregion
 
-        DataRow[] mappedRows = XbrlFile.GetMappedColumnsTable().Select(StringTable.ahj(-1167345508));
+        DataRow[] mappedRows = XbrlFile.GetMappedColumnsTable().Select(StringTable.Get(-1167345508));
         for (int i = 0; i < mappedRows.Length; i++)
         {
-            dicFormulaCol[ValueConverter.axw(mappedRows[i][StringTable.ahj(-1167382783)])] = string.Empty;
+            dicFormulaCol[ValueConverter.axw(mappedRows[i][StringTable.Get(-1167382783)])] = string.Empty;
         }
 
-        CreateSheets(PDT_dTaxonomy.Select(StringTable.ahj(-1167383696)), PDT_dTaxonomy, false);
+        CreateSheets(PDT_dTaxonomy.Select(StringTable.Get(-1167383696)), PDT_dTaxonomy, false);
 
         ApplyFormulas();
 
         HideColumns();
 
         o_Indice.Columns[0].Width = 575f;
-        spMain.SaveExcel(StringTable.ahj(-1167345430));
+        spMain.SaveExcel(StringTable.Get(-1167345430));
     }
 
     private void CreateSheets(DataRow[] rows, DataTable table, bool isDetail)
@@ -153,15 +153,15 @@ internal sealed class SpreadReportBuilder
             string sheetName = string.Empty;
             if (isDetail)
             {
-                sheetName = BuildSheetName(ValueConverter.axw(row[StringTable.ahj(-1167378047)]));
+                sheetName = BuildSheetName(ValueConverter.axw(row[StringTable.Get(-1167378047)]));
             }
             else
             {
-                sheetName = BuildSheetName(ValueConverter.axw(row[StringTable.ahj(-1167386448)]));
+                sheetName = BuildSheetName(ValueConverter.axw(row[StringTable.Get(-1167386448)]));
             }
 
             SheetView sheet = new SheetView(sheetName);
-            AddIndexEntry(sheet, ValueConverter.axw(row[StringTable.ahj(-1167386448)]), isDetail);
+            AddIndexEntry(sheet, ValueConverter.axw(row[StringTable.Get(-1167386448)]), isDetail);
             spMain.Sheets.Add(sheet);
             sheet.ColumnCount = intColumn_UnitId + 1;
             sheet.RowCount = 7500;
@@ -171,7 +171,7 @@ internal sealed class SpreadReportBuilder
             sheet.Rows[intRow].VerticalAlignment = CellVerticalAlignment.Center;
             sheet.Rows[intRow].Font = new Font(FontFamily.GenericSansSerif, 12, FontStyle.Bold);
             sheet.Cells[intRow, 0].ColumnSpan = sheet.ColumnCount;
-            sheet.Cells[intRow, 0].Value = ValueConverter.axw(row[StringTable.ahj(-1167386448)]);
+            sheet.Cells[intRow, 0].Value = ValueConverter.axw(row[StringTable.Get(-1167386448)]);
             sheet.Cells[intRow, 0].HorizontalAlignment = CellHorizontalAlignment.Center;
             sheet.Rows[intRow].Height = sheet.Rows[0].GetPreferredHeight();
             if (isDetail)
@@ -195,7 +195,7 @@ internal sealed class SpreadReportBuilder
                 string[] items = new string[intColumn_MaxItem];
                 for (int k = 0; k < intColumn_MaxItem; k++)
                 {
-                    items[k] = StringTable.ahj(-1167382787) + (k + 1);
+                    items[k] = StringTable.Get(-1167382787) + (k + 1);
                 }
 
                 for (int k = 0; k < intColumn_MaxItem; k++)
@@ -204,20 +204,20 @@ internal sealed class SpreadReportBuilder
                     sheet.Cells[intRow, col].Border = border;
                     sheet.Cells[intRow, col].BackColor = Color.FromArgb(197, 217, 241);
                     sheet.Cells[intRow, col].ColumnSpan = 2;
-                    sheet.Cells[intRow, col].Value = StringTable.ahj(-1167382787) + (k + 1);
+                    sheet.Cells[intRow, col].Value = StringTable.Get(-1167382787) + (k + 1);
                     sheet.Cells[intRow, col].HorizontalAlignment = CellHorizontalAlignment.Center;
-                    sheet.Cells[intRow + 1, col].Value = StringTable.ahj(-1167345416);
-                    sheet.Cells[intRow + 1, col + 1].Value = StringTable.ahj(-1167345449);
+                    sheet.Cells[intRow + 1, col].Value = StringTable.Get(-1167345416);
+                    sheet.Cells[intRow + 1, col + 1].Value = StringTable.Get(-1167345449);
                     sheet.Cells[intRow + 1, col].HorizontalAlignment = CellHorizontalAlignment.Right;
                     sheet.Cells[intRow + 1, col + 1].HorizontalAlignment = CellHorizontalAlignment.Right;
                     sheet.Columns[col].Width = 125f;
                     sheet.Columns[col + 1].Width = 125f;
 
-                    if (ValueConverter.axp(row[StringTable.ahj(-1167378369)]))
+                    if (ValueConverter.axp(row[StringTable.Get(-1167378369)]))
                     {
                         sheet.Cells[intRow + 2, col].Border = border;
                         sheet.Cells[intRow + 2, col].ColumnSpan = 2;
-                        sheet.Cells[intRow + 2, col].Value = StringTable.ahj(-1167344861);
+                        sheet.Cells[intRow + 2, col].Value = StringTable.Get(-1167344861);
                         sheet.Cells[intRow + 2, col].HorizontalAlignment = CellHorizontalAlignment.Center;
                         ComboBoxCellType combo = new ComboBoxCellType();
                         combo.Items = items;
@@ -231,30 +231,30 @@ internal sealed class SpreadReportBuilder
             sheet.Rows[intRow].VerticalAlignment = CellVerticalAlignment.Center;
             sheet.Rows[intRow].BackColor = Color.FromArgb(141, 180, 227);
             sheet.Rows[intRow].Font = new Font(FontFamily.GenericSansSerif, 9, FontStyle.Bold);
-            sheet.Cells[intRow, intColumn_Id].Value = StringTable.ahj(-1167385722);
-            sheet.Cells[intRow, intColumn_IndexName].Value = StringTable.ahj(-1167386431);
-            sheet.Cells[intRow, intColumn_Label].Value = StringTable.ahj(-1167380502);
-            sheet.Cells[intRow, intColumn_Reference].Value = StringTable.ahj(-1167380945);
-            sheet.Cells[intRow, intColumn_Definition].Value = StringTable.ahj(-1167380933);
-            sheet.Cells[intRow, intColumn_Category].Value = StringTable.ahj(-1167378420);
-            sheet.Cells[intRow, intColumn_Value].Value = StringTable.ahj(-1167345416);
-            sheet.Cells[intRow, intColumn_UnitId].Value = StringTable.ahj(-1167345449);
+            sheet.Cells[intRow, intColumn_Id].Value = StringTable.Get(-1167385722);
+            sheet.Cells[intRow, intColumn_IndexName].Value = StringTable.Get(-1167386431);
+            sheet.Cells[intRow, intColumn_Label].Value = StringTable.Get(-1167380502);
+            sheet.Cells[intRow, intColumn_Reference].Value = StringTable.Get(-1167380945);
+            sheet.Cells[intRow, intColumn_Definition].Value = StringTable.Get(-1167380933);
+            sheet.Cells[intRow, intColumn_Category].Value = StringTable.Get(-1167378420);
+            sheet.Cells[intRow, intColumn_Value].Value = StringTable.Get(-1167345416);
+            sheet.Cells[intRow, intColumn_UnitId].Value = StringTable.Get(-1167345449);
             sheet.Cells[intRow, intColumn_Value].HorizontalAlignment = CellHorizontalAlignment.Right;
             sheet.Cells[intRow, intColumn_UnitId].HorizontalAlignment = CellHorizontalAlignment.Right;
             sheet.Rows[intRow].Height = sheet.Rows[1].GetPreferredHeight();
             intRow++;
 
-            if (ValueConverter.axp(row[StringTable.ahj(-1167378369)]))
+            if (ValueConverter.axp(row[StringTable.Get(-1167378369)]))
             {
                 sheet.Rows[intRow].VerticalAlignment = CellVerticalAlignment.Center;
-                sheet.Cells[intRow, intColumn_Id].Value = StringTable.ahj(-1167344846);
-                sheet.Cells[intRow, intColumn_Reference].Value = ValueConverter.axw(row[StringTable.ahj(-1167380945)]);
+                sheet.Cells[intRow, intColumn_Id].Value = StringTable.Get(-1167344846);
+                sheet.Cells[intRow, intColumn_Reference].Value = ValueConverter.axw(row[StringTable.Get(-1167380945)]);
                 sheet.Rows[intRow].Font = new Font(FontFamily.GenericSansSerif, 8, FontStyle.Bold);
-                sheet.Cells[intRow, intColumn_Category].Value = StringTable.ahj(-1167344881);
+                sheet.Cells[intRow, intColumn_Category].Value = StringTable.Get(-1167344881);
                 intRow++;
             }
 
-            FillRows(sheet, table, ValueConverter.axw(row[StringTable.ahj(-1167383480)]), 0, isDetail);
+            FillRows(sheet, table, ValueConverter.axw(row[StringTable.Get(-1167383480)]), 0, isDetail);
 
             sheet.Columns[intColumn_Category].Width = sheet.Columns[intColumn_Category].GetPreferredWidth();
             sheet.Columns[intColumn_Category].Width = sheet.Columns[intColumn_Category].Width < 350f ? 350f : sheet.Columns[intColumn_Category].Width;
@@ -266,30 +266,30 @@ internal sealed class SpreadReportBuilder
 
     private void FillRows(SheetView sheet, DataTable table, string parentId, int indent, bool isDetail)
     {
-        foreach (DataRow row in table.Select(StringTable.ahj(-1167383373) + parentId + StringTable.ahj(-1167388884)))
+        foreach (DataRow row in table.Select(StringTable.Get(-1167383373) + parentId + StringTable.Get(-1167388884)))
         {
             sheet.Rows[intRow].VerticalAlignment = CellVerticalAlignment.Center;
-            sheet.Cells[intRow, intColumn_Category].Value = new string(' ', indent) + ValueConverter.axw(row[StringTable.ahj(-1167386448)]);
-            sheet.Cells[intRow, intColumn_Category].Note = ValueConverter.axw(row[StringTable.ahj(-1167378420)]);
+            sheet.Cells[intRow, intColumn_Category].Value = new string(' ', indent) + ValueConverter.axw(row[StringTable.Get(-1167386448)]);
+            sheet.Cells[intRow, intColumn_Category].Note = ValueConverter.axw(row[StringTable.Get(-1167378420)]);
             sheet.Cells[intRow, intColumn_Category].Locked = true;
-            sheet.Cells[intRow, intColumn_Id].Value = ValueConverter.axw(row[StringTable.ahj(-1167386398)]);
-            sheet.Cells[intRow, intColumn_IndexName].Value = ValueConverter.axw(row[StringTable.ahj(-1167386431)]);
-            sheet.Cells[intRow, intColumn_Label].Value = ValueConverter.axw(row[StringTable.ahj(-1167383717)]);
-            sheet.Cells[intRow, intColumn_Reference].Value = ValueConverter.axw(row[StringTable.ahj(-1167380945)]);
-            sheet.Cells[intRow, intColumn_Definition].Value = ValueConverter.axw(row[StringTable.ahj(-1167380933)]);
+            sheet.Cells[intRow, intColumn_Id].Value = ValueConverter.axw(row[StringTable.Get(-1167386398)]);
+            sheet.Cells[intRow, intColumn_IndexName].Value = ValueConverter.axw(row[StringTable.Get(-1167386431)]);
+            sheet.Cells[intRow, intColumn_Label].Value = ValueConverter.axw(row[StringTable.Get(-1167383717)]);
+            sheet.Cells[intRow, intColumn_Reference].Value = ValueConverter.axw(row[StringTable.Get(-1167380945)]);
+            sheet.Cells[intRow, intColumn_Definition].Value = ValueConverter.axw(row[StringTable.Get(-1167380933)]);
 
-            if (ValueConverter.axp(row[StringTable.ahj(-1167383443)]))
+            if (ValueConverter.axp(row[StringTable.Get(-1167383443)]))
             {
                 sheet.Rows[intRow].BackColor = Color.FromArgb(234, 234, 234);
                 sheet.Rows[intRow].Locked = true;
                 sheet.Cells[intRow, intColumn_Category].ColumnSpan = sheet.ColumnCount;
             }
-            else if (ValueConverter.axp(row[StringTable.ahj(-1167380515)]))
+            else if (ValueConverter.axp(row[StringTable.Get(-1167380515)]))
             {
                 sheet.Rows[intRow].BackColor = Color.LightGreen;
                 RegisterDevCell(sheet.Cells[intRow, intColumn_Value]);
                 sheet.Cells[intRow, intColumn_Value].ColumnSpan = 2;
-                sheet.Cells[intRow, intColumn_Value].Value = BuildSheetName(ValueConverter.axw(row[StringTable.ahj(-1167378047)]));
+                sheet.Cells[intRow, intColumn_Value].Value = BuildSheetName(ValueConverter.axw(row[StringTable.Get(-1167378047)]));
                 sheet.Cells[intRow, intColumn_Value].HorizontalAlignment = CellHorizontalAlignment.Center;
                 sheet.Rows[intRow].Locked = true;
 
@@ -300,43 +300,43 @@ internal sealed class SpreadReportBuilder
             }
             else
             {
-                DataRow mapped = XbrlFile.GetMappedColumnsTable().Rows.Find(ValueConverter.axt(row[StringTable.ahj(-1167383486)]));
+                DataRow mapped = XbrlFile.GetMappedColumnsTable().Rows.Find(ValueConverter.axt(row[StringTable.Get(-1167383486)]));
                 bool isSum = false;
 
                 if (mapped != null)
                 {
-                    if (dicFormulaCol.ContainsKey(ValueConverter.axw(mapped[StringTable.ahj(-1167380927)])))
+                    if (dicFormulaCol.ContainsKey(ValueConverter.axw(mapped[StringTable.Get(-1167380927)])))
                     {
-                        dicFormulaCol[ValueConverter.axw(mapped[StringTable.ahj(-1167380927)])] = StringTable.ahj(-1167388884) + sheet.SheetName + StringTable.ahj(-1167344830) + (intRow + 1);
+                        dicFormulaCol[ValueConverter.axw(mapped[StringTable.Get(-1167380927)])] = StringTable.Get(-1167388884) + sheet.SheetName + StringTable.Get(-1167344830) + (intRow + 1);
                     }
 
-                    if (ValueConverter.axt(mapped[StringTable.ahj(-1167380907)]) > 0)
+                    if (ValueConverter.axt(mapped[StringTable.Get(-1167380907)]) > 0)
                     {
-                        string sumKey = ValueConverter.axw(mapped[StringTable.ahj(-1167380907)]);
+                        string sumKey = ValueConverter.axw(mapped[StringTable.Get(-1167380907)]);
                         string current = string.Empty;
 
                         dicFormulaCells.TryGetValue(sumKey, out current);
-                        dicFormulaCells[sumKey] = ValueConverter.axw(current) + StringTable.ahj(-1167377456) + ValueConverter.axr(mapped[StringTable.ahj(-1167380811)]) + StringTable.ahj(-1167344824) + (intRow + 1) + StringTable.ahj(-1167344815);
+                        dicFormulaCells[sumKey] = ValueConverter.axw(current) + StringTable.Get(-1167377456) + ValueConverter.axr(mapped[StringTable.Get(-1167380811)]) + StringTable.Get(-1167344824) + (intRow + 1) + StringTable.Get(-1167344815);
 
                         dicFormulaTotal.TryGetValue(sumKey, out current);
-                        dicFormulaTotal[sumKey] = ValueConverter.axw(current) + sheet.Columns[intColumn_Name].Label + (intRow + 1) + StringTable.ahj(-1167379925);
+                        dicFormulaTotal[sumKey] = ValueConverter.axw(current) + sheet.Columns[intColumn_Name].Label + (intRow + 1) + StringTable.Get(-1167379925);
 
                         string formula = string.Empty;
                         for (int c = intColumn_Value; c < sheet.ColumnCount; c++)
                         {
-                            formula = formula + StringTable.ahj(-1167344732) + sheet.Columns[c].Label + (intRow + 1) + StringTable.ahj(-1167344725);
+                            formula = formula + StringTable.Get(-1167344732) + sheet.Columns[c].Label + (intRow + 1) + StringTable.Get(-1167344725);
                         }
                         formula = formula.Trim('+', ' ');
                         sheet.Cells[intRow, intColumn_Name].Formula = formula;
                     }
 
-                    if (ValueConverter.axp(mapped[StringTable.ahj(-1167380858)]))
+                    if (ValueConverter.axp(mapped[StringTable.Get(-1167380858)]))
                     {
-                        dicIndice[ValueConverter.axw(mapped[StringTable.ahj(-1167380927)])] = sheet.SheetName + StringTable.ahj(-1167377536) + (intRow + 1) + StringTable.ahj(-1167385960) + (intColumn_Value + 1);
+                        dicIndice[ValueConverter.axw(mapped[StringTable.Get(-1167380927)])] = sheet.SheetName + StringTable.Get(-1167377536) + (intRow + 1) + StringTable.Get(-1167385960) + (intColumn_Value + 1);
                         sheet.Cells[intRow, intColumn_IsSum].Value = 1;
                         isSum = true;
 
-                        if (ValueConverter.axp(mapped[StringTable.ahj(-1167380844)]))
+                        if (ValueConverter.axp(mapped[StringTable.Get(-1167380844)]))
                         {
                             sheet.Rows[intRow].BackColor = Color.FromArgb(254, 236, 244);
                         }
@@ -350,7 +350,7 @@ internal sealed class SpreadReportBuilder
 
                 if (!isSum)
                 {
-                    string typeName = ValueConverter.axw(row[StringTable.ahj(-1167382551)]);
+                    string typeName = ValueConverter.axw(row[StringTable.Get(-1167382551)]);
 
                     if (SchemaLoader.IsAnyKnownType(typeName))
                     {
@@ -378,7 +378,7 @@ internal sealed class SpreadReportBuilder
                             for (int c = intColumn_Value; c < sheet.ColumnCount; c++)
                             {
                                 ComboBoxCellType combo = new ComboBoxCellType();
-                                combo.Items = new string[] { StringTable.ahj(-1167377112), StringTable.ahj(-1167377089) };
+                                combo.Items = new string[] { StringTable.Get(-1167377112), StringTable.Get(-1167377089) };
                                 sheet.Cells[intRow, c].CellType = combo;
                             }
                         }
@@ -388,23 +388,23 @@ internal sealed class SpreadReportBuilder
                             {
                                 DateTimeCellType dateCell = new DateTimeCellType();
                                 dateCell.DateTimeFormat = DateTimeFormat.UserDefined;
-                                dateCell.UserDefinedFormat = StringTable.ahj(-1167384195);
+                                dateCell.UserDefinedFormat = StringTable.Get(-1167384195);
                                 sheet.Cells[intRow, c].CellType = dateCell;
                             }
                         }
                     }
                     else
                     {
-                        DataRow simpleType = GetFirstRow(XbrlFile.GetSimpleTypesTable(), StringTable.ahj(-1167377149) + typeName + StringTable.ahj(-1167388884));
+                        DataRow simpleType = GetFirstRow(XbrlFile.GetSimpleTypesTable(), StringTable.Get(-1167377149) + typeName + StringTable.Get(-1167388884));
                         if (simpleType != null)
                         {
-                            if (SchemaLoader.HasSequenceMarker(ValueConverter.axw(simpleType[StringTable.ahj(-1167377136)])) || typeName == StringTable.ahj(-1167377042))
+                            if (SchemaLoader.HasSequenceMarker(ValueConverter.axw(simpleType[StringTable.Get(-1167377136)])) || typeName == StringTable.Get(-1167377042))
                             {
-                                string[] values = ValueConverter.axw(simpleType[StringTable.ahj(-1167377084)]).Split(new string[] { StringTable.ahj(-1167383428) }, StringSplitOptions.None);
+                                string[] values = ValueConverter.axw(simpleType[StringTable.Get(-1167377084)]).Split(new string[] { StringTable.Get(-1167383428) }, StringSplitOptions.None);
 
                                 for (int c = intColumn_Value; c < sheet.ColumnCount; c++)
                                 {
-                                    if (typeName == StringTable.ahj(-1167377042))
+                                    if (typeName == StringTable.Get(-1167377042))
                                     {
                                         RegisterValueCell(sheet.Cells[intRow, c]);
                                     }
@@ -423,16 +423,16 @@ internal sealed class SpreadReportBuilder
 
             intRow++;
 
-            if (!ValueConverter.axp(row[StringTable.ahj(-1167380515)]))
+            if (!ValueConverter.axp(row[StringTable.Get(-1167380515)]))
             {
-                FillRows(sheet, table, ValueConverter.axw(row[StringTable.ahj(-1167383480)]), indent + 5, isDetail);
+                FillRows(sheet, table, ValueConverter.axw(row[StringTable.Get(-1167383480)]), indent + 5, isDetail);
             }
         }
     }
 
     private void AddIndexEntry(SheetView sheet, string title, bool isDetail)
     {
-        SheetView o_Indice = spMain.Sheets[StringTable.ahj(-1167383171)];
+        SheetView o_Indice = spMain.Sheets[StringTable.Get(-1167383171)];
         o_Indice.Rows[intRow_Index].Font = new Font(FontFamily.GenericSansSerif, 10, FontStyle.Bold);
         o_Indice.Rows[intRow_Index].Locked = true;
         o_Indice.Rows[intRow_Index].Height = 25f;
@@ -440,7 +440,7 @@ internal sealed class SpreadReportBuilder
 
         if (isDetail)
         {
-            o_Indice.Cells[intRow_Index, 0].Value = StringTable.ahj(-1167344720) + title;
+            o_Indice.Cells[intRow_Index, 0].Value = StringTable.Get(-1167344720) + title;
             RegisterDetailCell(sheet.Cells[1, intColumn_Category]);
             o_Indice.Cells[intRow_Index, 0].ForeColor = Color.Green;
         }
@@ -456,21 +456,21 @@ internal sealed class SpreadReportBuilder
 
     private void RegisterDevCell(Cell cell)
     {
-        SheetView o_dev = spMain.Sheets[StringTable.ahj(-1167345566)];
+        SheetView o_dev = spMain.Sheets[StringTable.Get(-1167345566)];
         o_dev.Cells[intRow_Definition, 0].Value = GetCellReference(cell);
         intRow_Definition++;
     }
 
     private void RegisterDetailCell(Cell cell)
     {
-        SheetView o_AnttDetal = spMain.Sheets[StringTable.ahj(-1167345549)];
+        SheetView o_AnttDetal = spMain.Sheets[StringTable.Get(-1167345549)];
         o_AnttDetal.Cells[intRow_Role, 0].Value = GetCellReference(cell);
         intRow_Role++;
     }
 
     private void RegisterValueCell(Cell cell)
     {
-        SheetView o_AnttValueDetal = spMain.Sheets[StringTable.ahj(-1167345504)];
+        SheetView o_AnttValueDetal = spMain.Sheets[StringTable.Get(-1167345504)];
         o_AnttValueDetal.Cells[intRow_FacttNumberControl, 0].Value = GetCellReference(cell);
         intRow_FacttNumberControl++;
     }
@@ -489,7 +489,7 @@ internal sealed class SpreadReportBuilder
                 {
                     for (int c = intColumn_Value; c < sheet.ColumnCount; c++)
                     {
-                        sheet.Cells[cell.Row.Index, c].Formula = formula.Replace(StringTable.ahj(-1167388858), sheet.Columns[c].Label);
+                        sheet.Cells[cell.Row.Index, c].Formula = formula.Replace(StringTable.Get(-1167388858), sheet.Columns[c].Label);
                     }
                 }
 
@@ -501,18 +501,18 @@ internal sealed class SpreadReportBuilder
             }
         }
 
-        foreach (DataRow row in XbrlFile.GetMappedColumnsTable().Select(StringTable.ahj(-1167345508)))
+        foreach (DataRow row in XbrlFile.GetMappedColumnsTable().Select(StringTable.Get(-1167345508)))
         {
-            Cell cell = FindCell(GetMapValue(dicIndice, ValueConverter.axw(row[StringTable.ahj(-1167380927)])));
+            Cell cell = FindCell(GetMapValue(dicIndice, ValueConverter.axw(row[StringTable.Get(-1167380927)])));
             if (cell != null)
             {
                 SheetView sheet = cell.Parent.Parent as SheetView;
-                string formula = GetMapValue(dicFormulaCol, ValueConverter.axw(row[StringTable.ahj(-1167382783)]));
+                string formula = GetMapValue(dicFormulaCol, ValueConverter.axw(row[StringTable.Get(-1167382783)]));
                 if (formula != string.Empty)
                 {
                     for (int c = intColumn_Value; c < sheet.ColumnCount; c++)
                     {
-                        sheet.Cells[cell.Row.Index, c].Formula = formula.Replace(StringTable.ahj(-1167388858), sheet.Columns[c].Label);
+                        sheet.Cells[cell.Row.Index, c].Formula = formula.Replace(StringTable.Get(-1167388858), sheet.Columns[c].Label);
                     }
                 }
             }
@@ -539,52 +539,52 @@ internal sealed class SpreadReportBuilder
 
     private void LoadValueTables(string taxonomyId, string valueId)
     {
-        string query = StringTable.ahj(-1167344766) + taxonomyId + StringTable.ahj(-1167382360);
+        string query = StringTable.Get(-1167344766) + taxonomyId + StringTable.Get(-1167382360);
         dtTaxonomy = MethodPool.__nae671992ec3d77ebb7649dd5(query);
 
-        query = StringTable.ahj(-1167345065) + valueId + StringTable.ahj(-1167381752);
+        query = StringTable.Get(-1167345065) + valueId + StringTable.Get(-1167381752);
         dtDefinition = MethodPool.__nae671992ec3d77ebb7649dd5(query);
 
-        query = StringTable.ahj(-1167344351);
+        query = StringTable.Get(-1167344351);
         dtUnits = MethodPool.__nae671992ec3d77ebb7649dd5(query);
         DataRow emptyUnit = dtUnits.NewRow();
-        emptyUnit[StringTable.ahj(-1167381608)] = StringTable.ahj(-1167344303);
-        emptyUnit[StringTable.ahj(-1167381562)] = 0;
+        emptyUnit[StringTable.Get(-1167381608)] = StringTable.Get(-1167344303);
+        emptyUnit[StringTable.Get(-1167381562)] = 0;
         dtUnits.Rows.InsertAt(emptyUnit, 0);
 
-        query = StringTable.ahj(-1167381977);
+        query = StringTable.Get(-1167381977);
         dtCategories = MethodPool.__nae671992ec3d77ebb7649dd5(query);
 
-        query = StringTable.ahj(-1167381950) + valueId + StringTable.ahj(-1167388884);
+        query = StringTable.Get(-1167381950) + valueId + StringTable.Get(-1167388884);
         dtAnttValue = MethodPool.__nae671992ec3d77ebb7649dd5(query);
 
-        query = StringTable.ahj(-1167344222);
+        query = StringTable.Get(-1167344222);
         dtDataBusiness = MethodPool.__nae671992ec3d77ebb7649dd5(query);
 
-        query = StringTable.ahj(-1167380996);
+        query = StringTable.Get(-1167380996);
         dtStyles = MethodPool.__nae671992ec3d77ebb7649dd5(query);
 
-        sPrimaryValidField = ValueConverter.axw(dtDefinition.Rows[0][StringTable.ahj(-1167381257)]);
-        sSecondValidField = ValueConverter.axw(dtDefinition.Rows[1][StringTable.ahj(-1167381257)]);
-        powStyles = ValueConverter.axw(dtAnttValue.Rows[0][StringTable.ahj(-1167381460)]);
-        intno = ValueConverter.axt(dtAnttValue.Rows[0][StringTable.ahj(-1167381498)]);
+        sPrimaryValidField = ValueConverter.axw(dtDefinition.Rows[0][StringTable.Get(-1167381257)]);
+        sSecondValidField = ValueConverter.axw(dtDefinition.Rows[1][StringTable.Get(-1167381257)]);
+        powStyles = ValueConverter.axw(dtAnttValue.Rows[0][StringTable.Get(-1167381460)]);
+        intno = ValueConverter.axt(dtAnttValue.Rows[0][StringTable.Get(-1167381498)]);
 
         dtMessageAnttValue = new DataTable();
-        dtMessageAnttValue.Columns.Add(StringTable.ahj(-1167385722));
-        dtMessageAnttValue.Columns.Add(StringTable.ahj(-1167380486));
-        dtMessageAnttValue.Columns.Add(StringTable.ahj(-1167385745));
-        dtMessageAnttValue.Columns.Add(StringTable.ahj(-1167385788));
-        dtMessageAnttValue.Columns.Add(StringTable.ahj(-1167386431));
-        dtMessageAnttValue.Columns.Add(StringTable.ahj(-1167380502));
-        dtMessageAnttValue.Columns.Add(StringTable.ahj(-1167380945));
+        dtMessageAnttValue.Columns.Add(StringTable.Get(-1167385722));
+        dtMessageAnttValue.Columns.Add(StringTable.Get(-1167380486));
+        dtMessageAnttValue.Columns.Add(StringTable.Get(-1167385745));
+        dtMessageAnttValue.Columns.Add(StringTable.Get(-1167385788));
+        dtMessageAnttValue.Columns.Add(StringTable.Get(-1167386431));
+        dtMessageAnttValue.Columns.Add(StringTable.Get(-1167380502));
+        dtMessageAnttValue.Columns.Add(StringTable.Get(-1167380945));
 
         for (int i = 0; i < dtDefinition.Rows.Count; i++)
         {
             DataRow definition = dtDefinition.Rows[i];
-            string suffix = ValueConverter.axw(definition[StringTable.ahj(-1167380793)]);
-            dtMessageAnttValue.Columns.Add(StringTable.ahj(-1167380750) + suffix);
-            dtMessageAnttValue.Columns.Add(StringTable.ahj(-1167380779) + suffix);
-            dtMessageAnttValue.Columns.Add(StringTable.ahj(-1167384283) + suffix, typeof(bool));
+            string suffix = ValueConverter.axw(definition[StringTable.Get(-1167380793)]);
+            dtMessageAnttValue.Columns.Add(StringTable.Get(-1167380750) + suffix);
+            dtMessageAnttValue.Columns.Add(StringTable.Get(-1167380779) + suffix);
+            dtMessageAnttValue.Columns.Add(StringTable.Get(-1167384283) + suffix, typeof(bool));
         }
     }
 
@@ -600,7 +600,7 @@ internal sealed class SpreadReportBuilder
         {
             var sheet = spMain.Sheets[i];
 
-            bool isDetail = ValueConverter.axw(sheet.Cells[3, intColumn_Category].Value) != StringTable.ahj(-1167378420);
+            bool isDetail = ValueConverter.axw(sheet.Cells[3, intColumn_Category].Value) != StringTable.Get(-1167378420);
             int iRowValue = isDetail ? 4 : 3;
 
             Dictionary<string, int> dicControl = new Dictionary<string, int>();
@@ -613,21 +613,21 @@ internal sealed class SpreadReportBuilder
                 if (ValueConverter.axp(sheet.Cells[r, intColumn_IsSum].Value) && ValueConverter.axt(sheet.Cells[r, intColumn_Name].Value) <= 0)
                     continue;
 
-                if (ValueConverter.axw(sheet.Cells[r, intColumn_Id].Value) == StringTable.ahj(-1167344846))
+                if (ValueConverter.axw(sheet.Cells[r, intColumn_Id].Value) == StringTable.Get(-1167344846))
                 {
                     for (int c = intColumn_Value; c < sheet.ColumnCount; c++)
                     {
-                        if (ValueConverter.axw(sheet.Cells[iRowValue, c].Value) == StringTable.ahj(-1167345416))
+                        if (ValueConverter.axw(sheet.Cells[iRowValue, c].Value) == StringTable.Get(-1167345416))
                         {
                             int iIndex = 0;
                             dicControl.TryGetValue(ValueConverter.axw(sheet.Cells[iRowValue + 1, c].Value), out iIndex);
                             iIndex += 1;
-                            sheet.Cells[iRowValue - 1, c].Value = StringTable.ahj(-1167382787) + iIndex;
+                            sheet.Cells[iRowValue - 1, c].Value = StringTable.Get(-1167382787) + iIndex;
                             dicControl[ValueConverter.axw(sheet.Cells[iRowValue + 1, c].Value)] = iIndex;
                         }
                     }
                 }
-                else if (ValueConverter.axw(sheet.Cells[r, intColumn_Value].Value) != StringTable.ahj(-1167345403))
+                else if (ValueConverter.axw(sheet.Cells[r, intColumn_Value].Value) != StringTable.Get(-1167345403))
                 {
                     DataRow dr = null;
 
@@ -638,7 +638,7 @@ internal sealed class SpreadReportBuilder
 
                         string TypeField = sPrimaryValidField;
 
-                        if (ValueConverter.axw(sheet.Cells[iRowValue, c].Value) == StringTable.ahj(-1167345416))
+                        if (ValueConverter.axw(sheet.Cells[iRowValue, c].Value) == StringTable.Get(-1167345416))
                         {
                             dr = dtMessageAnttValue.NewRow();
                             AssignRowInfo(dr, r, sheet);
@@ -649,21 +649,21 @@ internal sealed class SpreadReportBuilder
                             TypeField = sSecondValidField;
                         }
 
-                        if (isDetail && ValueConverter.axw(sheet.Cells[iRowValue, c].Value) == StringTable.ahj(-1167345416))
+                        if (isDetail && ValueConverter.axw(sheet.Cells[iRowValue, c].Value) == StringTable.Get(-1167345416))
                         {
                             string curLabel = ValueConverter.axw(sheet.Cells[iRowValue - 1, c].Value);
                             string parentPath = string.Empty;
-                            curLabel = curLabel == StringTable.ahj(-1167344861) ? StringTable.ahj(-1167383391) : curLabel;
+                            curLabel = curLabel == StringTable.Get(-1167344861) ? StringTable.Get(-1167383391) : curLabel;
 
-                            if (ValueConverter.axw(sheet.Cells[iRowValue + 1, intColumn_Id].Value) == StringTable.ahj(-1167344846))
+                            if (ValueConverter.axw(sheet.Cells[iRowValue + 1, intColumn_Id].Value) == StringTable.Get(-1167344846))
                             {
                                 string key = ValueConverter.axw(sheet.Cells[iRowValue + 1, c].Value);
-                                key = (key == StringTable.ahj(-1167344861) ? StringTable.ahj(-1167383391) : key) + StringTable.ahj(-1167388842) + ValueConverter.axw(sheet.Cells[iRowValue + 1, intColumn_Reference].Value);
+                                key = (key == StringTable.Get(-1167344861) ? StringTable.Get(-1167383391) : key) + StringTable.Get(-1167388842) + ValueConverter.axw(sheet.Cells[iRowValue + 1, intColumn_Reference].Value);
                                 parentPath = key;
 
                                 while (labelPaths.ContainsKey(key))
                                 {
-                                    parentPath = labelPaths[key] + StringTable.ahj(-1167383463) + parentPath;
+                                    parentPath = labelPaths[key] + StringTable.Get(-1167383463) + parentPath;
                                     labelPaths.TryGetValue(labelPaths[key], out key);
                                     key = ValueConverter.axw(key);
                                 }
@@ -673,24 +673,24 @@ internal sealed class SpreadReportBuilder
                                     continue;
                             }
 
-                            labelPaths[curLabel + StringTable.ahj(-1167388842) + ValueConverter.axw(sheet.Cells[r, intColumn_Reference].Value)] = parentPath;
-                            dr[StringTable.ahj(-1167380486)] = (parentPath == string.Empty ? string.Empty : parentPath + StringTable.ahj(-1167383463)) + curLabel + StringTable.ahj(-1167388842) + ValueConverter.axw(sheet.Cells[r, intColumn_Reference].Value);
+                            labelPaths[curLabel + StringTable.Get(-1167388842) + ValueConverter.axw(sheet.Cells[r, intColumn_Reference].Value)] = parentPath;
+                            dr[StringTable.Get(-1167380486)] = (parentPath == string.Empty ? string.Empty : parentPath + StringTable.Get(-1167383463)) + curLabel + StringTable.Get(-1167388842) + ValueConverter.axw(sheet.Cells[r, intColumn_Reference].Value);
                         }
 
-                        if (!isDetail || !ValueConverter.axn(dr[StringTable.ahj(-1167380486)]))
+                        if (!isDetail || !ValueConverter.axn(dr[StringTable.Get(-1167380486)]))
                         {
                             if (!ValueConverter.axo(sheet.Cells[r, c].Value))
                             {
-                                dr[StringTable.ahj(-1167380779) + TypeField] = Guid.NewGuid().ToString();
-                                dr[StringTable.ahj(-1167384283) + TypeField] = true;
-                                dr[StringTable.ahj(-1167380750) + TypeField] = ValueConverter.axw(sheet.Cells[r, c].Value);
+                                dr[StringTable.Get(-1167380779) + TypeField] = Guid.NewGuid().ToString();
+                                dr[StringTable.Get(-1167384283) + TypeField] = true;
+                                dr[StringTable.Get(-1167380750) + TypeField] = ValueConverter.axw(sheet.Cells[r, c].Value);
 
-                                AddNote(ValueConverter.axw(dr[StringTable.ahj(-1167380779) + TypeField]), sheet.Cells[r, c].Note);
+                                AddNote(ValueConverter.axw(dr[StringTable.Get(-1167380779) + TypeField]), sheet.Cells[r, c].Note);
                             }
 
-                            if (ValueConverter.axw(sheet.Cells[iRowValue, c].Value) == StringTable.ahj(-1167345449))
+                            if (ValueConverter.axw(sheet.Cells[iRowValue, c].Value) == StringTable.Get(-1167345449))
                             {
-                                if (ValueConverter.axp(dr[StringTable.ahj(-1167384283) + sPrimaryValidField]) || ValueConverter.axp(dr[StringTable.ahj(-1167384283) + sSecondValidField]))
+                                if (ValueConverter.axp(dr[StringTable.Get(-1167384283) + sPrimaryValidField]) || ValueConverter.axp(dr[StringTable.Get(-1167384283) + sSecondValidField]))
                                 {
                                     dtMessageAnttValue.Rows.Add(dr);
                                 }
@@ -712,24 +712,24 @@ internal sealed class SpreadReportBuilder
         }
 
         DataRow row = dtDataBusiness.NewRow();
-        row[StringTable.ahj(-1167377498)] = Guid.NewGuid().ToString();
-        row[StringTable.ahj(-1167374044)] = valueId;
-        row[StringTable.ahj(-1167378736)] = note;
+        row[StringTable.Get(-1167377498)] = Guid.NewGuid().ToString();
+        row[StringTable.Get(-1167374044)] = valueId;
+        row[StringTable.Get(-1167378736)] = note;
         dtDataBusiness.Rows.Add(row);
     }
 
     private void AssignRowInfo(DataRow dr, int r, SheetView sheet)
     {
-        dr[StringTable.ahj(-1167385722)] = ValueConverter.axw(sheet.Cells[r, intColumn_Id].Value);
-        dr[StringTable.ahj(-1167386431)] = ValueConverter.axw(sheet.Cells[r, intColumn_IndexName].Value);
-        dr[StringTable.ahj(-1167380502)] = ValueConverter.axw(sheet.Cells[r, intColumn_Label].Value);
-        dr[StringTable.ahj(-1167380945)] = ValueConverter.axw(sheet.Cells[r, intColumn_Reference].Value);
+        dr[StringTable.Get(-1167385722)] = ValueConverter.axw(sheet.Cells[r, intColumn_Id].Value);
+        dr[StringTable.Get(-1167386431)] = ValueConverter.axw(sheet.Cells[r, intColumn_IndexName].Value);
+        dr[StringTable.Get(-1167380502)] = ValueConverter.axw(sheet.Cells[r, intColumn_Label].Value);
+        dr[StringTable.Get(-1167380945)] = ValueConverter.axw(sheet.Cells[r, intColumn_Reference].Value);
 
         string definition = ValueConverter.axw(sheet.Cells[r, intColumn_Definition].Value);
         if (SchemaLoader.IsNumericTypeName(definition))
         {
-            dr[StringTable.ahj(-1167385745)] = XbrlFile.MapTypeName(definition, powStyles);
-            dr[StringTable.ahj(-1167385788)] = intno;
+            dr[StringTable.Get(-1167385745)] = XbrlFile.MapTypeName(definition, powStyles);
+            dr[StringTable.Get(-1167385788)] = intno;
         }
     }
 
@@ -745,7 +745,7 @@ internal sealed class SpreadReportBuilder
 
     private string BuildSheetName(string text)
     {
-        text = text.Replace(StringTable.ahj(-1167376504), string.Empty).Replace(StringTable.ahj(-1167384113), string.Empty).Trim();
+        text = text.Replace(StringTable.Get(-1167376504), string.Empty).Replace(StringTable.Get(-1167384113), string.Empty).Trim();
         string name = string.Empty;
         if (text.Length <= 31)
         {
@@ -753,7 +753,7 @@ internal sealed class SpreadReportBuilder
         }
         else
         {
-            name = text.Substring(0, 24) + StringTable.ahj(-1167385610) + text.Substring(text.Length - 3);
+            name = text.Substring(0, 24) + StringTable.Get(-1167385610) + text.Substring(text.Length - 3);
         }
         return name;
     }
@@ -761,15 +761,15 @@ internal sealed class SpreadReportBuilder
     private string GetCellReference(Cell cell)
     {
         string sheetName = ((SheetView)cell.Parent.Parent).SheetName;
-        return sheetName + StringTable.ahj(-1167377527) + cell.Column.Label + (cell.Row.Index + 1);
+        return sheetName + StringTable.Get(-1167377527) + cell.Column.Label + (cell.Row.Index + 1);
     }
 
     private string GetSheetPart(string reference)
     {
         string sheetName = reference;
-        if (sheetName.Contains(StringTable.ahj(-1167377527)))
+        if (sheetName.Contains(StringTable.Get(-1167377527)))
         {
-            sheetName = sheetName.Substring(0, sheetName.IndexOf(StringTable.ahj(-1167377527)));
+            sheetName = sheetName.Substring(0, sheetName.IndexOf(StringTable.Get(-1167377527)));
             return sheetName;
         }
         return string.Empty;
@@ -786,9 +786,9 @@ internal sealed class SpreadReportBuilder
         SheetView sheet = spMain.Sheets.Find(sheetName);
         if (sheet != null)
         {
-            reference = reference.Replace(sheetName + StringTable.ahj(-1167377527), string.Empty).Replace(StringTable.ahj(-1167377519), string.Empty);
-            int row = ValueConverter.axt(reference.Substring(0, reference.IndexOf(StringTable.ahj(-1167385960)))) - 1;
-            reference = reference.Substring(reference.IndexOf(StringTable.ahj(-1167385960)) + 1);
+            reference = reference.Replace(sheetName + StringTable.Get(-1167377527), string.Empty).Replace(StringTable.Get(-1167377519), string.Empty);
+            int row = ValueConverter.axt(reference.Substring(0, reference.IndexOf(StringTable.Get(-1167385960)))) - 1;
+            reference = reference.Substring(reference.IndexOf(StringTable.Get(-1167385960)) + 1);
             int column = ValueConverter.axt(reference) - 1;
             if (row >= 0 && column >= 0)
             {

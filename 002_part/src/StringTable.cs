@@ -7,7 +7,5 @@ internal static class StringTable
         return id.ToString(System.Globalization.CultureInfo.InvariantCulture);
     }
 
-    public static string ahj(int id) { return Get(id); }
-
     public static string GetString(int id) { return Get(id); }
 }

@@ -62,9 +62,9 @@ public sealed class PageLayoutForm : Form
 
         // The logo is read into memory first so the image does not keep the file locked while it
         // is shown.
-        if (picCustLogo.Checked && File.Exists(AppDomain.CurrentDomain.BaseDirectory + ResourceStrings.adl(1504814364)))
+        if (picCustLogo.Checked && File.Exists(AppDomain.CurrentDomain.BaseDirectory + ResourceStrings.Get(1504814364)))
         {
-            byte[] buffer = File.ReadAllBytes(AppDomain.CurrentDomain.BaseDirectory + ResourceStrings.adl(1504814364));
+            byte[] buffer = File.ReadAllBytes(AppDomain.CurrentDomain.BaseDirectory + ResourceStrings.Get(1504814364));
             MemoryStream ms = new MemoryStream(buffer);
             grCode.BackgroundImage = System.Drawing.Image.FromStream(ms);
             grCode.BackgroundImageLayout = ImageLayout.Stretch;
@@ -75,13 +75,13 @@ public sealed class PageLayoutForm : Form
         // black style.
         if (!check_show_pic.Visible || !check_show_pic.Checked)
         {
-            if (MailSettings.afl() == ResourceStrings.adl(1504836904))
+            if (MailSettings.afl() == ResourceStrings.Get(1504836904))
                 check_ch_pic_code_black.Checked = true;
-            else if (MailSettings.afl() == ResourceStrings.adl(1504817866))
+            else if (MailSettings.afl() == ResourceStrings.Get(1504817866))
                 pic_ch_BCH_slash.Checked = true;
-            else if (MailSettings.afl() == ResourceStrings.adl(1504817705))
+            else if (MailSettings.afl() == ResourceStrings.Get(1504817705))
                 check_ch_pic_code.Checked = true;
-            else if (MailSettings.afl() == ResourceStrings.adl(1504817721))
+            else if (MailSettings.afl() == ResourceStrings.Get(1504817721))
             {
                 pic_ch_BCH_upper.Checked = true;
                 lbl_details.Visible = true;
@@ -159,7 +159,7 @@ public sealed class PageLayoutForm : Form
             check_show_pic.Checked = false;
             pic_pic_BK_download_size.Visible = false;
         }
-        MailSettings.jc(ResourceStrings.adl(1504817721));
+        MailSettings.jc(ResourceStrings.Get(1504817721));
         // Only this style shows the extra details box, and only while it is left checked.
         lbl_details.Visible = pic_ch_BCH_upper.Checked;
         pic_pic_BK_download_size_float.Visible = pic_ch_BCH_upper.Checked;
@@ -179,7 +179,7 @@ public sealed class PageLayoutForm : Form
             check_show_pic.Checked = false;
             pic_pic_BK_download_size.Visible = false;
         }
-        MailSettings.jc(ResourceStrings.adl(1504817705));
+        MailSettings.jc(ResourceStrings.Get(1504817705));
         lbl_details.Visible = false;
         pic_pic_BK_download_size_float.Visible = false;
     }
@@ -194,7 +194,7 @@ public sealed class PageLayoutForm : Form
             check_show_pic.Checked = false;
             pic_pic_BK_download_size.Visible = false;
         }
-        MailSettings.jc(ResourceStrings.adl(1504817866));
+        MailSettings.jc(ResourceStrings.Get(1504817866));
         lbl_details.Visible = false;
         pic_pic_BK_download_size_float.Visible = false;
     }
@@ -209,7 +209,7 @@ public sealed class PageLayoutForm : Form
             check_show_pic.Checked = false;
             pic_pic_BK_download_size.Visible = false;
         }
-        MailSettings.jc(ResourceStrings.adl(1504836904));
+        MailSettings.jc(ResourceStrings.Get(1504836904));
         lbl_details.Visible = false;
         pic_pic_BK_download_size_float.Visible = false;
     }
@@ -265,7 +265,7 @@ public sealed class PageLayoutForm : Form
         {
             if (cmbPaperSize.SelectedIndex == 2)
             {
-                MessageBox.Show(ResourceStrings.adl(1504814376), ResourceStrings.adl(1504828085), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show(ResourceStrings.Get(1504814376), ResourceStrings.Get(1504828085), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
             }
         }
@@ -273,14 +273,14 @@ public sealed class PageLayoutForm : Form
         {
             if (cmbPaperSize.SelectedIndex == 2)
             {
-                MessageBox.Show(ResourceStrings.adl(1504814556), ResourceStrings.adl(1504828085), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show(ResourceStrings.Get(1504814556), ResourceStrings.Get(1504828085), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
             }
         }
-        Regex regex = new Regex(ResourceStrings.adl(1504814475));
-        if (regex.IsMatch(txt_qr.Text.Trim()) && txt_qr.Text.ToLower().Trim() != ResourceStrings.adl(1504818059))
+        Regex regex = new Regex(ResourceStrings.Get(1504814475));
+        if (regex.IsMatch(txt_qr.Text.Trim()) && txt_qr.Text.ToLower().Trim() != ResourceStrings.Get(1504818059))
         {
-            MessageBox.Show(ResourceStrings.adl(1504814492), ResourceStrings.adl(1504828085), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            MessageBox.Show(ResourceStrings.Get(1504814492), ResourceStrings.Get(1504828085), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             return;
         }
         MailSettings.jb(cmbPaperSize.SelectedIndex.ToString());
@@ -302,7 +302,7 @@ public sealed class PageLayoutForm : Form
         // and zero is what gets saved.
         double marginX = 0;
         double marginY = 0;
-        if (cmbPaperSize.SelectedItem.ToString() == ResourceStrings.adl(1504814082))
+        if (cmbPaperSize.SelectedItem.ToString() == ResourceStrings.Get(1504814082))
         {
             // Converts the mark's preview position to a page margin by scaling with the fixed
             // preview size for this paper, e.g. X = 101 px on the 202 px wide preview gives 101 *
@@ -310,12 +310,12 @@ public sealed class PageLayoutForm : Form
             marginX = grCode.Location.X * 8.27 / 202;
             marginY = grCode.Location.Y * 11.69 / 286;
         }
-        else if (cmbPaperSize.SelectedItem.ToString() == ResourceStrings.adl(1504814091))
+        else if (cmbPaperSize.SelectedItem.ToString() == ResourceStrings.Get(1504814091))
         {
             marginX = grCode.Location.X * 8.5 / 208;
             marginY = grCode.Location.Y * 11d / 269;
         }
-        else if (cmbPaperSize.SelectedItem.ToString() == ResourceStrings.adl(1504814104))
+        else if (cmbPaperSize.SelectedItem.ToString() == ResourceStrings.Get(1504814104))
         {
             // For the custom size the scale is the entered width and height over the current
             // preview size, which RefreshPreviewSize derived from those same numbers, so the
@@ -345,7 +345,7 @@ public sealed class PageLayoutForm : Form
             {
                 if (!File.Exists(txt_pic_download.Text))
                 {
-                    MessageBox.Show(ResourceStrings.adl(1504814125), ResourceStrings.adl(1504837196), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show(ResourceStrings.Get(1504814125), ResourceStrings.Get(1504837196), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
                 }
                 // The preview image is disposed so the file opened by Image.FromFile is released.
@@ -354,7 +354,7 @@ public sealed class PageLayoutForm : Form
                     grCode.BackgroundImage.Dispose();
                 }
                 grCode.BackgroundImage = null;
-                string logoPath = AppDomain.CurrentDomain.BaseDirectory + ResourceStrings.adl(1504814364);
+                string logoPath = AppDomain.CurrentDomain.BaseDirectory + ResourceStrings.Get(1504814364);
                 if (!string.Equals(Path.GetFullPath(txt_pic_download.Text), Path.GetFullPath(logoPath), StringComparison.OrdinalIgnoreCase))
                 {
                     File.Copy(txt_pic_download.Text, logoPath, true);
@@ -364,7 +364,7 @@ public sealed class PageLayoutForm : Form
         }
         catch
         {
-            MessageBox.Show(ResourceStrings.adl(1504814290));
+            MessageBox.Show(ResourceStrings.Get(1504814290));
         }
     }
 
@@ -393,9 +393,9 @@ public sealed class PageLayoutForm : Form
     private void show_txt_open_file_Click(object sender, EventArgs e)
     {
         OpenFileDialog dialog = new OpenFileDialog();
-        dialog.Filter = ResourceStrings.adl(1504832778);
+        dialog.Filter = ResourceStrings.Get(1504832778);
         dialog.Multiselect = false;
-        dialog.Title = AppInfo.aev() + ResourceStrings.adl(1504830964);
+        dialog.Title = AppInfo.aev() + ResourceStrings.Get(1504830964);
         if (dialog.ShowDialog() != DialogResult.OK)
         {
             return;
@@ -414,7 +414,7 @@ public sealed class PageLayoutForm : Form
     /// </summary>
     private void ApplyPaperSize()
     {
-        if (cmbPaperSize.SelectedItem.ToString() == ResourceStrings.adl(1504814082))
+        if (cmbPaperSize.SelectedItem.ToString() == ResourceStrings.Get(1504814082))
         {
             txtWidth.Enabled = false;
             txtHeigth.Enabled = false;
@@ -428,7 +428,7 @@ public sealed class PageLayoutForm : Form
             grCode.Height = 37;
             return;
         }
-        if (cmbPaperSize.SelectedItem.ToString() == ResourceStrings.adl(1504814091))
+        if (cmbPaperSize.SelectedItem.ToString() == ResourceStrings.Get(1504814091))
         {
             txtWidth.Enabled = false;
             txtHeigth.Enabled = false;
@@ -440,7 +440,7 @@ public sealed class PageLayoutForm : Form
             grCode.Height = 37;
             return;
         }
-        if (cmbPaperSize.SelectedItem.ToString() == ResourceStrings.adl(1504814104))
+        if (cmbPaperSize.SelectedItem.ToString() == ResourceStrings.Get(1504814104))
         {
             txtWidth.Enabled = true;
             txtHeigth.Enabled = true;
@@ -460,7 +460,7 @@ public sealed class PageLayoutForm : Form
         {
             if (cmbPaperSize.SelectedIndex == 2)
             {
-                MessageBox.Show(ResourceStrings.adl(1504814376), ResourceStrings.adl(1504828085), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show(ResourceStrings.Get(1504814376), ResourceStrings.Get(1504828085), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
             }
         }
@@ -469,7 +469,7 @@ public sealed class PageLayoutForm : Form
         {
             if (cmbPaperSize.SelectedIndex == 2)
             {
-                MessageBox.Show(ResourceStrings.adl(1504814556), ResourceStrings.adl(1504828085), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show(ResourceStrings.Get(1504814556), ResourceStrings.Get(1504828085), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
             }
         }
@@ -615,80 +615,80 @@ public sealed class PageLayoutForm : Form
         // 
         this.picCustLogo.AutoSize = true;
         this.picCustLogo.Location = new System.Drawing.Point(16, 13);
-        this.picCustLogo.Name = ResourceStrings.adl(1504814322);
+        this.picCustLogo.Name = ResourceStrings.Get(1504814322);
         this.picCustLogo.Size = new System.Drawing.Size(125, 17);
         this.picCustLogo.TabIndex = 0;
-        this.picCustLogo.Text = ResourceStrings.adl(1504826110);
+        this.picCustLogo.Text = ResourceStrings.Get(1504826110);
         this.picCustLogo.UseVisualStyleBackColor = true;
         this.picCustLogo.CheckedChanged += new System.EventHandler(this.picCustLogo_CheckedChanged);
         // 
         // label2
         // 
         this.label2.Location = new System.Drawing.Point(8, 41);
-        this.label2.Name = ResourceStrings.adl(1504825473);
+        this.label2.Name = ResourceStrings.Get(1504825473);
         this.label2.Size = new System.Drawing.Size(80, 20);
         this.label2.TabIndex = 1;
-        this.label2.Text = ResourceStrings.adl(1504814209);
+        this.label2.Text = ResourceStrings.Get(1504814209);
         // 
         // cmbPaperSize
         // 
         this.cmbPaperSize.FormattingEnabled = true;
         this.cmbPaperSize.Items.AddRange(new object[] {
-        ResourceStrings.adl(1504814082),
-        ResourceStrings.adl(1504814091),
-        ResourceStrings.adl(1504814104)});
+        ResourceStrings.Get(1504814082),
+        ResourceStrings.Get(1504814091),
+        ResourceStrings.Get(1504814104)});
         this.cmbPaperSize.Location = new System.Drawing.Point(73, 39);
-        this.cmbPaperSize.Name = ResourceStrings.adl(1504814227);
+        this.cmbPaperSize.Name = ResourceStrings.Get(1504814227);
         this.cmbPaperSize.Size = new System.Drawing.Size(81, 21);
         this.cmbPaperSize.TabIndex = 2;
-        this.cmbPaperSize.Text = ResourceStrings.adl(1504814104);
+        this.cmbPaperSize.Text = ResourceStrings.Get(1504814104);
         this.cmbPaperSize.SelectedIndexChanged += new System.EventHandler(this.cmbPaperSize_SelectedIndexChanged);
         // 
         // label1
         // 
         this.label1.Location = new System.Drawing.Point(4, 6);
-        this.label1.Name = ResourceStrings.adl(1504814241);
+        this.label1.Name = ResourceStrings.Get(1504814241);
         this.label1.Size = new System.Drawing.Size(35, 16);
         this.label1.TabIndex = 3;
-        this.label1.Text = ResourceStrings.adl(1504814256);
+        this.label1.Text = ResourceStrings.Get(1504814256);
         // 
         // txtWidth
         // 
         this.txtWidth.Location = new System.Drawing.Point(40, 3);
-        this.txtWidth.Name = ResourceStrings.adl(1504815940);
+        this.txtWidth.Name = ResourceStrings.Get(1504815940);
         this.txtWidth.Size = new System.Drawing.Size(38, 20);
         this.txtWidth.TabIndex = 4;
         // 
         // label3
         // 
         this.label3.Location = new System.Drawing.Point(124, 7);
-        this.label3.Name = ResourceStrings.adl(1504815957);
+        this.label3.Name = ResourceStrings.Get(1504815957);
         this.label3.Size = new System.Drawing.Size(39, 16);
         this.label3.TabIndex = 5;
-        this.label3.Text = ResourceStrings.adl(1504815973);
+        this.label3.Text = ResourceStrings.Get(1504815973);
         // 
         // txtHeigth
         // 
         this.txtHeigth.Location = new System.Drawing.Point(165, 4);
-        this.txtHeigth.Name = ResourceStrings.adl(1504815978);
+        this.txtHeigth.Name = ResourceStrings.Get(1504815978);
         this.txtHeigth.Size = new System.Drawing.Size(38, 20);
         this.txtHeigth.TabIndex = 6;
         // 
         // label4
         // 
         this.label4.Location = new System.Drawing.Point(78, 7);
-        this.label4.Name = ResourceStrings.adl(1504826929);
+        this.label4.Name = ResourceStrings.Get(1504826929);
         this.label4.Size = new System.Drawing.Size(44, 16);
         this.label4.TabIndex = 7;
-        this.label4.Text = ResourceStrings.adl(1504815876);
+        this.label4.Text = ResourceStrings.Get(1504815876);
         // 
         // label5
         // 
         this.label5.Location = new System.Drawing.Point(204, 7);
-        this.label5.Name = ResourceStrings.adl(1504825568);
+        this.label5.Name = ResourceStrings.Get(1504825568);
         this.label5.Size = new System.Drawing.Size(47, 16);
         this.label5.TabIndex = 8;
-        this.label5.Text = ResourceStrings.adl(1504815876);
+        this.label5.Text = ResourceStrings.Get(1504815876);
         // 
         // panelBase
         // 
@@ -700,7 +700,7 @@ public sealed class PageLayoutForm : Form
         this.panelBase.Controls.Add(this.label3);
         this.panelBase.Controls.Add(this.txtHeigth);
         this.panelBase.Location = new System.Drawing.Point(161, 35);
-        this.panelBase.Name = ResourceStrings.adl(1504833619);
+        this.panelBase.Name = ResourceStrings.Get(1504833619);
         this.panelBase.Size = new System.Drawing.Size(314, 27);
         this.panelBase.TabIndex = 9;
         // 
@@ -710,12 +710,12 @@ public sealed class PageLayoutForm : Form
         this.btnSubmit.FlatAppearance.BorderColor = System.Drawing.Color.SteelBlue;
         this.btnSubmit.FlatAppearance.MouseOverBackColor = System.Drawing.Color.NavajoWhite;
         this.btnSubmit.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-        this.btnSubmit.Font = new System.Drawing.Font(ResourceStrings.adl(1504835544), 10F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+        this.btnSubmit.Font = new System.Drawing.Font(ResourceStrings.Get(1504835544), 10F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
         this.btnSubmit.Location = new System.Drawing.Point(251, 2);
-        this.btnSubmit.Name = ResourceStrings.adl(1504815883);
+        this.btnSubmit.Name = ResourceStrings.Get(1504815883);
         this.btnSubmit.Size = new System.Drawing.Size(60, 22);
         this.btnSubmit.TabIndex = 9;
-        this.btnSubmit.Text = ResourceStrings.adl(1504815908);
+        this.btnSubmit.Text = ResourceStrings.Get(1504815908);
         this.btnSubmit.UseVisualStyleBackColor = false;
         this.btnSubmit.Click += new System.EventHandler(this.btnSubmit_Click);
         // 
@@ -755,7 +755,7 @@ public sealed class PageLayoutForm : Form
         this.groupBox1.Controls.Add(this.panelBase);
         this.groupBox1.Controls.Add(this.label2);
         this.groupBox1.Location = new System.Drawing.Point(3, 2);
-        this.groupBox1.Name = ResourceStrings.adl(1504815915);
+        this.groupBox1.Name = ResourceStrings.Get(1504815915);
         this.groupBox1.Size = new System.Drawing.Size(490, 462);
         this.groupBox1.TabIndex = 10;
         this.groupBox1.TabStop = false;
@@ -763,7 +763,7 @@ public sealed class PageLayoutForm : Form
         // txt_qr
         // 
         this.txt_qr.Location = new System.Drawing.Point(161, 270);
-        this.txt_qr.Name = ResourceStrings.adl(1504815931);
+        this.txt_qr.Name = ResourceStrings.Get(1504815931);
         this.txt_qr.Size = new System.Drawing.Size(53, 20);
         this.txt_qr.TabIndex = 34;
         this.txt_qr.Visible = false;
@@ -771,17 +771,17 @@ public sealed class PageLayoutForm : Form
         // check_qr
         // 
         this.check_qr.Location = new System.Drawing.Point(19, 250);
-        this.check_qr.Name = ResourceStrings.adl(1504816108);
+        this.check_qr.Name = ResourceStrings.Get(1504816108);
         this.check_qr.Size = new System.Drawing.Size(144, 47);
         this.check_qr.TabIndex = 33;
-        this.check_qr.Text = ResourceStrings.adl(1504816021);
+        this.check_qr.Text = ResourceStrings.Get(1504816021);
         this.check_qr.UseVisualStyleBackColor = true;
         this.check_qr.Click += new System.EventHandler(this.check_qr_Click);
         // 
         // txt_pic_X
         // 
         this.txt_pic_X.Location = new System.Drawing.Point(162, 401);
-        this.txt_pic_X.Name = ResourceStrings.adl(1504816059);
+        this.txt_pic_X.Name = ResourceStrings.Get(1504816059);
         this.txt_pic_X.Size = new System.Drawing.Size(49, 20);
         this.txt_pic_X.TabIndex = 10;
         // 
@@ -789,55 +789,55 @@ public sealed class PageLayoutForm : Form
         // 
         this.lbl_ch_show_X.AutoSize = true;
         this.lbl_ch_show_X.Location = new System.Drawing.Point(13, 401);
-        this.lbl_ch_show_X.Name = ResourceStrings.adl(1504815698);
+        this.lbl_ch_show_X.Name = ResourceStrings.Get(1504815698);
         this.lbl_ch_show_X.Size = new System.Drawing.Size(147, 13);
         this.lbl_ch_show_X.TabIndex = 32;
-        this.lbl_ch_show_X.Text = ResourceStrings.adl(1504815726);
+        this.lbl_ch_show_X.Text = ResourceStrings.Get(1504815726);
         // 
         // chk_ch_nfc
         // 
         this.chk_ch_nfc.AutoSize = true;
         this.chk_ch_nfc.Location = new System.Drawing.Point(19, 375);
-        this.chk_ch_nfc.Name = ResourceStrings.adl(1504815626);
+        this.chk_ch_nfc.Name = ResourceStrings.Get(1504815626);
         this.chk_ch_nfc.Size = new System.Drawing.Size(138, 17);
         this.chk_ch_nfc.TabIndex = 31;
-        this.chk_ch_nfc.Text = ResourceStrings.adl(1504815654);
+        this.chk_ch_nfc.Text = ResourceStrings.Get(1504815654);
         this.chk_ch_nfc.UseVisualStyleBackColor = true;
         // 
         // chk_ch_inspe_4
         // 
         this.chk_ch_inspe_4.AutoSize = true;
         this.chk_ch_inspe_4.Location = new System.Drawing.Point(19, 349);
-        this.chk_ch_inspe_4.Name = ResourceStrings.adl(1504815674);
+        this.chk_ch_inspe_4.Name = ResourceStrings.Get(1504815674);
         this.chk_ch_inspe_4.Size = new System.Drawing.Size(142, 17);
         this.chk_ch_inspe_4.TabIndex = 30;
-        this.chk_ch_inspe_4.Text = ResourceStrings.adl(1504815824);
+        this.chk_ch_inspe_4.Text = ResourceStrings.Get(1504815824);
         this.chk_ch_inspe_4.UseVisualStyleBackColor = true;
         // 
         // chk_ch_inspe_3
         // 
         this.chk_ch_inspe_3.AutoSize = true;
         this.chk_ch_inspe_3.Location = new System.Drawing.Point(19, 326);
-        this.chk_ch_inspe_3.Name = ResourceStrings.adl(1504815862);
+        this.chk_ch_inspe_3.Name = ResourceStrings.Get(1504815862);
         this.chk_ch_inspe_3.Size = new System.Drawing.Size(124, 17);
         this.chk_ch_inspe_3.TabIndex = 29;
-        this.chk_ch_inspe_3.Text = ResourceStrings.adl(1504815744);
+        this.chk_ch_inspe_3.Text = ResourceStrings.Get(1504815744);
         this.chk_ch_inspe_3.UseVisualStyleBackColor = true;
         // 
         // chk_ch_inspe_2
         // 
         this.chk_ch_inspe_2.AutoSize = true;
         this.chk_ch_inspe_2.Location = new System.Drawing.Point(19, 303);
-        this.chk_ch_inspe_2.Name = ResourceStrings.adl(1504815770);
+        this.chk_ch_inspe_2.Name = ResourceStrings.Get(1504815770);
         this.chk_ch_inspe_2.Size = new System.Drawing.Size(176, 17);
         this.chk_ch_inspe_2.TabIndex = 28;
-        this.chk_ch_inspe_2.Text = ResourceStrings.adl(1504815804);
+        this.chk_ch_inspe_2.Text = ResourceStrings.Get(1504815804);
         this.chk_ch_inspe_2.UseVisualStyleBackColor = true;
         // 
         // txt_pic_download
         // 
         this.txt_pic_download.Location = new System.Drawing.Point(194, 13);
-        this.txt_pic_download.Name = ResourceStrings.adl(1504815448);
+        this.txt_pic_download.Name = ResourceStrings.Get(1504815448);
         this.txt_pic_download.Size = new System.Drawing.Size(204, 20);
         this.txt_pic_download.TabIndex = 27;
         this.txt_pic_download.Visible = false;
@@ -845,11 +845,11 @@ public sealed class PageLayoutForm : Form
         // lbl_details
         // 
         this.lbl_details.Location = new System.Drawing.Point(28, 164);
-        this.lbl_details.Name = ResourceStrings.adl(1504815477);
+        this.lbl_details.Name = ResourceStrings.Get(1504815477);
         this.lbl_details.Size = new System.Drawing.Size(83, 16);
         this.lbl_details.TabIndex = 26;
-        this.lbl_details.Text = ResourceStrings.adl(1504815365);
-        this.picObjectsToolTip.SetToolTip(this.lbl_details, ResourceStrings.adl(1504815378));
+        this.lbl_details.Text = ResourceStrings.Get(1504815365);
+        this.picObjectsToolTip.SetToolTip(this.lbl_details, ResourceStrings.Get(1504815378));
         this.lbl_details.Visible = false;
         // 
         // show_txt_open_file
@@ -858,12 +858,12 @@ public sealed class PageLayoutForm : Form
         this.show_txt_open_file.FlatAppearance.BorderColor = System.Drawing.Color.SteelBlue;
         this.show_txt_open_file.FlatAppearance.MouseOverBackColor = System.Drawing.Color.NavajoWhite;
         this.show_txt_open_file.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-        this.show_txt_open_file.Font = new System.Drawing.Font(ResourceStrings.adl(1504835544), 11F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+        this.show_txt_open_file.Font = new System.Drawing.Font(ResourceStrings.Get(1504835544), 11F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
         this.show_txt_open_file.Location = new System.Drawing.Point(412, 13);
-        this.show_txt_open_file.Name = ResourceStrings.adl(1504815565);
+        this.show_txt_open_file.Name = ResourceStrings.Get(1504815565);
         this.show_txt_open_file.Size = new System.Drawing.Size(55, 21);
         this.show_txt_open_file.TabIndex = 25;
-        this.show_txt_open_file.Text = ResourceStrings.adl(1504826328);
+        this.show_txt_open_file.Text = ResourceStrings.Get(1504826328);
         this.show_txt_open_file.UseVisualStyleBackColor = false;
         this.show_txt_open_file.Visible = false;
         this.show_txt_open_file.Click += new System.EventHandler(this.show_txt_open_file_Click);
@@ -871,10 +871,10 @@ public sealed class PageLayoutForm : Form
         // pic_pic_BK_download_size_float
         // 
         this.pic_pic_BK_download_size_float.Location = new System.Drawing.Point(115, 161);
-        this.pic_pic_BK_download_size_float.Name = ResourceStrings.adl(1504815581);
+        this.pic_pic_BK_download_size_float.Name = ResourceStrings.Get(1504815581);
         this.pic_pic_BK_download_size_float.Size = new System.Drawing.Size(99, 20);
         this.pic_pic_BK_download_size_float.TabIndex = 24;
-        this.picObjectsToolTip.SetToolTip(this.pic_pic_BK_download_size_float, ResourceStrings.adl(1504815378));
+        this.picObjectsToolTip.SetToolTip(this.pic_pic_BK_download_size_float, ResourceStrings.Get(1504815378));
         this.pic_pic_BK_download_size_float.Visible = false;
         // 
         // btn_cancel
@@ -883,12 +883,12 @@ public sealed class PageLayoutForm : Form
         this.btn_cancel.FlatAppearance.BorderColor = System.Drawing.Color.SteelBlue;
         this.btn_cancel.FlatAppearance.MouseOverBackColor = System.Drawing.Color.NavajoWhite;
         this.btn_cancel.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-        this.btn_cancel.Font = new System.Drawing.Font(ResourceStrings.adl(1504835544), 11F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+        this.btn_cancel.Font = new System.Drawing.Font(ResourceStrings.Get(1504835544), 11F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
         this.btn_cancel.Location = new System.Drawing.Point(359, 431);
-        this.btn_cancel.Name = ResourceStrings.adl(1504835468);
+        this.btn_cancel.Name = ResourceStrings.Get(1504835468);
         this.btn_cancel.Size = new System.Drawing.Size(120, 23);
         this.btn_cancel.TabIndex = 23;
-        this.btn_cancel.Text = ResourceStrings.adl(1504837602);
+        this.btn_cancel.Text = ResourceStrings.Get(1504837602);
         this.btn_cancel.UseVisualStyleBackColor = false;
         this.btn_cancel.Click += new System.EventHandler(this.btn_cancel_Click);
         // 
@@ -898,12 +898,12 @@ public sealed class PageLayoutForm : Form
         this.bntChangePic.FlatAppearance.BorderColor = System.Drawing.Color.SteelBlue;
         this.bntChangePic.FlatAppearance.MouseOverBackColor = System.Drawing.Color.NavajoWhite;
         this.bntChangePic.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-        this.bntChangePic.Font = new System.Drawing.Font(ResourceStrings.adl(1504835544), 11F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+        this.bntChangePic.Font = new System.Drawing.Font(ResourceStrings.Get(1504835544), 11F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
         this.bntChangePic.Location = new System.Drawing.Point(226, 431);
-        this.bntChangePic.Name = ResourceStrings.adl(1504815597);
+        this.bntChangePic.Name = ResourceStrings.Get(1504815597);
         this.bntChangePic.Size = new System.Drawing.Size(122, 23);
         this.bntChangePic.TabIndex = 22;
-        this.bntChangePic.Text = ResourceStrings.adl(1504815610);
+        this.bntChangePic.Text = ResourceStrings.Get(1504815610);
         this.bntChangePic.UseVisualStyleBackColor = false;
         this.bntChangePic.Click += new System.EventHandler(this.bntChangePic_Click);
         // 
@@ -912,11 +912,11 @@ public sealed class PageLayoutForm : Form
         this.radio_location_right_down.AutoSize = true;
         this.radio_location_right_down.CheckAlign = System.Drawing.ContentAlignment.MiddleRight;
         this.radio_location_right_down.Location = new System.Drawing.Point(376, 401);
-        this.radio_location_right_down.Name = ResourceStrings.adl(1504815510);
+        this.radio_location_right_down.Name = ResourceStrings.Get(1504815510);
         this.radio_location_right_down.Size = new System.Drawing.Size(86, 17);
         this.radio_location_right_down.TabIndex = 21;
         this.radio_location_right_down.TabStop = true;
-        this.radio_location_right_down.Text = ResourceStrings.adl(1504815523);
+        this.radio_location_right_down.Text = ResourceStrings.Get(1504815523);
         this.radio_location_right_down.UseVisualStyleBackColor = true;
         this.radio_location_right_down.CheckedChanged += new System.EventHandler(this.radio_location_right_down_CheckedChanged);
         // 
@@ -924,11 +924,11 @@ public sealed class PageLayoutForm : Form
         // 
         this.radio_location_left_down.AutoSize = true;
         this.radio_location_left_down.Location = new System.Drawing.Point(223, 401);
-        this.radio_location_left_down.Name = ResourceStrings.adl(1504815550);
+        this.radio_location_left_down.Name = ResourceStrings.Get(1504815550);
         this.radio_location_left_down.Size = new System.Drawing.Size(79, 17);
         this.radio_location_left_down.TabIndex = 20;
         this.radio_location_left_down.TabStop = true;
-        this.radio_location_left_down.Text = ResourceStrings.adl(1504815178);
+        this.radio_location_left_down.Text = ResourceStrings.Get(1504815178);
         this.radio_location_left_down.UseVisualStyleBackColor = true;
         this.radio_location_left_down.CheckedChanged += new System.EventHandler(this.radio_location_left_down_CheckedChanged);
         // 
@@ -937,11 +937,11 @@ public sealed class PageLayoutForm : Form
         this.radio_location_right_top.AutoSize = true;
         this.radio_location_right_top.CheckAlign = System.Drawing.ContentAlignment.MiddleRight;
         this.radio_location_right_top.Location = new System.Drawing.Point(390, 80);
-        this.radio_location_right_top.Name = ResourceStrings.adl(1504815204);
+        this.radio_location_right_top.Name = ResourceStrings.Get(1504815204);
         this.radio_location_right_top.Size = new System.Drawing.Size(72, 17);
         this.radio_location_right_top.TabIndex = 19;
         this.radio_location_right_top.TabStop = true;
-        this.radio_location_right_top.Text = ResourceStrings.adl(1504815222);
+        this.radio_location_right_top.Text = ResourceStrings.Get(1504815222);
         this.radio_location_right_top.UseVisualStyleBackColor = true;
         this.radio_location_right_top.CheckedChanged += new System.EventHandler(this.radio_location_right_top_CheckedChanged);
         // 
@@ -949,11 +949,11 @@ public sealed class PageLayoutForm : Form
         // 
         this.radio_location_left_up.AutoSize = true;
         this.radio_location_left_up.Location = new System.Drawing.Point(224, 80);
-        this.radio_location_left_up.Name = ResourceStrings.adl(1504815110);
+        this.radio_location_left_up.Name = ResourceStrings.Get(1504815110);
         this.radio_location_left_up.Size = new System.Drawing.Size(65, 17);
         this.radio_location_left_up.TabIndex = 18;
         this.radio_location_left_up.TabStop = true;
-        this.radio_location_left_up.Text = ResourceStrings.adl(1504815127);
+        this.radio_location_left_up.Text = ResourceStrings.Get(1504815127);
         this.radio_location_left_up.UseVisualStyleBackColor = true;
         this.radio_location_left_up.CheckedChanged += new System.EventHandler(this.radio_location_left_up_CheckedChanged);
         // 
@@ -961,7 +961,7 @@ public sealed class PageLayoutForm : Form
         // 
         this.picPreview.Controls.Add(this.grCode);
         this.picPreview.Location = new System.Drawing.Point(242, 106);
-        this.picPreview.Name = ResourceStrings.adl(1504815142);
+        this.picPreview.Name = ResourceStrings.Get(1504815142);
         this.picPreview.Size = new System.Drawing.Size(202, 286);
         this.picPreview.TabIndex = 0;
         // 
@@ -969,7 +969,7 @@ public sealed class PageLayoutForm : Form
         // 
         this.grCode.BackColor = System.Drawing.SystemColors.ControlDarkDark;
         this.grCode.Location = new System.Drawing.Point(14, 238);
-        this.grCode.Name = ResourceStrings.adl(1504833656);
+        this.grCode.Name = ResourceStrings.Get(1504833656);
         this.grCode.Size = new System.Drawing.Size(26, 37);
         this.grCode.TabIndex = 0;
         this.grCode.TabStop = false;
@@ -978,7 +978,7 @@ public sealed class PageLayoutForm : Form
         // 
         this.panel2.BackColor = System.Drawing.Color.Silver;
         this.panel2.Location = new System.Drawing.Point(224, 100);
-        this.panel2.Name = ResourceStrings.adl(1504815158);
+        this.panel2.Name = ResourceStrings.Get(1504815158);
         this.panel2.Size = new System.Drawing.Size(237, 298);
         this.panel2.TabIndex = 17;
         // 
@@ -986,10 +986,10 @@ public sealed class PageLayoutForm : Form
         // 
         this.chk_ch_inspe_1.AutoSize = true;
         this.chk_ch_inspe_1.Location = new System.Drawing.Point(19, 232);
-        this.chk_ch_inspe_1.Name = ResourceStrings.adl(1504815302);
+        this.chk_ch_inspe_1.Name = ResourceStrings.Get(1504815302);
         this.chk_ch_inspe_1.Size = new System.Drawing.Size(103, 17);
         this.chk_ch_inspe_1.TabIndex = 16;
-        this.chk_ch_inspe_1.Text = ResourceStrings.adl(1504815326);
+        this.chk_ch_inspe_1.Text = ResourceStrings.Get(1504815326);
         this.chk_ch_inspe_1.UseVisualStyleBackColor = true;
         this.chk_ch_inspe_1.TextChanged += new System.EventHandler(this.chk_ch_inspe_1_TextChanged);
         this.chk_ch_inspe_1.CheckStateChanged += new System.EventHandler(this.chk_ch_inspe_1_CheckStateChanged);
@@ -998,7 +998,7 @@ public sealed class PageLayoutForm : Form
         // pic_pic_BK_download_size
         // 
         this.pic_pic_BK_download_size.Location = new System.Drawing.Point(53, 204);
-        this.pic_pic_BK_download_size.Name = ResourceStrings.adl(1504815351);
+        this.pic_pic_BK_download_size.Name = ResourceStrings.Get(1504815351);
         this.pic_pic_BK_download_size.Size = new System.Drawing.Size(150, 20);
         this.pic_pic_BK_download_size.TabIndex = 15;
         this.pic_pic_BK_download_size.Visible = false;
@@ -1007,10 +1007,10 @@ public sealed class PageLayoutForm : Form
         // 
         this.check_show_pic.AutoSize = true;
         this.check_show_pic.Location = new System.Drawing.Point(19, 183);
-        this.check_show_pic.Name = ResourceStrings.adl(1504815240);
+        this.check_show_pic.Name = ResourceStrings.Get(1504815240);
         this.check_show_pic.Size = new System.Drawing.Size(179, 17);
         this.check_show_pic.TabIndex = 14;
-        this.check_show_pic.Text = ResourceStrings.adl(1504815265);
+        this.check_show_pic.Text = ResourceStrings.Get(1504815265);
         this.check_show_pic.UseVisualStyleBackColor = true;
         this.check_show_pic.Click += new System.EventHandler(this.check_show_pic_Click);
         this.check_show_pic.CheckedChanged += new System.EventHandler(this.check_show_pic_CheckedChanged);
@@ -1019,10 +1019,10 @@ public sealed class PageLayoutForm : Form
         // 
         this.pic_ch_BCH_upper.AutoSize = true;
         this.pic_ch_BCH_upper.Location = new System.Drawing.Point(19, 142);
-        this.pic_ch_BCH_upper.Name = ResourceStrings.adl(1504816973);
+        this.pic_ch_BCH_upper.Name = ResourceStrings.Get(1504816973);
         this.pic_ch_BCH_upper.Size = new System.Drawing.Size(130, 17);
         this.pic_ch_BCH_upper.TabIndex = 13;
-        this.pic_ch_BCH_upper.Text = ResourceStrings.adl(1504816993);
+        this.pic_ch_BCH_upper.Text = ResourceStrings.Get(1504816993);
         this.pic_ch_BCH_upper.UseVisualStyleBackColor = true;
         this.pic_ch_BCH_upper.CheckStateChanged += new System.EventHandler(this.pic_ch_BCH_upper_CheckStateChanged);
         this.pic_ch_BCH_upper.Click += new System.EventHandler(this.pic_ch_BCH_upper_Click);
@@ -1032,10 +1032,10 @@ public sealed class PageLayoutForm : Form
         // 
         this.check_ch_pic_code.AutoSize = true;
         this.check_ch_pic_code.Location = new System.Drawing.Point(19, 118);
-        this.check_ch_pic_code.Name = ResourceStrings.adl(1504817019);
+        this.check_ch_pic_code.Name = ResourceStrings.Get(1504817019);
         this.check_ch_pic_code.Size = new System.Drawing.Size(122, 17);
         this.check_ch_pic_code.TabIndex = 12;
-        this.check_ch_pic_code.Text = ResourceStrings.adl(1504816926);
+        this.check_ch_pic_code.Text = ResourceStrings.Get(1504816926);
         this.check_ch_pic_code.UseVisualStyleBackColor = true;
         this.check_ch_pic_code.Click += new System.EventHandler(this.check_ch_pic_code_Click);
         this.check_ch_pic_code.CheckedChanged += new System.EventHandler(this.check_ch_pic_code_CheckedChanged);
@@ -1044,10 +1044,10 @@ public sealed class PageLayoutForm : Form
         // 
         this.check_ch_pic_code_black.AutoSize = true;
         this.check_ch_pic_code_black.Location = new System.Drawing.Point(19, 94);
-        this.check_ch_pic_code_black.Name = ResourceStrings.adl(1504821561);
+        this.check_ch_pic_code_black.Name = ResourceStrings.Get(1504821561);
         this.check_ch_pic_code_black.Size = new System.Drawing.Size(115, 17);
         this.check_ch_pic_code_black.TabIndex = 11;
-        this.check_ch_pic_code_black.Text = ResourceStrings.adl(1504816951);
+        this.check_ch_pic_code_black.Text = ResourceStrings.Get(1504816951);
         this.check_ch_pic_code_black.UseVisualStyleBackColor = true;
         this.check_ch_pic_code_black.Click += new System.EventHandler(this.check_ch_pic_code_black_Click);
         // 
@@ -1055,27 +1055,27 @@ public sealed class PageLayoutForm : Form
         // 
         this.pic_ch_BCH_slash.AutoSize = true;
         this.pic_ch_BCH_slash.Location = new System.Drawing.Point(19, 70);
-        this.pic_ch_BCH_slash.Name = ResourceStrings.adl(1504817103);
+        this.pic_ch_BCH_slash.Name = ResourceStrings.Get(1504817103);
         this.pic_ch_BCH_slash.Size = new System.Drawing.Size(114, 17);
         this.pic_ch_BCH_slash.TabIndex = 10;
-        this.pic_ch_BCH_slash.Text = ResourceStrings.adl(1504817122);
+        this.pic_ch_BCH_slash.Text = ResourceStrings.Get(1504817122);
         this.pic_ch_BCH_slash.UseVisualStyleBackColor = true;
         this.pic_ch_BCH_slash.Click += new System.EventHandler(this.pic_ch_BCH_slash_Click);
         // 
         // txt_pic_Y
         // 
         this.txt_pic_Y.Location = new System.Drawing.Point(163, 423);
-        this.txt_pic_Y.Name = ResourceStrings.adl(1504817147);
+        this.txt_pic_Y.Name = ResourceStrings.Get(1504817147);
         this.txt_pic_Y.Size = new System.Drawing.Size(49, 20);
         this.txt_pic_Y.TabIndex = 35;
         // 
         // lbl_pic
         // 
         this.lbl_pic.Location = new System.Drawing.Point(13, 423);
-        this.lbl_pic.Name = ResourceStrings.adl(1504817052);
+        this.lbl_pic.Name = ResourceStrings.Get(1504817052);
         this.lbl_pic.Size = new System.Drawing.Size(147, 36);
         this.lbl_pic.TabIndex = 36;
-        this.lbl_pic.Text = ResourceStrings.adl(1504817077);
+        this.lbl_pic.Text = ResourceStrings.Get(1504817077);
         // 
         // PageLayoutForm
         // 
@@ -1083,9 +1083,9 @@ public sealed class PageLayoutForm : Form
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
         this.ClientSize = new System.Drawing.Size(492, 467);
         this.Controls.Add(this.groupBox1);
-        this.Name = ResourceStrings.adl(1504816723);
+        this.Name = ResourceStrings.Get(1504816723);
         this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-        this.Text = ResourceStrings.adl(1504827376);
+        this.Text = ResourceStrings.Get(1504827376);
         this.Load += new System.EventHandler(this.PageLayoutForm_Load);
         this.panelBase.ResumeLayout(false);
         this.panelBase.PerformLayout();

@@ -86,7 +86,7 @@ internal sealed class PdfSigner
                 if (file.Substring(file.LastIndexOf('.')).ToUpper() == ".PDF" && file.ToLower().IndexOf("_all") == -1)
                 {
                     string name = Path.GetFileName(file);
-                    WriteLog(PagePath, ResourceStrings.adl(1504824994) + name);
+                    WriteLog(PagePath, ResourceStrings.Get(1504824994) + name);
                     string sourcefile = PagePath + @"\\" + name;
                     string destinationfile = digitalfullfilename + @"\\" + name;
                     if (File.Exists(destinationfile))
@@ -100,18 +100,18 @@ internal sealed class PdfSigner
                         SignLocation = MailSettings.ke();
                     if (!MailSettings.agf())
                         SignReason = MailSettings.kd();
-                    cerObj.QueueSigning(SignReason, string.Empty, SignLocation, DateTime.Now, false, ResourceStrings.adl(1504830471), append, encryptFile, true, keyPassword);
+                    cerObj.QueueSigning(SignReason, string.Empty, SignLocation, DateTime.Now, false, ResourceStrings.Get(1504830471), append, encryptFile, true, keyPassword);
 
-                    WriteLog(PagePath, "Writing completed : " + name + ResourceStrings.adl(1504824660));
+                    WriteLog(PagePath, "Writing completed : " + name + ResourceStrings.Get(1504824660));
                 }
             }
             WriteLog(PagePath, "Writing row source data completed ");
             if (Files.Length > 0)
             {
-                WriteLog(PagePath, ResourceStrings.adl(1504824586));
+                WriteLog(PagePath, ResourceStrings.Get(1504824586));
                 AttachmentMailerForm mailer = new AttachmentMailerForm();
                 mailer.RunBatch(true, message, PagePath, reportPath);
-                WriteLog(PagePath, ResourceStrings.adl(1504824624));
+                WriteLog(PagePath, ResourceStrings.Get(1504824624));
             }
             WriteLog(PagePath, "Generate file completed ");
         }
@@ -165,14 +165,14 @@ internal sealed class PdfSigner
 
             mailSender.SendMailWithAttachments(recipient, ccAddress, string.Empty, subject, body, false, new string[] { attachment }, out result);
 
-            if (result == ResourceStrings.adl(1504827722))
+            if (result == ResourceStrings.Get(1504827722))
                 WriteLog(string.Empty, "Completing at: " + DateTime.Now.ToLongTimeString());
             else
                 WriteLog(string.Empty, "ERROR ending at: " + DateTime.Now.ToLongTimeString());
         }
         catch (System.Exception error)
         {
-            WriteLog(string.Empty, ResourceStrings.adl(1504824336) + DateTime.Now.ToLongTimeString() + ResourceStrings.adl(1504824375) + error.Message);
+            WriteLog(string.Empty, ResourceStrings.Get(1504824336) + DateTime.Now.ToLongTimeString() + ResourceStrings.Get(1504824375) + error.Message);
         }
     }
 
@@ -224,9 +224,9 @@ internal sealed class PdfSigner
         char[] charsToTrim = { ',' };
         NoPageToTrackCompanySign = NoPageToTrackCompanySign.Trim(charsToTrim);
         int noPage = 0;
-        if (NoPageToTrackCompanySign.Contains(ResourceStrings.adl(1504834412)))
+        if (NoPageToTrackCompanySign.Contains(ResourceStrings.Get(1504834412)))
         {
-            NoPageToTrackCompanySign = ResourceStrings.adl(1504834412) + NoPageToTrackCompanySign + ResourceStrings.adl(1504834412);
+            NoPageToTrackCompanySign = ResourceStrings.Get(1504834412) + NoPageToTrackCompanySign + ResourceStrings.Get(1504834412);
         }
         else
         {
@@ -295,10 +295,10 @@ internal sealed class PdfSigner
         if (MailSettings.js() != string.Empty)
             signedText = MailSettings.js();
         else
-            signedText = ResourceStrings.adl(1504824550);
+            signedText = ResourceStrings.Get(1504824550);
 
         if (AppInfo.el)
-            signedText = ResourceStrings.adl(1504824465);
+            signedText = ResourceStrings.Get(1504824465);
         else if (AppInfo.ev)
             signedText = "Validator";
 
@@ -318,8 +318,8 @@ internal sealed class PdfSigner
 
         if (File.Exists(Application.StartupPath + @"\errPdfFilename.txt"))
         {
-            string eeqq = ResourceStrings.adl(1504818123) + MailSettings.jf();
-            eeqq = eeqq + ResourceStrings.adl(1504818165) + encryptFile + Environment.NewLine;
+            string eeqq = ResourceStrings.Get(1504818123) + MailSettings.jf();
+            eeqq = eeqq + ResourceStrings.Get(1504818165) + encryptFile + Environment.NewLine;
             File.AppendAllText(Application.StartupPath + @"\errPdfFilename.txt", eeqq);
         }
 
@@ -343,8 +343,8 @@ internal sealed class PdfSigner
                 }
                 if (File.Exists(Application.StartupPath + @"\errPdfFilename.txt"))
                 {
-                    string eeqq1 = ResourceStrings.adl(1504818123) + MailSettings.jf() + Environment.NewLine;
-                    eeqq1 = eeqq1 + ResourceStrings.adl(1504818077) + pdfFilePath + Environment.NewLine;
+                    string eeqq1 = ResourceStrings.Get(1504818123) + MailSettings.jf() + Environment.NewLine;
+                    eeqq1 = eeqq1 + ResourceStrings.Get(1504818077) + pdfFilePath + Environment.NewLine;
                     File.AppendAllText(Application.StartupPath + @"\errPdfFilename.txt", eeqq1);
                 }
 
@@ -453,7 +453,7 @@ internal sealed class PdfSigner
                 if (FoundPattern)
                     stamper.AddAnnotation(signature, i);
             }
-            if (MailSettings.afl() == ResourceStrings.adl(1504817705))
+            if (MailSettings.afl() == ResourceStrings.Get(1504817705))
             {
                 if (!MailSettings.aga() || !MailSettings.agc() || MailSettings.jr().Trim() == string.Empty)
                 {
@@ -468,7 +468,7 @@ internal sealed class PdfSigner
                     continue;
                 }
             }
-            if (MailSettings.afl() == ResourceStrings.adl(1504817721) && NoPageToTrackCompanySign.Contains(ResourceStrings.adl(1504834412)) && NoPageToTrackCompanySign.Contains(ResourceStrings.adl(1504834412) + i + ResourceStrings.adl(1504834412)))
+            if (MailSettings.afl() == ResourceStrings.Get(1504817721) && NoPageToTrackCompanySign.Contains(ResourceStrings.Get(1504834412)) && NoPageToTrackCompanySign.Contains(ResourceStrings.Get(1504834412) + i + ResourceStrings.Get(1504834412)))
             {
                 if (!MailSettings.aga() || !MailSettings.agc() || MailSettings.jr().Trim() == string.Empty)
                 {
@@ -483,7 +483,7 @@ internal sealed class PdfSigner
                 }
             }
         }
-        if (MailSettings.afl() == ResourceStrings.adl(1504836904))
+        if (MailSettings.afl() == ResourceStrings.Get(1504836904))
         {
             if (!MailSettings.aga() || !MailSettings.agc() || MailSettings.jr().Trim() == string.Empty)
             {
@@ -497,7 +497,7 @@ internal sealed class PdfSigner
                 stamper.AddAnnotation(signature, reader.NumberOfPages);
             }
         }
-        else if (MailSettings.afl() == ResourceStrings.adl(1504817866))
+        else if (MailSettings.afl() == ResourceStrings.Get(1504817866))
         {
             if (!MailSettings.aga() || !MailSettings.agc() || MailSettings.jr().Trim() == string.Empty)
             {
@@ -511,7 +511,7 @@ internal sealed class PdfSigner
                 stamper.AddAnnotation(signature, 1);
             }
         }
-        else if (MailSettings.afl() == ResourceStrings.adl(1504817721) && NoPageToTrackCompanySign.Contains(ResourceStrings.adl(1504834412)) == false && noPage > 0 && noPage <= reader.NumberOfPages)
+        else if (MailSettings.afl() == ResourceStrings.Get(1504817721) && NoPageToTrackCompanySign.Contains(ResourceStrings.Get(1504834412)) == false && noPage > 0 && noPage <= reader.NumberOfPages)
         {
             if (!MailSettings.aga() || !MailSettings.agc() || MailSettings.jr().Trim() == string.Empty)
             {
@@ -525,7 +525,7 @@ internal sealed class PdfSigner
                 stamper.AddAnnotation(signature, noPage);
             }
         }
-        else if (MailSettings.afl() != ResourceStrings.adl(1504817705) && MailSettings.afl() != ResourceStrings.adl(1504817721))
+        else if (MailSettings.afl() != ResourceStrings.Get(1504817705) && MailSettings.afl() != ResourceStrings.Get(1504817721))
         {
             if (!MailSettings.aga() || !MailSettings.agc() || MailSettings.jr().Trim() == string.Empty)
             {
@@ -557,8 +557,8 @@ internal sealed class PdfSigner
                 {
                     if (File.Exists(Application.StartupPath + @"\errPdfFilename.txt"))
                     {
-                        string eeqq2 = ResourceStrings.adl(1504817882) + Environment.NewLine;
-                        eeqq2 = eeqq2 + ResourceStrings.adl(1504817801) + MailSettings.jf() + Environment.NewLine;
+                        string eeqq2 = ResourceStrings.Get(1504817882) + Environment.NewLine;
+                        eeqq2 = eeqq2 + ResourceStrings.Get(1504817801) + MailSettings.jf() + Environment.NewLine;
                         File.AppendAllText(Application.StartupPath + @"\errPdfFilename.txt", eeqq2);
                     }
 
@@ -576,8 +576,8 @@ internal sealed class PdfSigner
                         if (appendsign)
                         {
                             string[] tempPageLocator_Details_Arr = null;
-                            if (encryptFile && File.Exists(ObjectHelper.aeq(ConfigurationManager.AppSettings[ResourceStrings.adl(1504817845)]) + @"\PageLocator.txt"))
-                                tempPageLocator_Details_Arr = File.ReadAllLines(ObjectHelper.aeq(ConfigurationManager.AppSettings[ResourceStrings.adl(1504817845)]) + @"\PageLocator.txt");
+                            if (encryptFile && File.Exists(ObjectHelper.aeq(ConfigurationManager.AppSettings[ResourceStrings.Get(1504817845)]) + @"\PageLocator.txt"))
+                                tempPageLocator_Details_Arr = File.ReadAllLines(ObjectHelper.aeq(ConfigurationManager.AppSettings[ResourceStrings.Get(1504817845)]) + @"\PageLocator.txt");
 
                             if (File.Exists(Application.StartupPath + @"\errPdfFilename.txt"))
                             {
@@ -596,15 +596,15 @@ internal sealed class PdfSigner
                             {
                                 if (File.Exists(Application.StartupPath + @"\errPdfFilename.txt"))
                                 {
-                                    string eeqq2 = ResourceStrings.adl(1504817446) + Environment.NewLine;
-                                    eeqq2 = eeqq2 + ResourceStrings.adl(1504817609) + tempPageLocator_Details_Arr.Length + Environment.NewLine;
+                                    string eeqq2 = ResourceStrings.Get(1504817446) + Environment.NewLine;
+                                    eeqq2 = eeqq2 + ResourceStrings.Get(1504817609) + tempPageLocator_Details_Arr.Length + Environment.NewLine;
                                     File.AppendAllText(Application.StartupPath + @"\errPdfFilename.txt", eeqq2);
                                 }
                                 if (tempPageLocator_Details_Arr.Length > 1)
                                 {
                                     if (File.Exists(Application.StartupPath + @"\errPdfFilename.txt"))
                                     {
-                                        string eeqq2 = ResourceStrings.adl(1504817646) + Environment.NewLine;
+                                        string eeqq2 = ResourceStrings.Get(1504817646) + Environment.NewLine;
                                         File.AppendAllText(Application.StartupPath + @"\errPdfFilename.txt", eeqq2);
                                     }
                                     string dfdsf = Array.Find(tempPageLocator_Details_Arr, element => element.Contains(sourceFilePath + ","));
@@ -643,7 +643,7 @@ internal sealed class PdfSigner
                             pdfFilePath = pagePassword;
                         if (File.Exists(Application.StartupPath + @"\errPdfFilename.txt"))
                         {
-                            string eeqq1 = ResourceStrings.adl(1504817587) + pdfFilePath + Environment.NewLine;
+                            string eeqq1 = ResourceStrings.Get(1504817587) + pdfFilePath + Environment.NewLine;
                             File.AppendAllText(Application.StartupPath + @"\errPdfFilename.txt", eeqq1);
                         }
                         stampee.SetEncryption(PdfWriter.STANDARD_ENCRYPTION_128, pdfFilePath, pdfFilePath, PdfWriter.ALLOW_PRINTING | PdfWriter.ALLOW_COPY);
@@ -653,21 +653,21 @@ internal sealed class PdfSigner
                             {
                                 string headerText = string.Empty;
                                 if (!File.Exists(Application.StartupPath + @"\DocPageNoDetails.txt"))
-                                    headerText = ResourceStrings.adl(1504817272);
+                                    headerText = ResourceStrings.Get(1504817272);
 
-                                headerText = headerText + sourceFilePath.Replace(',', ' ') + ResourceStrings.adl(1504817198);
-                                headerText = headerText + SignLocation.Replace(',', ' ') + ResourceStrings.adl(1504834412);
-                                headerText = headerText + DateTime.Now.ToString(ResourceStrings.adl(1504817380)) + ResourceStrings.adl(1504817404);
+                                headerText = headerText + sourceFilePath.Replace(',', ' ') + ResourceStrings.Get(1504817198);
+                                headerText = headerText + SignLocation.Replace(',', ' ') + ResourceStrings.Get(1504834412);
+                                headerText = headerText + DateTime.Now.ToString(ResourceStrings.Get(1504817380)) + ResourceStrings.Get(1504817404);
 
-                                File.AppendAllText(Application.StartupPath + ResourceStrings.adl(1504817285) + DateTime.Now.ToString(ResourceStrings.adl(1504817311)) + ResourceStrings.adl(1504817334), headerText);
+                                File.AppendAllText(Application.StartupPath + ResourceStrings.Get(1504817285) + DateTime.Now.ToString(ResourceStrings.Get(1504817311)) + ResourceStrings.Get(1504817334), headerText);
                             }
                         }
                         catch (System.Exception eeeee)
                         {
-                            WriteLog(string.Empty, ResourceStrings.adl(1504817337) + eeeee.Message);
+                            WriteLog(string.Empty, ResourceStrings.Get(1504817337) + eeeee.Message);
                         }
                     }
-                    signatureAppearance.Layer2Font = new iTextSharp.text.Font(BaseFont.CreateFont(ResourceStrings.adl(1504819055), System.Text.Encoding.ASCII.EncodingName, false), 7.5f);
+                    signatureAppearance.Layer2Font = new iTextSharp.text.Font(BaseFont.CreateFont(ResourceStrings.Get(1504819055), System.Text.Encoding.ASCII.EncodingName, false), 7.5f);
                     if (!MailSettings.jf())//Append Signature Information
                     {
                         object datt = PdfPkcs7.GetSubjectFields(cer.fc()[0]).GetField("CN");
@@ -700,22 +700,22 @@ internal sealed class PdfSigner
                         string OcspInfo = string.Empty;
                         if (!MailSettings.agp())
                         {
-                            OcspInfo = ResourceStrings.adl(1504818994) + ObjectHelper.aeq(datt) + (ObjectHelper.aeq(orga) != string.Empty ? Environment.NewLine + ResourceStrings.adl(1504819149) + ObjectHelper.aeq(orga) + ResourceStrings.adl(1504819158) : string.Empty) + Environment.NewLine;
+                            OcspInfo = ResourceStrings.Get(1504818994) + ObjectHelper.aeq(datt) + (ObjectHelper.aeq(orga) != string.Empty ? Environment.NewLine + ResourceStrings.Get(1504819149) + ObjectHelper.aeq(orga) + ResourceStrings.Get(1504819158) : string.Empty) + Environment.NewLine;
                         }
 
                         if (!MailSettings.ago())
                         {
-                            OcspInfo = OcspInfo + ResourceStrings.adl(1504819166) + ckea + Environment.NewLine;
+                            OcspInfo = OcspInfo + ResourceStrings.Get(1504819166) + ckea + Environment.NewLine;
                         }
 
                         if (!MailSettings.agq())
                         {
-                            OcspInfo = OcspInfo + ResourceStrings.adl(1504819180) + SignLocation + Environment.NewLine;
+                            OcspInfo = OcspInfo + ResourceStrings.Get(1504819180) + SignLocation + Environment.NewLine;
                         }
 
                         if (!MailSettings.agf())
                         {
-                            OcspInfo = OcspInfo + ResourceStrings.adl(1504819198) + SignReason + Environment.NewLine;
+                            OcspInfo = OcspInfo + ResourceStrings.Get(1504819198) + SignReason + Environment.NewLine;
                         }
                         signatureAppearance.Layer2Text = OcspInfo;
                     }
@@ -775,13 +775,13 @@ internal sealed class PdfSigner
 
                         new RSACryptoServiceProvider(cspParameters);
                         rsa.PersistKeyInCsp = true;
-                        IExternalSignature es = new X509Certificate2Signature(cer.fb, ResourceStrings.adl(1504819086));
+                        IExternalSignature es = new X509Certificate2Signature(cer.fb, ResourceStrings.Get(1504819086));
                         MakeSignature.SignDetached(signatureAppearance, es, cer.fc(), null, null,
                             null, 0, CryptoStandard.Cms);
                     }
                     else
                     {
-                        IExternalSignature es = new X509Certificate2Signature(cer.fb, ResourceStrings.adl(1504819086));
+                        IExternalSignature es = new X509Certificate2Signature(cer.fb, ResourceStrings.Get(1504819086));
                         MakeSignature.SignDetached(signatureAppearance, es, cer.fc(), null, null,
                             null, 0, CryptoStandard.Cms);
                     }
@@ -882,7 +882,7 @@ internal sealed class PdfSigner
     {
         if (File.Exists(Application.StartupPath + @"\errPdfFilename.txt"))
         {
-            string eeqq1 = ResourceStrings.adl(1504818759);
+            string eeqq1 = ResourceStrings.Get(1504818759);
             File.AppendAllText(Application.StartupPath + @"\errPdfFilename.txt", eeqq1 + Environment.NewLine);
         }
 
@@ -890,7 +890,7 @@ internal sealed class PdfSigner
         if (!Approved)
             outputFilePath = destinationFilePath;
         else
-            outputFilePath = sourceFilePath.Substring(0, sourceFilePath.LastIndexOf(ResourceStrings.adl(1504818798))) + ResourceStrings.adl(1504818806);
+            outputFilePath = sourceFilePath.Substring(0, sourceFilePath.LastIndexOf(ResourceStrings.Get(1504818798))) + ResourceStrings.Get(1504818806);
 
         string tempFilePath = System.IO.Path.GetTempFileName();
         try
@@ -900,8 +900,8 @@ internal sealed class PdfSigner
         }
         catch (Exception eeq)
         {
-            WriteLog(string.Empty, ResourceStrings.adl(1504818688) + eeq.Message);
-            tempFilePath = outputFilePath.Substring(0, outputFilePath.LastIndexOf(ResourceStrings.adl(1504818798))) + ResourceStrings.adl(1504818742) + DateTime.Now.Ticks + ResourceStrings.adl(1504823516);
+            WriteLog(string.Empty, ResourceStrings.Get(1504818688) + eeq.Message);
+            tempFilePath = outputFilePath.Substring(0, outputFilePath.LastIndexOf(ResourceStrings.Get(1504818798))) + ResourceStrings.Get(1504818742) + DateTime.Now.Ticks + ResourceStrings.Get(1504823516);
             File.Copy(sourceFilePath, tempFilePath, true);
             FileHelper2.WaitForFile(tempFilePath);
         }
@@ -912,19 +912,19 @@ internal sealed class PdfSigner
         {
             string headerText = string.Empty;
             if (!File.Exists(Application.StartupPath + @"\DocPageNoDetails.txt"))
-                headerText = ResourceStrings.adl(1504818746);
+                headerText = ResourceStrings.Get(1504818746);
 
-            headerText = headerText + SignedFileCount() + ResourceStrings.adl(1504834412);
-            headerText = headerText + sourceFilePath.Replace(',', ' ') + ResourceStrings.adl(1504834412);
-            headerText = headerText + SignReason.Replace(',', ' ') + ResourceStrings.adl(1504834412);
-            headerText = headerText + SignLocation.Replace(',', ' ') + ResourceStrings.adl(1504834412);
-            headerText = headerText + DateTime.Now.ToString(ResourceStrings.adl(1504817380)) + ResourceStrings.adl(1504817404);
+            headerText = headerText + SignedFileCount() + ResourceStrings.Get(1504834412);
+            headerText = headerText + sourceFilePath.Replace(',', ' ') + ResourceStrings.Get(1504834412);
+            headerText = headerText + SignReason.Replace(',', ' ') + ResourceStrings.Get(1504834412);
+            headerText = headerText + SignLocation.Replace(',', ' ') + ResourceStrings.Get(1504834412);
+            headerText = headerText + DateTime.Now.ToString(ResourceStrings.Get(1504817380)) + ResourceStrings.Get(1504817404);
 
             File.AppendAllText(Application.StartupPath + @"\DocPageNoDetails.txt", headerText);
         }
         catch (System.Exception eeeee)
         {
-            WriteLog(string.Empty, ResourceStrings.adl(1504818928) + eeeee.Message);
+            WriteLog(string.Empty, ResourceStrings.Get(1504818928) + eeeee.Message);
         }
     }
 
@@ -945,26 +945,26 @@ internal sealed class PdfSigner
 
     public void QueueSigningCore(string SignReason, string SignContact, string SignLocation, DateTime SignDate, bool Approved, string mode, bool append, bool encryptFile, bool appendsign, string keyPassword)
     {
-        string tempFileName = Guid.NewGuid().ToString() + ResourceStrings.adl(1504818853);
+        string tempFileName = Guid.NewGuid().ToString() + ResourceStrings.Get(1504818853);
         MailSettings.kg(tempFileName);
         if (File.Exists(Application.StartupPath + @"\errPdfFilename.txt"))
         {
-            string eeqq1 = ResourceStrings.adl(1504818856) + mode;
+            string eeqq1 = ResourceStrings.Get(1504818856) + mode;
             File.AppendAllText(Application.StartupPath + @"\errPdfFilename.txt", eeqq1 + Environment.NewLine);
         }
         _counter = 0;
 
-        if (mode == ResourceStrings.adl(1504830471))
+        if (mode == ResourceStrings.Get(1504830471))
         {
             if (LicenseManager.GetTrialCountValue() < AppInfo.eq)
             {
                 SignFile(SignReason, SignContact, SignLocation, SignDate, Approved, filelocation, filedestination, append, encryptFile, string.Empty, appendsign, keyPassword);
                 return;
             }
-            throw new Exception(ResourceStrings.adl(1504818502));
+            throw new Exception(ResourceStrings.Get(1504818502));
         }
 
-        if (mode == ResourceStrings.adl(1504830583))
+        if (mode == ResourceStrings.Get(1504830583))
         {
             string[] Files = Directory.GetFiles(filelocation);
             string pagePassword = string.Empty;
@@ -990,7 +990,7 @@ internal sealed class PdfSigner
                     if (LicenseManager.GetTrialCountValue() < AppInfo.eq)
                         SignFile(SignReason, SignContact, SignLocation, SignDate, Approved, file, filedestination + @"\\" + name, append, encryptFile, pagePassword, appendsign);
                     else
-                        throw new Exception(ResourceStrings.adl(1504818502));
+                        throw new Exception(ResourceStrings.Get(1504818502));
                 }
             }
 
@@ -1016,7 +1016,7 @@ internal sealed class PdfSigner
                         if (LicenseManager.GetTrialCountValue() < AppInfo.eq)
                             SignFile(SignReason, SignContact, SignLocation, SignDate, Approved, file, filedestination + @"\\" + name, append, encryptFile, pagePassword);
                         else
-                            throw new Exception(ResourceStrings.adl(1504818502));
+                            throw new Exception(ResourceStrings.Get(1504818502));
                     }
                 }
             }

@@ -21,10 +21,10 @@ static class Program
                 // When the file for the current version is missing, the file for version
                 // AppInfo.es minus one is copied forward so its contents carry over; any failure
                 // is ignored and startup continues.
-                String currentVersionFile = Application.StartupPath + ResourceStrings.adl(1504818547) + AppInfo.es + ResourceStrings.adl(1504818440);
+                String currentVersionFile = Application.StartupPath + ResourceStrings.Get(1504818547) + AppInfo.es + ResourceStrings.Get(1504818440);
                 if (!File.Exists(currentVersionFile))
                 {
-                    String previousVersionFile = Application.StartupPath + ResourceStrings.adl(1504818547) + (AppInfo.es - 1) + ResourceStrings.adl(1504818440);
+                    String previousVersionFile = Application.StartupPath + ResourceStrings.Get(1504818547) + (AppInfo.es - 1) + ResourceStrings.Get(1504818440);
                     if (File.Exists(previousVersionFile))
                         File.Copy(previousVersionFile, currentVersionFile);
                 }
@@ -137,7 +137,7 @@ static class Program
                             String showLogo2OnPage = ObjectHelper.aeq(ConfigurationManager.AppSettings["sShowLogo2OnPage"]);
                             String logo = ObjectHelper.aeq(ConfigurationManager.AppSettings["Logo"]);
                             String logo2 = ObjectHelper.aeq(ConfigurationManager.AppSettings["Logo2"]);
-                            Boolean signingOption = ObjectHelper.bh(ConfigurationManager.AppSettings[ResourceStrings.adl(1504818424)]);
+                            Boolean signingOption = ObjectHelper.bh(ConfigurationManager.AppSettings[ResourceStrings.Get(1504818424)]);
                             Boolean isProcessFolder = ObjectHelper.bh(ConfigurationManager.AppSettings["IsProcessFolder"]);
                             String processFolderPath = ObjectHelper.aeq(ConfigurationManager.AppSettings["ProcessFolderPath"]);
                             String processOutputPath = ObjectHelper.aeq(ConfigurationManager.AppSettings["ProcessOutput"]);
@@ -309,8 +309,8 @@ static class Program
                                         String[] firstSubFolders = Directory.GetDirectories(firstFolder);
                                         String firstName = Path.GetFileName(firstFolder);
 
-                                        MailSettings.jb(logFile, ResourceStrings.adl(1504819856) + first + ResourceStrings.adl(1504819875) + firstFolder);
-                                        MailSettings.jb(logFile, ResourceStrings.adl(1504819892) + firstFiles.Length);
+                                        MailSettings.jb(logFile, ResourceStrings.Get(1504819856) + first + ResourceStrings.Get(1504819875) + firstFolder);
+                                        MailSettings.jb(logFile, ResourceStrings.Get(1504819892) + firstFiles.Length);
 
                                         if (firstFiles.Length > 0)
                                         {
@@ -338,8 +338,8 @@ static class Program
                                             String[] secondSubFolders = Directory.GetDirectories(secondFolder);
                                             String secondName = Path.GetFileName(secondFolder);
 
-                                            MailSettings.jb(logFile, ResourceStrings.adl(1504819523) + second + ResourceStrings.adl(1504819875) + secondFolder);
-                                            MailSettings.jb(logFile, ResourceStrings.adl(1504819550) + secondFiles.Length);
+                                            MailSettings.jb(logFile, ResourceStrings.Get(1504819523) + second + ResourceStrings.Get(1504819875) + secondFolder);
+                                            MailSettings.jb(logFile, ResourceStrings.Get(1504819550) + secondFiles.Length);
 
                                             if (secondFiles.Length > 0)
                                             {
@@ -363,8 +363,8 @@ static class Program
                                                 String thirdName = Path.GetFileName(thirdFolder);
                                                 String[] thirdSubFolders = Directory.GetDirectories(thirdFolder);
 
-                                                MailSettings.jb(logFile, ResourceStrings.adl(1504819574) + third + ResourceStrings.adl(1504819875) + thirdFolder);
-                                                MailSettings.jb(logFile, ResourceStrings.adl(1504819457) + thirdFiles.Length);
+                                                MailSettings.jb(logFile, ResourceStrings.Get(1504819574) + third + ResourceStrings.Get(1504819875) + thirdFolder);
+                                                MailSettings.jb(logFile, ResourceStrings.Get(1504819457) + thirdFiles.Length);
 
                                                 if (thirdFiles.Length > 0)
                                                 {
@@ -388,8 +388,8 @@ static class Program
                                                     String fourthName = Path.GetFileName(fourthFolder);
                                                     String[] fourthSubFolders = Directory.GetDirectories(fourthFolder);
 
-                                                    MailSettings.jb(logFile, ResourceStrings.adl(1504819482) + fourth + ResourceStrings.adl(1504819875) + fourthFolder);
-                                                    MailSettings.jb(logFile, ResourceStrings.adl(1504819509) + fourthFiles.Length);
+                                                    MailSettings.jb(logFile, ResourceStrings.Get(1504819482) + fourth + ResourceStrings.Get(1504819875) + fourthFolder);
+                                                    MailSettings.jb(logFile, ResourceStrings.Get(1504819509) + fourthFiles.Length);
 
                                                     String fourthDone = processOutputPath + "\\" + firstName + "\\" + secondName + "\\" + thirdName + "\\" + fourthName + "\\" + fourthName + "\\Done";
                                                     String fourthFail = processOutputPath + "\\" + firstName + "\\" + secondName + "\\" + thirdName + "\\" + fourthName + "\\" + fourthName + "\\Fail";
@@ -413,13 +413,13 @@ static class Program
                                                         // At the fifth level, folders whose path contains
                                                         // either of these two resource strings are skipped
                                                         // entirely.
-                                                        if (!fifthFolder.Contains(ResourceStrings.adl(1504819657)) && !fifthFolder.Contains(ResourceStrings.adl(1504819672)))
+                                                        if (!fifthFolder.Contains(ResourceStrings.Get(1504819657)) && !fifthFolder.Contains(ResourceStrings.Get(1504819672)))
                                                         {
                                                             String[] fifthFiles = Directory.GetFiles(fifthFolder);
                                                             String fifthName = Path.GetFileName(fifthFolder);
 
-                                                            MailSettings.jb(logFile, ResourceStrings.adl(1504819693) + fifth + ResourceStrings.adl(1504819875) + fifthFolder);
-                                                            MailSettings.jb(logFile, ResourceStrings.adl(1504819704) + fifthFiles.Length);
+                                                            MailSettings.jb(logFile, ResourceStrings.Get(1504819693) + fifth + ResourceStrings.Get(1504819875) + fifthFolder);
+                                                            MailSettings.jb(logFile, ResourceStrings.Get(1504819704) + fifthFiles.Length);
 
                                                             String fifthDone = processOutputPath + "\\" + firstName + "\\" + secondName + "\\" + thirdName + "\\" + fourthName + "\\" + fifthName + "\\" + fifthName + "\\Done";
                                                             String fifthFail = processOutputPath + "\\" + firstName + "\\" + secondName + "\\" + thirdName + "\\" + fourthName + "\\" + fifthName + "\\" + fifthName + "\\Fail";
@@ -515,7 +515,7 @@ static class Program
         String showLogo2OnPage = ObjectHelper.aeq(ConfigurationManager.AppSettings["sShowLogo2OnPage"]);
         String logo = ObjectHelper.aeq(ConfigurationManager.AppSettings["Logo"]);
         String logo2 = ObjectHelper.aeq(ConfigurationManager.AppSettings["Logo2"]);
-        Boolean signingOption = ObjectHelper.bh(ConfigurationManager.AppSettings[ResourceStrings.adl(1504818424)]);
+        Boolean signingOption = ObjectHelper.bh(ConfigurationManager.AppSettings[ResourceStrings.Get(1504818424)]);
 
         // The log path here is always empty, unlike the DebugFile path used in Main.
         String logFile = String.Empty;

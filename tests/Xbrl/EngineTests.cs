@@ -42,7 +42,7 @@ namespace Tests.Xbrl
 
         private static string Id(int id)
         {
-            return StringTable.ahj(id);
+            return StringTable.Get(id);
         }
 
         [Fact]
