@@ -45,7 +45,7 @@ public sealed class AppPaths
 			}
 			// A configured arb() value takes precedence; only when ValueConverter.axo rejects it
 			// does the folder beside the program get used.
-			return StringTable.Get(-1167389204) + ((!ValueConverter.axo(AppState.arb())) ? AppState.arb() : (Application.StartupPath + StringTable.Get(-1167389657))) + StringTable.Get(-1167389645);
+			return StringTable.Get(-1167389204) + ((!ValueConverter.IsEmpty(AppState.arb())) ? AppState.arb() : (Application.StartupPath + StringTable.Get(-1167389657))) + StringTable.Get(-1167389645);
 		}
 	}
 

@@ -203,18 +203,18 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
         labelsTable = dataLoader.__nae671992ec3d77ebb7649dd5(_s);
 
         DataRow _base = baseTable.Rows.Count > 0 ? baseTable.Rows[0] : baseTable.NewRow();
-        defaultUnit = ValueConverter.axw(_base[StringTable.Get(-1167381460)]);
-        decimalPlaces = ValueConverter.axt(_base[StringTable.Get(-1167381498)]);
-        spreadFilePath = ValueConverter.axw(_base[StringTable.Get(-1167390764)]);
+        defaultUnit = ValueConverter.ToText(_base[StringTable.Get(-1167381460)]);
+        decimalPlaces = ValueConverter.ToInt32(_base[StringTable.Get(-1167381498)]);
+        spreadFilePath = ValueConverter.ToText(_base[StringTable.Get(-1167390764)]);
         if (!spreadFilePath.Contains(StringTable.Get(-1167381487)))
         {
             spreadFilePath = System.Windows.Forms.Application.StartupPath + StringTable.Get(-1167388794) + spreadFilePath;
         }
-        currencyCode = ValueConverter.axw(_base[StringTable.Get(-1167381402)]);
-        languageCode = ValueConverter.axw(_base[StringTable.Get(-1167381387)]);
-        dataSourcePath = ValueConverter.axw(_base[StringTable.Get(-1167391943)]);
-        entityName = ValueConverter.axw(instanceTable.Rows[0][StringTable.Get(-1167381440)]);
-        reportType = (Granularity.ReportScope)(ValueConverter.axw(_base[StringTable.Get(-1167391775)]).ToLower() == StringTable.Get(-1167381418) ? 1 : 0);
+        currencyCode = ValueConverter.ToText(_base[StringTable.Get(-1167381402)]);
+        languageCode = ValueConverter.ToText(_base[StringTable.Get(-1167381387)]);
+        dataSourcePath = ValueConverter.ToText(_base[StringTable.Get(-1167391943)]);
+        entityName = ValueConverter.ToText(instanceTable.Rows[0][StringTable.Get(-1167381440)]);
+        reportType = (Granularity.ReportScope)(ValueConverter.ToText(_base[StringTable.Get(-1167391775)]).ToLower() == StringTable.Get(-1167381418) ? 1 : 0);
         BuildTableSchemas();
     }
 
@@ -270,7 +270,7 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
 
         foreach (DataRow _col in columnTable.Rows)
         {
-            string _key = ValueConverter.axw(_col[StringTable.Get(-1167380793)]);
+            string _key = ValueConverter.ToText(_col[StringTable.Get(-1167380793)]);
             detailTable.Columns.Add(StringTable.Get(-1167380750) + _key);
             detailTable.Columns.Add(StringTable.Get(-1167380779) + _key);
             detailTable.Columns.Add(StringTable.Get(-1167384283) + _key, typeof(bool));
@@ -284,15 +284,15 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
 
         foreach (DataRow _col in columnTable.Rows)
         {
-            _col[StringTable.Get(-1167381339)] = ValueConverter.ayc(_col[StringTable.Get(-1167384211)]).ToString(StringTable.Get(-1167384195)) + StringTable.Get(-1167384246) + ValueConverter.ayc(_col[StringTable.Get(-1167384239)]).ToString(StringTable.Get(-1167384195));
-            _col[StringTable.Get(-1167381325)] = ValueConverter.ayc(_col[StringTable.Get(-1167384211)]).ToString(StringTable.Get(-1167384157)) + StringTable.Get(-1167384139) + ValueConverter.ayc(_col[StringTable.Get(-1167384239)]).ToString(StringTable.Get(-1167384157));
+            _col[StringTable.Get(-1167381339)] = ValueConverter.ToDateTime(_col[StringTable.Get(-1167384211)]).ToString(StringTable.Get(-1167384195)) + StringTable.Get(-1167384246) + ValueConverter.ToDateTime(_col[StringTable.Get(-1167384239)]).ToString(StringTable.Get(-1167384195));
+            _col[StringTable.Get(-1167381325)] = ValueConverter.ToDateTime(_col[StringTable.Get(-1167384211)]).ToString(StringTable.Get(-1167384157)) + StringTable.Get(-1167384139) + ValueConverter.ToDateTime(_col[StringTable.Get(-1167384239)]).ToString(StringTable.Get(-1167384157));
         }
 
         foreach (DataRow _fact in factsTable.Rows)
         {
-            if (!ValueConverter.axn(_fact[StringTable.Get(-1167380945)]) && !ValueConverter.axn(_fact[StringTable.Get(-1167380486)]) && !ValueConverter.axw(_fact[StringTable.Get(-1167380486)]).EndsWith(StringTable.Get(-1167384131) + ValueConverter.axw(_fact[StringTable.Get(-1167380945)])))
+            if (!ValueConverter.IsEmpty(_fact[StringTable.Get(-1167380945)]) && !ValueConverter.IsEmpty(_fact[StringTable.Get(-1167380486)]) && !ValueConverter.ToText(_fact[StringTable.Get(-1167380486)]).EndsWith(StringTable.Get(-1167384131) + ValueConverter.ToText(_fact[StringTable.Get(-1167380945)])))
             {
-                parentLinks[ValueConverter.axw(_fact[StringTable.Get(-1167380486)])] = ValueConverter.axw(_fact[StringTable.Get(-1167380502)]) + StringTable.Get(-1167388858) + ValueConverter.axw(_fact[StringTable.Get(-1167380945)]);
+                parentLinks[ValueConverter.ToText(_fact[StringTable.Get(-1167380486)])] = ValueConverter.ToText(_fact[StringTable.Get(-1167380502)]) + StringTable.Get(-1167388858) + ValueConverter.ToText(_fact[StringTable.Get(-1167380945)]);
             }
         }
 
@@ -321,7 +321,7 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
                 DataRow _r = factsTable.NewRow();
                 for (int _col = 0; _col < factsTable.Columns.Count; _col++)
                 {
-                    _r[_col] = ValueConverter.axw(_factsSheet.Cells[_row, _col].Value);
+                    _r[_col] = ValueConverter.ToText(_factsSheet.Cells[_row, _col].Value);
                 }
                 factsTable.Rows.Add(_r);
             }
@@ -334,7 +334,7 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
                 DataRow _r = factView.NewRow();
                 for (int _col = 0; _col < factView.Columns.Count; _col++)
                 {
-                    _r[_col] = ValueConverter.axw(_viewSheet.Cells[_row, _col].Value);
+                    _r[_col] = ValueConverter.ToText(_viewSheet.Cells[_row, _col].Value);
                 }
                 factView.Rows.Add(_r);
             }
@@ -346,9 +346,9 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
     {
         foreach (DataRow _r in factsTable.Rows)
         {
-            FarPoint.Win.Spread.SheetView _sheet = spreadSheet.Sheets.Find(ExtractSheetName(ValueConverter.axw(_r[StringTable.Get(-1167384503)])));
-            int _row = ValueConverter.axt(_r[StringTable.Get(-1167384409)]) - 1;
-            int _col = ValueConverter.axt(_r[StringTable.Get(-1167384403)]) - 1;
+            FarPoint.Win.Spread.SheetView _sheet = spreadSheet.Sheets.Find(ExtractSheetName(ValueConverter.ToText(_r[StringTable.Get(-1167384503)])));
+            int _row = ValueConverter.ToInt32(_r[StringTable.Get(-1167384409)]) - 1;
+            int _col = ValueConverter.ToInt32(_r[StringTable.Get(-1167384403)]) - 1;
             if (_row >= 0 && _col >= 0)
             {
                 FarPoint.Win.Spread.Cell _cell = _sheet.Cells[_row, _col];
@@ -357,7 +357,7 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
                 {
                     _tag[StringTable.Get(-1167384386)] = CellFormatter.uc(_cell);
                 }
-                _tag[StringTable.Get(-1167385722)] = ValueConverter.axw(_r[StringTable.Get(-1167385722)]);
+                _tag[StringTable.Get(-1167385722)] = ValueConverter.ToText(_r[StringTable.Get(-1167385722)]);
                 _tag[StringTable.Get(-1167384434)] = StringTable.Get(-1167386482);
                 _cell.Tag = _tag;
                 _cell.BackColor = System.Drawing.Color.FromArgb(244, 163, 51);
@@ -365,9 +365,9 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
         }
         foreach (DataRow _r in factView.Rows)
         {
-            FarPoint.Win.Spread.SheetView _sheet = spreadSheet.Sheets.Find(ExtractSheetName(ValueConverter.axw(_r[StringTable.Get(-1167384503)])));
-            int _row = ValueConverter.axt(_r[StringTable.Get(-1167384409)]) - 1;
-            int _col = ValueConverter.axt(_r[StringTable.Get(-1167384403)]) - 1;
+            FarPoint.Win.Spread.SheetView _sheet = spreadSheet.Sheets.Find(ExtractSheetName(ValueConverter.ToText(_r[StringTable.Get(-1167384503)])));
+            int _row = ValueConverter.ToInt32(_r[StringTable.Get(-1167384409)]) - 1;
+            int _col = ValueConverter.ToInt32(_r[StringTable.Get(-1167384403)]) - 1;
             if (_row >= 0 && _col >= 0)
             {
                 FarPoint.Win.Spread.Cell _cell = _sheet.Cells[_row, _col];
@@ -376,7 +376,7 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
                 {
                     _tag[StringTable.Get(-1167384386)] = CellFormatter.uc(_cell);
                 }
-                _tag[StringTable.Get(-1167385722)] = ValueConverter.axw(_r[StringTable.Get(-1167385722)]);
+                _tag[StringTable.Get(-1167385722)] = ValueConverter.ToText(_r[StringTable.Get(-1167385722)]);
                 _tag[StringTable.Get(-1167384434)] = StringTable.Get(-1167385604);
                 _cell.Tag = _tag;
                 _cell.BackColor = System.Drawing.Color.FromArgb(255, 255, 128);
@@ -388,11 +388,11 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
     {
         foreach (DataRow _r in factsTable.Rows)
         {
-            _r[StringTable.Get(-1167385693)] = ReadCellText(ValueConverter.axw(_r[StringTable.Get(-1167384503)]), ValueConverter.axt(_r[StringTable.Get(-1167384409)]), ValueConverter.axt(_r[StringTable.Get(-1167384403)]));
+            _r[StringTable.Get(-1167385693)] = ReadCellText(ValueConverter.ToText(_r[StringTable.Get(-1167384503)]), ValueConverter.ToInt32(_r[StringTable.Get(-1167384409)]), ValueConverter.ToInt32(_r[StringTable.Get(-1167384403)]));
         }
         foreach (DataRow _r in factView.Rows)
         {
-            _r[StringTable.Get(-1167385693)] = ReadCellText(ValueConverter.axw(_r[StringTable.Get(-1167384503)]), ValueConverter.axt(_r[StringTable.Get(-1167384409)]), ValueConverter.axt(_r[StringTable.Get(-1167384403)]));
+            _r[StringTable.Get(-1167385693)] = ReadCellText(ValueConverter.ToText(_r[StringTable.Get(-1167384503)]), ValueConverter.ToInt32(_r[StringTable.Get(-1167384409)]), ValueConverter.ToInt32(_r[StringTable.Get(-1167384403)]));
         }
     }
 
@@ -427,52 +427,52 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
         DataRow _r = baseTable.Rows[0];
         foreach (DataRow _r1 in configTable.Select(StringTable.Get(-1167383696)))
         {
-            string _eleType = ValueConverter.axw(_r1[StringTable.Get(-1167383717)]);
+            string _eleType = ValueConverter.ToText(_r1[StringTable.Get(-1167383717)]);
             if (_eleType.ToLower() == StringTable.Get(-1167383634).ToLower())
             {
-                if (ValueConverter.axw(_r[StringTable.Get(-1167383553)]).ToLower() == StringTable.Get(-1167383602).ToLower()) { continue; }
+                if (ValueConverter.ToText(_r[StringTable.Get(-1167383553)]).ToLower() == StringTable.Get(-1167383602).ToLower()) { continue; }
             }
             else if (_eleType.ToLower() == StringTable.Get(-1167384007).ToLower())
             {
-                if (ValueConverter.axw(_r[StringTable.Get(-1167383553)]).ToLower() == StringTable.Get(-1167383988).ToLower()) { continue; }
+                if (ValueConverter.ToText(_r[StringTable.Get(-1167383553)]).ToLower() == StringTable.Get(-1167383988).ToLower()) { continue; }
             }
             else if (_eleType.ToLower() == StringTable.Get(-1167383931).ToLower())
             {
-                if (ValueConverter.axw(_r[StringTable.Get(-1167383859)]).ToLower() == StringTable.Get(-1167383844).ToLower()) { continue; }
+                if (ValueConverter.ToText(_r[StringTable.Get(-1167383859)]).ToLower() == StringTable.Get(-1167383844).ToLower()) { continue; }
             }
             else if (_eleType.ToLower() == StringTable.Get(-1167383254).ToLower())
             {
-                if (ValueConverter.axw(_r[StringTable.Get(-1167383859)]).ToLower() == StringTable.Get(-1167383171).ToLower()) { continue; }
+                if (ValueConverter.ToText(_r[StringTable.Get(-1167383859)]).ToLower() == StringTable.Get(-1167383171).ToLower()) { continue; }
             }
             else if (_eleType.ToLower() == StringTable.Get(-1167383232).ToLower())
             {
-                if (ValueConverter.axw(_r[StringTable.Get(-1167383141)]).ToLower() == StringTable.Get(-1167383062).ToLower()) { continue; }
+                if (ValueConverter.ToText(_r[StringTable.Get(-1167383141)]).ToLower() == StringTable.Get(-1167383062).ToLower()) { continue; }
             }
             else if (_eleType.ToLower() == StringTable.Get(-1167383098).ToLower())
             {
-                if (ValueConverter.axw(_r[StringTable.Get(-1167383141)]).ToLower() == StringTable.Get(-1167383533).ToLower()) { continue; }
+                if (ValueConverter.ToText(_r[StringTable.Get(-1167383141)]).ToLower() == StringTable.Get(-1167383533).ToLower()) { continue; }
             }
 
-            Telerik.WinControls.UI.RadTreeNode _nroot = new Telerik.WinControls.UI.RadTreeNode(ValueConverter.axw(_r1[StringTable.Get(-1167386448)]));
+            Telerik.WinControls.UI.RadTreeNode _nroot = new Telerik.WinControls.UI.RadTreeNode(ValueConverter.ToText(_r1[StringTable.Get(-1167386448)]));
             int _index = 0;
             int _treeIndex = 0;
             int _levelIndex = 0;
-            if (ValueConverter.axp(_r1[StringTable.Get(-1167383443)])) { _nroot.ForeColor = System.Drawing.Color.FromArgb(55, 55, 55); }
+            if (ValueConverter.ToBoolean(_r1[StringTable.Get(-1167383443)])) { _nroot.ForeColor = System.Drawing.Color.FromArgb(55, 55, 55); }
             string _separator = StringTable.Get(-1167383428);
-            _nroot.Name = ValueConverter.axw(_r1[StringTable.Get(-1167386398)]) + _separator
-                + ValueConverter.axw(_r1[StringTable.Get(-1167386431)]) + _separator
-                + ValueConverter.axw(_r1[StringTable.Get(-1167383717)]) + _separator
-                + ValueConverter.axw(_r1[StringTable.Get(-1167380945)]) + _separator
-                + ValueConverter.axw(_r1[StringTable.Get(-1167380933)]) + _separator
-                + ValueConverter.axt(_r1[StringTable.Get(-1167383486)]) + _separator
-                + ValueConverter.axt(_r1[StringTable.Get(-1167383443)]) + _separator
-                + ValueConverter.axt(_r1[StringTable.Get(-1167380515)]) + _separator
+            _nroot.Name = ValueConverter.ToText(_r1[StringTable.Get(-1167386398)]) + _separator
+                + ValueConverter.ToText(_r1[StringTable.Get(-1167386431)]) + _separator
+                + ValueConverter.ToText(_r1[StringTable.Get(-1167383717)]) + _separator
+                + ValueConverter.ToText(_r1[StringTable.Get(-1167380945)]) + _separator
+                + ValueConverter.ToText(_r1[StringTable.Get(-1167380933)]) + _separator
+                + ValueConverter.ToInt32(_r1[StringTable.Get(-1167383486)]) + _separator
+                + ValueConverter.ToInt32(_r1[StringTable.Get(-1167383443)]) + _separator
+                + ValueConverter.ToInt32(_r1[StringTable.Get(-1167380515)]) + _separator
                 + _index + _separator
                 + _treeIndex + _separator
                 + _levelIndex;
             _nroot.ImageIndex = 3;
-            ky(_nroot, configTable, ValueConverter.axw(_r1[StringTable.Get(-1167383480)]), string.Empty);
-            if (!ValueConverter.axp(_r1[StringTable.Get(-1167383443)]) || _nroot.Nodes.Count > 0)
+            ky(_nroot, configTable, ValueConverter.ToText(_r1[StringTable.Get(-1167383480)]), string.Empty);
+            if (!ValueConverter.ToBoolean(_r1[StringTable.Get(-1167383443)]) || _nroot.Nodes.Count > 0)
             {
                 mainTree.Nodes.Add(_nroot);
             }

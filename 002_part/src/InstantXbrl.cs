@@ -121,7 +121,7 @@ public class HierarchyGridForm2 : Telerik.WinControls.UI.RadForm
                 {
                     DataRow newrow = ordersTable.NewRow();
                     DataRow importRow = valueTable.Rows[i];
-                    if (ValueConverter.axw(importRow["TransparentValidationError"]) == StringTable.Get(-1167383634))
+                    if (ValueConverter.ToText(importRow["TransparentValidationError"]) == StringTable.Get(-1167383634))
                     {
                         for (int j = 0; j < ordersTable.Columns.Count; j++)
                         {
@@ -130,13 +130,13 @@ public class HierarchyGridForm2 : Telerik.WinControls.UI.RadForm
 
 
 
-                        if (!ValueConverter.axn(importRow["PATH_CONTEXT_OR_UNIT"]))
+                        if (!ValueConverter.IsEmpty(importRow["PATH_CONTEXT_OR_UNIT"]))
                         {
-                            DataRow titleRow = FindFirstRow(valueTable, StringTable.Get(-1167380297) + ValueConverter.axw(importRow["PATH_CONTEXT_OR_UNIT"]) + StringTable.Get(-1167388884));
+                            DataRow titleRow = FindFirstRow(valueTable, StringTable.Get(-1167380297) + ValueConverter.ToText(importRow["PATH_CONTEXT_OR_UNIT"]) + StringTable.Get(-1167388884));
 
                             if (titleRow != null)
                             {
-                                newrow["parentID"] = ValueConverter.axt(titleRow[StringTable.Get(-1167380329)]);
+                                newrow["parentID"] = ValueConverter.ToInt32(titleRow[StringTable.Get(-1167380329)]);
                             }
 
                         }
@@ -159,7 +159,7 @@ public class HierarchyGridForm2 : Telerik.WinControls.UI.RadForm
                 for (int i = 0; i < ordersTable.Rows.Count; i++)
                 {
                     DataRow dr = ordersTable.Rows[i];
-                    if (!ValueConverter.axp(dr["Primary_PATH_CONTEXT_OR_UNIT"]))
+                    if (!ValueConverter.ToBoolean(dr["Primary_PATH_CONTEXT_OR_UNIT"]))
                     {
                         DataRow newrow = productsParentTable.NewRow();
 
@@ -379,7 +379,7 @@ class LicenseRegistry
     {
         PrjEvnolixIXBRLRegDLL.ClsEvnolixReg conReg = new PrjEvnolixIXBRLRegDLL.ClsEvnolixReg();
 
-        return ValueConverter.axw(conReg.CreateDeactivationKey(cusCode, PassKey));
+        return ValueConverter.ToText(conReg.CreateDeactivationKey(cusCode, PassKey));
     }
 
     /// <summary>
@@ -402,8 +402,8 @@ class LicenseRegistry
         {
             // A missing subkey makes OpenSubKey return null, and the GetValue call then throws.
             // The catch turns that into false and leaves AppState untouched.
-            string regCode = ValueConverter.ayg(ValueConverter.axw(regKey.OpenSubKey(GetRegistryPath()).GetValue("RK1")));
-            string comCode = ValueConverter.ayg(ValueConverter.axw(regKey.OpenSubKey(GetRegistryPath()).GetValue("RK2")));
+            string regCode = ValueConverter.Decrypt(ValueConverter.ToText(regKey.OpenSubKey(GetRegistryPath()).GetValue("RK1")));
+            string comCode = ValueConverter.Decrypt(ValueConverter.ToText(regKey.OpenSubKey(GetRegistryPath()).GetValue("RK2")));
             bool regBool = VerifyRegistration(regCode, comCode);
 
             AppState.IsRegistered = regBool;
@@ -428,8 +428,8 @@ class LicenseRegistry
         try
         {
             Microsoft.Win32.RegistryKey regKey = OpenRegistryRoot();
-            regKey.CreateSubKey(GetRegistryPath()).SetValue("RK1", ValueConverter.aye(comCode));
-            regKey.CreateSubKey(GetRegistryPath()).SetValue("RK2", ValueConverter.aye(regCode));
+            regKey.CreateSubKey(GetRegistryPath()).SetValue("RK1", ValueConverter.Encrypt(comCode));
+            regKey.CreateSubKey(GetRegistryPath()).SetValue("RK2", ValueConverter.Encrypt(regCode));
 
             AppState.RegisteredUser = regCode;
             AppState.RegistrationKey = comCode;
@@ -579,7 +579,7 @@ class AppState
 
     public static bool ReadIsTrialSetting()
     {
-        return ValueConverter.axw(System.Configuration.ConfigurationManager.AppSettings[ValueConverter.aye("Bypass")]) == "0";
+        return ValueConverter.ToText(System.Configuration.ConfigurationManager.AppSettings[ValueConverter.Encrypt("Bypass")]) == "0";
     }
     public static void SaveTrialSetting(bool bypass)
     {
@@ -587,9 +587,9 @@ class AppState
 
         // Removing first makes Add replace the entry; otherwise Add would combine with an existing
         // value.
-        Config.AppSettings.Settings.Remove(ValueConverter.aye("Bypass"));
+        Config.AppSettings.Settings.Remove(ValueConverter.Encrypt("Bypass"));
 
-        Config.AppSettings.Settings.Add(ValueConverter.aye("Bypass"), ValueConverter.ayg(bypass ? "0" : "1"));
+        Config.AppSettings.Settings.Add(ValueConverter.Encrypt("Bypass"), ValueConverter.Decrypt(bypass ? "0" : "1"));
 
         Config.Save(System.Configuration.ConfigurationSaveMode.Modified);
 
@@ -666,14 +666,14 @@ class AppState
     {
 
 
-        SetConfigPath((ValueConverter.axw(System.Configuration.ConfigurationManager.AppSettings["IntSolRpts"])));
+        SetConfigPath((ValueConverter.ToText(System.Configuration.ConfigurationManager.AppSettings["IntSolRpts"])));
         // "NA" is treated as empty, and empty falls back to a folder under the startup path. The
         // warning does not stop loading.
         if (GetConfigPath() == "NA")
         {
             SetConfigPath(string.Empty);
         }
-        if (ValueConverter.axo(GetConfigPath()))
+        if (ValueConverter.IsEmpty(GetConfigPath()))
         {
             SetConfigPath(System.Windows.Forms.Application.StartupPath + "\\Fi Solution Extracts");
         }
@@ -682,16 +682,16 @@ class AppState
             MessageService.aoc("The Solution Extractcs Path Mentioned In Configuration Settings Is Incorrect.\r\nPlease Make Sure Correct Path Is Mentioned.");
         }
 
-        SetServerAddress(ValueConverter.axw(System.Configuration.ConfigurationManager.AppSettings["IntAdtRpts"]));
-        SetConnectionLabel(ValueConverter.axw(System.Configuration.ConfigurationManager.AppSettings["IntReports"]));
-        // Keys encoded with aye and values decoded with ayg must mirror the aye encoding in
+        SetServerAddress(ValueConverter.ToText(System.Configuration.ConfigurationManager.AppSettings["IntAdtRpts"]));
+        SetConnectionLabel(ValueConverter.ToText(System.Configuration.ConfigurationManager.AppSettings["IntReports"]));
+        // Keys encoded with Encrypt and values decoded with Decrypt must mirror the Encrypt encoding in
         // SaveSettings.
-        SetSenderAddress(ValueConverter.ayg(ValueConverter.axw(System.Configuration.ConfigurationManager.AppSettings[ValueConverter.aye(StringTable.Get(-1167380329))])));
-        SetReceiverAddress(ValueConverter.ayg(ValueConverter.axw(System.Configuration.ConfigurationManager.AppSettings[ValueConverter.aye("IFStatement")])));
-        SetAccessCode(ValueConverter.axw(System.Configuration.ConfigurationManager.AppSettings["CyvorioRequest"]));
+        SetSenderAddress(ValueConverter.Decrypt(ValueConverter.ToText(System.Configuration.ConfigurationManager.AppSettings[ValueConverter.Encrypt(StringTable.Get(-1167380329))])));
+        SetReceiverAddress(ValueConverter.Decrypt(ValueConverter.ToText(System.Configuration.ConfigurationManager.AppSettings[ValueConverter.Encrypt("IFStatement")])));
+        SetAccessCode(ValueConverter.ToText(System.Configuration.ConfigurationManager.AppSettings["CyvorioRequest"]));
 
-        // Read with axp and written with axt(...).ToString(); keep the two conversions compatible.
-        SetAutoSaveFlag(ValueConverter.axp(System.Configuration.ConfigurationManager.AppSettings["CustLimRptReports"]));
+        // Read with ToBoolean and written with ToInt32(...).ToString(); keep the two conversions compatible.
+        SetAutoSaveFlag(ValueConverter.ToBoolean(System.Configuration.ConfigurationManager.AppSettings["CustLimRptReports"]));
 
 
     }
@@ -705,16 +705,16 @@ class AppState
         Config.AppSettings.Settings.Remove("IntSolRpts");
         Config.AppSettings.Settings.Remove("IntAdtRpts");
         Config.AppSettings.Settings.Remove("IntReports");
-        Config.AppSettings.Settings.Remove(ValueConverter.aye(StringTable.Get(-1167380329)));
-        Config.AppSettings.Settings.Remove(ValueConverter.aye("IFStatement"));
+        Config.AppSettings.Settings.Remove(ValueConverter.Encrypt(StringTable.Get(-1167380329)));
+        Config.AppSettings.Settings.Remove(ValueConverter.Encrypt("IFStatement"));
         Config.AppSettings.Settings.Remove("CustLimRptReports");
 
         Config.AppSettings.Settings.Add("IntSolRpts", GetConfigPath());
         Config.AppSettings.Settings.Add("IntAdtRpts", GetServerAddress());
         Config.AppSettings.Settings.Add("IntReports", GetConnectionLabel());
-        Config.AppSettings.Settings.Add(ValueConverter.aye(StringTable.Get(-1167380329)), ValueConverter.aye(GetSenderAddress()));
-        Config.AppSettings.Settings.Add(ValueConverter.aye("IFStatement"), ValueConverter.aye(GetReceiverAddress()));
-        Config.AppSettings.Settings.Add("CustLimRptReports", ValueConverter.axt(GetAutoSaveFlag()).ToString());
+        Config.AppSettings.Settings.Add(ValueConverter.Encrypt(StringTable.Get(-1167380329)), ValueConverter.Encrypt(GetSenderAddress()));
+        Config.AppSettings.Settings.Add(ValueConverter.Encrypt("IFStatement"), ValueConverter.Encrypt(GetReceiverAddress()));
+        Config.AppSettings.Settings.Add("CustLimRptReports", ValueConverter.ToInt32(GetAutoSaveFlag()).ToString());
 
 
 
@@ -877,7 +877,7 @@ public class Granularity
 
             if (namespaceAttr != null)
             {
-                jurisType = ValueConverter.axw(namespaceAttr.Value);
+                jurisType = ValueConverter.ToText(namespaceAttr.Value);
             }
         }
 

@@ -63,20 +63,20 @@ public sealed class RecordImporter : SchemaLoader
 
     protected override bool IsExcluded(DataRow row, string column)
     {
-        if (!ValueConverter.axp(row[StringTable.Get(-1167384283) + column]))
+        if (!ValueConverter.ToBoolean(row[StringTable.Get(-1167384283) + column]))
         {
             if (filterHierarchy)
             {
                 if (!IsProcessed(row, column))
                 {
-                    if (hierarchyTable.Rows.Find((ValueConverter.axw(row[StringTable.Get(-1167385722)])).Replace(StringTable.Get(-1167348621), StringTable.Get(-1167348668)).Replace(StringTable.Get(-1167348663), StringTable.Get(-1167348648))) != null)
+                    if (hierarchyTable.Rows.Find((ValueConverter.ToText(row[StringTable.Get(-1167385722)])).Replace(StringTable.Get(-1167348621), StringTable.Get(-1167348668)).Replace(StringTable.Get(-1167348663), StringTable.Get(-1167348648))) != null)
                     {
                         return false;
                     }
                 }
             }
         }
-        if (ValueConverter.axw(row[StringTable.Get(-1167385722)]) == StringTable.Get(-1167348565))
+        if (ValueConverter.ToText(row[StringTable.Get(-1167385722)]) == StringTable.Get(-1167348565))
         {
             if (column == OutputNamespace)
             {
@@ -84,24 +84,24 @@ public sealed class RecordImporter : SchemaLoader
             }
         }
 
-        if (!ValueConverter.axp(row[StringTable.Get(-1167384283) + column]) || IsProcessed(row, column))
+        if (!ValueConverter.ToBoolean(row[StringTable.Get(-1167384283) + column]) || IsProcessed(row, column))
         {
             return true;
         }
-        if (ValueConverter.axp(row[StringTable.Get(-1167384283) + column]) && ValueConverter.axw(row[StringTable.Get(-1167386431)]).ToLower() == StringTable.Get(-1167383423).ToLower()) //elements from statement of cash flow can be duplicated
+        if (ValueConverter.ToBoolean(row[StringTable.Get(-1167384283) + column]) && ValueConverter.ToText(row[StringTable.Get(-1167386431)]).ToLower() == StringTable.Get(-1167383423).ToLower()) //elements from statement of cash flow can be duplicated
         {
             return true;
         }
         if (Mode == Granularity.GenerationMode.PL)
         {
-            if (!IsKnownType(ValueConverter.axw(row[StringTable.Get(-1167380502)])) || System.Array.IndexOf(ColumnCatalog.apo, ValueConverter.axw(row[StringTable.Get(-1167385722)]).ToLower()) > -1)
+            if (!IsKnownType(ValueConverter.ToText(row[StringTable.Get(-1167380502)])) || System.Array.IndexOf(ColumnCatalog.apo, ValueConverter.ToText(row[StringTable.Get(-1167385722)]).ToLower()) > -1)
             {
                 return true;
             }
         }
         if (Mode == Granularity.GenerationMode.BalanceSheet)
         {
-            if (!IsUnknownType(ValueConverter.axw(row[StringTable.Get(-1167380502)])) || System.Array.IndexOf(ColumnCatalog.apn, ValueConverter.axw(row[StringTable.Get(-1167385722)]).ToLower()) > -1)
+            if (!IsUnknownType(ValueConverter.ToText(row[StringTable.Get(-1167380502)])) || System.Array.IndexOf(ColumnCatalog.apn, ValueConverter.ToText(row[StringTable.Get(-1167385722)]).ToLower()) > -1)
             {
                 return true;
             }
@@ -141,12 +141,12 @@ public sealed class RecordImporter : SchemaLoader
 
     protected override string GetKeyName(DataRow row, string column)
     {
-        return ValueConverter.axw(row[StringTable.Get(-1167380486)]).Replace(StringTable.Get(-1167388842), StringTable.Get(-1167388850) + column + StringTable.Get(-1167350308));
+        return ValueConverter.ToText(row[StringTable.Get(-1167380486)]).Replace(StringTable.Get(-1167388842), StringTable.Get(-1167388850) + column + StringTable.Get(-1167350308));
     }
 
     protected override string GetColumnSource(DataRow row, DataRow typeRow, string column)
     {
-        if (ValueConverter.axw(row[StringTable.Get(-1167385722)]) == StringTable.Get(-1167348565))
+        if (ValueConverter.ToText(row[StringTable.Get(-1167385722)]) == StringTable.Get(-1167348565))
         {
             if (Mode == Granularity.GenerationMode.BalanceSheet)
             {
@@ -159,16 +159,16 @@ public sealed class RecordImporter : SchemaLoader
         }
         else
         {
-            if (SchemaLoader.IsNullLiteral(ValueConverter.axw(typeRow[StringTable.Get(-1167380933)])))
+            if (SchemaLoader.IsNullLiteral(ValueConverter.ToText(typeRow[StringTable.Get(-1167380933)])))
             {
-                return ValueConverter.axw(row[StringTable.Get(-1167380750) + column]).ToLower();
+                return ValueConverter.ToText(row[StringTable.Get(-1167380750) + column]).ToLower();
             }
-            else if (SchemaLoader.IsCharacterType(ValueConverter.axw(typeRow[StringTable.Get(-1167380933)])))
+            else if (SchemaLoader.IsCharacterType(ValueConverter.ToText(typeRow[StringTable.Get(-1167380933)])))
             {
-                return (Math.Round((ValueConverter.axq(row[StringTable.Get(-1167380750) + column]) / 100M), 2)).ToString();
+                return (Math.Round((ValueConverter.ToDecimal(row[StringTable.Get(-1167380750) + column]) / 100M), 2)).ToString();
             }
         }
-        return ValueConverter.axw(row[StringTable.Get(-1167380750) + column]);
+        return ValueConverter.ToText(row[StringTable.Get(-1167380750) + column]);
     }
 
     protected override string DecorateColumn(DataRow row, DataRow typeRow, string column, string value)
@@ -178,45 +178,45 @@ public sealed class RecordImporter : SchemaLoader
 
     public override void OnRowProcessed(DataRow row, DataRow headerRow, DataRow periodRow, string column, Granularity.ReportScope scope)
     {
-        string elementName = ValueConverter.axw(row[StringTable.Get(-1167385722)]).ToLower();
-        if (ValueConverter.axw(row[StringTable.Get(-1167380582)]).ToLower() == StringTable.Get(-1167360449).ToLower())
+        string elementName = ValueConverter.ToText(row[StringTable.Get(-1167385722)]).ToLower();
+        if (ValueConverter.ToText(row[StringTable.Get(-1167380582)]).ToLower() == StringTable.Get(-1167360449).ToLower())
         {
             if (elementName == StringTable.Get(-1167350779).ToLower() && column == OutputNamespace)
             {
-                if (!ValueConverter.axn(headerRow[StringTable.Get(-1167374990)]))
+                if (!ValueConverter.IsEmpty(headerRow[StringTable.Get(-1167374990)]))
                 {
-                    row[StringTable.Get(-1167380750) + column] = ValueConverter.axw(headerRow[StringTable.Get(-1167374990)]);
+                    row[StringTable.Get(-1167380750) + column] = ValueConverter.ToText(headerRow[StringTable.Get(-1167374990)]);
                 }
             }
             else if (elementName == StringTable.Get(-1167350757).ToLower() && column == OutputNamespace)
             {
-                if (!ValueConverter.axn(headerRow[StringTable.Get(-1167381440)]))
+                if (!ValueConverter.IsEmpty(headerRow[StringTable.Get(-1167381440)]))
                 {
-                    row[StringTable.Get(-1167380750) + column] = ValueConverter.axw(headerRow[StringTable.Get(-1167381440)]);
+                    row[StringTable.Get(-1167380750) + column] = ValueConverter.ToText(headerRow[StringTable.Get(-1167381440)]);
                 }
             }
             else if (elementName == StringTable.Get(-1167350713).ToLower() && column == OutputNamespace)
             {
-                if (!ValueConverter.axn(headerRow[StringTable.Get(-1167374570)]))
+                if (!ValueConverter.IsEmpty(headerRow[StringTable.Get(-1167374570)]))
                 {
-                    row[StringTable.Get(-1167380750) + column] = ValueConverter.axw(headerRow[StringTable.Get(-1167374570)]);
+                    row[StringTable.Get(-1167380750) + column] = ValueConverter.ToText(headerRow[StringTable.Get(-1167374570)]);
                 }
             }
             else if (elementName == StringTable.Get(-1167350614).ToLower() && column == OutputNamespace)
             {
-                if (!ValueConverter.axn(headerRow[StringTable.Get(-1167374487)]))
+                if (!ValueConverter.IsEmpty(headerRow[StringTable.Get(-1167374487)]))
                 {
                     if (column == OutputNamespace)
                     {
-                        row[StringTable.Get(-1167380750) + column] = ValueConverter.axw(headerRow[StringTable.Get(-1167374487)]);
+                        row[StringTable.Get(-1167380750) + column] = ValueConverter.ToText(headerRow[StringTable.Get(-1167374487)]);
                     }
                 }
             }
             else if (elementName == StringTable.Get(-1167350627).ToLower() && column == OutputNamespace)
             {
-                if (!ValueConverter.axn(headerRow[StringTable.Get(-1167350544)]))
+                if (!ValueConverter.IsEmpty(headerRow[StringTable.Get(-1167350544)]))
                 {
-                    row[StringTable.Get(-1167380750) + column] = ValueConverter.axw(headerRow[StringTable.Get(-1167350544)]);
+                    row[StringTable.Get(-1167380750) + column] = ValueConverter.ToText(headerRow[StringTable.Get(-1167350544)]);
                 }
             }
             else if (elementName == StringTable.Get(-1167360353).ToLower())
@@ -225,15 +225,15 @@ public sealed class RecordImporter : SchemaLoader
             }
             else if (elementName == StringTable.Get(-1167360306).ToLower())
             {
-                if (!ValueConverter.axn((periodRow[StringTable.Get(-1167378146)])))
+                if (!ValueConverter.IsEmpty((periodRow[StringTable.Get(-1167378146)])))
                 {
                     if (column == OutputNamespace)
                     {
-                        row[StringTable.Get(-1167380750) + column] = ValueConverter.ayc((periodRow[StringTable.Get(-1167378146)])).ToString(StringTable.Get(-1167377448));
+                        row[StringTable.Get(-1167380750) + column] = ValueConverter.ToDateTime((periodRow[StringTable.Get(-1167378146)])).ToString(StringTable.Get(-1167377448));
                     }
                     else
                     {
-                        var ns = ValueConverter.ayc((periodRow[StringTable.Get(-1167378146)]));
+                        var ns = ValueConverter.ToDateTime((periodRow[StringTable.Get(-1167378146)]));
                         ns = ns.AddYears(-1);
                         row[StringTable.Get(-1167380750) + column] = ns.ToString(StringTable.Get(-1167377448));
                     }
@@ -243,11 +243,11 @@ public sealed class RecordImporter : SchemaLoader
             {
                 if (column == OutputNamespace)
                 {
-                    row[StringTable.Get(-1167380750) + column] = ValueConverter.ayc((periodRow[StringTable.Get(-1167378068)])).ToString(StringTable.Get(-1167377448));
+                    row[StringTable.Get(-1167380750) + column] = ValueConverter.ToDateTime((periodRow[StringTable.Get(-1167378068)])).ToString(StringTable.Get(-1167377448));
                 }
                 else
                 {
-                    var ns = ValueConverter.ayc((periodRow[StringTable.Get(-1167378068)]));
+                    var ns = ValueConverter.ToDateTime((periodRow[StringTable.Get(-1167378068)]));
                     ns = ns.AddYears(-1);
                     row[StringTable.Get(-1167380750) + column] = ns.ToString(StringTable.Get(-1167377448));
                 }
@@ -262,30 +262,30 @@ public sealed class RecordImporter : SchemaLoader
             }
             else if (elementName == StringTable.Get(-1167349892).ToLower() && column == OutputNamespace)
             {
-                if (!ValueConverter.axn(periodRow[StringTable.Get(-1167349847)]))
+                if (!ValueConverter.IsEmpty(periodRow[StringTable.Get(-1167349847)]))
                 {
-                    row[StringTable.Get(-1167380750) + column] = ValueConverter.axw(periodRow[StringTable.Get(-1167349847)]);
+                    row[StringTable.Get(-1167380750) + column] = ValueConverter.ToText(periodRow[StringTable.Get(-1167349847)]);
                 }
             }
             else if (elementName == StringTable.Get(-1167349832).ToLower() && column == OutputNamespace)
             {
-                if (!ValueConverter.axn(periodRow[StringTable.Get(-1167349861)]))
+                if (!ValueConverter.IsEmpty(periodRow[StringTable.Get(-1167349861)]))
                 {
-                    row[StringTable.Get(-1167380750) + column] = ValueConverter.axw(periodRow[StringTable.Get(-1167349861)]);
+                    row[StringTable.Get(-1167380750) + column] = ValueConverter.ToText(periodRow[StringTable.Get(-1167349861)]);
                 }
             }
             else if (elementName == StringTable.Get(-1167349782).ToLower() && column == OutputNamespace)
             {
-                if (!ValueConverter.axn(periodRow[StringTable.Get(-1167349816)]))
+                if (!ValueConverter.IsEmpty(periodRow[StringTable.Get(-1167349816)]))
                 {
-                    row[StringTable.Get(-1167380750) + column] = ValueConverter.axw(periodRow[StringTable.Get(-1167349816)]);
+                    row[StringTable.Get(-1167380750) + column] = ValueConverter.ToText(periodRow[StringTable.Get(-1167349816)]);
                 }
             }
             else if (elementName == StringTable.Get(-1167349797).ToLower() && column == OutputNamespace)
             {
-                if (!ValueConverter.axn(periodRow[StringTable.Get(-1167350265)]))
+                if (!ValueConverter.IsEmpty(periodRow[StringTable.Get(-1167350265)]))
                 {
-                    row[StringTable.Get(-1167380750) + column] = ValueConverter.axw(periodRow[StringTable.Get(-1167350265)]);
+                    row[StringTable.Get(-1167380750) + column] = ValueConverter.ToText(periodRow[StringTable.Get(-1167350265)]);
                 }
             }
         }

@@ -92,8 +92,8 @@ internal sealed class ReportValidator : ReportBase
 				elementId = string.Empty;
 				label = string.Empty;
 
-				label = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167364272)]);
-				tableName = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167378047)]);
+				label = ValueConverter.ToText(validationRulesTable.Rows[i][StringTable.Get(-1167364272)]);
+				tableName = ValueConverter.ToText(validationRulesTable.Rows[i][StringTable.Get(-1167378047)]);
 
 				// Row keys use '_' where the concept name uses ':', so the name is converted
 				// before the lookup.
@@ -102,26 +102,26 @@ internal sealed class ReportValidator : ReportBase
 				{
 					// Type 1 rules are evaluated against the td context title, and all other rules
 					// against tb.
-					rulesType = (ValueConverter.axw(rulesrow[StringTable.Get(-1167378386)]).ToLower() == StringTable.Get(-1167370342) ? 1 : 2);
+					rulesType = (ValueConverter.ToText(rulesrow[StringTable.Get(-1167378386)]).ToLower() == StringTable.Get(-1167370342) ? 1 : 2);
 
-					rulesLabel = ValueConverter.axw(rulesType == 1 ? td.GetTitle() : tb.GetTitle());
+					rulesLabel = ValueConverter.ToText(rulesType == 1 ? td.GetTitle() : tb.GetTitle());
 
-					tableShortName = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167380486)]);
+					tableShortName = ValueConverter.ToText(validationRulesTable.Rows[i][StringTable.Get(-1167380486)]);
 
-					if (ValueConverter.axp(rulesrow[StringTable.Get(-1167378369)]))
+					if (ValueConverter.ToBoolean(rulesrow[StringTable.Get(-1167378369)]))
 						element = tf.SelectNodes(StringTable.Get(-1167364181) + tableName, tg);
 					else
 						element = tf.SelectNodes(StringTable.Get(-1167364217) + tableName, tg);
 
 					// Indexing [0] requires at least one relation row for the concept; with none,
 					// this throws IndexOutOfRangeException.
-					shortName = ValueConverter.axw(specialConditionTable.Select(StringTable.Get(-1167364206) + tableName.Replace(':', '_') + StringTable.Get(-1167388884))[0][StringTable.Get(-1167383717)]);
+					shortName = ValueConverter.ToText(specialConditionTable.Select(StringTable.Get(-1167364206) + tableName.Replace(':', '_') + StringTable.Get(-1167388884))[0][StringTable.Get(-1167383717)]);
 
 					// A rule applies only when its column type matches the reporting basis:
 					// unknown types for basis 0, known types for basis 1.
-					if ((importer.IsUnknownType(shortName) && ValueConverter.axt(reportingBasis) == 0) || (importer.IsKnownType(shortName) && ValueConverter.axt(reportingBasis) == 1))
+					if ((importer.IsUnknownType(shortName) && ValueConverter.ToInt32(reportingBasis) == 0) || (importer.IsKnownType(shortName) && ValueConverter.ToInt32(reportingBasis) == 1))
 					{
-						if (ValueConverter.axw(tableName) != string.Empty)
+						if (ValueConverter.ToText(tableName) != string.Empty)
 						{
 							switch (label)
 							{
@@ -170,8 +170,8 @@ internal sealed class ReportValidator : ReportBase
 									break;
 								case string rule when rule == StringTable.Get(-1167364569):
 									instantElements = false;
-									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
-									conceptsArray = ValueConverter.axw(elementId).Split(new char[] { ',' });
+									elementId = ValueConverter.ToText(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
+									conceptsArray = ValueConverter.ToText(elementId).Split(new char[] { ',' });
 
 									if (conceptsArray.Length <= 0)
 										break;
@@ -215,7 +215,7 @@ internal sealed class ReportValidator : ReportBase
 									for (int j = 0; j < element.Count; j++)
 									{
 										relatedElementId = element[j].ParentNode.Name.Replace(':', '_');
-										elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
+										elementId = ValueConverter.ToText(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
 
 										// The lookup is relative to the element's parent and
 										// restricted to the same context as the element.
@@ -258,11 +258,11 @@ internal sealed class ReportValidator : ReportBase
 									if (element.Count <= 0)
 										break;
 
-									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
+									elementId = ValueConverter.ToText(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
 
 									for (int x = 0; x < element.Count; x++)
 									{
-										errorValue = ValueConverter.axw(element[x].InnerText);
+										errorValue = ValueConverter.ToText(element[x].InnerText);
 										elements1 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364181), elementId, StringTable.Get(-1167367558), tq(element[x], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
 
 										// An issue is raised when the related concept in the same
@@ -274,7 +274,7 @@ internal sealed class ReportValidator : ReportBase
 								case string rule when rule == StringTable.Get(-1167364422):
 									for (int j = 0; j < element.Count; j++)
 									{
-										if (ValueConverter.axw(element[j].InnerText).ToUpper() != StringTable.Get(-1167366816))
+										if (ValueConverter.ToText(element[j].InnerText).ToUpper() != StringTable.Get(-1167366816))
 											tp(tableName, string.Concat(StringTable.Get(-1167366794), tq(element[j], StringTable.Get(-1167370355)), StringTable.Get(-1167382982)), 3, relatedElementId);
 									}
 									break;
@@ -289,7 +289,7 @@ internal sealed class ReportValidator : ReportBase
 										// before the run time. With a run year of 2024, a date in
 										// 2010 gives 14, which is under 18 and is reported. A date
 										// in 2006 gives 18 and is not reported.
-										if (DateTime.TryParse(element[j].InnerText, out dateCheck) && dateCheck < dt && ValueConverter.axt(dt.Year) - ValueConverter.axt(dateCheck.Year) < 18)
+										if (DateTime.TryParse(element[j].InnerText, out dateCheck) && dateCheck < dt && ValueConverter.ToInt32(dt.Year) - ValueConverter.ToInt32(dateCheck.Year) < 18)
 											tp(tableName, string.Concat(StringTable.Get(-1167366749), tq(element[j], StringTable.Get(-1167370355)), StringTable.Get(-1167382982)), 19, relatedElementId);
 									}
 									break;
@@ -297,7 +297,7 @@ internal sealed class ReportValidator : ReportBase
 									if (element.Count <= 0)
 										break;
 
-									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
+									elementId = ValueConverter.ToText(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
 
 									for (int x = 0; x < element.Count; x++)
 									{
@@ -324,7 +324,7 @@ internal sealed class ReportValidator : ReportBase
 									if (element.Count <= 0)
 										break;
 
-									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
+									elementId = ValueConverter.ToText(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
 
 									for (int x = 0; x < element.Count; x++)
 									{
@@ -341,8 +341,8 @@ internal sealed class ReportValidator : ReportBase
 									}
 									break;
 								case string rule when rule == StringTable.Get(-1167367880):
-									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
-									if (ValueConverter.axw(elementId) == string.Empty || element.Count <= 0 || !tn(tableName, element))
+									elementId = ValueConverter.ToText(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
+									if (ValueConverter.ToText(elementId) == string.Empty || element.Count <= 0 || !tn(tableName, element))
 										break;
 
 									for (int gg = 0; gg < element.Count; gg++)
@@ -351,7 +351,7 @@ internal sealed class ReportValidator : ReportBase
 										// An issue is raised when this value exceeds the related
 										// concept's value in the same context. The case only runs
 										// after tn has returned true.
-										if (elements1.Count > 0 && ValueConverter.axq(element[gg].InnerText) > ValueConverter.axq(elements1[0].InnerText))
+										if (elements1.Count > 0 && ValueConverter.ToDecimal(element[gg].InnerText) > ValueConverter.ToDecimal(elements1[0].InnerText))
 										{
 											tp(tableName, string.Concat(StringTable.Get(-1167367085), elementId, StringTable.Get(-1167367018), tq(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167366933)), 6, relatedElementId);
 										}
@@ -392,13 +392,13 @@ internal sealed class ReportValidator : ReportBase
 									CheckPercentageRange(tableName, element);
 									break;
 								case string rule when rule == StringTable.Get(-1167367855):
-									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
+									elementId = ValueConverter.ToText(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
 									element = tf.SelectNodes(StringTable.Get(-1167364217) + elementId, tg);
 									if (element.Count <= 0)
 										break;
 									for (int gj = 0; gj < element.Count; gj++)
 									{
-										if (ValueConverter.axr(element[gj].InnerText) > 0.0)
+										if (ValueConverter.ToDouble(element[gj].InnerText) > 0.0)
 										{
 											elements1 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), tableName, StringTable.Get(-1167367558), tq(element[gj], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
 											if (elements1.Count == 0)
@@ -408,11 +408,11 @@ internal sealed class ReportValidator : ReportBase
 									break;
 								case string rule when rule == StringTable.Get(-1167367798):
 									contextId = string.Empty;
-									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
+									elementId = ValueConverter.ToText(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
 									element = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), tableName, StringTable.Get(-1167367558), rulesLabel, StringTable.Get(-1167367593)), tg);
 									elements1 = tf.SelectNodes(StringTable.Get(-1167364217) + elementId, tg);
 
-									if (element.Count <= 0 || !(ValueConverter.axr(element[0].InnerText) > 0.0))
+									if (element.Count <= 0 || !(ValueConverter.ToDouble(element[0].InnerText) > 0.0))
 										break;
 
 									if (elements1.Count == 0)
@@ -454,7 +454,7 @@ internal sealed class ReportValidator : ReportBase
 									if (element.Count <= 0)
 										break;
 
-									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
+									elementId = ValueConverter.ToText(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
 									for (int n = 0; n < element.Count; n++)
 									{
 										if (element[n].ChildNodes.Count > 0)
@@ -471,7 +471,7 @@ internal sealed class ReportValidator : ReportBase
 											for (int q = 0; q < conceptsArray.Length; q++)
 											{
 												if (Array.IndexOf(childNames, conceptsArray[q].ToLower()) == -1)
-													missingMembers = string.Concat(missingMembers, ValueConverter.axw(conceptsArray[q]), StringTable.Get(-1167388777));
+													missingMembers = string.Concat(missingMembers, ValueConverter.ToText(conceptsArray[q]), StringTable.Get(-1167388777));
 											}
 
 											if (missingMembers.Trim() != string.Empty)
@@ -483,7 +483,7 @@ internal sealed class ReportValidator : ReportBase
 									if (element.Count <= 0)
 										break;
 
-									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
+									elementId = ValueConverter.ToText(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
 									for (int r = 0; r < element.Count; r++)
 									{
 										dateCheck = default(DateTime);
@@ -521,8 +521,8 @@ internal sealed class ReportValidator : ReportBase
 									if (element.Count <= 0)
 										break;
 
-									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
-									relatedConceptId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167361769)]);
+									elementId = ValueConverter.ToText(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
+									relatedConceptId = ValueConverter.ToText(validationRulesTable.Rows[i][StringTable.Get(-1167361769)]);
 									contextIds = new string[element.Count];
 									for (int x = 0; x < element.Count; x++)
 									{
@@ -544,7 +544,7 @@ internal sealed class ReportValidator : ReportBase
 										{
 											for (int z = 0; z < elements1.Count; z++)
 											{
-												values.Add(ValueConverter.axw(elements1[z].InnerText));
+												values.Add(ValueConverter.ToText(elements1[z].InnerText));
 											}
 										}
 
@@ -556,8 +556,8 @@ internal sealed class ReportValidator : ReportBase
 									if (element.Count <= 0)
 										break;
 
-									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
-									relatedConceptId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167361769)]);
+									elementId = ValueConverter.ToText(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
+									relatedConceptId = ValueConverter.ToText(validationRulesTable.Rows[i][StringTable.Get(-1167361769)]);
 
 									for (int gg = 0; gg < element.Count; gg++)
 									{
@@ -586,10 +586,10 @@ internal sealed class ReportValidator : ReportBase
 									if (element.Count <= 0)
 										break;
 
-									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
+									elementId = ValueConverter.ToText(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
 									for (int gg = 0; gg < element.Count; gg++)
 									{
-										relatedConceptId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167361769)]);
+										relatedConceptId = ValueConverter.ToText(validationRulesTable.Rows[i][StringTable.Get(-1167361769)]);
 										if (relatedConceptId != string.Empty)
 										{
 											elements1 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), relatedConceptId, StringTable.Get(-1167388834), elementId, StringTable.Get(-1167367558), tq(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
@@ -611,8 +611,8 @@ internal sealed class ReportValidator : ReportBase
 									if (element.Count <= 0)
 										break;
 
-									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
-									relatedConceptId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167361769)]);
+									elementId = ValueConverter.ToText(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
+									relatedConceptId = ValueConverter.ToText(validationRulesTable.Rows[i][StringTable.Get(-1167361769)]);
 									for (int gg = 0; gg < element.Count; gg++)
 									{
 										if (element[gg].InnerText.ToLower() == StringTable.Get(-1167362002))
@@ -623,12 +623,12 @@ internal sealed class ReportValidator : ReportBase
 												// The rulesrow flag chooses between a lookup
 												// relative to the parent node and a document-wide
 												// lookup, as in the initial element selection.
-												if (ValueConverter.axp(rulesrow[StringTable.Get(-1167378369)]))
+												if (ValueConverter.ToBoolean(rulesrow[StringTable.Get(-1167378369)]))
 													elements1 = element[gg].ParentNode.SelectNodes(string.Concat(elementId, StringTable.Get(-1167367558), tq(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
 												else
 													elements1 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364181), elementId, StringTable.Get(-1167367558), tq(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
 
-												if (ValueConverter.axp(rulesrow[StringTable.Get(-1167378369)]))
+												if (ValueConverter.ToBoolean(rulesrow[StringTable.Get(-1167378369)]))
 													elements2 = element[gg].ParentNode.SelectNodes(string.Concat(relatedConceptId, StringTable.Get(-1167367558), tq(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
 												else
 													elements2 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364181), relatedConceptId, StringTable.Get(-1167367558), tq(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
@@ -643,7 +643,7 @@ internal sealed class ReportValidator : ReportBase
 											}
 											else
 											{
-												if (ValueConverter.axp(rulesrow[StringTable.Get(-1167378369)]))
+												if (ValueConverter.ToBoolean(rulesrow[StringTable.Get(-1167378369)]))
 													elements1 = element[gg].ParentNode.SelectNodes(string.Concat(elementId, StringTable.Get(-1167367558), tq(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
 												else
 													elements1 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364181), elementId, StringTable.Get(-1167367558), tq(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
@@ -668,7 +668,7 @@ internal sealed class ReportValidator : ReportBase
 									break;
 								case string rule when rule == StringTable.Get(-1167367956):
 									percentageValue = decimal.Zero;
-									if (filingCategory.ToLower() != StringTable.Get(-1167366928) || ValueConverter.axw(tableName) != StringTable.Get(-1167361271))
+									if (filingCategory.ToLower() != StringTable.Get(-1167366928) || ValueConverter.ToText(tableName) != StringTable.Get(-1167361271))
 										break;
 
 									percentageTotals = new Dictionary<string, decimal>();
@@ -698,7 +698,7 @@ internal sealed class ReportValidator : ReportBase
 													if (decimal.TryParse(elements1[j1].InnerText, out percentageValue))
 														percentageTotals[contextId] += percentageValue;
 													else
-														st = tp(ValueConverter.axw(percentageConcepts[j]), string.Concat(StringTable.Get(-1167361158), contextId), 15, relatedElementId);
+														st = tp(ValueConverter.ToText(percentageConcepts[j]), string.Concat(StringTable.Get(-1167361158), contextId), 15, relatedElementId);
 												}
 											}
 										}
@@ -720,11 +720,11 @@ internal sealed class ReportValidator : ReportBase
 
 									for (int j1 = 0; j1 < element.Count; j1++)
 									{
-										if (ValueConverter.axq(element[j1].InnerText) > decimal.Zero)
+										if (ValueConverter.ToDecimal(element[j1].InnerText) > decimal.Zero)
 										{
 											contextId = tq(element[j1], StringTable.Get(-1167370355));
-											elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
-											relatedConceptId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167361769)]);
+											elementId = ValueConverter.ToText(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
+											relatedConceptId = ValueConverter.ToText(validationRulesTable.Rows[i][StringTable.Get(-1167361769)]);
 
 											elements1 = element[j1].ParentNode.SelectNodes(string.Concat(elementId, StringTable.Get(-1167367558), contextId, StringTable.Get(-1167367593)), tg);
 											elements2 = element[j1].ParentNode.SelectNodes(string.Concat(relatedConceptId, StringTable.Get(-1167367558), contextId, StringTable.Get(-1167367593)), tg);
@@ -732,7 +732,7 @@ internal sealed class ReportValidator : ReportBase
 											// The product of the two related values must equal
 											// this value exactly. For example, 10 * 2.5 must equal
 											// 25.
-											if (elements1.Count > 0 && elements2.Count > 0 && ValueConverter.axq(elements1[0].InnerText) * ValueConverter.axq(elements2[0].InnerText) != ValueConverter.axq(element[j1].InnerText))
+											if (elements1.Count > 0 && elements2.Count > 0 && ValueConverter.ToDecimal(elements1[0].InnerText) * ValueConverter.ToDecimal(elements2[0].InnerText) != ValueConverter.ToDecimal(element[j1].InnerText))
 											{
 												st = tp(tableName, string.Concat(StringTable.Get(-1167361032), elementId, StringTable.Get(-1167361488), relatedConceptId, StringTable.Get(-1167365449), contextId, StringTable.Get(-1167382982)), 14, relatedElementId);
 											}
@@ -744,7 +744,7 @@ internal sealed class ReportValidator : ReportBase
 									if (element.Count <= 0)
 										break;
 
-									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
+									elementId = ValueConverter.ToText(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
 									// The rule row must list at least three comma-separated
 									// concepts, because indexes 0 to 2 are read below.
 									conceptsArray = elementId.Split(new char[] { ',' });
@@ -761,21 +761,21 @@ internal sealed class ReportValidator : ReportBase
 										// not matter, since only the latest entry is used.
 										if (elements2.Count > 0)
 										{
-											dateList = dateList + ValueConverter.ayc(elements2[0].InnerText).ToString(StringTable.Get(-1167361531)) + StringTable.Get(-1167388928);
+											dateList = dateList + ValueConverter.ToDateTime(elements2[0].InnerText).ToString(StringTable.Get(-1167361531)) + StringTable.Get(-1167388928);
 										}
 
 										if (elements1.Count > 0)
 										{
 											for (int j2 = 0; j2 < elements1.Count; j2++)
 											{
-												dateList = dateList + ValueConverter.ayc(elements1[j2].InnerText).ToString(StringTable.Get(-1167361531)) + StringTable.Get(-1167388928);
+												dateList = dateList + ValueConverter.ToDateTime(elements1[j2].InnerText).ToString(StringTable.Get(-1167361531)) + StringTable.Get(-1167388928);
 											}
 										}
 										if (elements3.Count > 0)
 										{
 											for (int j2 = 0; j2 < elements3.Count; j2++)
 											{
-												dateList = dateList + ValueConverter.ayc(elements3[j2].InnerText).ToString(StringTable.Get(-1167361531)) + StringTable.Get(-1167388928);
+												dateList = dateList + ValueConverter.ToDateTime(elements3[j2].InnerText).ToString(StringTable.Get(-1167361531)) + StringTable.Get(-1167388928);
 											}
 										}
 
@@ -799,8 +799,8 @@ internal sealed class ReportValidator : ReportBase
 									if (element.Count <= 0)
 										break;
 
-									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
-									relatedConceptId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167361769)]);
+									elementId = ValueConverter.ToText(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
+									relatedConceptId = ValueConverter.ToText(validationRulesTable.Rows[i][StringTable.Get(-1167361769)]);
 
 									for (int j1 = 0; j1 < element.Count; j1++)
 									{
@@ -811,18 +811,18 @@ internal sealed class ReportValidator : ReportBase
 											for (int j2 = 0; j2 < elements1.Count; j2++)
 											{
 												elements2 = elements1[j2].ParentNode.SelectNodes(relatedConceptId, tg);
-												if (elements2.Count > 0 && ValueConverter.axw(elements2[0].InnerText).ToLower() == StringTable.Get(-1167361403))
+												if (elements2.Count > 0 && ValueConverter.ToText(elements2[0].InnerText).ToLower() == StringTable.Get(-1167361403))
 												{
-													expenseTotal = expenseTotal + ValueConverter.axq(elements1[j2].InnerText);
+													expenseTotal = expenseTotal + ValueConverter.ToDecimal(elements1[j2].InnerText);
 												}
 											}
 
 											// Only sums greater than zero are compared. An issue
 											// is raised when the reported total differs from the
 											// sum of the matching-type values.
-											if (expenseTotal > decimal.Zero && ValueConverter.axq(element[j1].InnerText) != expenseTotal)
+											if (expenseTotal > decimal.Zero && ValueConverter.ToDecimal(element[j1].InnerText) != expenseTotal)
 											{
-												tp(tableName, string.Concat(new object[] { StringTable.Get(-1167361386), tableName, StringTable.Get(-1167361297), ValueConverter.axq(element[j1].InnerText), StringTable.Get(-1167361284), expenseTotal, StringTable.Get(-1167360713), tableShortName, StringTable.Get(-1167360763), tq(element[j1], StringTable.Get(-1167370355)), StringTable.Get(-1167382982) }), 18, relatedElementId);
+												tp(tableName, string.Concat(new object[] { StringTable.Get(-1167361386), tableName, StringTable.Get(-1167361297), ValueConverter.ToDecimal(element[j1].InnerText), StringTable.Get(-1167361284), expenseTotal, StringTable.Get(-1167360713), tableShortName, StringTable.Get(-1167360763), tq(element[j1], StringTable.Get(-1167370355)), StringTable.Get(-1167382982) }), 18, relatedElementId);
 											}
 										}
 									}
@@ -833,8 +833,8 @@ internal sealed class ReportValidator : ReportBase
 									if (element.Count <= 0)
 										break;
 
-									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
-									relatedConceptId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167361769)]);
+									elementId = ValueConverter.ToText(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
+									relatedConceptId = ValueConverter.ToText(validationRulesTable.Rows[i][StringTable.Get(-1167361769)]);
 
 									for (int j1 = 0; j1 < element.Count; j1++)
 									{
@@ -845,15 +845,15 @@ internal sealed class ReportValidator : ReportBase
 											for (int j2 = 0; j2 < elements1.Count; j2++)
 											{
 												elements2 = elements1[j2].ParentNode.SelectNodes(relatedConceptId, tg);
-												if (elements2.Count > 0 && ValueConverter.axw(elements2[0].InnerText).ToLower() == StringTable.Get(-1167360742))
+												if (elements2.Count > 0 && ValueConverter.ToText(elements2[0].InnerText).ToLower() == StringTable.Get(-1167360742))
 												{
-													incomeTotal = incomeTotal + ValueConverter.axq(elements1[j2].InnerText);
+													incomeTotal = incomeTotal + ValueConverter.ToDecimal(elements1[j2].InnerText);
 												}
 											}
 
-											if (incomeTotal > decimal.Zero && ValueConverter.axq(element[j1].InnerText) != incomeTotal)
+											if (incomeTotal > decimal.Zero && ValueConverter.ToDecimal(element[j1].InnerText) != incomeTotal)
 											{
-												tp(tableName, string.Concat(new object[] { StringTable.Get(-1167361386), tableName, StringTable.Get(-1167361297), ValueConverter.axq(element[j1].InnerText), StringTable.Get(-1167360661), incomeTotal, StringTable.Get(-1167360713), tableShortName, StringTable.Get(-1167360763), tq(element[j1], StringTable.Get(-1167370355)), StringTable.Get(-1167382982) }), 18, relatedElementId);
+												tp(tableName, string.Concat(new object[] { StringTable.Get(-1167361386), tableName, StringTable.Get(-1167361297), ValueConverter.ToDecimal(element[j1].InnerText), StringTable.Get(-1167360661), incomeTotal, StringTable.Get(-1167360713), tableShortName, StringTable.Get(-1167360763), tq(element[j1], StringTable.Get(-1167370355)), StringTable.Get(-1167382982) }), 18, relatedElementId);
 											}
 										}
 									}
@@ -870,12 +870,12 @@ internal sealed class ReportValidator : ReportBase
 									if (element.Count <= 0)
 										break;
 
-									elementId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
-									relatedConceptId = ValueConverter.axw(validationRulesTable.Rows[i][StringTable.Get(-1167361769)]);
+									elementId = ValueConverter.ToText(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
+									relatedConceptId = ValueConverter.ToText(validationRulesTable.Rows[i][StringTable.Get(-1167361769)]);
 									// The related-concept column must list six comma-separated
 									// concepts: pairs 0/1, 2/3 and 4/5 are compared against the
 									// three balances.
-									conceptsArray = ValueConverter.axw(relatedConceptId).Split(new char[] { ',' });
+									conceptsArray = ValueConverter.ToText(relatedConceptId).Split(new char[] { ',' });
 
 									for (int j1 = 0; j1 < element.Count; j1++)
 									{
@@ -907,14 +907,14 @@ internal sealed class ReportValidator : ReportBase
 													elements2 = elements1[j2].ParentNode.SelectNodes(elementId, tg);
 													if (elements2.Count > 0)
 													{
-														if (ValueConverter.axw(elements2[0].InnerText).ToLower() == StringTable.Get(-1167360594))
-															expenseBalance = expenseBalance + ValueConverter.axq(elements1[j2].InnerText);
+														if (ValueConverter.ToText(elements2[0].InnerText).ToLower() == StringTable.Get(-1167360594))
+															expenseBalance = expenseBalance + ValueConverter.ToDecimal(elements1[j2].InnerText);
 
-														if (ValueConverter.axw(elements2[0].InnerText).ToLower() == StringTable.Get(-1167360627))
-															incomeBalance = incomeBalance + ValueConverter.axq(elements1[j2].InnerText);
+														if (ValueConverter.ToText(elements2[0].InnerText).ToLower() == StringTable.Get(-1167360627))
+															incomeBalance = incomeBalance + ValueConverter.ToDecimal(elements1[j2].InnerText);
 
-														if (ValueConverter.axw(elements2[0].InnerText).ToLower() == StringTable.Get(-1167360535))
-															otherBalance = otherBalance + ValueConverter.axq(elements1[j2].InnerText);
+														if (ValueConverter.ToText(elements2[0].InnerText).ToLower() == StringTable.Get(-1167360535))
+															otherBalance = otherBalance + ValueConverter.ToDecimal(elements1[j2].InnerText);
 													}
 												}
 
@@ -926,10 +926,10 @@ internal sealed class ReportValidator : ReportBase
 													varType1Total = decimal.Zero;
 
 													if (elements2.Count > 0)
-														varType1Total = varType1Total + ValueConverter.axq(elements2[0].InnerText);
+														varType1Total = varType1Total + ValueConverter.ToDecimal(elements2[0].InnerText);
 
 													if (elements3.Count > 0)
-														varType1Total = varType1Total + ValueConverter.axq(elements3[0].InnerText);
+														varType1Total = varType1Total + ValueConverter.ToDecimal(elements3[0].InnerText);
 
 													// The sum of the pair must equal the balance. For
 													// example, 70 + 30 against a balance of 100 passes.
@@ -947,10 +947,10 @@ internal sealed class ReportValidator : ReportBase
 													varType2Total = decimal.Zero;
 
 													if (elements2.Count > 0)
-														varType2Total = varType2Total + ValueConverter.axq(elements2[0].InnerText);
+														varType2Total = varType2Total + ValueConverter.ToDecimal(elements2[0].InnerText);
 
 													if (elements3.Count > 0)
-														varType2Total = varType2Total + ValueConverter.axq(elements3[0].InnerText);
+														varType2Total = varType2Total + ValueConverter.ToDecimal(elements3[0].InnerText);
 
 													if (incomeBalance != varType2Total)
 													{
@@ -966,10 +966,10 @@ internal sealed class ReportValidator : ReportBase
 													varType3Total = decimal.Zero;
 
 													if (elements2.Count > 0)
-														varType3Total = varType3Total + ValueConverter.axq(elements2[0].InnerText);
+														varType3Total = varType3Total + ValueConverter.ToDecimal(elements2[0].InnerText);
 
 													if (elements3.Count > 0)
-														varType3Total = varType3Total + ValueConverter.axq(elements3[0].InnerText);
+														varType3Total = varType3Total + ValueConverter.ToDecimal(elements3[0].InnerText);
 
 													if (otherBalance != varType3Total)
 													{
@@ -999,48 +999,48 @@ internal sealed class ReportValidator : ReportBase
 
 		for (int j = 0; j < tableNames.GetLength(0); j++)
 		{
-			if ((importer.IsUnknownType(tableNames[j]) && ValueConverter.axt(reportingBasis) == 0) || (importer.IsKnownType(tableNames[j]) && ValueConverter.axt(reportingBasis) == 1))
+			if ((importer.IsUnknownType(tableNames[j]) && ValueConverter.ToInt32(reportingBasis) == 0) || (importer.IsKnownType(tableNames[j]) && ValueConverter.ToInt32(reportingBasis) == 1))
 			{
 				finalValues = specialConditionTable.Select(string.Concat(StringTable.Get(-1167360194), tableNames[j], StringTable.Get(-1167388884)));
 				for (int j1 = 0; j1 < finalValues.Length; j1++)
 				{
-					if (ValueConverter.axw(finalValues[j1][StringTable.Get(-1167378047)]) != string.Empty &&
-						!ValueConverter.axp(finalValues[j1][StringTable.Get(-1167380515)]) &&
-						!ValueConverter.axp(finalValues[j1][StringTable.Get(-1167380534)]))
+					if (ValueConverter.ToText(finalValues[j1][StringTable.Get(-1167378047)]) != string.Empty &&
+						!ValueConverter.ToBoolean(finalValues[j1][StringTable.Get(-1167380515)]) &&
+						!ValueConverter.ToBoolean(finalValues[j1][StringTable.Get(-1167380534)]))
 					{
 						// Names are stored with '_' and restored to ':' to form the XML tag name.
-						element = tf.GetElementsByTagName(ValueConverter.axw(finalValues[j1][StringTable.Get(-1167386398)]).Replace('_', ':'));
+						element = tf.GetElementsByTagName(ValueConverter.ToText(finalValues[j1][StringTable.Get(-1167386398)]).Replace('_', ':'));
 
 						if (element.Count > 0)
 						{
-							if ((ValueConverter.axw(tableNames[j]) != StringTable.Get(-1167360255)) &&
-								(ValueConverter.axw(tableNames[j]) != StringTable.Get(-1167360174)) &&
-								(ValueConverter.axw(tableNames[j]) != StringTable.Get(-1167360029)))
+							if ((ValueConverter.ToText(tableNames[j]) != StringTable.Get(-1167360255)) &&
+								(ValueConverter.ToText(tableNames[j]) != StringTable.Get(-1167360174)) &&
+								(ValueConverter.ToText(tableNames[j]) != StringTable.Get(-1167360029)))
 							{
 								if (filingCategory.ToLower() == StringTable.Get(-1167381418))
 								{
-									if (ValueConverter.axw(tableNames[j]) == StringTable.Get(-1167360449))
+									if (ValueConverter.ToText(tableNames[j]) == StringTable.Get(-1167360449))
 									{
-										if (Array.IndexOf(excludedElements, ValueConverter.axw(finalValues[j1][StringTable.Get(-1167386398)])) != -1)
+										if (Array.IndexOf(excludedElements, ValueConverter.ToText(finalValues[j1][StringTable.Get(-1167386398)])) != -1)
 											continue;
 
-										tp(ValueConverter.axw(finalValues[j1][StringTable.Get(-1167386398)]), StringTable.Get(-1167360431), 1, emptyReference);
+										tp(ValueConverter.ToText(finalValues[j1][StringTable.Get(-1167386398)]), StringTable.Get(-1167360431), 1, emptyReference);
 										continue;
 									}
 
-									tp(ValueConverter.axw(finalValues[j1][StringTable.Get(-1167386398)]), StringTable.Get(-1167360431), 1, emptyReference);
+									tp(ValueConverter.ToText(finalValues[j1][StringTable.Get(-1167386398)]), StringTable.Get(-1167360431), 1, emptyReference);
 									continue;
 								}
 							}
 
-							if ((ValueConverter.axw(tableNames[j]) != StringTable.Get(-1167360449)) ||
-								((ValueConverter.axw(finalValues[j1][StringTable.Get(-1167386398)]) != StringTable.Get(-1167360353)) &&
-								(ValueConverter.axw(finalValues[j1][StringTable.Get(-1167386398)]) != StringTable.Get(-1167360306)) &&
-								(ValueConverter.axw(finalValues[j1][StringTable.Get(-1167386398)]) != StringTable.Get(-1167363785))))
+							if ((ValueConverter.ToText(tableNames[j]) != StringTable.Get(-1167360449)) ||
+								((ValueConverter.ToText(finalValues[j1][StringTable.Get(-1167386398)]) != StringTable.Get(-1167360353)) &&
+								(ValueConverter.ToText(finalValues[j1][StringTable.Get(-1167386398)]) != StringTable.Get(-1167360306)) &&
+								(ValueConverter.ToText(finalValues[j1][StringTable.Get(-1167386398)]) != StringTable.Get(-1167363785))))
 							{
 								// Recording the concept here makes the compulsory-column pass
 								// below skip it.
-								relatedElements.Add(ValueConverter.axw(finalValues[j1][StringTable.Get(-1167386398)]));
+								relatedElements.Add(ValueConverter.ToText(finalValues[j1][StringTable.Get(-1167386398)]));
 
 								for (int j2 = 0; j2 < element.Count; j2++)
 								{
@@ -1053,7 +1053,7 @@ internal sealed class ReportValidator : ReportBase
 											// A context that is neither current title is reported
 											// only if su knows it.
 											if ((td.GetTitle() != s1) && (tb.GetTitle() != checkedContext) && (s1 == checkedContext))
-												tp(ValueConverter.axw(finalValues[j1][StringTable.Get(-1167386398)]), string.Concat(StringTable.Get(-1167363810), checkedContext, StringTable.Get(-1167382982)), 2, emptyReference);
+												tp(ValueConverter.ToText(finalValues[j1][StringTable.Get(-1167386398)]), string.Concat(StringTable.Get(-1167363810), checkedContext, StringTable.Get(-1167382982)), 2, emptyReference);
 										}
 									}
 								}
@@ -1074,11 +1074,11 @@ internal sealed class ReportValidator : ReportBase
 		for (int j = 0; j < finalValues.Length; j++)
 		{
 			// Concepts already handled in the previous pass are skipped.
-			if ((ValueConverter.axw(finalValues[j][StringTable.Get(-1167386398)]) != string.Empty) && (!relatedElements.Contains(ValueConverter.axw(finalValues[j][StringTable.Get(-1167386398)]))))
+			if ((ValueConverter.ToText(finalValues[j][StringTable.Get(-1167386398)]) != string.Empty) && (!relatedElements.Contains(ValueConverter.ToText(finalValues[j][StringTable.Get(-1167386398)]))))
 			{
-				if ((importer.IsUnknownType(ValueConverter.axw(finalValues[j][StringTable.Get(-1167383717)])) && ValueConverter.axt(reportingBasis) == 0) || (importer.IsKnownType(ValueConverter.axw(finalValues[j][StringTable.Get(-1167383717)])) && ValueConverter.axt(reportingBasis) == 1))
+				if ((importer.IsUnknownType(ValueConverter.ToText(finalValues[j][StringTable.Get(-1167383717)])) && ValueConverter.ToInt32(reportingBasis) == 0) || (importer.IsKnownType(ValueConverter.ToText(finalValues[j][StringTable.Get(-1167383717)])) && ValueConverter.ToInt32(reportingBasis) == 1))
 				{
-					element = tf.SelectNodes(StringTable.Get(-1167364217) + ValueConverter.axw(finalValues[j][StringTable.Get(-1167386398)]).Replace('_', ':'), tg);
+					element = tf.SelectNodes(StringTable.Get(-1167364217) + ValueConverter.ToText(finalValues[j][StringTable.Get(-1167386398)]).Replace('_', ':'), tg);
 
 					if (element.Count != 0)
 					{
@@ -1108,27 +1108,27 @@ internal sealed class ReportValidator : ReportBase
 						// one without its partner is reported, naming the missing one.
 						if ((compulsoryColumn1Flag == true) && (compulsoryColumn3Flag == false))
 						{
-							tp(ValueConverter.axw(finalValues[j][StringTable.Get(-1167386398)]), string.Concat(StringTable.Get(-1167363698), tc.GetTitle(), StringTable.Get(-1167382982)), 2, emptyReference);
+							tp(ValueConverter.ToText(finalValues[j][StringTable.Get(-1167386398)]), string.Concat(StringTable.Get(-1167363698), tc.GetTitle(), StringTable.Get(-1167382982)), 2, emptyReference);
 						}
 
 						if (compulsoryColumn1Flag == false)
 						{
 							if (compulsoryColumn3Flag == true)
 							{
-								tp(ValueConverter.axw(finalValues[j][StringTable.Get(-1167386398)]), string.Concat(StringTable.Get(-1167363619), tb.GetTitle(), StringTable.Get(-1167382982)), 2, emptyReference);
+								tp(ValueConverter.ToText(finalValues[j][StringTable.Get(-1167386398)]), string.Concat(StringTable.Get(-1167363619), tb.GetTitle(), StringTable.Get(-1167382982)), 2, emptyReference);
 							}
 						}
 
 						if (compulsoryColumn2Flag == true && compulsoryColumn4Flag == false)
 						{
-							tp(ValueConverter.axw(finalValues[j][StringTable.Get(-1167386398)]), string.Concat(StringTable.Get(-1167363698), te.GetTitle(), StringTable.Get(-1167382982)), 2, emptyReference);
+							tp(ValueConverter.ToText(finalValues[j][StringTable.Get(-1167386398)]), string.Concat(StringTable.Get(-1167363698), te.GetTitle(), StringTable.Get(-1167382982)), 2, emptyReference);
 						}
 
 						if (compulsoryColumn2Flag == false)
 						{
 							if (compulsoryColumn4Flag == true)
 							{
-								tp(ValueConverter.axw(finalValues[j][StringTable.Get(-1167386398)]), string.Concat(StringTable.Get(-1167363619), td.GetTitle(), StringTable.Get(-1167382982)), 2, emptyReference);
+								tp(ValueConverter.ToText(finalValues[j][StringTable.Get(-1167386398)]), string.Concat(StringTable.Get(-1167363619), td.GetTitle(), StringTable.Get(-1167382982)), 2, emptyReference);
 							}
 						}
 					}
@@ -1156,8 +1156,8 @@ internal sealed class ReportValidator : ReportBase
 			{
 				for (int r = 0; r < relatedCalculationData.Rows.Count; r++)
 				{
-					calculationGroup = ValueConverter.axt(relatedCalculationData.Rows[r][StringTable.Get(-1167380927)]);
-					columnType = ValueConverter.axw(relatedCalculationData.Rows[r][StringTable.Get(-1167383717)]);
+					calculationGroup = ValueConverter.ToInt32(relatedCalculationData.Rows[r][StringTable.Get(-1167380927)]);
+					columnType = ValueConverter.ToText(relatedCalculationData.Rows[r][StringTable.Get(-1167383717)]);
 
 					if (columnType.ToLower() == StringTable.Get(-1167383232).ToLower())
 					{
@@ -1167,7 +1167,7 @@ internal sealed class ReportValidator : ReportBase
 					else if (columnType.ToLower() == StringTable.Get(-1167383098).ToLower() && statementOption.ToLower() == StringTable.Get(-1167383533).ToLower())
 						continue;
 
-					if (importer.IsUnknownType(columnType) && ValueConverter.axt(reportingBasis) == 0)
+					if (importer.IsUnknownType(columnType) && ValueConverter.ToInt32(reportingBasis) == 0)
 					{
 						if (columnType.ToLower() == StringTable.Get(-1167383634).ToLower())
 						{
@@ -1177,7 +1177,7 @@ internal sealed class ReportValidator : ReportBase
 						else if (columnType.ToLower() == StringTable.Get(-1167384007).ToLower() && primaryOption.ToLower() == StringTable.Get(-1167383988).ToLower())
 							continue;
 					}
-					else if (importer.IsKnownType(columnType) && ValueConverter.axt(reportingBasis) == 1)
+					else if (importer.IsKnownType(columnType) && ValueConverter.ToInt32(reportingBasis) == 1)
 					{
 						if (columnType.ToLower() == StringTable.Get(-1167383931).ToLower())
 						{
@@ -1188,14 +1188,14 @@ internal sealed class ReportValidator : ReportBase
 							continue;
 					}
 
-					element = tf.SelectNodes(StringTable.Get(-1167364217) + ValueConverter.axw(relatedCalculationData.Rows[r][StringTable.Get(-1167385722)]).Replace('_', ':'), tg);
+					element = tf.SelectNodes(StringTable.Get(-1167364217) + ValueConverter.ToText(relatedCalculationData.Rows[r][StringTable.Get(-1167385722)]).Replace('_', ':'), tg);
 
 					if (element.Count > 0)
 					{
 						for (int gj = 0; gj < element.Count; gj++)
 						{
 							calculatedTotal = decimal.Zero;
-							reportedTotal = ValueConverter.axq(element[gj].InnerText);
+							reportedTotal = ValueConverter.ToDecimal(element[gj].InnerText);
 							rulesLabel = tq(element[gj], StringTable.Get(-1167370355));
 
 							// The view is refiltered for every reported element so that it holds
@@ -1208,8 +1208,8 @@ internal sealed class ReportValidator : ReportBase
 								missingCount = 0;
 								for (int k1 = 0; k1 < validationMessageTable.DefaultView.Count; k1++)
 								{
-									memberList = string.Concat(memberList, ValueConverter.axw(validationMessageTable.DefaultView[k1][StringTable.Get(-1167385722)]), StringTable.Get(-1167388777));
-									elements1 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), ValueConverter.axw(validationMessageTable.DefaultView[k1][StringTable.Get(-1167385722)]).Replace('_', ':'), StringTable.Get(-1167363964), rulesLabel, StringTable.Get(-1167367593)), tg);
+									memberList = string.Concat(memberList, ValueConverter.ToText(validationMessageTable.DefaultView[k1][StringTable.Get(-1167385722)]), StringTable.Get(-1167388777));
+									elements1 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), ValueConverter.ToText(validationMessageTable.DefaultView[k1][StringTable.Get(-1167385722)]).Replace('_', ':'), StringTable.Get(-1167363964), rulesLabel, StringTable.Get(-1167367593)), tg);
 
 									if (elements1.Count == 0)
 									{
@@ -1222,7 +1222,7 @@ internal sealed class ReportValidator : ReportBase
 											// Each member value is multiplied by its weight column
 											// before summing. For example, members 100 and 40 with
 											// weights 1 and -1 give 60.
-											calculatedTotal = calculatedTotal + (ValueConverter.axq(elements1[k2].InnerText) * ValueConverter.axq(validationMessageTable.DefaultView[k1][StringTable.Get(-1167380811)]));
+											calculatedTotal = calculatedTotal + (ValueConverter.ToDecimal(elements1[k2].InnerText) * ValueConverter.ToDecimal(validationMessageTable.DefaultView[k1][StringTable.Get(-1167380811)]));
 										}
 									}
 								}
@@ -1235,12 +1235,12 @@ internal sealed class ReportValidator : ReportBase
 								{
 									if (reportedTotal != decimal.Zero)
 									{
-										st = tp(ValueConverter.axw(relatedCalculationData.Rows[r][StringTable.Get(-1167385722)]), string.Concat(StringTable.Get(-1167363940), ValueConverter.axw(relatedCalculationData.Rows[r][StringTable.Get(-1167385722)]), StringTable.Get(-1167363852), rulesLabel, StringTable.Get(-1167363874), memberList.Trim(), StringTable.Get(-1167363328)), 25, emptyReference);
+										st = tp(ValueConverter.ToText(relatedCalculationData.Rows[r][StringTable.Get(-1167385722)]), string.Concat(StringTable.Get(-1167363940), ValueConverter.ToText(relatedCalculationData.Rows[r][StringTable.Get(-1167385722)]), StringTable.Get(-1167363852), rulesLabel, StringTable.Get(-1167363874), memberList.Trim(), StringTable.Get(-1167363328)), 25, emptyReference);
 									}
 								}
 								else if (calculatedTotal != reportedTotal)
 								{
-									st = tp(ValueConverter.axw(relatedCalculationData.Rows[r][StringTable.Get(-1167385722)]), string.Concat(StringTable.Get(-1167363227), rulesLabel, StringTable.Get(-1167382982)), 25, emptyReference);
+									st = tp(ValueConverter.ToText(relatedCalculationData.Rows[r][StringTable.Get(-1167385722)]), string.Concat(StringTable.Get(-1167363227), rulesLabel, StringTable.Get(-1167382982)), 25, emptyReference);
 								}
 							}
 						}
@@ -1269,14 +1269,14 @@ internal sealed class ReportValidator : ReportBase
 	{
 		string type = columnType.ToLower();
 
-		if (importer.IsUnknownType(columnType) && ValueConverter.axt(reportingBasis) == 0)
+		if (importer.IsUnknownType(columnType) && ValueConverter.ToInt32(reportingBasis) == 0)
 		{
 			if (type == StringTable.Get(-1167383634).ToLower())
 				return primaryOption.ToLower() == StringTable.Get(-1167383602).ToLower();
 			if (type == StringTable.Get(-1167384007).ToLower())
 				return primaryOption.ToLower() == StringTable.Get(-1167383988).ToLower();
 		}
-		else if (importer.IsKnownType(columnType) && ValueConverter.axt(reportingBasis) == 1)
+		else if (importer.IsKnownType(columnType) && ValueConverter.ToInt32(reportingBasis) == 1)
 		{
 			if (type == StringTable.Get(-1167383931).ToLower())
 				return secondaryOption.ToLower() == StringTable.Get(-1167383844).ToLower();
@@ -1326,7 +1326,7 @@ internal sealed class ReportValidator : ReportBase
 	{
 		string latest;
 		DateTime latestDate;
-		string text = ValueConverter.axw(value).Trim(new char[] { ',' });
+		string text = ValueConverter.ToText(value).Trim(new char[] { ',' });
 		string[] dates = text.Split(new char[] { ',' });
 		// The scan starts from this seed value. An entry replaces it only if it compares strictly
 		// later, so with no later entry the seed itself is parsed and returned.
@@ -1352,7 +1352,7 @@ internal sealed class ReportValidator : ReportBase
 
 			// Every element's text must match the pattern. The issue names the offending text and
 			// its context.
-			if (!Regex.IsMatch(ValueConverter.axw(nodes[index].InnerText), pattern))
+			if (!Regex.IsMatch(ValueConverter.ToText(nodes[index].InnerText), pattern))
 				tp(tableName, StringTable.Get(-1167363180) + nodes[index].InnerText + StringTable.Get(-1167363176) + tq(nodes[index], StringTable.Get(-1167370355)) + StringTable.Get(-1167382982), 13, relatedElementId);
 		}
 	}
@@ -1367,7 +1367,7 @@ internal sealed class ReportValidator : ReportBase
 
 			string contextId = tq(nodes[index], StringTable.Get(-1167370355));
 			// The accepted range is 0 to 100 inclusive.
-			if (ValueConverter.axr(nodes[index].InnerText) > 100.0 || ValueConverter.axr(nodes[index].InnerText) < 0.0)
+			if (ValueConverter.ToDouble(nodes[index].InnerText) > 100.0 || ValueConverter.ToDouble(nodes[index].InnerText) < 0.0)
 				tp(tableName, StringTable.Get(-1167363127) + contextId, 5, relatedElementId);
 		}
 	}
@@ -1416,12 +1416,12 @@ internal sealed class ReportValidator : ReportBase
 		{
 			contextKey = string.Empty;
 			parameters.SetReportType(Granularity.ReportType.Instant);
-			parameters.SetGeneratedOn(ValueConverter.ayc(sy));
-			string previousYear = ValueConverter.axw(sy.Year - 1);
+			parameters.SetGeneratedOn(ValueConverter.ToDateTime(sy));
+			string previousYear = ValueConverter.ToText(sy.Year - 1);
 			// The title combines the previous year with the year of the date, and the same string
 			// becomes the key in su.
-			parameters.SetTitle(StringTable.Get(-1167363491) + previousYear + StringTable.Get(-1167363410) + ValueConverter.axw(sy.Year));
-			contextKey = StringTable.Get(-1167363491) + previousYear + StringTable.Get(-1167363410) + ValueConverter.axw(sy.Year);
+			parameters.SetTitle(StringTable.Get(-1167363491) + previousYear + StringTable.Get(-1167363410) + ValueConverter.ToText(sy.Year));
+			contextKey = StringTable.Get(-1167363491) + previousYear + StringTable.Get(-1167363410) + ValueConverter.ToText(sy.Year);
 			su[contextKey] = parameters;
 			td = parameters;
 		}
@@ -1431,10 +1431,10 @@ internal sealed class ReportValidator : ReportBase
 			contextKey = string.Empty;
 			parameters = new ReportParameters();
 			parameters.SetReportType(Granularity.ReportType.Instant);
-			parameters.SetGeneratedOn(ValueConverter.ayc(ta));
-			string previousYear = ValueConverter.axw(ta.Year - 1);
-			parameters.SetTitle(StringTable.Get(-1167363491) + previousYear + StringTable.Get(-1167363410) + ValueConverter.axw(ta.Year));
-			contextKey = StringTable.Get(-1167363491) + previousYear + StringTable.Get(-1167363410) + ValueConverter.axw(ta.Year);
+			parameters.SetGeneratedOn(ValueConverter.ToDateTime(ta));
+			string previousYear = ValueConverter.ToText(ta.Year - 1);
+			parameters.SetTitle(StringTable.Get(-1167363491) + previousYear + StringTable.Get(-1167363410) + ValueConverter.ToText(ta.Year));
+			contextKey = StringTable.Get(-1167363491) + previousYear + StringTable.Get(-1167363410) + ValueConverter.ToText(ta.Year);
 			su[contextKey] = parameters;
 			te = parameters;
 		}

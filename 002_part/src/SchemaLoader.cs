@@ -361,15 +361,15 @@ public class SchemaLoader
                             {
                                 // Paths build up with a leading comma, which is trimmed off
                                 // further down before the row is added.
-                                SchemaRow[StringTable.Get(-1167380414)] = ValueConverter.axw(SchemaRow[StringTable.Get(-1167380414)]) + StringTable.Get(-1167388928) + href;
+                                SchemaRow[StringTable.Get(-1167380414)] = ValueConverter.ToText(SchemaRow[StringTable.Get(-1167380414)]) + StringTable.Get(-1167388928) + href;
                             }
                             else if (Type.Contains(StringTable.Get(-1167352349)))
                             {
-                                SchemaRow[StringTable.Get(-1167353317)] = ValueConverter.axw(SchemaRow[StringTable.Get(-1167353317)]) + StringTable.Get(-1167388928) + href;
+                                SchemaRow[StringTable.Get(-1167353317)] = ValueConverter.ToText(SchemaRow[StringTable.Get(-1167353317)]) + StringTable.Get(-1167388928) + href;
                             }
                             else if (Type.Contains(StringTable.Get(-1167352335)))
                             {
-                                SchemaRow[StringTable.Get(-1167353322)] = ValueConverter.axw(SchemaRow[StringTable.Get(-1167353322)]) + StringTable.Get(-1167388928) + href;
+                                SchemaRow[StringTable.Get(-1167353322)] = ValueConverter.ToText(SchemaRow[StringTable.Get(-1167353322)]) + StringTable.Get(-1167388928) + href;
                             }
                         }
                     }
@@ -430,9 +430,9 @@ public class SchemaLoader
                     }
                 }
                 SchemaRow[StringTable.Get(-1167353292)] = schema.TargetNamespace;
-                SchemaRow[StringTable.Get(-1167380414)] = ValueConverter.axw(SchemaRow[StringTable.Get(-1167380414)]).Trim(' ', ',');
-                SchemaRow[StringTable.Get(-1167353317)] = ValueConverter.axw(SchemaRow[StringTable.Get(-1167353317)]).Trim(' ', ',');
-                SchemaRow[StringTable.Get(-1167353322)] = ValueConverter.axw(SchemaRow[StringTable.Get(-1167353322)]).Trim(' ', ',');
+                SchemaRow[StringTable.Get(-1167380414)] = ValueConverter.ToText(SchemaRow[StringTable.Get(-1167380414)]).Trim(' ', ',');
+                SchemaRow[StringTable.Get(-1167353317)] = ValueConverter.ToText(SchemaRow[StringTable.Get(-1167353317)]).Trim(' ', ',');
+                SchemaRow[StringTable.Get(-1167353322)] = ValueConverter.ToText(SchemaRow[StringTable.Get(-1167353322)]).Trim(' ', ',');
                 SchemaRow[StringTable.Get(-1167353340)] = Includes;
                 // Starting index for the include sort; SortSchemasByIncludes only ever lowers it.
                 SchemaRow[StringTable.Get(-1167380706)] = 1000;
@@ -464,7 +464,7 @@ public class SchemaLoader
                                         dr[StringTable.Get(-1167353239)] = ((XmlSchemaLengthFacet)facet).IsFixed;
                                         // A restriction with several length facets keeps only the
                                         // last one's value and fixed flag.
-                                        dr[StringTable.Get(-1167365506)] = ValueConverter.axt(((XmlSchemaLengthFacet)facet).Value);
+                                        dr[StringTable.Get(-1167365506)] = ValueConverter.ToInt32(((XmlSchemaLengthFacet)facet).Value);
                                     }
                                     else if (facet is XmlSchemaPatternFacet)
                                     {
@@ -569,7 +569,7 @@ public class SchemaLoader
                                     // One element can sit in several tuples, so the owning tuple
                                     // ids build up as a comma list. Trim removes the leading comma
                                     // left when the column was empty.
-                                    dataRow[StringTable.Get(-1167380945)] = (ValueConverter.axw(dataRow[StringTable.Get(-1167380945)])
+                                    dataRow[StringTable.Get(-1167380945)] = (ValueConverter.ToText(dataRow[StringTable.Get(-1167380945)])
                                         + StringTable.Get(-1167388928) + TupleElement.Id).Trim(',');
                                 }
                             }
@@ -585,9 +585,9 @@ public class SchemaLoader
         SortSchemasByIncludes(SchemasTable);
         for (int i = 0; i < SchemasTable.DefaultView.Count; i++)
         {
-            string[] labelFiles = ValueConverter.axw(SchemasTable.DefaultView[i][StringTable.Get(-1167353322)]).Split(',');
-            string[] presentationFiles = ValueConverter.axw(SchemasTable.DefaultView[i][StringTable.Get(-1167380414)]).Split(',');
-            string[] calculationFiles = ValueConverter.axw(SchemasTable.DefaultView[i][StringTable.Get(-1167353317)]).Split(',');
+            string[] labelFiles = ValueConverter.ToText(SchemasTable.DefaultView[i][StringTable.Get(-1167353322)]).Split(',');
+            string[] presentationFiles = ValueConverter.ToText(SchemasTable.DefaultView[i][StringTable.Get(-1167380414)]).Split(',');
+            string[] calculationFiles = ValueConverter.ToText(SchemasTable.DefaultView[i][StringTable.Get(-1167353317)]).Split(',');
             for (int j = 0; j < labelFiles.Length; j++)
             {
                 // Locators and label resources share one dictionary keyed by their xlink label. A
@@ -708,7 +708,7 @@ public class SchemaLoader
                                     // AddSecondaryRelation later search this path for tuple ids,
                                     // and PopulateMappedColumns uses it to find the parent row.
                                     AddRelation(role, childId, role + StringTable.Get(-1167388834) + parentId,
-                                        ValueConverter.axr(GetAttributeValue(arc, StringTable.Get(-1167352272))),
+                                        ValueConverter.ToDouble(GetAttributeValue(arc, StringTable.Get(-1167352272))),
                                         GetAttributeValue(arc, StringTable.Get(-1167352316)));
                                 }
                             }
@@ -781,8 +781,8 @@ public class SchemaLoader
                                     // Unlike presentation arcs, calculation arcs carry a weight
                                     // that is stored in the secondary table.
                                     AddSecondaryRelation(role, childId, role + StringTable.Get(-1167388834) + parentId,
-                                        ValueConverter.axr(GetAttributeValue(arc, StringTable.Get(-1167352272))),
-                                        ValueConverter.axr(GetAttributeValue(arc, StringTable.Get(-1167379497))),
+                                        ValueConverter.ToDouble(GetAttributeValue(arc, StringTable.Get(-1167352272))),
+                                        ValueConverter.ToDouble(GetAttributeValue(arc, StringTable.Get(-1167379497))),
                                         GetAttributeValue(arc, StringTable.Get(-1167352316)));
                                 }
                             }
@@ -846,8 +846,8 @@ public class SchemaLoader
     /// </summary>
     private bool MoveBefore(DataRow drFilter, DataRow drPadre)
     {
-        int drFilterIndice = ValueConverter.axt(drFilter[StringTable.Get(-1167352173)]);
-        int drPadreIndice = ValueConverter.axt(drPadre[StringTable.Get(-1167352173)]);
+        int drFilterIndice = ValueConverter.ToInt32(drFilter[StringTable.Get(-1167352173)]);
+        int drPadreIndice = ValueConverter.ToInt32(drPadre[StringTable.Get(-1167352173)]);
         if (drFilterIndice >= drPadreIndice)
         {
             drFilter[StringTable.Get(-1167352173)] = drPadreIndice - 1;
@@ -862,8 +862,8 @@ public class SchemaLoader
     /// </summary>
     private bool IsIncludedBy(DataRow drIndex, DataRow drFilter)
     {
-        string includes = ValueConverter.axw(drFilter[StringTable.Get(-1167353340)]);
-        string sElement = StringTable.Get(-1167387163) + ValueConverter.axw(drIndex[StringTable.Get(-1167353309)]) + StringTable.Get(-1167387163);
+        string includes = ValueConverter.ToText(drFilter[StringTable.Get(-1167353340)]);
+        string sElement = StringTable.Get(-1167387163) + ValueConverter.ToText(drIndex[StringTable.Get(-1167353309)]) + StringTable.Get(-1167387163);
         if (includes.Contains(sElement))
         {
             return true;
@@ -902,7 +902,7 @@ public class SchemaLoader
         XmlAttribute attrib = Node.Attributes[Attribute];
         if (attrib != null)
         {
-            return ValueConverter.axw(attrib.Value);
+            return ValueConverter.ToText(attrib.Value);
         }
         return string.Empty;
     }
@@ -918,7 +918,7 @@ public class SchemaLoader
         }
         string value = string.Empty;
         Dictionary.TryGetValue(Key, out value);
-        return ValueConverter.axw(value);
+        return ValueConverter.ToText(value);
     }
 
     /// <summary>
@@ -1091,8 +1091,8 @@ public class SchemaLoader
         // Only the part after the fragment delimiter of the locator href is kept. It is the
         // element id used to join with ElementsTable.
         labelRow[StringTable.Get(-1167385722)] = StripNamespacePrefix(GetAttributeValue(Locator, StringTable.Get(-1167352441)));
-        labelRow[StringTable.Get(-1167353200)] = ValueConverter.axw(labelRow[StringTable.Get(-1167386431)])
-            + StringTable.Get(-1167388834) + ValueConverter.axw(labelRow[StringTable.Get(-1167385722)]);
+        labelRow[StringTable.Get(-1167353200)] = ValueConverter.ToText(labelRow[StringTable.Get(-1167386431)])
+            + StringTable.Get(-1167388834) + ValueConverter.ToText(labelRow[StringTable.Get(-1167385722)]);
         labelRow[StringTable.Get(-1167378420)] = Label.InnerText;
         LabelsTable.Rows.Add(labelRow);
     }
@@ -1131,13 +1131,13 @@ public class SchemaLoader
             labelRow = LabelsTable.Rows.Find(StringTable.Get(-1167354400) + ElementId);
             if (labelRow != null)
             {
-                standardLabel = ValueConverter.axw(labelRow[StringTable.Get(-1167378420)]);
+                standardLabel = ValueConverter.ToText(labelRow[StringTable.Get(-1167378420)]);
             }
         }
         labelRow = LabelsTable.Rows.Find(LabelRole + StringTable.Get(-1167388834) + ElementId);
         if (labelRow != null)
         {
-            label = ValueConverter.axw(labelRow[StringTable.Get(-1167378420)]);
+            label = ValueConverter.ToText(labelRow[StringTable.Get(-1167378420)]);
         }
         // Relations are still added when the element is unknown (for example role roots). Such
         // rows are then flagged abstract so they are not treated as reportable values.
@@ -1155,24 +1155,24 @@ public class SchemaLoader
         relationRow[StringTable.Get(-1167383486)] = ++RelationId;
         if (elementRow != null)
         {
-            relationRow[StringTable.Get(-1167378047)] = ValueConverter.axw(elementRow[StringTable.Get(-1167378047)]);
-            relationRow[StringTable.Get(-1167380933)] = ValueConverter.axw(elementRow[StringTable.Get(-1167380933)]);
-            relationRow[StringTable.Get(-1167377953)] = ValueConverter.axp(elementRow[StringTable.Get(-1167377953)]);
-            relationRow[StringTable.Get(-1167380534)] = ValueConverter.axp(elementRow[StringTable.Get(-1167380534)]);
-            relationRow[StringTable.Get(-1167378386)] = ValueConverter.axw(elementRow[StringTable.Get(-1167378386)]);
-            relationRow[StringTable.Get(-1167377926)] = ValueConverter.axw(elementRow[StringTable.Get(-1167377926)]);
-            relationRow[StringTable.Get(-1167353254)] = ValueConverter.axr(elementRow[StringTable.Get(-1167353254)]);
-            relationRow[StringTable.Get(-1167353174)] = ValueConverter.axr(elementRow[StringTable.Get(-1167353174)]);
-            relationRow[StringTable.Get(-1167377972)] = ValueConverter.axw(elementRow[StringTable.Get(-1167377972)]);
+            relationRow[StringTable.Get(-1167378047)] = ValueConverter.ToText(elementRow[StringTable.Get(-1167378047)]);
+            relationRow[StringTable.Get(-1167380933)] = ValueConverter.ToText(elementRow[StringTable.Get(-1167380933)]);
+            relationRow[StringTable.Get(-1167377953)] = ValueConverter.ToBoolean(elementRow[StringTable.Get(-1167377953)]);
+            relationRow[StringTable.Get(-1167380534)] = ValueConverter.ToBoolean(elementRow[StringTable.Get(-1167380534)]);
+            relationRow[StringTable.Get(-1167378386)] = ValueConverter.ToText(elementRow[StringTable.Get(-1167378386)]);
+            relationRow[StringTable.Get(-1167377926)] = ValueConverter.ToText(elementRow[StringTable.Get(-1167377926)]);
+            relationRow[StringTable.Get(-1167353254)] = ValueConverter.ToDouble(elementRow[StringTable.Get(-1167353254)]);
+            relationRow[StringTable.Get(-1167353174)] = ValueConverter.ToDouble(elementRow[StringTable.Get(-1167353174)]);
+            relationRow[StringTable.Get(-1167377972)] = ValueConverter.ToText(elementRow[StringTable.Get(-1167377972)]);
             // True exactly when the element's substitution group is the tuple group tested in
             // LoadSchema.
-            relationRow[StringTable.Get(-1167380515)] = ValueConverter.axw(elementRow[StringTable.Get(-1167377972)]) == StringTable.Get(-1167377807);
+            relationRow[StringTable.Get(-1167380515)] = ValueConverter.ToText(elementRow[StringTable.Get(-1167377972)]) == StringTable.Get(-1167377807);
             relationRow[StringTable.Get(-1167378369)] = elementRow[StringTable.Get(-1167378369)];
             // An element in several tuples takes the first tuple id that appears in this
             // relation's path. If none appears, the whole comma list is copied unchanged.
-            if (!ValueConverter.axn(elementRow[StringTable.Get(-1167380945)]))
+            if (!ValueConverter.IsEmpty(elementRow[StringTable.Get(-1167380945)]))
             {
-                string[] tupleIds = ValueConverter.axw(elementRow[StringTable.Get(-1167380945)]).Split(',');
+                string[] tupleIds = ValueConverter.ToText(elementRow[StringTable.Get(-1167380945)]).Split(',');
                 for (int i = 0; i < tupleIds.Length; i++)
                 {
                     // A blank entry is skipped because an empty string is contained in every path
@@ -1183,7 +1183,7 @@ public class SchemaLoader
                         break;
                     }
                 }
-                if (ValueConverter.axn(relationRow[StringTable.Get(-1167380945)]))
+                if (ValueConverter.IsEmpty(relationRow[StringTable.Get(-1167380945)]))
                 {
                     relationRow[StringTable.Get(-1167380945)] = elementRow[StringTable.Get(-1167380945)];
                 }
@@ -1230,13 +1230,13 @@ public class SchemaLoader
             labelRow = LabelsTable.Rows.Find(StringTable.Get(-1167354400) + ElementId);
             if (labelRow != null)
             {
-                standardLabel = ValueConverter.axw(labelRow[StringTable.Get(-1167378420)]);
+                standardLabel = ValueConverter.ToText(labelRow[StringTable.Get(-1167378420)]);
             }
         }
         labelRow = LabelsTable.Rows.Find(LabelRole + StringTable.Get(-1167388834) + ElementId);
         if (labelRow != null)
         {
-            label = ValueConverter.axw(labelRow[StringTable.Get(-1167378420)]);
+            label = ValueConverter.ToText(labelRow[StringTable.Get(-1167378420)]);
         }
         DataRow elementRow = ElementsTable.Rows.Find(ElementId);
         DataRow relationRow = SecondaryRelationsTable.NewRow();
@@ -1253,20 +1253,20 @@ public class SchemaLoader
         relationRow[StringTable.Get(-1167383486)] = ++SecondaryRelationId;
         if (elementRow != null)
         {
-            relationRow[StringTable.Get(-1167378047)] = ValueConverter.axw(elementRow[StringTable.Get(-1167378047)]);
-            relationRow[StringTable.Get(-1167380933)] = ValueConverter.axw(elementRow[StringTable.Get(-1167380933)]);
-            relationRow[StringTable.Get(-1167377953)] = ValueConverter.axp(elementRow[StringTable.Get(-1167377953)]);
-            relationRow[StringTable.Get(-1167380534)] = ValueConverter.axp(elementRow[StringTable.Get(-1167380534)]);
-            relationRow[StringTable.Get(-1167378386)] = ValueConverter.axw(elementRow[StringTable.Get(-1167378386)]);
-            relationRow[StringTable.Get(-1167377926)] = ValueConverter.axw(elementRow[StringTable.Get(-1167377926)]);
-            relationRow[StringTable.Get(-1167353254)] = ValueConverter.axr(elementRow[StringTable.Get(-1167353254)]);
-            relationRow[StringTable.Get(-1167353174)] = ValueConverter.axr(elementRow[StringTable.Get(-1167353174)]);
-            relationRow[StringTable.Get(-1167377972)] = ValueConverter.axw(elementRow[StringTable.Get(-1167377972)]);
-            relationRow[StringTable.Get(-1167380515)] = ValueConverter.axw(elementRow[StringTable.Get(-1167377972)]) == StringTable.Get(-1167377807);
+            relationRow[StringTable.Get(-1167378047)] = ValueConverter.ToText(elementRow[StringTable.Get(-1167378047)]);
+            relationRow[StringTable.Get(-1167380933)] = ValueConverter.ToText(elementRow[StringTable.Get(-1167380933)]);
+            relationRow[StringTable.Get(-1167377953)] = ValueConverter.ToBoolean(elementRow[StringTable.Get(-1167377953)]);
+            relationRow[StringTable.Get(-1167380534)] = ValueConverter.ToBoolean(elementRow[StringTable.Get(-1167380534)]);
+            relationRow[StringTable.Get(-1167378386)] = ValueConverter.ToText(elementRow[StringTable.Get(-1167378386)]);
+            relationRow[StringTable.Get(-1167377926)] = ValueConverter.ToText(elementRow[StringTable.Get(-1167377926)]);
+            relationRow[StringTable.Get(-1167353254)] = ValueConverter.ToDouble(elementRow[StringTable.Get(-1167353254)]);
+            relationRow[StringTable.Get(-1167353174)] = ValueConverter.ToDouble(elementRow[StringTable.Get(-1167353174)]);
+            relationRow[StringTable.Get(-1167377972)] = ValueConverter.ToText(elementRow[StringTable.Get(-1167377972)]);
+            relationRow[StringTable.Get(-1167380515)] = ValueConverter.ToText(elementRow[StringTable.Get(-1167377972)]) == StringTable.Get(-1167377807);
             relationRow[StringTable.Get(-1167378369)] = elementRow[StringTable.Get(-1167378369)];
-            if (!ValueConverter.axn(elementRow[StringTable.Get(-1167380945)]))
+            if (!ValueConverter.IsEmpty(elementRow[StringTable.Get(-1167380945)]))
             {
-                string[] tupleIds = ValueConverter.axw(elementRow[StringTable.Get(-1167380945)]).Split(',');
+                string[] tupleIds = ValueConverter.ToText(elementRow[StringTable.Get(-1167380945)]).Split(',');
                 for (int i = 0; i < tupleIds.Length; i++)
                 {
                     if (tupleIds[i].Trim() != string.Empty && Path.Contains(tupleIds[i]))
@@ -1275,7 +1275,7 @@ public class SchemaLoader
                         break;
                     }
                 }
-                if (ValueConverter.axn(relationRow[StringTable.Get(-1167380945)]))
+                if (ValueConverter.IsEmpty(relationRow[StringTable.Get(-1167380945)]))
                 {
                     relationRow[StringTable.Get(-1167380945)] = elementRow[StringTable.Get(-1167380945)];
                 }
@@ -1301,7 +1301,7 @@ public class SchemaLoader
             // The output namespace comes from the first scope row only.
             if (ScopeTable.Rows.Count > 0)
             {
-                OutputNamespace = ValueConverter.axw(ScopeTable.Rows[0][StringTable.Get(-1167381257)]);
+                OutputNamespace = ValueConverter.ToText(ScopeTable.Rows[0][StringTable.Get(-1167381257)]);
             }
             // Cleared on every call so that a mapping row processed in an earlier generation is
             // not skipped as a duplicate in this one.
@@ -1352,31 +1352,31 @@ public class SchemaLoader
         for (int j = 0; j < ScopeTable.DefaultView.Count; j++)
         {
             DataRowView scopeRow = ScopeTable.DefaultView[j];
-            if (ValueConverter.axp(scopeRow[StringTable.Get(-1167381375)]))
+            if (ValueConverter.ToBoolean(scopeRow[StringTable.Get(-1167381375)]))
             {
-                CodeBuilder.AppendLine(StringTable.Get(-1167354071) + ValueConverter.axw(scopeRow[StringTable.Get(-1167381325)]) + StringTable.Get(-1167354109));
+                CodeBuilder.AppendLine(StringTable.Get(-1167354071) + ValueConverter.ToText(scopeRow[StringTable.Get(-1167381325)]) + StringTable.Get(-1167354109));
                 CodeBuilder.AppendLine(StringTable.Get(-1167354104));
                 CodeBuilder.AppendLine(StringTable.Get(-1167354085) + ClassName + StringTable.Get(-1167354109) + BaseClassName + StringTable.Get(-1167353986));
                 CodeBuilder.AppendLine(StringTable.Get(-1167354038));
                 CodeBuilder.AppendLine(StringTable.Get(-1167354022));
                 CodeBuilder.AppendLine(StringTable.Get(-1167353939)
-                    + ValueConverter.ayc(scopeRow[StringTable.Get(-1167384239)]).ToString(StringTable.Get(-1167377448))
+                    + ValueConverter.ToDateTime(scopeRow[StringTable.Get(-1167384239)]).ToString(StringTable.Get(-1167377448))
                     + StringTable.Get(-1167353923));
                 CodeBuilder.AppendLine(StringTable.Get(-1167353974));
                 CodeBuilder.AppendLine(StringTable.Get(-1167353958));
             }
-            if (ValueConverter.axp(scopeRow[StringTable.Get(-1167381350)]))
+            if (ValueConverter.ToBoolean(scopeRow[StringTable.Get(-1167381350)]))
             {
-                CodeBuilder.AppendLine(StringTable.Get(-1167353877) + ValueConverter.axw(scopeRow[StringTable.Get(-1167381325)]) + StringTable.Get(-1167354109));
+                CodeBuilder.AppendLine(StringTable.Get(-1167353877) + ValueConverter.ToText(scopeRow[StringTable.Get(-1167381325)]) + StringTable.Get(-1167354109));
                 CodeBuilder.AppendLine(StringTable.Get(-1167354104));
                 CodeBuilder.AppendLine(StringTable.Get(-1167354085) + ClassName + StringTable.Get(-1167354109) + BaseClassName + StringTable.Get(-1167353986));
                 CodeBuilder.AppendLine(StringTable.Get(-1167354038));
                 CodeBuilder.AppendLine(StringTable.Get(-1167354022));
                 CodeBuilder.AppendLine(StringTable.Get(-1167353915)
-                    + ValueConverter.ayc(scopeRow[StringTable.Get(-1167384211)]).ToString(StringTable.Get(-1167377448))
+                    + ValueConverter.ToDateTime(scopeRow[StringTable.Get(-1167384211)]).ToString(StringTable.Get(-1167377448))
                     + StringTable.Get(-1167353901));
                 CodeBuilder.AppendLine(StringTable.Get(-1167354322)
-                    + ValueConverter.ayc(scopeRow[StringTable.Get(-1167384239)]).ToString(StringTable.Get(-1167377448))
+                    + ValueConverter.ToDateTime(scopeRow[StringTable.Get(-1167384239)]).ToString(StringTable.Get(-1167377448))
                     + StringTable.Get(-1167354306));
                 CodeBuilder.AppendLine(StringTable.Get(-1167353974));
                 CodeBuilder.AppendLine(StringTable.Get(-1167353958));
@@ -1397,26 +1397,26 @@ public class SchemaLoader
         for (int j = 0; j < LookupTable.DefaultView.Count; j++)
         {
             DataRowView lookupRow = LookupTable.DefaultView[j];
-            CodeBuilder.AppendLine(StringTable.Get(-1167354289) + ValueConverter.axw(lookupRow[StringTable.Get(-1167381304)]) + StringTable.Get(-1167354109));
+            CodeBuilder.AppendLine(StringTable.Get(-1167354289) + ValueConverter.ToText(lookupRow[StringTable.Get(-1167381304)]) + StringTable.Get(-1167354109));
             // Composite lookups look up the value of two related lookup rows. A related row that
             // is missing leaves that value empty.
-            if (ValueConverter.axp(lookupRow[StringTable.Get(-1167354276)]))
+            if (ValueConverter.ToBoolean(lookupRow[StringTable.Get(-1167354276)]))
             {
                 string firstValue = string.Empty;
                 string secondValue = string.Empty;
-                DataRow relatedRow = FindRow(LookupTable, StringTable.Get(-1167354197) + ValueConverter.axw(lookupRow[StringTable.Get(-1167354184)]) + StringTable.Get(-1167388884));
+                DataRow relatedRow = FindRow(LookupTable, StringTable.Get(-1167354197) + ValueConverter.ToText(lookupRow[StringTable.Get(-1167354184)]) + StringTable.Get(-1167388884));
                 if (relatedRow != null)
                 {
-                    firstValue = ValueConverter.axw(relatedRow[StringTable.Get(-1167354218)]);
+                    firstValue = ValueConverter.ToText(relatedRow[StringTable.Get(-1167354218)]);
                 }
-                relatedRow = FindRow(LookupTable, StringTable.Get(-1167354197) + ValueConverter.axw(lookupRow[StringTable.Get(-1167354216)]) + StringTable.Get(-1167388884));
+                relatedRow = FindRow(LookupTable, StringTable.Get(-1167354197) + ValueConverter.ToText(lookupRow[StringTable.Get(-1167354216)]) + StringTable.Get(-1167388884));
                 if (relatedRow != null)
                 {
-                    secondValue = ValueConverter.axw(relatedRow[StringTable.Get(-1167354218)]);
+                    secondValue = ValueConverter.ToText(relatedRow[StringTable.Get(-1167354218)]);
                 }
                 // When the operator column holds this separator, the two values are emitted
                 // wrapped in the longer form; otherwise they are emitted as two plain lines.
-                if (ValueConverter.axw(lookupRow[StringTable.Get(-1167354124)]) == StringTable.Get(-1167388834))
+                if (ValueConverter.ToText(lookupRow[StringTable.Get(-1167354124)]) == StringTable.Get(-1167388834))
                 {
                     CodeBuilder.AppendLine(StringTable.Get(-1167354169));
                     CodeBuilder.AppendLine(StringTable.Get(-1167354154));
@@ -1435,7 +1435,7 @@ public class SchemaLoader
             }
             else
             {
-                CodeBuilder.AppendLine(StringTable.Get(-1167349472) + ValueConverter.axw(lookupRow[StringTable.Get(-1167354218)]) + StringTable.Get(-1167349456));
+                CodeBuilder.AppendLine(StringTable.Get(-1167349472) + ValueConverter.ToText(lookupRow[StringTable.Get(-1167354218)]) + StringTable.Get(-1167349456));
             }
             CodeBuilder.AppendLine(StringTable.Get(-1167349415));
         }
@@ -1458,18 +1458,18 @@ public class SchemaLoader
         {
             for (int j = 0; j < ScopeTable.Rows.Count; j++)
             {
-                string scope = ValueConverter.axw(ScopeTable.Rows[j][StringTable.Get(-1167381257)]);
+                string scope = ValueConverter.ToText(ScopeTable.Rows[j][StringTable.Get(-1167381257)]);
                 DataRow mappingRow = MappingTable.Rows[i];
                 // A mapping is skipped in a scope when its per-scope enable column is off, or when
                 // this mapping key, element and scope have already produced an entry.
                 if (!IsExcluded(mappingRow, scope))
                 {
-                    string elementId = ValueConverter.axw(mappingRow[StringTable.Get(-1167385722)]);
+                    string elementId = ValueConverter.ToText(mappingRow[StringTable.Get(-1167385722)]);
                     DataRow elementRow = ElementsTable.Rows.Find(elementId);
                     if (elementRow != null)
                     {
                         string entry = BuildMappingEntry(mappingRow, scope, elementRow, ScopeTable, LookupTable);
-                        if (ValueConverter.axp(elementRow[StringTable.Get(-1167378369)]))
+                        if (ValueConverter.ToBoolean(elementRow[StringTable.Get(-1167378369)]))
                         {
                             string key = GetKeyName(mappingRow, scope);
                             // Several entries under the same key build up separated by the line
@@ -1501,7 +1501,7 @@ public class SchemaLoader
     /// </summary>
     protected virtual bool IsExcluded(DataRow MappingRow, string Scope)
     {
-        if (!ValueConverter.axp(MappingRow[StringTable.Get(-1167384283) + Scope]) || IsProcessed(MappingRow, Scope))
+        if (!ValueConverter.ToBoolean(MappingRow[StringTable.Get(-1167384283) + Scope]) || IsProcessed(MappingRow, Scope))
         {
             return true;
         }
@@ -1510,8 +1510,8 @@ public class SchemaLoader
 
     protected bool IsProcessed(DataRow MappingRow, string Scope)
     {
-        string key = ValueConverter.axw(MappingRow[StringTable.Get(-1167380486)]) + StringTable.Get(-1167388794)
-            + ValueConverter.axw(MappingRow[StringTable.Get(-1167385722)]) + StringTable.Get(-1167388794) + Scope;
+        string key = ValueConverter.ToText(MappingRow[StringTable.Get(-1167380486)]) + StringTable.Get(-1167388794)
+            + ValueConverter.ToText(MappingRow[StringTable.Get(-1167385722)]) + StringTable.Get(-1167388794) + Scope;
         return ProcessedKeys.ContainsKey(key);
     }
 
@@ -1521,41 +1521,41 @@ public class SchemaLoader
     /// </summary>
     protected virtual string GetKeyName(DataRow MappingRow, string Scope)
     {
-        return ValueConverter.axw(MappingRow[StringTable.Get(-1167380486)]);
+        return ValueConverter.ToText(MappingRow[StringTable.Get(-1167380486)]);
     }
 
     private string BuildMappingEntry(DataRow MappingRow, string Scope, DataRow ElementRow, DataTable ScopeTable, DataTable LookupTable)
     {
         string entry = string.Empty;
-        string identifier = CreateIdentifier(StringTable.Get(-1167349718), ValueConverter.axw(MappingRow[StringTable.Get(-1167380779) + Scope]));
+        string identifier = CreateIdentifier(StringTable.Get(-1167349718), ValueConverter.ToText(MappingRow[StringTable.Get(-1167380779) + Scope]));
         string scopeReference = StringTable.Get(-1167371984);
         // The scope row is assumed present, because it is dereferenced below without a null check.
         DataRow scopeRow = ScopeTable.Rows.Find(Scope);
-        if (ValueConverter.axw(ElementRow[StringTable.Get(-1167378386)]) == StringTable.Get(-1167370342))
+        if (ValueConverter.ToText(ElementRow[StringTable.Get(-1167378386)]) == StringTable.Get(-1167370342))
         {
-            scopeReference = StringTable.Get(-1167349711) + ValueConverter.axw(scopeRow[StringTable.Get(-1167381325)]);
+            scopeReference = StringTable.Get(-1167349711) + ValueConverter.ToText(scopeRow[StringTable.Get(-1167381325)]);
             // Sets which of the two scope declarations BuildScopesCode will emit for this scope,
             // depending on the element attribute compared above.
             scopeRow[StringTable.Get(-1167381375)] = 1;
         }
         else
         {
-            scopeReference = StringTable.Get(-1167349754) + ValueConverter.axw(scopeRow[StringTable.Get(-1167381325)]);
+            scopeReference = StringTable.Get(-1167349754) + ValueConverter.ToText(scopeRow[StringTable.Get(-1167381325)]);
             scopeRow[StringTable.Get(-1167381350)] = 1;
         }
-        if (!ValueConverter.axn(MappingRow[StringTable.Get(-1167385745)]))
+        if (!ValueConverter.IsEmpty(MappingRow[StringTable.Get(-1167385745)]))
         {
-            DataRow lookupRow = LookupTable.Rows.Find(ValueConverter.axw(MappingRow[StringTable.Get(-1167385745)]));
+            DataRow lookupRow = LookupTable.Rows.Find(ValueConverter.ToText(MappingRow[StringTable.Get(-1167385745)]));
             if (lookupRow != null)
             {
                 // Marks the lookup as used so that BuildLookupsCode includes it.
                 lookupRow[StringTable.Get(-1167381307)] = 1;
             }
         }
-        string qualifiedName = GetLastSegment(ValueConverter.axw(ElementRow[StringTable.Get(-1167353221)]))
-            + StringTable.Get(-1167388842) + ValueConverter.axw(ElementRow[StringTable.Get(-1167378047)]);
+        string qualifiedName = GetLastSegment(ValueConverter.ToText(ElementRow[StringTable.Get(-1167353221)]))
+            + StringTable.Get(-1167388842) + ValueConverter.ToText(ElementRow[StringTable.Get(-1167378047)]);
         string source = GetColumnSource(MappingRow, ElementRow, Scope);
-        string typeName = ValueConverter.axw(ElementRow[StringTable.Get(-1167380933)]);
+        string typeName = ValueConverter.ToText(ElementRow[StringTable.Get(-1167380933)]);
         entry = StringTable.Get(-1167378100);
         entry = entry + qualifiedName + StringTable.Get(-1167349745);
         entry = entry + StringTable.Get(-1167349740) + identifier + StringTable.Get(-1167349733);
@@ -1565,19 +1565,19 @@ public class SchemaLoader
             string decimals;
             // A decimals value of 100 selects the fixed alternative text instead of a number.
             // Example: 2 gives "2", and 100 gives the alternative.
-            if (ValueConverter.axt(MappingRow[StringTable.Get(-1167385788)]) != 100)
+            if (ValueConverter.ToInt32(MappingRow[StringTable.Get(-1167385788)]) != 100)
             {
-                decimals = ValueConverter.axt(MappingRow[StringTable.Get(-1167385788)]).ToString();
+                decimals = ValueConverter.ToInt32(MappingRow[StringTable.Get(-1167385788)]).ToString();
             }
             else
             {
                 decimals = StringTable.Get(-1167349666);
             }
             entry = entry + StringTable.Get(-1167349695) + decimals + StringTable.Get(-1167349733);
-            entry = entry + StringTable.Get(-1167349596) + ValueConverter.axw(MappingRow[StringTable.Get(-1167385745)]) + StringTable.Get(-1167349733);
+            entry = entry + StringTable.Get(-1167349596) + ValueConverter.ToText(MappingRow[StringTable.Get(-1167385745)]) + StringTable.Get(-1167349733);
             // Numeric sources are parsed and written back as text, using the invariant culture's
             // number formatting.
-            source = ValueConverter.axr(source).ToString(CultureInfo.InvariantCulture);
+            source = ValueConverter.ToDouble(source).ToString(CultureInfo.InvariantCulture);
         }
         else
         {
@@ -1588,8 +1588,8 @@ public class SchemaLoader
         entry += StringTable.Get(-1167383463);
         entry += DecorateColumn(MappingRow, ElementRow, Scope, source);
         entry = entry + StringTable.Get(-1167349580) + qualifiedName + StringTable.Get(-1167383463);
-        string key = ValueConverter.axw(MappingRow[StringTable.Get(-1167380486)]) + StringTable.Get(-1167388794)
-            + ValueConverter.axw(MappingRow[StringTable.Get(-1167385722)]) + StringTable.Get(-1167388794) + Scope;
+        string key = ValueConverter.ToText(MappingRow[StringTable.Get(-1167380486)]) + StringTable.Get(-1167388794)
+            + ValueConverter.ToText(MappingRow[StringTable.Get(-1167385722)]) + StringTable.Get(-1167388794) + Scope;
         // Recorded after the entry is built so that IsProcessed skips this mapping, element and
         // scope for the rest of the generation.
         ProcessedKeys[key] = string.Empty;
@@ -1598,7 +1598,7 @@ public class SchemaLoader
 
     protected virtual string GetColumnSource(DataRow MappingRow, DataRow ElementRow, string Scope)
     {
-        return ValueConverter.axw(MappingRow[StringTable.Get(-1167380750) + Scope]);
+        return ValueConverter.ToText(MappingRow[StringTable.Get(-1167380750) + Scope]);
     }
 
     protected virtual string DecorateColumn(DataRow MappingRow, DataRow ElementRow, string Scope, string Value)
@@ -1730,8 +1730,8 @@ public class SchemaLoader
         {
             return string.Empty;
         }
-        string qualifiedName = GetLastSegment(ValueConverter.axw(elementRow[StringTable.Get(-1167353221)]))
-            + StringTable.Get(-1167388842) + ValueConverter.axw(elementRow[StringTable.Get(-1167378047)]);
+        string qualifiedName = GetLastSegment(ValueConverter.ToText(elementRow[StringTable.Get(-1167353221)]))
+            + StringTable.Get(-1167388842) + ValueConverter.ToText(elementRow[StringTable.Get(-1167378047)]);
         return StringTable.Get(-1167378100) + qualifiedName + StringTable.Get(-1167383463) + Separator
             + content + Separator
             + StringTable.Get(-1167349580) + qualifiedName + StringTable.Get(-1167383463) + Separator;
@@ -1751,12 +1751,12 @@ public class SchemaLoader
             DataRow constantRow = ConstantTable.Rows[j];
             string fieldName = StringTable.Get(-1167348891) + j;
             string valueName = StringTable.Get(-1167348888) + j;
-            string identifier = GetDictionaryValue(ValueIdentifiers, ValueConverter.axw(constantRow[StringTable.Get(-1167374044)]));
+            string identifier = GetDictionaryValue(ValueIdentifiers, ValueConverter.ToText(constantRow[StringTable.Get(-1167374044)]));
             if (identifier != string.Empty)
             {
                 CodeBuilder.AppendLine(StringTable.Get(-1167348866) + identifier + StringTable.Get(-1167348912) + fieldName + StringTable.Get(-1167348857));
                 CodeBuilder.AppendLine(StringTable.Get(-1167348851) + valueName + StringTable.Get(-1167354109)
-                    + EscapeText(ValueConverter.axw(constantRow[StringTable.Get(-1167385604)])) + StringTable.Get(-1167349248));
+                    + EscapeText(ValueConverter.ToText(constantRow[StringTable.Get(-1167385604)])) + StringTable.Get(-1167349248));
                 CodeBuilder.AppendLine(StringTable.Get(-1167349221) + valueName + StringTable.Get(-1167349155) + fieldName + StringTable.Get(-1167349066));
             }
         }
@@ -1775,7 +1775,7 @@ public class SchemaLoader
         for (int j = 0; j < SchemasTable.Rows.Count; j++)
         {
             DataRow schemaRow = SchemasTable.Rows[j];
-            string schemaNamespace = ValueConverter.axw(schemaRow[StringTable.Get(-1167353292)]);
+            string schemaNamespace = ValueConverter.ToText(schemaRow[StringTable.Get(-1167353292)]);
             declarations = declarations + StringTable.Get(-1167348426) + GetLastSegment(schemaNamespace)
                 + StringTable.Get(-1167348474) + schemaNamespace + StringTable.Get(-1167388695) + Separator;
         }
@@ -1815,32 +1815,32 @@ public class SchemaLoader
             DataRow relationRow = RelationsTable.Rows[i];
             // Flagged relations are skipped, and so are relations whose label role contains the
             // marker text.
-            if (!ValueConverter.axp(relationRow[StringTable.Get(-1167383443)])
-                && !ValueConverter.axw(relationRow[StringTable.Get(-1167386431)]).ToLower().Contains(StringTable.Get(-1167348353)))
+            if (!ValueConverter.ToBoolean(relationRow[StringTable.Get(-1167383443)])
+                && !ValueConverter.ToText(relationRow[StringTable.Get(-1167386431)]).ToLower().Contains(StringTable.Get(-1167348353)))
             {
-                DataRow secondaryRow = FindRow(SecondaryRelationsTable, StringTable.Get(-1167348394) + ValueConverter.axw(relationRow[StringTable.Get(-1167383480)]) + StringTable.Get(-1167388884));
+                DataRow secondaryRow = FindRow(SecondaryRelationsTable, StringTable.Get(-1167348394) + ValueConverter.ToText(relationRow[StringTable.Get(-1167383480)]) + StringTable.Get(-1167388884));
                 if (secondaryRow != null)
                 {
                     DataRow mappedRow = MappedColumnsTable.NewRow();
-                    mappedRow[StringTable.Get(-1167380867)] = ValueConverter.axt(relationRow[StringTable.Get(-1167383486)]);
-                    mappedRow[StringTable.Get(-1167383717)] = ValueConverter.axw(relationRow[StringTable.Get(-1167383717)]);
-                    mappedRow[StringTable.Get(-1167385722)] = ValueConverter.axw(relationRow[StringTable.Get(-1167386398)]);
-                    mappedRow[StringTable.Get(-1167380927)] = ValueConverter.axt(secondaryRow[StringTable.Get(-1167383486)]);
+                    mappedRow[StringTable.Get(-1167380867)] = ValueConverter.ToInt32(relationRow[StringTable.Get(-1167383486)]);
+                    mappedRow[StringTable.Get(-1167383717)] = ValueConverter.ToText(relationRow[StringTable.Get(-1167383717)]);
+                    mappedRow[StringTable.Get(-1167385722)] = ValueConverter.ToText(relationRow[StringTable.Get(-1167386398)]);
+                    mappedRow[StringTable.Get(-1167380927)] = ValueConverter.ToInt32(secondaryRow[StringTable.Get(-1167383486)]);
                     // The parent's id is found through the calculation row's path; when no
                     // calculation row has that path, the parent id stays unset.
                     DataRow parentRow = FindRow(SecondaryRelationsTable, StringTable.Get(-1167348394)
-                        + ValueConverter.axw(secondaryRow[StringTable.Get(-1167380597)]) + StringTable.Get(-1167388884));
+                        + ValueConverter.ToText(secondaryRow[StringTable.Get(-1167380597)]) + StringTable.Get(-1167388884));
                     if (parentRow != null)
                     {
-                        mappedRow[StringTable.Get(-1167380907)] = ValueConverter.axt(parentRow[StringTable.Get(-1167383486)]);
+                        mappedRow[StringTable.Get(-1167380907)] = ValueConverter.ToInt32(parentRow[StringTable.Get(-1167383486)]);
                     }
-                    mappedRow[StringTable.Get(-1167380811)] = ValueConverter.axr(secondaryRow[StringTable.Get(-1167380811)]);
+                    mappedRow[StringTable.Get(-1167380811)] = ValueConverter.ToDouble(secondaryRow[StringTable.Get(-1167380811)]);
                     // Records whether any calculation row lies under this one, according to the
                     // filter built here.
                     mappedRow[StringTable.Get(-1167380858)] = SecondaryRelationsTable.Select(StringTable.Get(-1167348315)
-                        + ValueConverter.axw(secondaryRow[StringTable.Get(-1167383480)]) + StringTable.Get(-1167388884)).Length > 0;
+                        + ValueConverter.ToText(secondaryRow[StringTable.Get(-1167383480)]) + StringTable.Get(-1167388884)).Length > 0;
                     // Records whether the element id already exists as a column in the database.
-                    mappedRow[StringTable.Get(-1167380844)] = existingColumns.Rows.Find(ValueConverter.axw(relationRow[StringTable.Get(-1167386398)])) != null;
+                    mappedRow[StringTable.Get(-1167380844)] = existingColumns.Rows.Find(ValueConverter.ToText(relationRow[StringTable.Get(-1167386398)])) != null;
                     mappedRow[StringTable.Get(-1167382783)] = 0;
                     MappedColumnsTable.Rows.Add(mappedRow);
                 }
@@ -1853,12 +1853,12 @@ public class SchemaLoader
         for (int i = 0; i < MappedColumnsTable.Rows.Count; i++)
         {
             DataRow mappedRow = MappedColumnsTable.Rows[i];
-            if (ValueConverter.axp(mappedRow[StringTable.Get(-1167380858)])
-                && MappedColumnsTable.Select(StringTable.Get(-1167348302) + ValueConverter.axt(mappedRow[StringTable.Get(-1167348338)]) + StringTable.Get(-1167388884)).Length <= 0)
+            if (ValueConverter.ToBoolean(mappedRow[StringTable.Get(-1167380858)])
+                && MappedColumnsTable.Select(StringTable.Get(-1167348302) + ValueConverter.ToInt32(mappedRow[StringTable.Get(-1167348338)]) + StringTable.Get(-1167388884)).Length <= 0)
             {
                 DataRow[] candidates = MappedColumnsTable.Select(StringTable.Get(-1167382765)
-                    + ValueConverter.axw(mappedRow[StringTable.Get(-1167385722)]) + StringTable.Get(-1167348334)
-                    + ValueConverter.axw(mappedRow[StringTable.Get(-1167380927)]) + StringTable.Get(-1167348243));
+                    + ValueConverter.ToText(mappedRow[StringTable.Get(-1167385722)]) + StringTable.Get(-1167348334)
+                    + ValueConverter.ToText(mappedRow[StringTable.Get(-1167380927)]) + StringTable.Get(-1167348243));
                 if (candidates.Length > 0)
                 {
                     mappedRow.BeginEdit();
@@ -1868,7 +1868,7 @@ public class SchemaLoader
                     {
                         for (int j = 0; j < candidates.Length; j++)
                         {
-                            if (MappedColumnsTable.Select(StringTable.Get(-1167377022) + ValueConverter.axw(candidates[j][StringTable.Get(-1167380927)]) + StringTable.Get(-1167388884)).Length > 0)
+                            if (MappedColumnsTable.Select(StringTable.Get(-1167377022) + ValueConverter.ToText(candidates[j][StringTable.Get(-1167380927)]) + StringTable.Get(-1167388884)).Length > 0)
                             {
                                 mappedRow[StringTable.Get(-1167382783)] = candidates[j][StringTable.Get(-1167380927)];
                                 break;
@@ -1880,7 +1880,7 @@ public class SchemaLoader
                         mappedRow[StringTable.Get(-1167382783)] = candidates[0][StringTable.Get(-1167380927)];
                     }
                     // 0 stands for no related row.
-                    if (ValueConverter.axn(mappedRow[StringTable.Get(-1167382783)]))
+                    if (ValueConverter.IsEmpty(mappedRow[StringTable.Get(-1167382783)]))
                     {
                         mappedRow[StringTable.Get(-1167382783)] = 0;
                     }

@@ -106,7 +106,7 @@ internal sealed class SpreadReportBuilder
 
         for (int i = 0; i < PDT_Styles.Rows.Count; i++)
         {
-            o_App.Cells[i, 0].Value = ValueConverter.axw(PDT_Styles.Rows[i][StringTable.Get(-1167345582)]);
+            o_App.Cells[i, 0].Value = ValueConverter.ToText(PDT_Styles.Rows[i][StringTable.Get(-1167345582)]);
         }
 
         SheetView o_AnttValueDetal = new SheetView(StringTable.Get(-1167345504));
@@ -132,7 +132,7 @@ internal sealed class SpreadReportBuilder
         DataRow[] mappedRows = XbrlFile.GetMappedColumnsTable().Select(StringTable.Get(-1167345508));
         for (int i = 0; i < mappedRows.Length; i++)
         {
-            dicFormulaCol[ValueConverter.axw(mappedRows[i][StringTable.Get(-1167382783)])] = string.Empty;
+            dicFormulaCol[ValueConverter.ToText(mappedRows[i][StringTable.Get(-1167382783)])] = string.Empty;
         }
 
         CreateSheets(PDT_dTaxonomy.Select(StringTable.Get(-1167383696)), PDT_dTaxonomy, false);
@@ -153,15 +153,15 @@ internal sealed class SpreadReportBuilder
             string sheetName = string.Empty;
             if (isDetail)
             {
-                sheetName = BuildSheetName(ValueConverter.axw(row[StringTable.Get(-1167378047)]));
+                sheetName = BuildSheetName(ValueConverter.ToText(row[StringTable.Get(-1167378047)]));
             }
             else
             {
-                sheetName = BuildSheetName(ValueConverter.axw(row[StringTable.Get(-1167386448)]));
+                sheetName = BuildSheetName(ValueConverter.ToText(row[StringTable.Get(-1167386448)]));
             }
 
             SheetView sheet = new SheetView(sheetName);
-            AddIndexEntry(sheet, ValueConverter.axw(row[StringTable.Get(-1167386448)]), isDetail);
+            AddIndexEntry(sheet, ValueConverter.ToText(row[StringTable.Get(-1167386448)]), isDetail);
             spMain.Sheets.Add(sheet);
             sheet.ColumnCount = intColumn_UnitId + 1;
             sheet.RowCount = 7500;
@@ -171,7 +171,7 @@ internal sealed class SpreadReportBuilder
             sheet.Rows[intRow].VerticalAlignment = CellVerticalAlignment.Center;
             sheet.Rows[intRow].Font = new Font(FontFamily.GenericSansSerif, 12, FontStyle.Bold);
             sheet.Cells[intRow, 0].ColumnSpan = sheet.ColumnCount;
-            sheet.Cells[intRow, 0].Value = ValueConverter.axw(row[StringTable.Get(-1167386448)]);
+            sheet.Cells[intRow, 0].Value = ValueConverter.ToText(row[StringTable.Get(-1167386448)]);
             sheet.Cells[intRow, 0].HorizontalAlignment = CellHorizontalAlignment.Center;
             sheet.Rows[intRow].Height = sheet.Rows[0].GetPreferredHeight();
             if (isDetail)
@@ -213,7 +213,7 @@ internal sealed class SpreadReportBuilder
                     sheet.Columns[col].Width = 125f;
                     sheet.Columns[col + 1].Width = 125f;
 
-                    if (ValueConverter.axp(row[StringTable.Get(-1167378369)]))
+                    if (ValueConverter.ToBoolean(row[StringTable.Get(-1167378369)]))
                     {
                         sheet.Cells[intRow + 2, col].Border = border;
                         sheet.Cells[intRow + 2, col].ColumnSpan = 2;
@@ -244,17 +244,17 @@ internal sealed class SpreadReportBuilder
             sheet.Rows[intRow].Height = sheet.Rows[1].GetPreferredHeight();
             intRow++;
 
-            if (ValueConverter.axp(row[StringTable.Get(-1167378369)]))
+            if (ValueConverter.ToBoolean(row[StringTable.Get(-1167378369)]))
             {
                 sheet.Rows[intRow].VerticalAlignment = CellVerticalAlignment.Center;
                 sheet.Cells[intRow, intColumn_Id].Value = StringTable.Get(-1167344846);
-                sheet.Cells[intRow, intColumn_Reference].Value = ValueConverter.axw(row[StringTable.Get(-1167380945)]);
+                sheet.Cells[intRow, intColumn_Reference].Value = ValueConverter.ToText(row[StringTable.Get(-1167380945)]);
                 sheet.Rows[intRow].Font = new Font(FontFamily.GenericSansSerif, 8, FontStyle.Bold);
                 sheet.Cells[intRow, intColumn_Category].Value = StringTable.Get(-1167344881);
                 intRow++;
             }
 
-            FillRows(sheet, table, ValueConverter.axw(row[StringTable.Get(-1167383480)]), 0, isDetail);
+            FillRows(sheet, table, ValueConverter.ToText(row[StringTable.Get(-1167383480)]), 0, isDetail);
 
             sheet.Columns[intColumn_Category].Width = sheet.Columns[intColumn_Category].GetPreferredWidth();
             sheet.Columns[intColumn_Category].Width = sheet.Columns[intColumn_Category].Width < 350f ? 350f : sheet.Columns[intColumn_Category].Width;
@@ -269,27 +269,27 @@ internal sealed class SpreadReportBuilder
         foreach (DataRow row in table.Select(StringTable.Get(-1167383373) + parentId + StringTable.Get(-1167388884)))
         {
             sheet.Rows[intRow].VerticalAlignment = CellVerticalAlignment.Center;
-            sheet.Cells[intRow, intColumn_Category].Value = new string(' ', indent) + ValueConverter.axw(row[StringTable.Get(-1167386448)]);
-            sheet.Cells[intRow, intColumn_Category].Note = ValueConverter.axw(row[StringTable.Get(-1167378420)]);
+            sheet.Cells[intRow, intColumn_Category].Value = new string(' ', indent) + ValueConverter.ToText(row[StringTable.Get(-1167386448)]);
+            sheet.Cells[intRow, intColumn_Category].Note = ValueConverter.ToText(row[StringTable.Get(-1167378420)]);
             sheet.Cells[intRow, intColumn_Category].Locked = true;
-            sheet.Cells[intRow, intColumn_Id].Value = ValueConverter.axw(row[StringTable.Get(-1167386398)]);
-            sheet.Cells[intRow, intColumn_IndexName].Value = ValueConverter.axw(row[StringTable.Get(-1167386431)]);
-            sheet.Cells[intRow, intColumn_Label].Value = ValueConverter.axw(row[StringTable.Get(-1167383717)]);
-            sheet.Cells[intRow, intColumn_Reference].Value = ValueConverter.axw(row[StringTable.Get(-1167380945)]);
-            sheet.Cells[intRow, intColumn_Definition].Value = ValueConverter.axw(row[StringTable.Get(-1167380933)]);
+            sheet.Cells[intRow, intColumn_Id].Value = ValueConverter.ToText(row[StringTable.Get(-1167386398)]);
+            sheet.Cells[intRow, intColumn_IndexName].Value = ValueConverter.ToText(row[StringTable.Get(-1167386431)]);
+            sheet.Cells[intRow, intColumn_Label].Value = ValueConverter.ToText(row[StringTable.Get(-1167383717)]);
+            sheet.Cells[intRow, intColumn_Reference].Value = ValueConverter.ToText(row[StringTable.Get(-1167380945)]);
+            sheet.Cells[intRow, intColumn_Definition].Value = ValueConverter.ToText(row[StringTable.Get(-1167380933)]);
 
-            if (ValueConverter.axp(row[StringTable.Get(-1167383443)]))
+            if (ValueConverter.ToBoolean(row[StringTable.Get(-1167383443)]))
             {
                 sheet.Rows[intRow].BackColor = Color.FromArgb(234, 234, 234);
                 sheet.Rows[intRow].Locked = true;
                 sheet.Cells[intRow, intColumn_Category].ColumnSpan = sheet.ColumnCount;
             }
-            else if (ValueConverter.axp(row[StringTable.Get(-1167380515)]))
+            else if (ValueConverter.ToBoolean(row[StringTable.Get(-1167380515)]))
             {
                 sheet.Rows[intRow].BackColor = Color.LightGreen;
                 RegisterDevCell(sheet.Cells[intRow, intColumn_Value]);
                 sheet.Cells[intRow, intColumn_Value].ColumnSpan = 2;
-                sheet.Cells[intRow, intColumn_Value].Value = BuildSheetName(ValueConverter.axw(row[StringTable.Get(-1167378047)]));
+                sheet.Cells[intRow, intColumn_Value].Value = BuildSheetName(ValueConverter.ToText(row[StringTable.Get(-1167378047)]));
                 sheet.Cells[intRow, intColumn_Value].HorizontalAlignment = CellHorizontalAlignment.Center;
                 sheet.Rows[intRow].Locked = true;
 
@@ -300,26 +300,26 @@ internal sealed class SpreadReportBuilder
             }
             else
             {
-                DataRow mapped = XbrlFile.GetMappedColumnsTable().Rows.Find(ValueConverter.axt(row[StringTable.Get(-1167383486)]));
+                DataRow mapped = XbrlFile.GetMappedColumnsTable().Rows.Find(ValueConverter.ToInt32(row[StringTable.Get(-1167383486)]));
                 bool isSum = false;
 
                 if (mapped != null)
                 {
-                    if (dicFormulaCol.ContainsKey(ValueConverter.axw(mapped[StringTable.Get(-1167380927)])))
+                    if (dicFormulaCol.ContainsKey(ValueConverter.ToText(mapped[StringTable.Get(-1167380927)])))
                     {
-                        dicFormulaCol[ValueConverter.axw(mapped[StringTable.Get(-1167380927)])] = StringTable.Get(-1167388884) + sheet.SheetName + StringTable.Get(-1167344830) + (intRow + 1);
+                        dicFormulaCol[ValueConverter.ToText(mapped[StringTable.Get(-1167380927)])] = StringTable.Get(-1167388884) + sheet.SheetName + StringTable.Get(-1167344830) + (intRow + 1);
                     }
 
-                    if (ValueConverter.axt(mapped[StringTable.Get(-1167380907)]) > 0)
+                    if (ValueConverter.ToInt32(mapped[StringTable.Get(-1167380907)]) > 0)
                     {
-                        string sumKey = ValueConverter.axw(mapped[StringTable.Get(-1167380907)]);
+                        string sumKey = ValueConverter.ToText(mapped[StringTable.Get(-1167380907)]);
                         string current = string.Empty;
 
                         dicFormulaCells.TryGetValue(sumKey, out current);
-                        dicFormulaCells[sumKey] = ValueConverter.axw(current) + StringTable.Get(-1167377456) + ValueConverter.axr(mapped[StringTable.Get(-1167380811)]) + StringTable.Get(-1167344824) + (intRow + 1) + StringTable.Get(-1167344815);
+                        dicFormulaCells[sumKey] = ValueConverter.ToText(current) + StringTable.Get(-1167377456) + ValueConverter.ToDouble(mapped[StringTable.Get(-1167380811)]) + StringTable.Get(-1167344824) + (intRow + 1) + StringTable.Get(-1167344815);
 
                         dicFormulaTotal.TryGetValue(sumKey, out current);
-                        dicFormulaTotal[sumKey] = ValueConverter.axw(current) + sheet.Columns[intColumn_Name].Label + (intRow + 1) + StringTable.Get(-1167379925);
+                        dicFormulaTotal[sumKey] = ValueConverter.ToText(current) + sheet.Columns[intColumn_Name].Label + (intRow + 1) + StringTable.Get(-1167379925);
 
                         string formula = string.Empty;
                         for (int c = intColumn_Value; c < sheet.ColumnCount; c++)
@@ -330,13 +330,13 @@ internal sealed class SpreadReportBuilder
                         sheet.Cells[intRow, intColumn_Name].Formula = formula;
                     }
 
-                    if (ValueConverter.axp(mapped[StringTable.Get(-1167380858)]))
+                    if (ValueConverter.ToBoolean(mapped[StringTable.Get(-1167380858)]))
                     {
-                        dicIndice[ValueConverter.axw(mapped[StringTable.Get(-1167380927)])] = sheet.SheetName + StringTable.Get(-1167377536) + (intRow + 1) + StringTable.Get(-1167385960) + (intColumn_Value + 1);
+                        dicIndice[ValueConverter.ToText(mapped[StringTable.Get(-1167380927)])] = sheet.SheetName + StringTable.Get(-1167377536) + (intRow + 1) + StringTable.Get(-1167385960) + (intColumn_Value + 1);
                         sheet.Cells[intRow, intColumn_IsSum].Value = 1;
                         isSum = true;
 
-                        if (ValueConverter.axp(mapped[StringTable.Get(-1167380844)]))
+                        if (ValueConverter.ToBoolean(mapped[StringTable.Get(-1167380844)]))
                         {
                             sheet.Rows[intRow].BackColor = Color.FromArgb(254, 236, 244);
                         }
@@ -350,7 +350,7 @@ internal sealed class SpreadReportBuilder
 
                 if (!isSum)
                 {
-                    string typeName = ValueConverter.axw(row[StringTable.Get(-1167382551)]);
+                    string typeName = ValueConverter.ToText(row[StringTable.Get(-1167382551)]);
 
                     if (SchemaLoader.IsAnyKnownType(typeName))
                     {
@@ -398,9 +398,9 @@ internal sealed class SpreadReportBuilder
                         DataRow simpleType = GetFirstRow(XbrlFile.GetSimpleTypesTable(), StringTable.Get(-1167377149) + typeName + StringTable.Get(-1167388884));
                         if (simpleType != null)
                         {
-                            if (SchemaLoader.HasSequenceMarker(ValueConverter.axw(simpleType[StringTable.Get(-1167377136)])) || typeName == StringTable.Get(-1167377042))
+                            if (SchemaLoader.HasSequenceMarker(ValueConverter.ToText(simpleType[StringTable.Get(-1167377136)])) || typeName == StringTable.Get(-1167377042))
                             {
-                                string[] values = ValueConverter.axw(simpleType[StringTable.Get(-1167377084)]).Split(new string[] { StringTable.Get(-1167383428) }, StringSplitOptions.None);
+                                string[] values = ValueConverter.ToText(simpleType[StringTable.Get(-1167377084)]).Split(new string[] { StringTable.Get(-1167383428) }, StringSplitOptions.None);
 
                                 for (int c = intColumn_Value; c < sheet.ColumnCount; c++)
                                 {
@@ -423,9 +423,9 @@ internal sealed class SpreadReportBuilder
 
             intRow++;
 
-            if (!ValueConverter.axp(row[StringTable.Get(-1167380515)]))
+            if (!ValueConverter.ToBoolean(row[StringTable.Get(-1167380515)]))
             {
-                FillRows(sheet, table, ValueConverter.axw(row[StringTable.Get(-1167383480)]), indent + 5, isDetail);
+                FillRows(sheet, table, ValueConverter.ToText(row[StringTable.Get(-1167383480)]), indent + 5, isDetail);
             }
         }
     }
@@ -503,11 +503,11 @@ internal sealed class SpreadReportBuilder
 
         foreach (DataRow row in XbrlFile.GetMappedColumnsTable().Select(StringTable.Get(-1167345508)))
         {
-            Cell cell = FindCell(GetMapValue(dicIndice, ValueConverter.axw(row[StringTable.Get(-1167380927)])));
+            Cell cell = FindCell(GetMapValue(dicIndice, ValueConverter.ToText(row[StringTable.Get(-1167380927)])));
             if (cell != null)
             {
                 SheetView sheet = cell.Parent.Parent as SheetView;
-                string formula = GetMapValue(dicFormulaCol, ValueConverter.axw(row[StringTable.Get(-1167382783)]));
+                string formula = GetMapValue(dicFormulaCol, ValueConverter.ToText(row[StringTable.Get(-1167382783)]));
                 if (formula != string.Empty)
                 {
                     for (int c = intColumn_Value; c < sheet.ColumnCount; c++)
@@ -564,10 +564,10 @@ internal sealed class SpreadReportBuilder
         query = StringTable.Get(-1167380996);
         dtStyles = MethodPool.__nae671992ec3d77ebb7649dd5(query);
 
-        sPrimaryValidField = ValueConverter.axw(dtDefinition.Rows[0][StringTable.Get(-1167381257)]);
-        sSecondValidField = ValueConverter.axw(dtDefinition.Rows[1][StringTable.Get(-1167381257)]);
-        powStyles = ValueConverter.axw(dtAnttValue.Rows[0][StringTable.Get(-1167381460)]);
-        intno = ValueConverter.axt(dtAnttValue.Rows[0][StringTable.Get(-1167381498)]);
+        sPrimaryValidField = ValueConverter.ToText(dtDefinition.Rows[0][StringTable.Get(-1167381257)]);
+        sSecondValidField = ValueConverter.ToText(dtDefinition.Rows[1][StringTable.Get(-1167381257)]);
+        powStyles = ValueConverter.ToText(dtAnttValue.Rows[0][StringTable.Get(-1167381460)]);
+        intno = ValueConverter.ToInt32(dtAnttValue.Rows[0][StringTable.Get(-1167381498)]);
 
         dtMessageAnttValue = new DataTable();
         dtMessageAnttValue.Columns.Add(StringTable.Get(-1167385722));
@@ -581,7 +581,7 @@ internal sealed class SpreadReportBuilder
         for (int i = 0; i < dtDefinition.Rows.Count; i++)
         {
             DataRow definition = dtDefinition.Rows[i];
-            string suffix = ValueConverter.axw(definition[StringTable.Get(-1167380793)]);
+            string suffix = ValueConverter.ToText(definition[StringTable.Get(-1167380793)]);
             dtMessageAnttValue.Columns.Add(StringTable.Get(-1167380750) + suffix);
             dtMessageAnttValue.Columns.Add(StringTable.Get(-1167380779) + suffix);
             dtMessageAnttValue.Columns.Add(StringTable.Get(-1167384283) + suffix, typeof(bool));
@@ -600,34 +600,34 @@ internal sealed class SpreadReportBuilder
         {
             var sheet = spMain.Sheets[i];
 
-            bool isDetail = ValueConverter.axw(sheet.Cells[3, intColumn_Category].Value) != StringTable.Get(-1167378420);
+            bool isDetail = ValueConverter.ToText(sheet.Cells[3, intColumn_Category].Value) != StringTable.Get(-1167378420);
             int iRowValue = isDetail ? 4 : 3;
 
             Dictionary<string, int> dicControl = new Dictionary<string, int>();
 
             for (int r = iRowValue + 1; r < sheet.RowCount; r++)
             {
-                if (ValueConverter.axn(sheet.Cells[r, intColumn_Category].Value))
+                if (ValueConverter.IsEmpty(sheet.Cells[r, intColumn_Category].Value))
                     break;
 
-                if (ValueConverter.axp(sheet.Cells[r, intColumn_IsSum].Value) && ValueConverter.axt(sheet.Cells[r, intColumn_Name].Value) <= 0)
+                if (ValueConverter.ToBoolean(sheet.Cells[r, intColumn_IsSum].Value) && ValueConverter.ToInt32(sheet.Cells[r, intColumn_Name].Value) <= 0)
                     continue;
 
-                if (ValueConverter.axw(sheet.Cells[r, intColumn_Id].Value) == StringTable.Get(-1167344846))
+                if (ValueConverter.ToText(sheet.Cells[r, intColumn_Id].Value) == StringTable.Get(-1167344846))
                 {
                     for (int c = intColumn_Value; c < sheet.ColumnCount; c++)
                     {
-                        if (ValueConverter.axw(sheet.Cells[iRowValue, c].Value) == StringTable.Get(-1167345416))
+                        if (ValueConverter.ToText(sheet.Cells[iRowValue, c].Value) == StringTable.Get(-1167345416))
                         {
                             int iIndex = 0;
-                            dicControl.TryGetValue(ValueConverter.axw(sheet.Cells[iRowValue + 1, c].Value), out iIndex);
+                            dicControl.TryGetValue(ValueConverter.ToText(sheet.Cells[iRowValue + 1, c].Value), out iIndex);
                             iIndex += 1;
                             sheet.Cells[iRowValue - 1, c].Value = StringTable.Get(-1167382787) + iIndex;
-                            dicControl[ValueConverter.axw(sheet.Cells[iRowValue + 1, c].Value)] = iIndex;
+                            dicControl[ValueConverter.ToText(sheet.Cells[iRowValue + 1, c].Value)] = iIndex;
                         }
                     }
                 }
-                else if (ValueConverter.axw(sheet.Cells[r, intColumn_Value].Value) != StringTable.Get(-1167345403))
+                else if (ValueConverter.ToText(sheet.Cells[r, intColumn_Value].Value) != StringTable.Get(-1167345403))
                 {
                     DataRow dr = null;
 
@@ -638,7 +638,7 @@ internal sealed class SpreadReportBuilder
 
                         string TypeField = sPrimaryValidField;
 
-                        if (ValueConverter.axw(sheet.Cells[iRowValue, c].Value) == StringTable.Get(-1167345416))
+                        if (ValueConverter.ToText(sheet.Cells[iRowValue, c].Value) == StringTable.Get(-1167345416))
                         {
                             dr = dtMessageAnttValue.NewRow();
                             AssignRowInfo(dr, r, sheet);
@@ -649,48 +649,48 @@ internal sealed class SpreadReportBuilder
                             TypeField = sSecondValidField;
                         }
 
-                        if (isDetail && ValueConverter.axw(sheet.Cells[iRowValue, c].Value) == StringTable.Get(-1167345416))
+                        if (isDetail && ValueConverter.ToText(sheet.Cells[iRowValue, c].Value) == StringTable.Get(-1167345416))
                         {
-                            string curLabel = ValueConverter.axw(sheet.Cells[iRowValue - 1, c].Value);
+                            string curLabel = ValueConverter.ToText(sheet.Cells[iRowValue - 1, c].Value);
                             string parentPath = string.Empty;
                             curLabel = curLabel == StringTable.Get(-1167344861) ? StringTable.Get(-1167383391) : curLabel;
 
-                            if (ValueConverter.axw(sheet.Cells[iRowValue + 1, intColumn_Id].Value) == StringTable.Get(-1167344846))
+                            if (ValueConverter.ToText(sheet.Cells[iRowValue + 1, intColumn_Id].Value) == StringTable.Get(-1167344846))
                             {
-                                string key = ValueConverter.axw(sheet.Cells[iRowValue + 1, c].Value);
-                                key = (key == StringTable.Get(-1167344861) ? StringTable.Get(-1167383391) : key) + StringTable.Get(-1167388842) + ValueConverter.axw(sheet.Cells[iRowValue + 1, intColumn_Reference].Value);
+                                string key = ValueConverter.ToText(sheet.Cells[iRowValue + 1, c].Value);
+                                key = (key == StringTable.Get(-1167344861) ? StringTable.Get(-1167383391) : key) + StringTable.Get(-1167388842) + ValueConverter.ToText(sheet.Cells[iRowValue + 1, intColumn_Reference].Value);
                                 parentPath = key;
 
                                 while (labelPaths.ContainsKey(key))
                                 {
                                     parentPath = labelPaths[key] + StringTable.Get(-1167383463) + parentPath;
                                     labelPaths.TryGetValue(labelPaths[key], out key);
-                                    key = ValueConverter.axw(key);
+                                    key = ValueConverter.ToText(key);
                                 }
 
                                 parentPath = parentPath.Trim('>', ' ');
-                                if (ValueConverter.axo(parentPath))
+                                if (ValueConverter.IsEmpty(parentPath))
                                     continue;
                             }
 
-                            labelPaths[curLabel + StringTable.Get(-1167388842) + ValueConverter.axw(sheet.Cells[r, intColumn_Reference].Value)] = parentPath;
-                            dr[StringTable.Get(-1167380486)] = (parentPath == string.Empty ? string.Empty : parentPath + StringTable.Get(-1167383463)) + curLabel + StringTable.Get(-1167388842) + ValueConverter.axw(sheet.Cells[r, intColumn_Reference].Value);
+                            labelPaths[curLabel + StringTable.Get(-1167388842) + ValueConverter.ToText(sheet.Cells[r, intColumn_Reference].Value)] = parentPath;
+                            dr[StringTable.Get(-1167380486)] = (parentPath == string.Empty ? string.Empty : parentPath + StringTable.Get(-1167383463)) + curLabel + StringTable.Get(-1167388842) + ValueConverter.ToText(sheet.Cells[r, intColumn_Reference].Value);
                         }
 
-                        if (!isDetail || !ValueConverter.axn(dr[StringTable.Get(-1167380486)]))
+                        if (!isDetail || !ValueConverter.IsEmpty(dr[StringTable.Get(-1167380486)]))
                         {
-                            if (!ValueConverter.axo(sheet.Cells[r, c].Value))
+                            if (!ValueConverter.IsEmpty(sheet.Cells[r, c].Value))
                             {
                                 dr[StringTable.Get(-1167380779) + TypeField] = Guid.NewGuid().ToString();
                                 dr[StringTable.Get(-1167384283) + TypeField] = true;
-                                dr[StringTable.Get(-1167380750) + TypeField] = ValueConverter.axw(sheet.Cells[r, c].Value);
+                                dr[StringTable.Get(-1167380750) + TypeField] = ValueConverter.ToText(sheet.Cells[r, c].Value);
 
-                                AddNote(ValueConverter.axw(dr[StringTable.Get(-1167380779) + TypeField]), sheet.Cells[r, c].Note);
+                                AddNote(ValueConverter.ToText(dr[StringTable.Get(-1167380779) + TypeField]), sheet.Cells[r, c].Note);
                             }
 
-                            if (ValueConverter.axw(sheet.Cells[iRowValue, c].Value) == StringTable.Get(-1167345449))
+                            if (ValueConverter.ToText(sheet.Cells[iRowValue, c].Value) == StringTable.Get(-1167345449))
                             {
-                                if (ValueConverter.axp(dr[StringTable.Get(-1167384283) + sPrimaryValidField]) || ValueConverter.axp(dr[StringTable.Get(-1167384283) + sSecondValidField]))
+                                if (ValueConverter.ToBoolean(dr[StringTable.Get(-1167384283) + sPrimaryValidField]) || ValueConverter.ToBoolean(dr[StringTable.Get(-1167384283) + sSecondValidField]))
                                 {
                                     dtMessageAnttValue.Rows.Add(dr);
                                 }
@@ -706,7 +706,7 @@ internal sealed class SpreadReportBuilder
 
     private void AddNote(string valueId, string note)
     {
-        if (ValueConverter.axo(note))
+        if (ValueConverter.IsEmpty(note))
         {
             return;
         }
@@ -720,12 +720,12 @@ internal sealed class SpreadReportBuilder
 
     private void AssignRowInfo(DataRow dr, int r, SheetView sheet)
     {
-        dr[StringTable.Get(-1167385722)] = ValueConverter.axw(sheet.Cells[r, intColumn_Id].Value);
-        dr[StringTable.Get(-1167386431)] = ValueConverter.axw(sheet.Cells[r, intColumn_IndexName].Value);
-        dr[StringTable.Get(-1167380502)] = ValueConverter.axw(sheet.Cells[r, intColumn_Label].Value);
-        dr[StringTable.Get(-1167380945)] = ValueConverter.axw(sheet.Cells[r, intColumn_Reference].Value);
+        dr[StringTable.Get(-1167385722)] = ValueConverter.ToText(sheet.Cells[r, intColumn_Id].Value);
+        dr[StringTable.Get(-1167386431)] = ValueConverter.ToText(sheet.Cells[r, intColumn_IndexName].Value);
+        dr[StringTable.Get(-1167380502)] = ValueConverter.ToText(sheet.Cells[r, intColumn_Label].Value);
+        dr[StringTable.Get(-1167380945)] = ValueConverter.ToText(sheet.Cells[r, intColumn_Reference].Value);
 
-        string definition = ValueConverter.axw(sheet.Cells[r, intColumn_Definition].Value);
+        string definition = ValueConverter.ToText(sheet.Cells[r, intColumn_Definition].Value);
         if (SchemaLoader.IsNumericTypeName(definition))
         {
             dr[StringTable.Get(-1167385745)] = XbrlFile.MapTypeName(definition, powStyles);
@@ -778,7 +778,7 @@ internal sealed class SpreadReportBuilder
     private Cell FindCell(string reference)
     {
         string sheetName = GetSheetPart(reference);
-        if (ValueConverter.axn(sheetName))
+        if (ValueConverter.IsEmpty(sheetName))
         {
             return null;
         }
@@ -787,9 +787,9 @@ internal sealed class SpreadReportBuilder
         if (sheet != null)
         {
             reference = reference.Replace(sheetName + StringTable.Get(-1167377527), string.Empty).Replace(StringTable.Get(-1167377519), string.Empty);
-            int row = ValueConverter.axt(reference.Substring(0, reference.IndexOf(StringTable.Get(-1167385960)))) - 1;
+            int row = ValueConverter.ToInt32(reference.Substring(0, reference.IndexOf(StringTable.Get(-1167385960)))) - 1;
             reference = reference.Substring(reference.IndexOf(StringTable.Get(-1167385960)) + 1);
-            int column = ValueConverter.axt(reference) - 1;
+            int column = ValueConverter.ToInt32(reference) - 1;
             if (row >= 0 && column >= 0)
             {
                 return sheet.Cells[row, column];
@@ -808,6 +808,6 @@ internal sealed class SpreadReportBuilder
 
         string value = string.Empty;
         map.TryGetValue(key, out value);
-        return ValueConverter.axw(value);
+        return ValueConverter.ToText(value);
     }
 }

@@ -108,31 +108,21 @@ internal static class ValueConverter
         }
     }
 
-    public static string axw(object value) { return ToText(value); }
     public static string AsString(object value) { return ToText(value); }
     public static string ExpToStr(object value) { return ToText(value); }
     public static string ToStr(object value) { return ToText(value); }
     public static string ToSafeString(object value) { return ToText(value); }
     public static string ConvertToStr(object value) { return ToText(value); }
-    public static bool axp(object value) { return ToBoolean(value); }
     public static bool AsBool(object value) { return ToBoolean(value); }
     public static bool ExpToBool(object value) { return ToBoolean(value); }
-    public static int axt(object value) { return ToInt32(value); }
     public static int AsInt(object value) { return ToInt32(value); }
     public static int ToInt(object value) { return ToInt32(value); }
     public static int ExpToInt(object value) { return ToInt32(value); }
     public static int ConvertToInt(object value) { return ToInt32(value); }
-    public static decimal axq(object value) { return ToDecimal(value); }
     public static decimal ExpToDec(object value) { return ToDecimal(value); }
-    public static double axr(object value) { return ToDouble(value); }
     public static double AsDouble(object value) { return ToDouble(value); }
-    public static DateTime ayc(object value) { return ToDateTime(value); }
     public static DateTime DateConvert(object value) { return ToDateTime(value); }
-    public static bool axn(object value) { return IsEmpty(value); }
-    public static bool axo(object value) { return IsEmpty(value); }
     public static bool IsNull(object value) { return IsEmpty(value); }
     public static bool IsNullOrEmpty(object value) { return IsEmpty(value); }
     public static string EscapeSql(object value) { return ToSqlString(value); }
-    public static string aye(string value) { return Encrypt(value); }
-    public static string ayg(string value) { return Decrypt(value); }
 }

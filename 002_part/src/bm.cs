@@ -75,7 +75,7 @@ public sealed class ExportGridForm : RadForm
             // Tag names are shown with an "AFRS:" prefix, but the editor selects by the "FRS:"
             // form, so the prefix is rewritten first. Minimizing happens only while this is a
             // separate window; once docked, TopLevel is false and the form stays visible.
-            owner.SelectByCode(ValueConverter.axw(e.Row.Cells["TableName"].Value).Replace("AFRS:", "FRS:"));
+            owner.SelectByCode(ValueConverter.ToText(e.Row.Cells["TableName"].Value).Replace("AFRS:", "FRS:"));
         }
     }
 
@@ -262,7 +262,7 @@ public sealed class ExportGridForm : RadForm
             sheetview.Cells[2, 0].HorizontalAlignment = FarPoint.Win.Spread.CellHorizontalAlignment.Left;
             sheetview.Cells[2, 0].Value = ReportTimeText;
             sheetview.Cells[2, 1].HorizontalAlignment = FarPoint.Win.Spread.CellHorizontalAlignment.Left;
-            sheetview.Cells[2, 1].Value = ValueConverter.ayc(DateTime.Now).ToString(ReportDateFormat);
+            sheetview.Cells[2, 1].Value = ValueConverter.ToDateTime(DateTime.Now).ToString(ReportDateFormat);
             sheetview.Rows[2].Font = new Font(FontFamily.GenericSansSerif, 9, FontStyle.Bold);
             sheetview.Cells[4, 0].HorizontalAlignment = FarPoint.Win.Spread.CellHorizontalAlignment.Right;
             sheetview.Cells[4, 0].Value = TableNameHeader;
@@ -272,9 +272,9 @@ public sealed class ExportGridForm : RadForm
             for (int i = 0; i < _bkData.Rows.Count; i++)
             {
                 sheetview.Cells[_totalrows, 0].HorizontalAlignment = CellHorizontalAlignment.Right;
-                sheetview.Cells[_totalrows, 0].Value = ValueConverter.axw(_bkData.Rows[i][gvtbcLineCount.FieldName]);
-                sheetview.Cells[_totalrows, 1].Value = ValueConverter.axw(_bkData.Rows[i][gvtbcTableName.FieldName]);
-                sheetview.Cells[_totalrows, 2].Value = ValueConverter.axw(_bkData.Rows[i][gvtbc.FieldName]);
+                sheetview.Cells[_totalrows, 0].Value = ValueConverter.ToText(_bkData.Rows[i][gvtbcLineCount.FieldName]);
+                sheetview.Cells[_totalrows, 1].Value = ValueConverter.ToText(_bkData.Rows[i][gvtbcTableName.FieldName]);
+                sheetview.Cells[_totalrows, 2].Value = ValueConverter.ToText(_bkData.Rows[i][gvtbc.FieldName]);
                 _totalrows++;
             }
             sheetview.Columns[0].Width = 100;
