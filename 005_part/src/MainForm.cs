@@ -26,50 +26,50 @@ public sealed partial class MainForm : Form
     private void OnFormLoad(object sender, EventArgs e)
     {
         customerSupportMenuItem.Visible = false;
-        MailSettings.afi();
-        bool isFirstLoad = ObjectHelper.bh(MailSettings.agj());
+        MailSettings.Load();
+        bool isFirstLoad = ObjectHelper.bh(MailSettings.GetFirstLoad());
         bool useDefaultLicence = false;
         saveInInstallFolderCheckBox.Checked = true;
-        driverLicenceCheckBox.Visible = MailSettings.je();
-        campTypeTextBox.Text = MailSettings.kd();
-        testIdTextBox.Text = MailSettings.ke();
+        driverLicenceCheckBox.Visible = MailSettings.GetDriverLicence();
+        campTypeTextBox.Text = MailSettings.GetCampTypes();
+        testIdTextBox.Text = MailSettings.GetTestId();
         if (isFirstLoad)
         {
-            automaticPathCheckBox.Checked = MailSettings.agk();
-            manualPathCheckBox.Checked = MailSettings.agl();
-            saveInInstallFolderCheckBox.Checked = MailSettings.agm();
+            automaticPathCheckBox.Checked = MailSettings.GetAutomatic();
+            manualPathCheckBox.Checked = MailSettings.GetManual();
+            saveInInstallFolderCheckBox.Checked = MailSettings.GetSaveLogInInternalFolder();
             csvPathTextBox.Visible = false;
             browseCsvButton.Visible = false;
-            if (MailSettings.jy() != string.Empty)
+            if (MailSettings.GetSetInDataStorage() != string.Empty)
             {
-                dataStoragePathTextBox.Text = MailSettings.jy();
+                dataStoragePathTextBox.Text = MailSettings.GetSetInDataStorage();
             }
 
-            if (!MailSettings.agm())
+            if (!MailSettings.GetSaveLogInInternalFolder())
             {
-                csvPathTextBox.Text = MailSettings.jz();
+                csvPathTextBox.Text = MailSettings.GetSetInCsv();
             }
         }
 
-        defaultLicenceCheckBox.Checked = MailSettings.agn();
+        defaultLicenceCheckBox.Checked = MailSettings.GetDefaultLicence();
         useDefaultLicence = ObjectHelper.bh(defaultLicenceCheckBox.Checked);
         if (useDefaultLicence)
         {
-            defaultLicenceCheckBox.Checked = MailSettings.agn();
-            departmentTextBox.Text = MailSettings.ka();
-            applicatorTextBox.Text = MailSettings.kc();
-            stationerTextBox.Text = MailSettings.kb();
+            defaultLicenceCheckBox.Checked = MailSettings.GetDefaultLicence();
+            departmentTextBox.Text = MailSettings.GetDepartment();
+            applicatorTextBox.Text = MailSettings.GetApplicator();
+            stationerTextBox.Text = MailSettings.GetStationer();
         }
 
         defaultLicencePanel.Enabled = defaultLicenceCheckBox.Checked;
-        GraceDaysBox.Text = MailSettings.aff().ToString();
-        WarningDaysBox.Text = MailSettings.afj().ToString();
-        if (MailSettings.afh().Count > 0)
+        GraceDaysBox.Text = MailSettings.GetSignatureY().ToString();
+        WarningDaysBox.Text = MailSettings.GetSignatureX().ToString();
+        if (MailSettings.GetCampaigns().Count > 0)
         {
             campaignComboBox.Items.Add("-- Please Select The Campaign Name --");
-            foreach (string key in MailSettings.afh().Keys)
+            foreach (string key in MailSettings.GetCampaigns().Keys)
             {
-                campaignComboBox.Items.Add(MailSettings.afh()[key]);
+                campaignComboBox.Items.Add(MailSettings.GetCampaigns()[key]);
             }
 
             campaignComboBox.SelectedIndex = 0;
@@ -99,12 +99,12 @@ public sealed partial class MainForm : Form
             websiteLinkLabel.Visible = false;
         }
 
-        departmentTextBox.Visible = MailSettings.agt();
-        stationerTextBox.Visible = MailSettings.agv();
-        applicatorTextBox.Visible = MailSettings.agu();
-        departmentLabel.Visible = MailSettings.agt();
-        stationerLabel.Visible = MailSettings.agv();
-        applicatorLabel.Visible = MailSettings.agu();
+        departmentTextBox.Visible = MailSettings.GetDepartmentVisible();
+        stationerTextBox.Visible = MailSettings.GetStationerVisible();
+        applicatorTextBox.Visible = MailSettings.GetApplicatorVisible();
+        departmentLabel.Visible = MailSettings.GetDepartmentVisible();
+        stationerLabel.Visible = MailSettings.GetStationerVisible();
+        applicatorLabel.Visible = MailSettings.GetApplicatorVisible();
         OnDefaultLicenceCheckStateChanged(null, null);
         if (AppInfo.ev)
         {
@@ -118,7 +118,7 @@ public sealed partial class MainForm : Form
         }
 
         changePasswordMenuItem.Visible = false;
-        if (MailSettings.ki())
+        if (MailSettings.GetMergeMenuVisible())
         {
             changePasswordMenuItem.Visible = true;
         }
@@ -139,38 +139,38 @@ public sealed partial class MainForm : Form
         var previousDate = DatePicker.Value;
         DatePicker.Value = DateTime.Now > AppInfo.ew() ? AppInfo.ew() : DateTime.Now;
         DatePicker.Value = previousDate.ToString("MM/dd/yyyy") == DatePicker.Value.ToString("MM/dd/yyyy") ? DatePicker.Value : previousDate;
-        if (MailSettings.afr() != string.Empty && MailSettings.afr() != null && driverLicenceCheckBox.Checked)
+        if (MailSettings.GetDriverLicencePath() != string.Empty && MailSettings.GetDriverLicencePath() != null && driverLicenceCheckBox.Checked)
         {
             File.Delete(Application.StartupPath + "\\Driver Licence\\Licence.dll");
             File.Copy(this.driverLicencePathTextBox.Text, Application.StartupPath + "\\Driver Licence\\Licence.dll");
         }
 
         bool isFirstLoad = false;
-        isFirstLoad = ObjectHelper.bh(MailSettings.agj());
+        isFirstLoad = ObjectHelper.bh(MailSettings.GetFirstLoad());
         if (defaultLicenceCheckBox.Checked)
         {
-            MailSettings.jt(ObjectHelper.bh(defaultLicenceCheckBox.Checked));
-            MailSettings.ka(ObjectHelper.aeq(departmentTextBox.Text));
-            MailSettings.kb(ObjectHelper.aeq(stationerTextBox.Text));
-            MailSettings.kc(ObjectHelper.aeq(applicatorTextBox.Text));
+            MailSettings.SetDefaultLicence(ObjectHelper.bh(defaultLicenceCheckBox.Checked));
+            MailSettings.SetDepartment(ObjectHelper.aeq(departmentTextBox.Text));
+            MailSettings.SetStationer(ObjectHelper.aeq(stationerTextBox.Text));
+            MailSettings.SetApplicator(ObjectHelper.aeq(applicatorTextBox.Text));
         }
         else
         {
-            MailSettings.jt(false);
-            MailSettings.ka(string.Empty);
-            MailSettings.kb(string.Empty);
-            MailSettings.kc(string.Empty);
+            MailSettings.SetDefaultLicence(false);
+            MailSettings.SetDepartment(string.Empty);
+            MailSettings.SetStationer(string.Empty);
+            MailSettings.SetApplicator(string.Empty);
         }
 
-        MailSettings.kd(ObjectHelper.aeq(campTypeTextBox.Text));
-        MailSettings.ke(ObjectHelper.aeq(testIdTextBox.Text));
-        departmentTextBox.Visible = MailSettings.agt();
-        stationerTextBox.Visible = MailSettings.agv();
-        applicatorTextBox.Visible = MailSettings.agu();
-        departmentLabel.Visible = MailSettings.agt();
-        stationerLabel.Visible = MailSettings.agv();
-        applicatorLabel.Visible = MailSettings.agu();
-        MailSettings.afn();
+        MailSettings.SetCampTypes(ObjectHelper.aeq(campTypeTextBox.Text));
+        MailSettings.SetTestId(ObjectHelper.aeq(testIdTextBox.Text));
+        departmentTextBox.Visible = MailSettings.GetDepartmentVisible();
+        stationerTextBox.Visible = MailSettings.GetStationerVisible();
+        applicatorTextBox.Visible = MailSettings.GetApplicatorVisible();
+        departmentLabel.Visible = MailSettings.GetDepartmentVisible();
+        stationerLabel.Visible = MailSettings.GetStationerVisible();
+        applicatorLabel.Visible = MailSettings.GetApplicatorVisible();
+        MailSettings.Save();
         CountdownForm countdown;
         if (AppInfo.aeu())
         {
@@ -521,16 +521,16 @@ public sealed partial class MainForm : Form
             ShowStatus("Database File Location is : " + dataStoragePathTextBox.Text);
         }
 
-        MailSettings.jc(Convert.ToSingle(ObjectHelper.ael(WarningDaysBox.Text)));
-        MailSettings.jb(Convert.ToSingle(ObjectHelper.ael(GraceDaysBox.Text)));
-        if (MailSettings.afh().Count > 0)
+        MailSettings.SetSignatureX(Convert.ToSingle(ObjectHelper.ael(WarningDaysBox.Text)));
+        MailSettings.SetSignatureY(Convert.ToSingle(ObjectHelper.ael(GraceDaysBox.Text)));
+        if (MailSettings.GetCampaigns().Count > 0)
         {
-            MailSettings.jx(campaignComboBox.SelectedItem.ToString().ToLower() == "import"
+            MailSettings.SetCampaign(campaignComboBox.SelectedItem.ToString().ToLower() == "import"
                 ? string.Empty : campaignComboBox.SelectedItem.ToString());
         }
         else
         {
-            MailSettings.jx(string.Empty);
+            MailSettings.SetCampaign(string.Empty);
         }
 
         PdfSigner driverSigner, bundleSigner;
@@ -798,8 +798,8 @@ public sealed partial class MainForm : Form
         if (clientLicenceCheckBox.Checked)
         {
             clientLicencePanel.Enabled = clientLicenceCheckBox.Checked;
-            MailSettings.je(false);
-            MailSettings.jf(false);
+            MailSettings.SetDriverLicence(false);
+            MailSettings.SetDriverLicenceImage(false);
             driverLicencePathTextBox.Text = string.Empty;
         }
     }
@@ -813,8 +813,8 @@ public sealed partial class MainForm : Form
         }
 
         defaultLicenceCheckBox.Checked = !clientLicenceCheckBox.Checked;
-        MailSettings.je(false);
-        MailSettings.jf(false);
+        MailSettings.SetDriverLicence(false);
+        MailSettings.SetDriverLicenceImage(false);
         driverLicencePathTextBox.Text = string.Empty;
     }
 
@@ -841,9 +841,9 @@ public sealed partial class MainForm : Form
     {
         if (defaultLicenceCheckBox.Checked)
         {
-            departmentTextBox.Text = MailSettings.ka();
-            applicatorTextBox.Text = MailSettings.kc();
-            stationerTextBox.Text = MailSettings.kb();
+            departmentTextBox.Text = MailSettings.GetDepartment();
+            applicatorTextBox.Text = MailSettings.GetApplicator();
+            stationerTextBox.Text = MailSettings.GetStationer();
         }
 
         if (!driverLicenceCheckBox.Checked)
@@ -862,8 +862,8 @@ public sealed partial class MainForm : Form
             driverLicencePathLabel.Enabled = false;
             driverLicencePathTextBox.Enabled = false;
             browseDriverLicenceButton.Enabled = false;
-            MailSettings.je(false);
-            MailSettings.jf(false);
+            MailSettings.SetDriverLicence(false);
+            MailSettings.SetDriverLicenceImage(false);
         }
 
         if (clientLicenceCheckBox.Checked)
@@ -924,8 +924,8 @@ public sealed partial class MainForm : Form
             driverLicencePathLabel.Enabled = false;
             driverLicencePathTextBox.Enabled = false;
             browseDriverLicenceButton.Enabled = false;
-            MailSettings.je(false);
-            MailSettings.jf(false);
+            MailSettings.SetDriverLicence(false);
+            MailSettings.SetDriverLicenceImage(false);
         }
 
         if (clientLicenceCheckBox.Checked)
@@ -1001,8 +1001,8 @@ public sealed partial class MainForm : Form
             driverLicencePathTextBox.Enabled = driverLicenceCheckBox.Checked;
             browseDriverLicenceButton.Enabled = driverLicenceCheckBox.Checked;
             driverLicencePathLabel.Enabled = driverLicenceCheckBox.Checked;
-            MailSettings.je(driverLicenceCheckBox.Checked);
-            MailSettings.jf(true);
+            MailSettings.SetDriverLicence(driverLicenceCheckBox.Checked);
+            MailSettings.SetDriverLicenceImage(true);
         }
     }
 
@@ -1025,7 +1025,7 @@ public sealed partial class MainForm : Form
         }
 
         driverLicencePathTextBox.Text = openDialog.FileName;
-        MailSettings.je(openDialog.FileName);
+        MailSettings.SetDriverLicencePath(openDialog.FileName);
     }
 
     private void OnChangePasswordClick(object sender, EventArgs e)

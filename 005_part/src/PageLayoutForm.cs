@@ -19,46 +19,46 @@ public sealed class PageLayoutForm : Form
     {
         LoadSavedImage();
 
-        check_show_pic.Visible = MailSettings.aga();
-        check_show_pic.Checked = MailSettings.agc();
-        pic_pic_BK_download_size.Visible = check_show_pic.Checked && MailSettings.aga();
-        pic_pic_BK_download_size.Text = MailSettings.jr();
-        txt_pic_X.Text = MailSettings.afz().ToString();
-        txt_pic_Y.Text = MailSettings.agb().ToString();
-        txt_pic_X.Visible = ObjectHelper.bh(MailSettings.agd());
-        lbl_ch_show_X.Visible = ObjectHelper.bh(MailSettings.agd());
-        if (MailSettings.agg())
+        check_show_pic.Visible = MailSettings.GetKeywordPlacement();
+        check_show_pic.Checked = MailSettings.GetShowPicture();
+        pic_pic_BK_download_size.Visible = check_show_pic.Checked && MailSettings.GetKeywordPlacement();
+        pic_pic_BK_download_size.Text = MailSettings.GetKeyword();
+        txt_pic_X.Text = MailSettings.GetOffsetX().ToString();
+        txt_pic_Y.Text = MailSettings.GetOffsetY().ToString();
+        txt_pic_X.Visible = ObjectHelper.bh(MailSettings.GetShowOffsetX());
+        lbl_ch_show_X.Visible = ObjectHelper.bh(MailSettings.GetShowOffsetX());
+        if (MailSettings.GetQrVisible())
         {
-            check_qr.Visible = MailSettings.agg();
-            check_qr.Checked = MailSettings.agh();
+            check_qr.Visible = MailSettings.GetQrVisible();
+            check_qr.Checked = MailSettings.GetQrOption();
             txt_qr.Visible = check_qr.Checked;
-            txt_qr.Text = MailSettings.jt();
+            txt_qr.Text = MailSettings.GetQrText();
         }
         else
         {
-            check_qr.Visible = MailSettings.agg();
-            check_qr.Checked = MailSettings.agg();
+            check_qr.Visible = MailSettings.GetQrVisible();
+            check_qr.Checked = MailSettings.GetQrVisible();
             txt_qr.Visible = check_qr.Checked;
         }
-        picCustLogo.Checked = MailSettings.afm();
-        chk_ch_inspe_1.Checked = MailSettings.afo();
+        picCustLogo.Checked = MailSettings.GetCustomLogo();
+        chk_ch_inspe_1.Checked = MailSettings.GetInspe1();
         // The custom sizes are loaded only for index 2, the custom item in the list order built in
         // InitializeComponent.
-        cmbPaperSize.SelectedIndex = ObjectHelper.aeo(MailSettings.afd());
+        cmbPaperSize.SelectedIndex = ObjectHelper.aeo(MailSettings.GetPaperSize());
         if (cmbPaperSize.SelectedIndex == 2)
         {
-            txtWidth.Text = MailSettings.jc().ToString();
-            txtHeigth.Text = MailSettings.afe().ToString();
+            txtWidth.Text = MailSettings.GetPageWidth().ToString();
+            txtHeigth.Text = MailSettings.GetPageHeight().ToString();
         }
-        chk_ch_inspe_3.Checked = MailSettings.ago();
-        chk_ch_inspe_4.Checked = MailSettings.agq();
-        chk_ch_inspe_2.Checked = MailSettings.agp();
-        chk_ch_nfc.Checked = MailSettings.agf();
+        chk_ch_inspe_3.Checked = MailSettings.GetHideInspe3();
+        chk_ch_inspe_4.Checked = MailSettings.GetHideInspe4();
+        chk_ch_inspe_2.Checked = MailSettings.GetHideInspe2();
+        chk_ch_nfc.Checked = MailSettings.GetHideNfc();
         // RefreshPreviewSize and then ApplyPaperSize both reset the mark to the origin, so the
         // saved position is restored only after them.
         RefreshPreviewSize();
         ApplyPaperSize();
-        grCode.Location = new Point(MailSettings.afg(), MailSettings.afk());
+        grCode.Location = new Point(MailSettings.GetMarkX(), MailSettings.GetMarkY());
 
         // The logo is read into memory first so the image does not keep the file locked while it
         // is shown.
@@ -75,32 +75,32 @@ public sealed class PageLayoutForm : Form
         // black style.
         if (!check_show_pic.Visible || !check_show_pic.Checked)
         {
-            if (MailSettings.afl() == ResourceStrings.Get(1504836904))
+            if (MailSettings.GetPageStyle() == ResourceStrings.Get(1504836904))
                 check_ch_pic_code_black.Checked = true;
-            else if (MailSettings.afl() == ResourceStrings.Get(1504817866))
+            else if (MailSettings.GetPageStyle() == ResourceStrings.Get(1504817866))
                 pic_ch_BCH_slash.Checked = true;
-            else if (MailSettings.afl() == ResourceStrings.Get(1504817705))
+            else if (MailSettings.GetPageStyle() == ResourceStrings.Get(1504817705))
                 check_ch_pic_code.Checked = true;
-            else if (MailSettings.afl() == ResourceStrings.Get(1504817721))
+            else if (MailSettings.GetPageStyle() == ResourceStrings.Get(1504817721))
             {
                 pic_ch_BCH_upper.Checked = true;
                 lbl_details.Visible = true;
                 pic_pic_BK_download_size_float.Visible = true;
-                pic_pic_BK_download_size_float.Text = MailSettings.jd();
+                pic_pic_BK_download_size_float.Text = MailSettings.GetPages();
             }
             else
                 check_ch_pic_code_black.Checked = true;
         }
         // These visibility settings come after the style block, so they override what the earlier
         // lines set for the same controls.
-        check_show_pic.Visible = MailSettings.aha();
-        pic_pic_BK_download_size.Visible = MailSettings.aha();
-        chk_ch_inspe_2.Visible = MailSettings.agw();
-        chk_ch_inspe_3.Visible = MailSettings.agx();
-        chk_ch_inspe_4.Visible = MailSettings.agy();
-        chk_ch_nfc.Visible = MailSettings.agz();
-        lbl_pic.Visible = MailSettings.kh();
-        txt_pic_Y.Visible = MailSettings.kh();
+        check_show_pic.Visible = MailSettings.GetShowPictureVisible();
+        pic_pic_BK_download_size.Visible = MailSettings.GetShowPictureVisible();
+        chk_ch_inspe_2.Visible = MailSettings.GetInspe2Visible();
+        chk_ch_inspe_3.Visible = MailSettings.GetInspe3Visible();
+        chk_ch_inspe_4.Visible = MailSettings.GetInspe4Visible();
+        chk_ch_nfc.Visible = MailSettings.GetNfcVisible();
+        lbl_pic.Visible = MailSettings.GetShowOffsetY();
+        txt_pic_Y.Visible = MailSettings.GetShowOffsetY();
 
         // In this mode the logo is unchecked and the handler is run directly so its file box and
         // browse button are hidden as well.
@@ -159,7 +159,7 @@ public sealed class PageLayoutForm : Form
             check_show_pic.Checked = false;
             pic_pic_BK_download_size.Visible = false;
         }
-        MailSettings.jc(ResourceStrings.Get(1504817721));
+        MailSettings.SetPageStyle(ResourceStrings.Get(1504817721));
         // Only this style shows the extra details box, and only while it is left checked.
         lbl_details.Visible = pic_ch_BCH_upper.Checked;
         pic_pic_BK_download_size_float.Visible = pic_ch_BCH_upper.Checked;
@@ -179,7 +179,7 @@ public sealed class PageLayoutForm : Form
             check_show_pic.Checked = false;
             pic_pic_BK_download_size.Visible = false;
         }
-        MailSettings.jc(ResourceStrings.Get(1504817705));
+        MailSettings.SetPageStyle(ResourceStrings.Get(1504817705));
         lbl_details.Visible = false;
         pic_pic_BK_download_size_float.Visible = false;
     }
@@ -194,7 +194,7 @@ public sealed class PageLayoutForm : Form
             check_show_pic.Checked = false;
             pic_pic_BK_download_size.Visible = false;
         }
-        MailSettings.jc(ResourceStrings.Get(1504817866));
+        MailSettings.SetPageStyle(ResourceStrings.Get(1504817866));
         lbl_details.Visible = false;
         pic_pic_BK_download_size_float.Visible = false;
     }
@@ -209,7 +209,7 @@ public sealed class PageLayoutForm : Form
             check_show_pic.Checked = false;
             pic_pic_BK_download_size.Visible = false;
         }
-        MailSettings.jc(ResourceStrings.Get(1504836904));
+        MailSettings.SetPageStyle(ResourceStrings.Get(1504836904));
         lbl_details.Visible = false;
         pic_pic_BK_download_size_float.Visible = false;
     }
@@ -283,20 +283,20 @@ public sealed class PageLayoutForm : Form
             MessageBox.Show(ResourceStrings.Get(1504814492), ResourceStrings.Get(1504828085), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             return;
         }
-        MailSettings.jb(cmbPaperSize.SelectedIndex.ToString());
-        MailSettings.jc(ObjectHelper.aem(txtWidth.Text));
-        MailSettings.jb(ObjectHelper.aem(txtHeigth.Text));
-        MailSettings.jb(grCode.Location.X);
-        MailSettings.jc(grCode.Location.Y);
-        MailSettings.jd(pic_pic_BK_download_size_float.Text);
-        MailSettings.jc(picCustLogo.Checked);
-        MailSettings.jd(chk_ch_inspe_1.Checked);
-        MailSettings.jj(check_show_pic.Checked);
-        MailSettings.jr(pic_pic_BK_download_size.Text);
-        MailSettings.jh(ObjectHelper.aen(txt_pic_X.Text));
-        MailSettings.ji(ObjectHelper.aen(txt_pic_Y.Text));
-        MailSettings.jn(check_qr.Checked);
-        MailSettings.jt(txt_qr.Text);
+        MailSettings.SetPaperSize(cmbPaperSize.SelectedIndex.ToString());
+        MailSettings.SetPageWidth(ObjectHelper.aem(txtWidth.Text));
+        MailSettings.SetPageHeight(ObjectHelper.aem(txtHeigth.Text));
+        MailSettings.SetMarkX(grCode.Location.X);
+        MailSettings.SetMarkY(grCode.Location.Y);
+        MailSettings.SetPages(pic_pic_BK_download_size_float.Text);
+        MailSettings.SetCustomLogo(picCustLogo.Checked);
+        MailSettings.SetInspe1(chk_ch_inspe_1.Checked);
+        MailSettings.SetShowPicture(check_show_pic.Checked);
+        MailSettings.SetKeyword(pic_pic_BK_download_size.Text);
+        MailSettings.SetOffsetX(ObjectHelper.aen(txt_pic_X.Text));
+        MailSettings.SetOffsetY(ObjectHelper.aen(txt_pic_Y.Text));
+        MailSettings.SetQrOption(check_qr.Checked);
+        MailSettings.SetQrText(txt_qr.Text);
 
         // When the selected paper text matches none of the three items, both margins stay at zero
         // and zero is what gets saved.
@@ -325,18 +325,18 @@ public sealed class PageLayoutForm : Form
         }
         // Margins are rounded to one decimal with midpoint away from zero, so 4.15 becomes 4.2
         // rather than the banker's 4.2 or 4.1 that the default mode might give.
-        MailSettings.jb(ObjectHelper.aen(Math.Round(marginY, 1, MidpointRounding.AwayFromZero)));
-        MailSettings.jc(ObjectHelper.aen(Math.Round(marginX, 1, MidpointRounding.AwayFromZero)));
-        MailSettings.jv(ObjectHelper.bh(chk_ch_inspe_2.Checked));
-        MailSettings.jw(ObjectHelper.bh(chk_ch_inspe_4.Checked));
-        MailSettings.ju(ObjectHelper.bh(chk_ch_inspe_3.Checked));
-        MailSettings.jl(ObjectHelper.bh(chk_ch_nfc.Checked));
-        MailSettings.afn();
+        MailSettings.SetSignatureY(ObjectHelper.aen(Math.Round(marginY, 1, MidpointRounding.AwayFromZero)));
+        MailSettings.SetSignatureX(ObjectHelper.aen(Math.Round(marginX, 1, MidpointRounding.AwayFromZero)));
+        MailSettings.SetHideInspe2(ObjectHelper.bh(chk_ch_inspe_2.Checked));
+        MailSettings.SetHideInspe4(ObjectHelper.bh(chk_ch_inspe_4.Checked));
+        MailSettings.SetHideInspe3(ObjectHelper.bh(chk_ch_inspe_3.Checked));
+        MailSettings.SetHideNfc(ObjectHelper.bh(chk_ch_nfc.Checked));
+        MailSettings.Save();
 
         // The owner must be the main window; any other owner makes this cast throw.
         MainForm mainForm = (MainForm)Owner;
-        mainForm.WarningDaysBox.Text = MailSettings.afj().ToString();
-        mainForm.GraceDaysBox.Text = MailSettings.aff().ToString();
+        mainForm.WarningDaysBox.Text = MailSettings.GetSignatureX().ToString();
+        mainForm.GraceDaysBox.Text = MailSettings.GetSignatureY().ToString();
         try
         {
             // With a logo path chosen, a missing file stops the dialog from closing after the
@@ -374,9 +374,9 @@ public sealed class PageLayoutForm : Form
     /// </summary>
     public void LoadSavedImage()
     {
-        if (MailSettings.je() && MailSettings.jf())
+        if (MailSettings.GetDriverLicence() && MailSettings.GetDriverLicenceImage())
         {
-            txt_pic_download.Text = MailSettings.afr();
+            txt_pic_download.Text = MailSettings.GetDriverLicencePath();
             if (txt_pic_download.Text != string.Empty)
             {
                 System.Drawing.Image image = System.Drawing.Image.FromFile(txt_pic_download.Text);

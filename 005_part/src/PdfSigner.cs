@@ -96,10 +96,10 @@ internal sealed class PdfSigner
                     PdfSigner cerObj = new PdfSigner(destinationfile, sourcefile, certificate);
                     String SignLocation = string.Empty;
                     String SignReason = string.Empty;
-                    if (!MailSettings.agq())
-                        SignLocation = MailSettings.ke();
-                    if (!MailSettings.agf())
-                        SignReason = MailSettings.kd();
+                    if (!MailSettings.GetHideInspe4())
+                        SignLocation = MailSettings.GetTestId();
+                    if (!MailSettings.GetHideNfc())
+                        SignReason = MailSettings.GetCampTypes();
                     cerObj.QueueSigning(SignReason, string.Empty, SignLocation, DateTime.Now, false, ResourceStrings.Get(1504830471), append, encryptFile, true, keyPassword);
 
                     WriteLog(PagePath, "Writing completed : " + name + ResourceStrings.Get(1504824660));
@@ -141,26 +141,26 @@ internal sealed class PdfSigner
         {
             String ErrorReason = string.Empty;
             String body = string.Empty;
-            String recipient = MailSettings.jo();
-            String digitalReasonPath = MailSettings.jp();
+            String recipient = MailSettings.GetErrorMailRecipient();
+            String digitalReasonPath = MailSettings.GetErrorReasonFile();
             if (!ObjectHelper.bg(digitalReasonPath) && File.Exists(digitalReasonPath))
                 ErrorReason = File.ReadAllText(digitalReasonPath);
 
             MailSender mailSender = new MailSender();
             string ccAddress = string.Empty;
-            String subject = ObjectHelper.bg(MailSettings.jq()) ? MailSettings.ju() : MailSettings.jq();
+            String subject = ObjectHelper.bg(MailSettings.GetErrorMailSubject()) ? MailSettings.GetErrorMailDefaultSubject() : MailSettings.GetErrorMailSubject();
             string result = string.Empty;
             mailSender.SetRecipient(recipient);
-            mailSender.SetFromAddress(MailSettings.jk());
-            mailSender.SetSmtpHost(MailSettings.jl());
-            mailSender.SetUserName(MailSettings.jm());
-            mailSender.SetPassword(MailSettings.jn());
-            mailSender.SetEnableSsl(MailSettings.afw());
-            mailSender.SetSmtpPort(MailSettings.afp() <= 0 ? 25 : MailSettings.afp());
-            body = ObjectHelper.bg(ErrorReason) ? MailSettings.jv() : ErrorReason;
+            mailSender.SetFromAddress(MailSettings.GetSenderEmail());
+            mailSender.SetSmtpHost(MailSettings.GetSmtpHost());
+            mailSender.SetUserName(MailSettings.GetSmtpUserName());
+            mailSender.SetPassword(MailSettings.GetSmtpPassword());
+            mailSender.SetEnableSsl(MailSettings.GetEnableSsl());
+            mailSender.SetSmtpPort(MailSettings.GetSmtpPort() <= 0 ? 25 : MailSettings.GetSmtpPort());
+            body = ObjectHelper.bg(ErrorReason) ? MailSettings.GetErrorMailBody() : ErrorReason;
             string attachment = string.Empty;
 
-            if (recipient == string.Empty || ObjectHelper.aeq(MailSettings.jl()) == string.Empty || ObjectHelper.aeq(MailSettings.jm()) == string.Empty || ObjectHelper.aeq(MailSettings.jn()) == string.Empty)
+            if (recipient == string.Empty || ObjectHelper.aeq(MailSettings.GetSmtpHost()) == string.Empty || ObjectHelper.aeq(MailSettings.GetSmtpUserName()) == string.Empty || ObjectHelper.aeq(MailSettings.GetSmtpPassword()) == string.Empty)
                 WriteLog(string.Empty, "ERROR starting at: " + DateTime.Now.ToLongTimeString());
 
             mailSender.SendMailWithAttachments(recipient, ccAddress, string.Empty, subject, body, false, new string[] { attachment }, out result);
@@ -220,7 +220,7 @@ internal sealed class PdfSigner
             hasSignatures = true;
         }
 
-        string NoPageToTrackCompanySign = MailSettings.jd();
+        string NoPageToTrackCompanySign = MailSettings.GetPages();
         char[] charsToTrim = { ',' };
         NoPageToTrackCompanySign = NoPageToTrackCompanySign.Trim(charsToTrim);
         int noPage = 0;
@@ -248,33 +248,33 @@ internal sealed class PdfSigner
         var pageRectange = reader.GetPageSizeWithRotation(1);
 
         PdfFormField signature = PdfFormField.CreateSignature(stamper.Writer);
-        Rectangle rect = new Rectangle(MailSettings.afj() * 72, MailSettings.aff() * 72);
+        Rectangle rect = new Rectangle(MailSettings.GetSignatureX() * 72, MailSettings.GetSignatureY() * 72);
 
-        if (ObjectHelper.aen(MailSettings.afz()) > 0 && ObjectHelper.bh(MailSettings.agd()) && ObjectHelper.aen(MailSettings.agb()) > 0 && ObjectHelper.bh(MailSettings.kh()))
+        if (ObjectHelper.aen(MailSettings.GetOffsetX()) > 0 && ObjectHelper.bh(MailSettings.GetShowOffsetX()) && ObjectHelper.aen(MailSettings.GetOffsetY()) > 0 && ObjectHelper.bh(MailSettings.GetShowOffsetY()))
         {
-            rect.Left = MailSettings.afj() * 72 - MailSettings.afz();
-            rect.Top = pageRectange.Height - MailSettings.aff() * 72 - MailSettings.agb();
-            rect.Right = MailSettings.afj() * 72 + MailSettings.afz();
-            rect.Bottom = rect.Top - 65 + MailSettings.agb();
+            rect.Left = MailSettings.GetSignatureX() * 72 - MailSettings.GetOffsetX();
+            rect.Top = pageRectange.Height - MailSettings.GetSignatureY() * 72 - MailSettings.GetOffsetY();
+            rect.Right = MailSettings.GetSignatureX() * 72 + MailSettings.GetOffsetX();
+            rect.Bottom = rect.Top - 65 + MailSettings.GetOffsetY();
         }
-        else if (ObjectHelper.aen(MailSettings.afz()) > 0 && ObjectHelper.bh(MailSettings.agd()))
+        else if (ObjectHelper.aen(MailSettings.GetOffsetX()) > 0 && ObjectHelper.bh(MailSettings.GetShowOffsetX()))
         {
-            rect.Left = MailSettings.afj() * 72 - MailSettings.afz();
-            rect.Top = pageRectange.Height - MailSettings.aff() * 72;
-            rect.Right = MailSettings.afj() * 72 + MailSettings.afz();
+            rect.Left = MailSettings.GetSignatureX() * 72 - MailSettings.GetOffsetX();
+            rect.Top = pageRectange.Height - MailSettings.GetSignatureY() * 72;
+            rect.Right = MailSettings.GetSignatureX() * 72 + MailSettings.GetOffsetX();
             rect.Bottom = rect.Top - 60;
         }
         else
         {
-            rect.Left = MailSettings.afj() * 72;
-            rect.Top = pageRectange.Height - MailSettings.aff() * 72;
-            rect.Right = MailSettings.afj() * 72 + 172;
+            rect.Left = MailSettings.GetSignatureX() * 72;
+            rect.Top = pageRectange.Height - MailSettings.GetSignatureY() * 72;
+            rect.Right = MailSettings.GetSignatureX() * 72 + 172;
             rect.Bottom = rect.Top - 60;
         }
         if (pageRectange.Right < rect.Right)
         {
             rect.Left = rect.Left - (rect.Right - pageRectange.Right);
-            if (ObjectHelper.aen(MailSettings.afz()) > 0 && ObjectHelper.bh(MailSettings.agd()) && ObjectHelper.aen(MailSettings.agb()) > 0 && ObjectHelper.bh(MailSettings.kh()))
+            if (ObjectHelper.aen(MailSettings.GetOffsetX()) > 0 && ObjectHelper.bh(MailSettings.GetShowOffsetX()) && ObjectHelper.aen(MailSettings.GetOffsetY()) > 0 && ObjectHelper.bh(MailSettings.GetShowOffsetY()))
             {
                 rect.Right = pageRectange.Right - (rect.Right - pageRectange.Right);
             }
@@ -292,8 +292,8 @@ internal sealed class PdfSigner
         signature.Flags = PdfAnnotation.FLAGS_PRINT;
 
         string signedText = string.Empty;
-        if (MailSettings.js() != string.Empty)
-            signedText = MailSettings.js();
+        if (MailSettings.GetSignedText() != string.Empty)
+            signedText = MailSettings.GetSignedText();
         else
             signedText = ResourceStrings.Get(1504824550);
 
@@ -307,7 +307,7 @@ internal sealed class PdfSigner
         Stream Ocsrc = new FileStream(sourceFilePath, FileMode.Open, FileAccess.Read, FileShare.Read);
         Stream Odest = new FileStream(destinationFilePath, FileMode.Create, FileAccess.Write, FileShare.None);
 
-        if (MailSettings.jf())
+        if (MailSettings.GetDriverLicenceImage())
         {
             ms = new FileStream(Application.StartupPath + @"\icon.png", FileMode.Open, FileAccess.Read, FileShare.Read);
             img = Image.GetInstance(ms);
@@ -318,21 +318,21 @@ internal sealed class PdfSigner
 
         if (File.Exists(Application.StartupPath + @"\errPdfFilename.txt"))
         {
-            string eeqq = ResourceStrings.Get(1504818123) + MailSettings.jf();
+            string eeqq = ResourceStrings.Get(1504818123) + MailSettings.GetDriverLicenceImage();
             eeqq = eeqq + ResourceStrings.Get(1504818165) + encryptFile + Environment.NewLine;
             File.AppendAllText(Application.StartupPath + @"\errPdfFilename.txt", eeqq);
         }
 
-        if (MailSettings.jf())
+        if (MailSettings.GetDriverLicenceImage())
         {
             if (encryptFile)
             {
-                if (MailSettings.agh() && ObjectHelper.aeo(MailSettings.jt()) > 0)
+                if (MailSettings.GetQrOption() && ObjectHelper.aeo(MailSettings.GetQrText()) > 0)
                 {
-                    if (MailSettings.jt().ToLower() == "all" || ObjectHelper.aeo(MailSettings.jt()) >= pdfFilePath.Length)
+                    if (MailSettings.GetQrText().ToLower() == "all" || ObjectHelper.aeo(MailSettings.GetQrText()) >= pdfFilePath.Length)
                         pdfFilePath = pdfFilePath.ToString().Substring(0, pdfFilePath.Length);
                     else
-                        pdfFilePath = pdfFilePath.ToString().Substring(0, ObjectHelper.aeo(MailSettings.jt()));
+                        pdfFilePath = pdfFilePath.ToString().Substring(0, ObjectHelper.aeo(MailSettings.GetQrText()));
                 }
                 else
                 {
@@ -343,7 +343,7 @@ internal sealed class PdfSigner
                 }
                 if (File.Exists(Application.StartupPath + @"\errPdfFilename.txt"))
                 {
-                    string eeqq1 = ResourceStrings.Get(1504818123) + MailSettings.jf() + Environment.NewLine;
+                    string eeqq1 = ResourceStrings.Get(1504818123) + MailSettings.GetDriverLicenceImage() + Environment.NewLine;
                     eeqq1 = eeqq1 + ResourceStrings.Get(1504818077) + pdfFilePath + Environment.NewLine;
                     File.AppendAllText(Application.StartupPath + @"\errPdfFilename.txt", eeqq1);
                 }
@@ -355,7 +355,7 @@ internal sealed class PdfSigner
         // loop through each page and place the signature field or barcode
         for (int i = 1; i <= pagenumber; i++)
         {
-            if (!ObjectHelper.bg(MailSettings.jx()))
+            if (!ObjectHelper.bg(MailSettings.GetCampaign()))
             {
                 var page = reader.GetPageSizeWithRotation(i);
                 PdfContentByte cb = stamper.GetOverContent(i);
@@ -364,7 +364,7 @@ internal sealed class PdfSigner
                 cb.SetFontAndSize(font, 7);
                 cb.SetRgbColorFill(255, 0, 0);
                 cb.SetTextMatrix(page.Width / 2, page.Height - 10f);
-                cb.ShowText(MailSettings.jx());
+                cb.ShowText(MailSettings.GetCampaign());
                 cb.EndText();
             }
             if (!hasSignatures)
@@ -379,9 +379,9 @@ internal sealed class PdfSigner
                 cb.EndText();
             }
 
-            string keyphrase = MailSettings.jr().Trim();
+            string keyphrase = MailSettings.GetKeyword().Trim();
 
-            if (MailSettings.aga() && MailSettings.agc() && keyphrase != string.Empty)
+            if (MailSettings.GetKeywordPlacement() && MailSettings.GetShowPicture() && keyphrase != string.Empty)
             {
                 Boolean FoundPattern = false;
                 ITextExtractionStrategy strategy = new SimpleTextExtractionStrategy();
@@ -391,7 +391,7 @@ internal sealed class PdfSigner
                     FoundPattern = true;
                 }
 
-                if (FoundPattern && MailSettings.aga() && MailSettings.agc() && keyphrase != string.Empty && MailSettings.age())
+                if (FoundPattern && MailSettings.GetKeywordPlacement() && MailSettings.GetShowPicture() && keyphrase != string.Empty && MailSettings.GetKeywordPosition())
                 {
                     PdfTextExtractor LocationStrategy = new PdfTextExtractor();
                     iTextSharp.text.pdf.parser.PdfTextExtractor.GetTextFromPage(reader, i, LocationStrategy);
@@ -429,16 +429,16 @@ internal sealed class PdfSigner
                         if (cmpTemp.ToLower().Contains(keyphrase.ToLower()))
                         {
                             rect = new Rectangle(LocationStrategy.Segments[m].PageSize);
-                            rect.Top = rect.Bottom + MailSettings.aft();
-                            rect.Bottom = rect.Bottom - 60 + MailSettings.afv();
-                            rect.Right = rect.Left + 72 + 100 + MailSettings.afx();
-                            rect.Left = rect.Left + MailSettings.afq();
+                            rect.Top = rect.Bottom + MailSettings.GetKeywordTop();
+                            rect.Bottom = rect.Bottom - 60 + MailSettings.GetKeywordBottom();
+                            rect.Right = rect.Left + 72 + 100 + MailSettings.GetKeywordRight();
+                            rect.Left = rect.Left + MailSettings.GetKeywordLeft();
                             if (pageRectange.Right < rect.Right)
                             {
                                 rect.Left = rect.Left - (rect.Right - pageRectange.Right);
                                 rect.Right = pageRectange.Right;
                             }
-                            if (MailSettings.jf())
+                            if (MailSettings.GetDriverLicenceImage())
                             {
                                 PdfContentByte cb = stamperXx.GetOverContent(i);
                                 img.SetAbsolutePosition(rect.Left - 20, rect.Top - 40);
@@ -453,11 +453,11 @@ internal sealed class PdfSigner
                 if (FoundPattern)
                     stamper.AddAnnotation(signature, i);
             }
-            if (MailSettings.afl() == ResourceStrings.Get(1504817705))
+            if (MailSettings.GetPageStyle() == ResourceStrings.Get(1504817705))
             {
-                if (!MailSettings.aga() || !MailSettings.agc() || MailSettings.jr().Trim() == string.Empty)
+                if (!MailSettings.GetKeywordPlacement() || !MailSettings.GetShowPicture() || MailSettings.GetKeyword().Trim() == string.Empty)
                 {
-                    if (MailSettings.jf())
+                    if (MailSettings.GetDriverLicenceImage())
                     {
                         PdfContentByte cb = stamperXx.GetOverContent(i);
                         img.SetAbsolutePosition(rect.Left - 20, rect.Top);
@@ -468,11 +468,11 @@ internal sealed class PdfSigner
                     continue;
                 }
             }
-            if (MailSettings.afl() == ResourceStrings.Get(1504817721) && NoPageToTrackCompanySign.Contains(ResourceStrings.Get(1504834412)) && NoPageToTrackCompanySign.Contains(ResourceStrings.Get(1504834412) + i + ResourceStrings.Get(1504834412)))
+            if (MailSettings.GetPageStyle() == ResourceStrings.Get(1504817721) && NoPageToTrackCompanySign.Contains(ResourceStrings.Get(1504834412)) && NoPageToTrackCompanySign.Contains(ResourceStrings.Get(1504834412) + i + ResourceStrings.Get(1504834412)))
             {
-                if (!MailSettings.aga() || !MailSettings.agc() || MailSettings.jr().Trim() == string.Empty)
+                if (!MailSettings.GetKeywordPlacement() || !MailSettings.GetShowPicture() || MailSettings.GetKeyword().Trim() == string.Empty)
                 {
-                    if (MailSettings.jf())
+                    if (MailSettings.GetDriverLicenceImage())
                     {
                         PdfContentByte cb = stamperXx.GetOverContent(i);
                         img.SetAbsolutePosition(rect.Left - 20, rect.Top);
@@ -483,11 +483,11 @@ internal sealed class PdfSigner
                 }
             }
         }
-        if (MailSettings.afl() == ResourceStrings.Get(1504836904))
+        if (MailSettings.GetPageStyle() == ResourceStrings.Get(1504836904))
         {
-            if (!MailSettings.aga() || !MailSettings.agc() || MailSettings.jr().Trim() == string.Empty)
+            if (!MailSettings.GetKeywordPlacement() || !MailSettings.GetShowPicture() || MailSettings.GetKeyword().Trim() == string.Empty)
             {
-                if (MailSettings.jf())
+                if (MailSettings.GetDriverLicenceImage())
                 {
                     PdfContentByte cb = stamperXx.GetOverContent(reader.NumberOfPages);
                     img.SetAbsolutePosition(rect.Left - 20, rect.Top);
@@ -497,11 +497,11 @@ internal sealed class PdfSigner
                 stamper.AddAnnotation(signature, reader.NumberOfPages);
             }
         }
-        else if (MailSettings.afl() == ResourceStrings.Get(1504817866))
+        else if (MailSettings.GetPageStyle() == ResourceStrings.Get(1504817866))
         {
-            if (!MailSettings.aga() || !MailSettings.agc() || MailSettings.jr().Trim() == string.Empty)
+            if (!MailSettings.GetKeywordPlacement() || !MailSettings.GetShowPicture() || MailSettings.GetKeyword().Trim() == string.Empty)
             {
-                if (MailSettings.jf())
+                if (MailSettings.GetDriverLicenceImage())
                 {
                     PdfContentByte cb = stamperXx.GetOverContent(1);
                     img.SetAbsolutePosition(rect.Left - 20, rect.Top);
@@ -511,11 +511,11 @@ internal sealed class PdfSigner
                 stamper.AddAnnotation(signature, 1);
             }
         }
-        else if (MailSettings.afl() == ResourceStrings.Get(1504817721) && NoPageToTrackCompanySign.Contains(ResourceStrings.Get(1504834412)) == false && noPage > 0 && noPage <= reader.NumberOfPages)
+        else if (MailSettings.GetPageStyle() == ResourceStrings.Get(1504817721) && NoPageToTrackCompanySign.Contains(ResourceStrings.Get(1504834412)) == false && noPage > 0 && noPage <= reader.NumberOfPages)
         {
-            if (!MailSettings.aga() || !MailSettings.agc() || MailSettings.jr().Trim() == string.Empty)
+            if (!MailSettings.GetKeywordPlacement() || !MailSettings.GetShowPicture() || MailSettings.GetKeyword().Trim() == string.Empty)
             {
-                if (MailSettings.jf())
+                if (MailSettings.GetDriverLicenceImage())
                 {
                     PdfContentByte cb = stamperXx.GetOverContent(noPage);
                     img.SetAbsolutePosition(rect.Left - 20, rect.Top);
@@ -525,11 +525,11 @@ internal sealed class PdfSigner
                 stamper.AddAnnotation(signature, noPage);
             }
         }
-        else if (MailSettings.afl() != ResourceStrings.Get(1504817705) && MailSettings.afl() != ResourceStrings.Get(1504817721))
+        else if (MailSettings.GetPageStyle() != ResourceStrings.Get(1504817705) && MailSettings.GetPageStyle() != ResourceStrings.Get(1504817721))
         {
-            if (!MailSettings.aga() || !MailSettings.agc() || MailSettings.jr().Trim() == string.Empty)
+            if (!MailSettings.GetKeywordPlacement() || !MailSettings.GetShowPicture() || MailSettings.GetKeyword().Trim() == string.Empty)
             {
-                if (MailSettings.jf())
+                if (MailSettings.GetDriverLicenceImage())
                 {
                     PdfContentByte cb = stamperXx.GetOverContent(reader.NumberOfPages);
                     img.SetAbsolutePosition(rect.Left - 20, rect.Top);
@@ -549,7 +549,7 @@ internal sealed class PdfSigner
 
         byte[] resultPdf = new byte[0];
 
-        if (!MailSettings.jf())
+        if (!MailSettings.GetDriverLicenceImage())
         {
             using (MemoryStream msee = new MemoryStream())
             {
@@ -558,7 +558,7 @@ internal sealed class PdfSigner
                     if (File.Exists(Application.StartupPath + @"\errPdfFilename.txt"))
                     {
                         string eeqq2 = ResourceStrings.Get(1504817882) + Environment.NewLine;
-                        eeqq2 = eeqq2 + ResourceStrings.Get(1504817801) + MailSettings.jf() + Environment.NewLine;
+                        eeqq2 = eeqq2 + ResourceStrings.Get(1504817801) + MailSettings.GetDriverLicenceImage() + Environment.NewLine;
                         File.AppendAllText(Application.StartupPath + @"\errPdfFilename.txt", eeqq2);
                     }
 
@@ -566,7 +566,7 @@ internal sealed class PdfSigner
                     signatureAppearance.Render = PdfSignatureAppearance.SignatureRender.GraphicAndDescription;
                     signatureAppearance.CertificationLevel = PdfSignatureAppearance.NOT_CERTIFIED;
 
-                    if (MailSettings.afm())//Appear signature image
+                    if (MailSettings.GetCustomLogo())//Appear signature image
                         signatureAppearance.SignatureGraphic = Image.GetInstance(Application.StartupPath + @"\icon.png");
                     else
                         signatureAppearance.Render = PdfSignatureAppearance.SignatureRender.Description;
@@ -625,12 +625,12 @@ internal sealed class PdfSigner
                             }
                         }
 
-                        if (MailSettings.agh() && ObjectHelper.aeo(MailSettings.jt()) > 0)
+                        if (MailSettings.GetQrOption() && ObjectHelper.aeo(MailSettings.GetQrText()) > 0)
                         {
-                            if (MailSettings.jt().ToLower() == "all" || ObjectHelper.aeo(MailSettings.jt()) >= pdfFilePath.Length)
+                            if (MailSettings.GetQrText().ToLower() == "all" || ObjectHelper.aeo(MailSettings.GetQrText()) >= pdfFilePath.Length)
                                 pdfFilePath = pdfFilePath.ToString().Substring(0, pdfFilePath.Length);
                             else
-                                pdfFilePath = pdfFilePath.ToString().Substring(0, ObjectHelper.aeo(MailSettings.jt()));
+                                pdfFilePath = pdfFilePath.ToString().Substring(0, ObjectHelper.aeo(MailSettings.GetQrText()));
                         }
                         else
                         {
@@ -668,7 +668,7 @@ internal sealed class PdfSigner
                         }
                     }
                     signatureAppearance.Layer2Font = new iTextSharp.text.Font(BaseFont.CreateFont(ResourceStrings.Get(1504819055), System.Text.Encoding.ASCII.EncodingName, false), 7.5f);
-                    if (!MailSettings.jf())//Append Signature Information
+                    if (!MailSettings.GetDriverLicenceImage())//Append Signature Information
                     {
                         object datt = PdfPkcs7.GetSubjectFields(cer.fc()[0]).GetField("CN");
                         object orga = PdfPkcs7.GetSubjectFields(cer.fc()[0]).GetField("O");
@@ -698,29 +698,29 @@ internal sealed class PdfSigner
 
                         string ckea = signatureAppearance.SignDate.ToString("yyyy-MM-dd HH:mm:ss");
                         string OcspInfo = string.Empty;
-                        if (!MailSettings.agp())
+                        if (!MailSettings.GetHideInspe2())
                         {
                             OcspInfo = ResourceStrings.Get(1504818994) + ObjectHelper.aeq(datt) + (ObjectHelper.aeq(orga) != string.Empty ? Environment.NewLine + ResourceStrings.Get(1504819149) + ObjectHelper.aeq(orga) + ResourceStrings.Get(1504819158) : string.Empty) + Environment.NewLine;
                         }
 
-                        if (!MailSettings.ago())
+                        if (!MailSettings.GetHideInspe3())
                         {
                             OcspInfo = OcspInfo + ResourceStrings.Get(1504819166) + ckea + Environment.NewLine;
                         }
 
-                        if (!MailSettings.agq())
+                        if (!MailSettings.GetHideInspe4())
                         {
                             OcspInfo = OcspInfo + ResourceStrings.Get(1504819180) + SignLocation + Environment.NewLine;
                         }
 
-                        if (!MailSettings.agf())
+                        if (!MailSettings.GetHideNfc())
                         {
                             OcspInfo = OcspInfo + ResourceStrings.Get(1504819198) + SignReason + Environment.NewLine;
                         }
                         signatureAppearance.Layer2Text = OcspInfo;
                     }
 
-                    if (MailSettings.afo())
+                    if (MailSettings.GetInspe1())
                     {
                         signatureAppearance.Acro6Layers = false;
                     }
@@ -731,15 +731,15 @@ internal sealed class PdfSigner
 
                     signatureAppearance.SetVisibleSignature(FieldName);
 
-                    float x1 = MailSettings.afj();
-                    float y1 = MailSettings.aff();
-                    MailSettings.jc(x1);
-                    MailSettings.jb(y1);
+                    float x1 = MailSettings.GetSignatureX();
+                    float y1 = MailSettings.GetSignatureY();
+                    MailSettings.SetSignatureX(x1);
+                    MailSettings.SetSignatureY(y1);
 
-                    bool EnableUserSignLocking = MailSettings.agn();
-                    String UserDefinedOpenPassword = MailSettings.ka();
-                    String UserDefinedOpenPermpassword = MailSettings.kc();
-                    String UserDefinedOpenownerPassword = MailSettings.kb();
+                    bool EnableUserSignLocking = MailSettings.GetDefaultLicence();
+                    String UserDefinedOpenPassword = MailSettings.GetDepartment();
+                    String UserDefinedOpenPermpassword = MailSettings.GetApplicator();
+                    String UserDefinedOpenownerPassword = MailSettings.GetStationer();
                     if (EnableUserSignLocking)
                     {
                         if (UserDefinedOpenPassword != string.Empty || UserDefinedOpenPermpassword != string.Empty)
@@ -791,9 +791,9 @@ internal sealed class PdfSigner
                 resultPdf = msee.ToArray();
                 File.WriteAllBytes(destinationFilePath, resultPdf);
 
-                if (MailSettings.ags())
+                if (MailSettings.GetMailSignedFiles())
                 {
-                    if (MailSettings.afy())
+                    if (MailSettings.GetUseOutlook())
                     {
                         OutlookMailer outlookMailer = new OutlookMailer();
                         outlookMailer.SendWithAttachment(destinationFilePath);
@@ -818,7 +818,7 @@ internal sealed class PdfSigner
         }
         Ocsrc.Close();
         Odest.Close();
-        if (MailSettings.jf())
+        if (MailSettings.GetDriverLicenceImage())
         {
             ms.Close();
         }
@@ -946,7 +946,7 @@ internal sealed class PdfSigner
     public void QueueSigningCore(string SignReason, string SignContact, string SignLocation, DateTime SignDate, bool Approved, string mode, bool append, bool encryptFile, bool appendsign, string keyPassword)
     {
         string tempFileName = Guid.NewGuid().ToString() + ResourceStrings.Get(1504818853);
-        MailSettings.kg(tempFileName);
+        MailSettings.SetLastFile(tempFileName);
         if (File.Exists(Application.StartupPath + @"\errPdfFilename.txt"))
         {
             string eeqq1 = ResourceStrings.Get(1504818856) + mode;

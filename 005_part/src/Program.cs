@@ -86,7 +86,7 @@ static class Program
 
             if (AppInfo.el || AppInfo.em)
             {
-                MailSettings.afi();
+                MailSettings.Load();
 
                 // Get all command line arguments
                 String[] args = Environment.GetCommandLineArgs();
@@ -105,18 +105,18 @@ static class Program
                         DateTime expiryDate = AppInfo.ew();
                         DateTime now = DateTime.Now;
 
-                        MailSettings.jb(logFile, "START Silent Log File ]------>");
+                        MailSettings.WriteLog(logFile, "START Silent Log File ]------>");
 
                         // Past the expiry date the run ends with exit code 0, so a scheduler sees
                         // an expired run the same as a successful one.
                         if (now > expiryDate)
                         {
-                            MailSettings.jb(logFile, "TimeistooGoodProject" + now + "---->" + expiryDate + "]------TimeistooGood");
+                            MailSettings.WriteLog(logFile, "TimeistooGoodProject" + now + "---->" + expiryDate + "]------TimeistooGood");
                             FileHelper.fe(Application.StartupPath + "\\MyRegistration.LogFile.xml", false);
                             Environment.Exit(0);
                         }
 
-                        MailSettings.jb(logFile, "TimePassed]------>");
+                        MailSettings.WriteLog(logFile, "TimePassed]------>");
 
                         //Avoid starting the user interface
                         isSilentMode = true;
@@ -142,18 +142,18 @@ static class Program
                             String processFolderPath = ObjectHelper.aeq(ConfigurationManager.AppSettings["ProcessFolderPath"]);
                             String processOutputPath = ObjectHelper.aeq(ConfigurationManager.AppSettings["ProcessOutput"]);
 
-                            MailSettings.jb(logFile, "]------>");
+                            MailSettings.WriteLog(logFile, "]------>");
 
                             // Flat mode signs the PDFs of PDFPath into DebugFile and then moves
                             // the originals to ResultFilePath; nothing happens unless both folders
                             // exist.
                             if (!isProcessFolder)
                             {
-                                MailSettings.jb(logFile, "IsMachineModeClientType]------>True");
+                                MailSettings.WriteLog(logFile, "IsMachineModeClientType]------>True");
 
                                 if (Directory.Exists(pdfPath) && Directory.Exists(resultFilePath))
                                 {
-                                    MailSettings.jb(logFile, "]------>");
+                                    MailSettings.WriteLog(logFile, "]------>");
 
                                     // The Windows store takes priority over the client token when
                                     // both flags are set; when neither is set nothing is signed,
@@ -161,7 +161,7 @@ static class Program
                                     // moved.
                                     if (isWindowsStore) // If Windows Store
                                     {
-                                        MailSettings.jb(logFile, "UseWithWindowsCertificateStore]------>True");
+                                        MailSettings.WriteLog(logFile, "UseWithWindowsCertificateStore]------>True");
 
                                         CertificateBundle storeCertificate = new CertificateBundle();
                                         System.Security.Cryptography.X509Certificates.X509Store store = new System.Security.Cryptography.X509Certificates.X509Store(System.Security.Cryptography.X509Certificates.StoreName.My, System.Security.Cryptography.X509Certificates.StoreLocation.CurrentUser);
@@ -203,26 +203,26 @@ static class Program
                                             storeCertificate.fc(showLogo2OnPage);
                                         }
 
-                                        MailSettings.jb(logFile, "InEMSASigning]------>");
+                                        MailSettings.WriteLog(logFile, "InEMSASigning]------>");
 
                                         PdfSigner signer = new PdfSigner(pdfPath, debugFilePath, storeCertificate);
                                         signer.SignDirectory(storeCertificate, pdfPath, debugFilePath, resultFilePath, true, showLogo2OnPage, logo, logo2, signingOption);
 
-                                        MailSettings.jb(logFile, "OutEMSASigning]------>");
+                                        MailSettings.WriteLog(logFile, "OutEMSASigning]------>");
                                     }
                                     else if (isClientCertificate)
                                     {
                                         //Certificate Object for System Token certificate
-                                        MailSettings.jb(logFile, "EmsaIccRevocationCheck]------>True");
+                                        MailSettings.WriteLog(logFile, "EmsaIccRevocationCheck]------>True");
                                         CertificateBundle tokenCertificate = new CertificateBundle(clientCertificate, showLogo2OnPage);
 
                                         PdfSigner signer = new PdfSigner(pdfPath, debugFilePath, tokenCertificate);
                                         signer.SignDirectory(tokenCertificate, pdfPath, debugFilePath, resultFilePath, false, showLogo2OnPage, logo, logo2, signingOption);
 
-                                        MailSettings.jb(logFile, "OutCompetentAuthoritySigning]------>");
+                                        MailSettings.WriteLog(logFile, "OutCompetentAuthoritySigning]------>");
                                     }
 
-                                    MailSettings.jb(logFile, "]------>");
+                                    MailSettings.WriteLog(logFile, "]------>");
 
                                     //Finally move signed files to the result folder
                                     String[] files = Directory.GetFiles(pdfPath);
@@ -253,17 +253,17 @@ static class Program
                                             }
                                         }
                                     }
-                                    MailSettings.jb(logFile, "]------>");
+                                    MailSettings.WriteLog(logFile, "]------>");
                                 }
 
-                                MailSettings.jb(logFile, "]------>");
+                                MailSettings.WriteLog(logFile, "]------>");
                             }
                             else
                             {
-                                MailSettings.jb(logFile, "InProcessFolder]------>");
+                                MailSettings.WriteLog(logFile, "InProcessFolder]------>");
                                 if (Directory.Exists(processFolderPath))
                                 {
-                                    MailSettings.jb(logFile, "]------>");
+                                    MailSettings.WriteLog(logFile, "]------>");
 
                                     // Here only the root and its first three levels filter for
                                     // "*.pdf"; levels four and five list all files, although only
@@ -272,16 +272,16 @@ static class Program
                                     String[] rootFolders = Directory.GetDirectories(processFolderPath);
 
                                     String rootName = Path.GetFileName(processFolderPath);
-                                    MailSettings.jb(logFile, "]------>" + processFolderPath);
+                                    MailSettings.WriteLog(logFile, "]------>" + processFolderPath);
 
-                                    MailSettings.jb(logFile, "Transp]------>" + rootFiles.Length);
+                                    MailSettings.WriteLog(logFile, "Transp]------>" + rootFiles.Length);
 
                                     // Example: ProcessFolderPath C:\In\Batch with ProcessOutput
                                     // D:\Out gives D:\Out\Batch\Done and D:\Out\Batch\Fail.
                                     String doneFolder = processOutputPath + "\\" + rootName + "\\Done"; // Done Folder
                                     String failFolder = processOutputPath + "\\" + rootName + "\\Fail"; // Fail Folder
 
-                                    MailSettings.jb(logFile, doneFolder + "]------>" + failFolder);
+                                    MailSettings.WriteLog(logFile, doneFolder + "]------>" + failFolder);
                                     if (rootFiles.Length > 0)
                                     {
                                         if (!Directory.Exists(doneFolder))
@@ -299,7 +299,7 @@ static class Program
                                     // the Done and Fail folders are created only when it has some.
                                     SignFolder(processFolderPath, failFolder, doneFolder);
 
-                                    MailSettings.jb(logFile, "]------>");
+                                    MailSettings.WriteLog(logFile, "]------>");
 
                                     // Sign the sub folders, down to five levels
                                     for (int first = 0; first < rootFolders.Length; first++)
@@ -309,8 +309,8 @@ static class Program
                                         String[] firstSubFolders = Directory.GetDirectories(firstFolder);
                                         String firstName = Path.GetFileName(firstFolder);
 
-                                        MailSettings.jb(logFile, ResourceStrings.Get(1504819856) + first + ResourceStrings.Get(1504819875) + firstFolder);
-                                        MailSettings.jb(logFile, ResourceStrings.Get(1504819892) + firstFiles.Length);
+                                        MailSettings.WriteLog(logFile, ResourceStrings.Get(1504819856) + first + ResourceStrings.Get(1504819875) + firstFolder);
+                                        MailSettings.WriteLog(logFile, ResourceStrings.Get(1504819892) + firstFiles.Length);
 
                                         if (firstFiles.Length > 0)
                                         {
@@ -338,8 +338,8 @@ static class Program
                                             String[] secondSubFolders = Directory.GetDirectories(secondFolder);
                                             String secondName = Path.GetFileName(secondFolder);
 
-                                            MailSettings.jb(logFile, ResourceStrings.Get(1504819523) + second + ResourceStrings.Get(1504819875) + secondFolder);
-                                            MailSettings.jb(logFile, ResourceStrings.Get(1504819550) + secondFiles.Length);
+                                            MailSettings.WriteLog(logFile, ResourceStrings.Get(1504819523) + second + ResourceStrings.Get(1504819875) + secondFolder);
+                                            MailSettings.WriteLog(logFile, ResourceStrings.Get(1504819550) + secondFiles.Length);
 
                                             if (secondFiles.Length > 0)
                                             {
@@ -363,8 +363,8 @@ static class Program
                                                 String thirdName = Path.GetFileName(thirdFolder);
                                                 String[] thirdSubFolders = Directory.GetDirectories(thirdFolder);
 
-                                                MailSettings.jb(logFile, ResourceStrings.Get(1504819574) + third + ResourceStrings.Get(1504819875) + thirdFolder);
-                                                MailSettings.jb(logFile, ResourceStrings.Get(1504819457) + thirdFiles.Length);
+                                                MailSettings.WriteLog(logFile, ResourceStrings.Get(1504819574) + third + ResourceStrings.Get(1504819875) + thirdFolder);
+                                                MailSettings.WriteLog(logFile, ResourceStrings.Get(1504819457) + thirdFiles.Length);
 
                                                 if (thirdFiles.Length > 0)
                                                 {
@@ -388,8 +388,8 @@ static class Program
                                                     String fourthName = Path.GetFileName(fourthFolder);
                                                     String[] fourthSubFolders = Directory.GetDirectories(fourthFolder);
 
-                                                    MailSettings.jb(logFile, ResourceStrings.Get(1504819482) + fourth + ResourceStrings.Get(1504819875) + fourthFolder);
-                                                    MailSettings.jb(logFile, ResourceStrings.Get(1504819509) + fourthFiles.Length);
+                                                    MailSettings.WriteLog(logFile, ResourceStrings.Get(1504819482) + fourth + ResourceStrings.Get(1504819875) + fourthFolder);
+                                                    MailSettings.WriteLog(logFile, ResourceStrings.Get(1504819509) + fourthFiles.Length);
 
                                                     String fourthDone = processOutputPath + "\\" + firstName + "\\" + secondName + "\\" + thirdName + "\\" + fourthName + "\\" + fourthName + "\\Done";
                                                     String fourthFail = processOutputPath + "\\" + firstName + "\\" + secondName + "\\" + thirdName + "\\" + fourthName + "\\" + fourthName + "\\Fail";
@@ -418,8 +418,8 @@ static class Program
                                                             String[] fifthFiles = Directory.GetFiles(fifthFolder);
                                                             String fifthName = Path.GetFileName(fifthFolder);
 
-                                                            MailSettings.jb(logFile, ResourceStrings.Get(1504819693) + fifth + ResourceStrings.Get(1504819875) + fifthFolder);
-                                                            MailSettings.jb(logFile, ResourceStrings.Get(1504819704) + fifthFiles.Length);
+                                                            MailSettings.WriteLog(logFile, ResourceStrings.Get(1504819693) + fifth + ResourceStrings.Get(1504819875) + fifthFolder);
+                                                            MailSettings.WriteLog(logFile, ResourceStrings.Get(1504819704) + fifthFiles.Length);
 
                                                             String fifthDone = processOutputPath + "\\" + firstName + "\\" + secondName + "\\" + thirdName + "\\" + fourthName + "\\" + fifthName + "\\" + fifthName + "\\Done";
                                                             String fifthFail = processOutputPath + "\\" + firstName + "\\" + secondName + "\\" + thirdName + "\\" + fourthName + "\\" + fifthName + "\\" + fifthName + "\\Fail";
@@ -443,25 +443,25 @@ static class Program
                                         }
                                     }
 
-                                    MailSettings.jb(logFile, "]------>");
+                                    MailSettings.WriteLog(logFile, "]------>");
                                 }
 
-                                MailSettings.jb(logFile, "]------>");
+                                MailSettings.WriteLog(logFile, "]------>");
                             }
-                            MailSettings.jb(logFile, "]------>");
+                            MailSettings.WriteLog(logFile, "]------>");
                         }
                         catch (Exception oo)
                         {   //Catch the exception of the silent signing process
-                            MailSettings.jb(logFile, "SilentSigningFailed " + oo.Message);
+                            MailSettings.WriteLog(logFile, "SilentSigningFailed " + oo.Message);
 
                             //Forcefully terminate the program
                             Environment.Exit(0);
                         }
 
-                        MailSettings.jb(logFile, "]------>");
+                        MailSettings.WriteLog(logFile, "]------>");
 
                         //Last block in log file of a silent process
-                        MailSettings.jb(logFile, "]------>");
+                        MailSettings.WriteLog(logFile, "]------>");
 
                         //Completed the silent signing process
                         Environment.Exit(0);
@@ -520,11 +520,11 @@ static class Program
         // The log path here is always empty, unlike the DebugFile path used in Main.
         String logFile = String.Empty;
 
-        MailSettings.jb(logFile, "EnterIn" + pdfPath + "]------>" + resultPath + "]------>" + outputPath);
+        MailSettings.WriteLog(logFile, "EnterIn" + pdfPath + "]------>" + resultPath + "]------>" + outputPath);
 
         if (isWindowsStore) // If Windows Store
         {
-            MailSettings.jb(logFile, "WindStore]------>True");
+            MailSettings.WriteLog(logFile, "WindStore]------>True");
 
             CertificateBundle storeCertificate = new CertificateBundle();
             System.Security.Cryptography.X509Certificates.X509Store store = new System.Security.Cryptography.X509Certificates.X509Store(System.Security.Cryptography.X509Certificates.StoreName.My, System.Security.Cryptography.X509Certificates.StoreLocation.CurrentUser);
@@ -565,7 +565,7 @@ static class Program
         else if (isClientCertificate)
         {
             //Certificate Object for System Token certificate
-            MailSettings.jb(logFile, "EmsaIccRevocationCheck]------>True");
+            MailSettings.WriteLog(logFile, "EmsaIccRevocationCheck]------>True");
             CertificateBundle tokenCertificate = new CertificateBundle(clientCertificate, showLogo2OnPage);
 
             PdfSigner signer = new PdfSigner(pdfPath, resultPath, tokenCertificate);
@@ -576,7 +576,7 @@ static class Program
 
         fileList = Directory.GetFiles(pdfPath);
 
-        MailSettings.jb(logFile, "]------>");
+        MailSettings.WriteLog(logFile, "]------>");
 
         foreach (String file in fileList)
         {
@@ -603,7 +603,7 @@ static class Program
             }
         }
 
-        MailSettings.jb(logFile, "]------>");
+        MailSettings.WriteLog(logFile, "]------>");
     }
 
 }// Class

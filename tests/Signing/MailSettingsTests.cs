@@ -11,18 +11,18 @@ namespace Tests.Signing
         public void ValueSavedInOneRunIsReadInTheNextUnderItsOtherName()
         {
             MailSettings.FilePath = Path.Combine(Path.GetTempPath(), "MailSettings-" + Guid.NewGuid().ToString("N") + ".xml");
-            MailSettings.afi();
+            MailSettings.Load();
             MailSettings.SetSmtpHost("127.0.0.1");
             MailSettings.SetCc("cc@example.org");
-            MailSettings.jc(2.5f);
+            MailSettings.SetSignatureX(2.5f);
             MailSettings.Save();
             MailSettings.SetSmtpHost("not saved");
 
-            MailSettings.afi();
+            MailSettings.Load();
 
-            Assert.Equal("127.0.0.1", MailSettings.jl());
+            Assert.Equal("127.0.0.1", MailSettings.GetSmtpHost());
             Assert.Equal("cc@example.org", MailSettings.GetCcList());
-            Assert.Equal(2.5f, MailSettings.afj());
+            Assert.Equal(2.5f, MailSettings.GetSignatureX());
             File.Delete(MailSettings.FilePath);
         }
     }

@@ -72,7 +72,7 @@ namespace Tests.Signing
             string folder = Path.Combine(Path.GetTempPath(), "mail-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(folder, "out"));
             MailSettings.FilePath = Path.Combine(folder, "MailSettings.xml");
-            MailSettings.afi();
+            MailSettings.Load();
             return folder;
         }
 
@@ -104,13 +104,13 @@ namespace Tests.Signing
             Field<Button>(form, "OkBtn").PerformClick();
             closer.Stop();
 
-            MailSettings.afi();
+            MailSettings.Load();
 
             Assert.Equal("signer@example.org", MailSettings.GetFromAddress());
-            Assert.Equal("127.0.0.1", MailSettings.jl());
+            Assert.Equal("127.0.0.1", MailSettings.GetSmtpHost());
             Assert.Equal("signer", MailSettings.GetUserName());
-            Assert.Equal("secret", MailSettings.jn());
-            Assert.Equal(2525, MailSettings.afp());
+            Assert.Equal("secret", MailSettings.GetSmtpPassword());
+            Assert.Equal(2525, MailSettings.GetSmtpPort());
             Assert.Equal("archive@example.org", MailSettings.GetDefaultCc());
             Assert.Equal("Signed documents", MailSettings.GetSubject());
             Assert.False(MailSettings.UseOutlook());

@@ -41,7 +41,7 @@ namespace Tests.Signing
         internal static void ResetSettings()
         {
             MailSettings.FilePath = Path.Combine(NewFolder(), "MailSettings.xml");
-            MailSettings.afi();
+            MailSettings.Load();
         }
 
         // The signature font is a Windows font file and a hidden name, so here the first PDF
@@ -99,10 +99,10 @@ namespace Tests.Signing
             mark.Location = new Point(101, 143);
             typeof(PageLayoutForm).GetMethod("bntChangePic_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(layout, new object[] { null, EventArgs.Empty });
 
-            MailSettings.afi();
-            Assert.Equal(4.1f, MailSettings.afj());
-            Assert.Equal(5.8f, MailSettings.aff());
-            Assert.Equal(101, MailSettings.afg());
+            MailSettings.Load();
+            Assert.Equal(4.1f, MailSettings.GetSignatureX());
+            Assert.Equal(5.8f, MailSettings.GetSignatureY());
+            Assert.Equal(101, MailSettings.GetMarkX());
             Assert.Equal("4.1", main.WarningDaysBox.Text);
             main.Dispose();
         }
