@@ -46,10 +46,10 @@ internal static class MailSettings
             return value;
         return ConfigurationManager.AppSettings[key] ?? defaultValue;
     }
-    private static bool B(string key) { return ObjectHelper.bh(S(key)); }
-    private static int I(string key) { return ObjectHelper.aeo(S(key)); }
-    private static float F(string key) { return ObjectHelper.aen(S(key)); }
-    private static double D(string key) { return ObjectHelper.aem(S(key)); }
+    private static bool B(string key) { return ObjectHelper.ToBool(S(key)); }
+    private static int I(string key) { return ObjectHelper.ToInt(S(key)); }
+    private static float F(string key) { return ObjectHelper.ToFloat(S(key)); }
+    private static double D(string key) { return ObjectHelper.ToDouble(S(key)); }
     private static void Set(string key, object value)
     {
         values[key] = Convert.ToString(value, CultureInfo.InvariantCulture);

@@ -27,7 +27,7 @@ public sealed partial class MainForm : Form
     {
         customerSupportMenuItem.Visible = false;
         MailSettings.Load();
-        bool isFirstLoad = ObjectHelper.bh(MailSettings.GetFirstLoad());
+        bool isFirstLoad = ObjectHelper.ToBool(MailSettings.GetFirstLoad());
         bool useDefaultLicence = false;
         saveInInstallFolderCheckBox.Checked = true;
         driverLicenceCheckBox.Visible = MailSettings.GetDriverLicence();
@@ -52,7 +52,7 @@ public sealed partial class MainForm : Form
         }
 
         defaultLicenceCheckBox.Checked = MailSettings.GetDefaultLicence();
-        useDefaultLicence = ObjectHelper.bh(defaultLicenceCheckBox.Checked);
+        useDefaultLicence = ObjectHelper.ToBool(defaultLicenceCheckBox.Checked);
         if (useDefaultLicence)
         {
             defaultLicenceCheckBox.Checked = MailSettings.GetDefaultLicence();
@@ -146,13 +146,13 @@ public sealed partial class MainForm : Form
         }
 
         bool isFirstLoad = false;
-        isFirstLoad = ObjectHelper.bh(MailSettings.GetFirstLoad());
+        isFirstLoad = ObjectHelper.ToBool(MailSettings.GetFirstLoad());
         if (defaultLicenceCheckBox.Checked)
         {
-            MailSettings.SetDefaultLicence(ObjectHelper.bh(defaultLicenceCheckBox.Checked));
-            MailSettings.SetDepartment(ObjectHelper.aeq(departmentTextBox.Text));
-            MailSettings.SetStationer(ObjectHelper.aeq(stationerTextBox.Text));
-            MailSettings.SetApplicator(ObjectHelper.aeq(applicatorTextBox.Text));
+            MailSettings.SetDefaultLicence(ObjectHelper.ToBool(defaultLicenceCheckBox.Checked));
+            MailSettings.SetDepartment(ObjectHelper.ToSafeString(departmentTextBox.Text));
+            MailSettings.SetStationer(ObjectHelper.ToSafeString(stationerTextBox.Text));
+            MailSettings.SetApplicator(ObjectHelper.ToSafeString(applicatorTextBox.Text));
         }
         else
         {
@@ -162,8 +162,8 @@ public sealed partial class MainForm : Form
             MailSettings.SetApplicator(string.Empty);
         }
 
-        MailSettings.SetCampTypes(ObjectHelper.aeq(campTypeTextBox.Text));
-        MailSettings.SetTestId(ObjectHelper.aeq(testIdTextBox.Text));
+        MailSettings.SetCampTypes(ObjectHelper.ToSafeString(campTypeTextBox.Text));
+        MailSettings.SetTestId(ObjectHelper.ToSafeString(testIdTextBox.Text));
         departmentTextBox.Visible = MailSettings.GetDepartmentVisible();
         stationerTextBox.Visible = MailSettings.GetStationerVisible();
         applicatorTextBox.Visible = MailSettings.GetApplicatorVisible();
@@ -201,13 +201,13 @@ public sealed partial class MainForm : Form
                 config.AppSettings.Settings.Remove("txtSetInCSV");
                 config.AppSettings.Settings.Remove("txtCampTypes");
                 config.AppSettings.Settings.Remove("txtTestID");
-                config.AppSettings.Settings.Add("chkAutomatic", ObjectHelper.aeq(ObjectHelper.aeo(automaticPathCheckBox.Checked)));
-                config.AppSettings.Settings.Add("chkManual", ObjectHelper.aeq(ObjectHelper.aeo(manualPathCheckBox.Checked)));
-                config.AppSettings.Settings.Add("radSaveLogInInternalFolder", ObjectHelper.aeq(ObjectHelper.aeo(saveInInstallFolderCheckBox.Checked)));
-                config.AppSettings.Settings.Add("txtSetInDataStorage", ObjectHelper.aeq(dataStoragePathTextBox.Text));
-                config.AppSettings.Settings.Add("txtSetInCSV", ObjectHelper.aeq(csvPathTextBox.Text));
-                config.AppSettings.Settings.Add("txtCampTypes", ObjectHelper.aeq(campTypeTextBox.Text));
-                config.AppSettings.Settings.Add("txtTestID", ObjectHelper.aeq(testIdTextBox.Text));
+                config.AppSettings.Settings.Add("chkAutomatic", ObjectHelper.ToSafeString(ObjectHelper.ToInt(automaticPathCheckBox.Checked)));
+                config.AppSettings.Settings.Add("chkManual", ObjectHelper.ToSafeString(ObjectHelper.ToInt(manualPathCheckBox.Checked)));
+                config.AppSettings.Settings.Add("radSaveLogInInternalFolder", ObjectHelper.ToSafeString(ObjectHelper.ToInt(saveInInstallFolderCheckBox.Checked)));
+                config.AppSettings.Settings.Add("txtSetInDataStorage", ObjectHelper.ToSafeString(dataStoragePathTextBox.Text));
+                config.AppSettings.Settings.Add("txtSetInCSV", ObjectHelper.ToSafeString(csvPathTextBox.Text));
+                config.AppSettings.Settings.Add("txtCampTypes", ObjectHelper.ToSafeString(campTypeTextBox.Text));
+                config.AppSettings.Settings.Add("txtTestID", ObjectHelper.ToSafeString(testIdTextBox.Text));
                 config.Save(ConfigurationSaveMode.Modified);
                 ConfigurationManager.RefreshSection("appSettings");
             }
@@ -250,7 +250,7 @@ public sealed partial class MainForm : Form
                     {
                         manualPathCheckBox.Checked = false;
                         automaticPathCheckBox.Checked = true;
-                        dataStoragePathTextBox.Text = ObjectHelper.bg(argument, "/dtp", string.Empty, StringComparison.OrdinalIgnoreCase).Trim();
+                        dataStoragePathTextBox.Text = ObjectHelper.ReplaceText(argument, "/dtp", string.Empty, StringComparison.OrdinalIgnoreCase).Trim();
                         if (!File.Exists(dataStoragePathTextBox.Text))
                         {
                             errors += "Path set in DTP is not exists.\r\n";
@@ -261,7 +261,7 @@ public sealed partial class MainForm : Form
                     {
                         manualPathCheckBox.Checked = true;
                         automaticPathCheckBox.Checked = false;
-                        dataStoragePathTextBox.Text = ObjectHelper.bg(argument, "/dsp", string.Empty, StringComparison.OrdinalIgnoreCase).Trim();
+                        dataStoragePathTextBox.Text = ObjectHelper.ReplaceText(argument, "/dsp", string.Empty, StringComparison.OrdinalIgnoreCase).Trim();
                         if (!Directory.Exists(dataStoragePathTextBox.Text))
                         {
                             errors += "Path set in DSP is not exists.\r\n";
@@ -270,7 +270,7 @@ public sealed partial class MainForm : Form
                     }
                     else if (argument.ToLower().StartsWith("/cbp"))
                     {
-                        csvPathTextBox.Text = ObjectHelper.bg(argument, "/cbp", string.Empty, StringComparison.OrdinalIgnoreCase).Trim();
+                        csvPathTextBox.Text = ObjectHelper.ReplaceText(argument, "/cbp", string.Empty, StringComparison.OrdinalIgnoreCase).Trim();
                         string directory = csvPathTextBox.Text;
                         if (Path.GetExtension(directory) == string.Empty)
                         {
@@ -293,7 +293,7 @@ public sealed partial class MainForm : Form
                     }
                     else if (argument.ToLower().StartsWith("/crp"))
                     {
-                        clientLicencePathTextBox.Text = ObjectHelper.bg(argument, "/crp", string.Empty, StringComparison.OrdinalIgnoreCase).Trim();
+                        clientLicencePathTextBox.Text = ObjectHelper.ReplaceText(argument, "/crp", string.Empty, StringComparison.OrdinalIgnoreCase).Trim();
                         if (!File.Exists(clientLicencePathTextBox.Text))
                         {
                             errors += "Path set in CRP is not exists.\r\n";
@@ -301,16 +301,16 @@ public sealed partial class MainForm : Form
                     }
                     else if (argument.ToLower().StartsWith("/dpw"))
                     {
-                        installationPasswordTextBox.Text = ObjectHelper.bg(argument, "/dpw", string.Empty, StringComparison.OrdinalIgnoreCase).Trim();
+                        installationPasswordTextBox.Text = ObjectHelper.ReplaceText(argument, "/dpw", string.Empty, StringComparison.OrdinalIgnoreCase).Trim();
                     }
                     else if (argument.ToLower().StartsWith("/ctid"))
                     {
-                        WarningDaysBox.Text = ObjectHelper.aem(ObjectHelper.bg(argument, "/ctid", string.Empty, StringComparison.OrdinalIgnoreCase).Trim())
+                        WarningDaysBox.Text = ObjectHelper.ToDouble(ObjectHelper.ReplaceText(argument, "/ctid", string.Empty, StringComparison.OrdinalIgnoreCase).Trim())
                             .ToString();
                     }
                     else if (argument.ToLower().StartsWith("/sid"))
                     {
-                        GraceDaysBox.Text = ObjectHelper.aem(ObjectHelper.bg(argument, "/sid", string.Empty, StringComparison.OrdinalIgnoreCase).Trim())
+                        GraceDaysBox.Text = ObjectHelper.ToDouble(ObjectHelper.ReplaceText(argument, "/sid", string.Empty, StringComparison.OrdinalIgnoreCase).Trim())
                             .ToString();
                     }
                     else if (argument.ToLower().StartsWith("/cps"))
@@ -521,8 +521,8 @@ public sealed partial class MainForm : Form
             ShowStatus("Database File Location is : " + dataStoragePathTextBox.Text);
         }
 
-        MailSettings.SetSignatureX(Convert.ToSingle(ObjectHelper.ael(WarningDaysBox.Text)));
-        MailSettings.SetSignatureY(Convert.ToSingle(ObjectHelper.ael(GraceDaysBox.Text)));
+        MailSettings.SetSignatureX(Convert.ToSingle(ObjectHelper.ToNumberText(WarningDaysBox.Text)));
+        MailSettings.SetSignatureY(Convert.ToSingle(ObjectHelper.ToNumberText(GraceDaysBox.Text)));
         if (MailSettings.GetCampaigns().Count > 0)
         {
             MailSettings.SetCampaign(campaignComboBox.SelectedItem.ToString().ToLower() == "import"
@@ -630,7 +630,7 @@ public sealed partial class MainForm : Form
             string key = LicenceCipherKey;
             var registration = new PrjEvnolixGarriLinRegDLL.ClsEvnolixRegClass();
             response = response.Substring(0, response.IndexOf(">")).Trim();
-            response = ObjectHelper.aeq(registration.NetDataDecrypt1(ref response, ref key));
+            response = ObjectHelper.ToSafeString(registration.NetDataDecrypt1(ref response, ref key));
             Marshal.ReleaseComObject(registration);
             LoadReportRows(response);
         }
@@ -677,14 +677,14 @@ public sealed partial class MainForm : Form
                 {
                     if (ResultTable.Columns[column].ColumnName == "Days Left")
                     {
-                        row[column] = ObjectHelper.aer(row["camp_given_dt"]).Subtract(ObjectHelper.aer(row["camp_curr_dt"])).Days;
+                        row[column] = ObjectHelper.ToDate(row["camp_given_dt"]).Subtract(ObjectHelper.ToDate(row["camp_curr_dt"])).Days;
                     }
                     else if (ResultTable.Columns[column].ColumnName == "Actual Days")
                     {
-                        row[column] = ObjectHelper.aer(row["camp_given_dt"]).Subtract(ObjectHelper.aer(row["camp_start_dt"])).Days;
-                        if (MaxDaysLeft < ObjectHelper.aeo(row[column]))
+                        row[column] = ObjectHelper.ToDate(row["camp_given_dt"]).Subtract(ObjectHelper.ToDate(row["camp_start_dt"])).Days;
+                        if (MaxDaysLeft < ObjectHelper.ToInt(row[column]))
                         {
-                            MaxDaysLeft = ObjectHelper.aeo(row[column]);
+                            MaxDaysLeft = ObjectHelper.ToInt(row[column]);
                         }
                     }
                     else
@@ -698,9 +698,9 @@ public sealed partial class MainForm : Form
                 }
 
                 ResultTable.Rows.Add(row);
-                if (!ObjectHelper.bg(row["camp_start_dt"]) && !ObjectHelper.bg(row["camp_end_dt"]) &&
-                    ObjectHelper.aer(row["camp_start_dt"]) <= ObjectHelper.aer(row["camp_given_dt"]) &&
-                    ObjectHelper.aer(row["camp_end_dt"]) >= ObjectHelper.aer(row["camp_given_dt"]))
+                if (!ObjectHelper.IsBlank(row["camp_start_dt"]) && !ObjectHelper.IsBlank(row["camp_end_dt"]) &&
+                    ObjectHelper.ToDate(row["camp_start_dt"]) <= ObjectHelper.ToDate(row["camp_given_dt"]) &&
+                    ObjectHelper.ToDate(row["camp_end_dt"]) >= ObjectHelper.ToDate(row["camp_given_dt"]))
                 {
                     IsLicenseValid = true;
                 }
@@ -717,7 +717,7 @@ public sealed partial class MainForm : Form
         {
             StreamReader reader;
             string content;
-            if (ObjectHelper.aeq(e.UserState) == "ConfigFile")
+            if (ObjectHelper.ToSafeString(e.UserState) == "ConfigFile")
             {
                 reader = new StreamReader(e.Result);
                 content = reader.ReadToEnd();
@@ -727,13 +727,13 @@ public sealed partial class MainForm : Form
                             AppInfo.ew(AppInfo.en) + "&isChkKey=/w/w&ifWn=" + DateTime.Now.ToString("dd/MM/yyyy") + ""),
                     "DataFile");
             }
-            else if (ObjectHelper.aeq(e.UserState) == "DataFile")
+            else if (ObjectHelper.ToSafeString(e.UserState) == "DataFile")
             {
                 var registration = new PrjEvnolixGarriLinRegDLL.ClsEvnolixRegClass();
                 var payload = ">" + AppInfo.en + "</Checker><Licence>";
                 string key = LicenceCipherKey;
                 webClient.UploadStringAsync(new Uri("http://plugins.vendor.example/CR200_licence-data.php"),
-                    null, ObjectHelper.aeq(registration.NetDataEncrypt1(ref payload, ref key)), "SaveGeneratedLicence");
+                    null, ObjectHelper.ToSafeString(registration.NetDataEncrypt1(ref payload, ref key)), "SaveGeneratedLicence");
             }
         }
         catch (Exception)
@@ -983,8 +983,8 @@ public sealed partial class MainForm : Form
     private void OnRenewLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
         string checker = AppInfo.en;
-        string token = ObjectHelper.bg(ObjectHelper.aeq(AppInfo.et), "99", "42");
-        checker = ObjectHelper.bg(checker, "99", "42");
+        string token = ObjectHelper.ReplaceText(ObjectHelper.ToSafeString(AppInfo.et), "99", "42");
+        checker = ObjectHelper.ReplaceText(checker, "99", "42");
         checker = Uri.EscapeUriString(checker);
         FileHelper.fe("http://renew.vendor-test.example/form_6/renew_test/renew_process.php?ChKuE=" + checker +
                       "&lu_cd=PARTNER_CODE_PLACEHOLDER&fyu9i30=" + token, false);

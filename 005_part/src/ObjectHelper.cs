@@ -7,88 +7,86 @@ using System.Text.RegularExpressions;
 
 internal static class ObjectHelper
 {
-    public static string aeq(object value)
+    public static string ToSafeString(object value)
     {
         return value == null || value == DBNull.Value ? string.Empty : value.ToString();
     }
 
-    public static bool bh(object value)
+    public static bool ToBool(object value)
     {
         if (value is bool)
             return (bool)value;
-        string text = aeq(value).Trim();
+        string text = ToSafeString(value).Trim();
         double number;
         if (double.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out number))
             return number != 0;
         return text.Equals("true", StringComparison.OrdinalIgnoreCase);
     }
 
-    public static int aeo(object value)
+    public static int ToInt(object value)
     {
         if (value is bool)
             return (bool)value ? 1 : 0;
-        return (int)aem(value);
+        return (int)ToDouble(value);
     }
 
-    public static double aem(object value)
+    public static double ToDouble(object value)
     {
         double number;
-        return double.TryParse(aeq(value).Trim(), NumberStyles.Any, CultureInfo.InvariantCulture, out number) ? number : 0;
+        return double.TryParse(ToSafeString(value).Trim(), NumberStyles.Any, CultureInfo.InvariantCulture, out number) ? number : 0;
     }
 
-    public static float aen(object value)
+    public static float ToFloat(object value)
     {
-        return (float)aem(value);
+        return (float)ToDouble(value);
     }
 
-    public static string ael(string value)
+    public static string ToNumberText(string value)
     {
-        return aem(value).ToString();
+        return ToDouble(value).ToString();
     }
 
-    public static DateTime aer(object value)
+    public static DateTime ToDate(object value)
     {
         DateTime date;
-        return DateTime.TryParse(aeq(value), out date) ? date : DateTime.MinValue;
+        return DateTime.TryParse(ToSafeString(value), out date) ? date : DateTime.MinValue;
     }
 
-    public static bool bg(object value)
+    public static bool IsBlank(object value)
     {
-        return aeq(value) == string.Empty;
+        return ToSafeString(value) == string.Empty;
     }
 
-    public static string bg(string text, string oldValue, string newValue)
+    public static string ReplaceText(string text, string oldValue, string newValue)
     {
         return text.Replace(oldValue, newValue);
     }
 
-    public static string bg(string text, string oldValue, string newValue, StringComparison comparison)
+    public static string ReplaceText(string text, string oldValue, string newValue, StringComparison comparison)
     {
         RegexOptions options = comparison == StringComparison.OrdinalIgnoreCase || comparison == StringComparison.CurrentCultureIgnoreCase || comparison == StringComparison.InvariantCultureIgnoreCase ? RegexOptions.IgnoreCase : RegexOptions.None;
         return Regex.Replace(text, Regex.Escape(oldValue), newValue.Replace("$", "$$"), options);
     }
 
-    public static string ToSafeString(object value) { return aeq(value); }
-    public static string AsString(object value) { return aeq(value); }
-    public static string ToStr(object value) { return aeq(value); }
+    public static string AsString(object value) { return ToSafeString(value); }
+    public static string ToStr(object value) { return ToSafeString(value); }
     public static bool IsNullOrEmpty(string value) { return string.IsNullOrEmpty(value); }
     public static bool IsEmpty(string value) { return string.IsNullOrEmpty(value); }
-    public static int ToInt(string value) { return aeo(value); }
-    public static int ToInt32(string value) { return aeo(value); }
+    public static int ToInt32(string value) { return ToInt(value); }
 
     public static bool IsDefaultNumber(string value)
     {
-        return aem(value) == 0 && aeq(value).Trim().Trim('0', '.') == string.Empty;
+        return ToDouble(value) == 0 && ToSafeString(value).Trim().Trim('0', '.') == string.Empty;
     }
 
     public static string AddSQLQuotes(string value)
     {
-        return aeq(value).Replace("'", "''");
+        return ToSafeString(value).Replace("'", "''");
     }
 
     public static string EscapeSQLValue(string value)
     {
-        return aeq(value).Replace("'", "''");
+        return ToSafeString(value).Replace("'", "''");
     }
 
     public static string Encrypt(string text, string key, string salt)

@@ -25,8 +25,8 @@ public sealed class PageLayoutForm : Form
         pic_pic_BK_download_size.Text = MailSettings.GetKeyword();
         txt_pic_X.Text = MailSettings.GetOffsetX().ToString();
         txt_pic_Y.Text = MailSettings.GetOffsetY().ToString();
-        txt_pic_X.Visible = ObjectHelper.bh(MailSettings.GetShowOffsetX());
-        lbl_ch_show_X.Visible = ObjectHelper.bh(MailSettings.GetShowOffsetX());
+        txt_pic_X.Visible = ObjectHelper.ToBool(MailSettings.GetShowOffsetX());
+        lbl_ch_show_X.Visible = ObjectHelper.ToBool(MailSettings.GetShowOffsetX());
         if (MailSettings.GetQrVisible())
         {
             check_qr.Visible = MailSettings.GetQrVisible();
@@ -44,7 +44,7 @@ public sealed class PageLayoutForm : Form
         chk_ch_inspe_1.Checked = MailSettings.GetInspe1();
         // The custom sizes are loaded only for index 2, the custom item in the list order built in
         // InitializeComponent.
-        cmbPaperSize.SelectedIndex = ObjectHelper.aeo(MailSettings.GetPaperSize());
+        cmbPaperSize.SelectedIndex = ObjectHelper.ToInt(MailSettings.GetPaperSize());
         if (cmbPaperSize.SelectedIndex == 2)
         {
             txtWidth.Text = MailSettings.GetPageWidth().ToString();
@@ -259,8 +259,8 @@ public sealed class PageLayoutForm : Form
     /// </summary>
     private void bntChangePic_Click(object sender, EventArgs e)
     {
-        double width = ObjectHelper.aem(txtWidth.Text);
-        double height = ObjectHelper.aem(txtHeigth.Text);
+        double width = ObjectHelper.ToDouble(txtWidth.Text);
+        double height = ObjectHelper.ToDouble(txtHeigth.Text);
         if (width == 0 || height == 0)
         {
             if (cmbPaperSize.SelectedIndex == 2)
@@ -284,8 +284,8 @@ public sealed class PageLayoutForm : Form
             return;
         }
         MailSettings.SetPaperSize(cmbPaperSize.SelectedIndex.ToString());
-        MailSettings.SetPageWidth(ObjectHelper.aem(txtWidth.Text));
-        MailSettings.SetPageHeight(ObjectHelper.aem(txtHeigth.Text));
+        MailSettings.SetPageWidth(ObjectHelper.ToDouble(txtWidth.Text));
+        MailSettings.SetPageHeight(ObjectHelper.ToDouble(txtHeigth.Text));
         MailSettings.SetMarkX(grCode.Location.X);
         MailSettings.SetMarkY(grCode.Location.Y);
         MailSettings.SetPages(pic_pic_BK_download_size_float.Text);
@@ -293,8 +293,8 @@ public sealed class PageLayoutForm : Form
         MailSettings.SetInspe1(chk_ch_inspe_1.Checked);
         MailSettings.SetShowPicture(check_show_pic.Checked);
         MailSettings.SetKeyword(pic_pic_BK_download_size.Text);
-        MailSettings.SetOffsetX(ObjectHelper.aen(txt_pic_X.Text));
-        MailSettings.SetOffsetY(ObjectHelper.aen(txt_pic_Y.Text));
+        MailSettings.SetOffsetX(ObjectHelper.ToFloat(txt_pic_X.Text));
+        MailSettings.SetOffsetY(ObjectHelper.ToFloat(txt_pic_Y.Text));
         MailSettings.SetQrOption(check_qr.Checked);
         MailSettings.SetQrText(txt_qr.Text);
 
@@ -320,17 +320,17 @@ public sealed class PageLayoutForm : Form
             // For the custom size the scale is the entered width and height over the current
             // preview size, which RefreshPreviewSize derived from those same numbers, so the
             // mark's offset keeps its proportion of the page.
-            marginX = grCode.Location.X * ObjectHelper.aem(txtWidth.Text) / picPreview.Width;
-            marginY = grCode.Location.Y * ObjectHelper.aem(txtHeigth.Text) / picPreview.Height;
+            marginX = grCode.Location.X * ObjectHelper.ToDouble(txtWidth.Text) / picPreview.Width;
+            marginY = grCode.Location.Y * ObjectHelper.ToDouble(txtHeigth.Text) / picPreview.Height;
         }
         // Margins are rounded to one decimal with midpoint away from zero, so 4.15 becomes 4.2
         // rather than the banker's 4.2 or 4.1 that the default mode might give.
-        MailSettings.SetSignatureY(ObjectHelper.aen(Math.Round(marginY, 1, MidpointRounding.AwayFromZero)));
-        MailSettings.SetSignatureX(ObjectHelper.aen(Math.Round(marginX, 1, MidpointRounding.AwayFromZero)));
-        MailSettings.SetHideInspe2(ObjectHelper.bh(chk_ch_inspe_2.Checked));
-        MailSettings.SetHideInspe4(ObjectHelper.bh(chk_ch_inspe_4.Checked));
-        MailSettings.SetHideInspe3(ObjectHelper.bh(chk_ch_inspe_3.Checked));
-        MailSettings.SetHideNfc(ObjectHelper.bh(chk_ch_nfc.Checked));
+        MailSettings.SetSignatureY(ObjectHelper.ToFloat(Math.Round(marginY, 1, MidpointRounding.AwayFromZero)));
+        MailSettings.SetSignatureX(ObjectHelper.ToFloat(Math.Round(marginX, 1, MidpointRounding.AwayFromZero)));
+        MailSettings.SetHideInspe2(ObjectHelper.ToBool(chk_ch_inspe_2.Checked));
+        MailSettings.SetHideInspe4(ObjectHelper.ToBool(chk_ch_inspe_4.Checked));
+        MailSettings.SetHideInspe3(ObjectHelper.ToBool(chk_ch_inspe_3.Checked));
+        MailSettings.SetHideNfc(ObjectHelper.ToBool(chk_ch_nfc.Checked));
         MailSettings.Save();
 
         // The owner must be the main window; any other owner makes this cast throw.
@@ -452,8 +452,8 @@ public sealed class PageLayoutForm : Form
     {
         double convertedWidth = 0;
         double convertedHeigth = 0;
-        double width = ObjectHelper.aem(txtWidth.Text);
-        double height = ObjectHelper.aem(txtHeigth.Text);
+        double width = ObjectHelper.ToDouble(txtWidth.Text);
+        double height = ObjectHelper.ToDouble(txtHeigth.Text);
         // Zero or unparsable sizes are rejected only for the custom item at index 2, because the
         // fixed sizes ignore the text boxes.
         if (width == 0 || height == 0)

@@ -143,12 +143,12 @@ internal sealed class PdfSigner
             String body = string.Empty;
             String recipient = MailSettings.GetErrorMailRecipient();
             String digitalReasonPath = MailSettings.GetErrorReasonFile();
-            if (!ObjectHelper.bg(digitalReasonPath) && File.Exists(digitalReasonPath))
+            if (!ObjectHelper.IsBlank(digitalReasonPath) && File.Exists(digitalReasonPath))
                 ErrorReason = File.ReadAllText(digitalReasonPath);
 
             MailSender mailSender = new MailSender();
             string ccAddress = string.Empty;
-            String subject = ObjectHelper.bg(MailSettings.GetErrorMailSubject()) ? MailSettings.GetErrorMailDefaultSubject() : MailSettings.GetErrorMailSubject();
+            String subject = ObjectHelper.IsBlank(MailSettings.GetErrorMailSubject()) ? MailSettings.GetErrorMailDefaultSubject() : MailSettings.GetErrorMailSubject();
             string result = string.Empty;
             mailSender.SetRecipient(recipient);
             mailSender.SetFromAddress(MailSettings.GetSenderEmail());
@@ -157,10 +157,10 @@ internal sealed class PdfSigner
             mailSender.SetPassword(MailSettings.GetSmtpPassword());
             mailSender.SetEnableSsl(MailSettings.GetEnableSsl());
             mailSender.SetSmtpPort(MailSettings.GetSmtpPort() <= 0 ? 25 : MailSettings.GetSmtpPort());
-            body = ObjectHelper.bg(ErrorReason) ? MailSettings.GetErrorMailBody() : ErrorReason;
+            body = ObjectHelper.IsBlank(ErrorReason) ? MailSettings.GetErrorMailBody() : ErrorReason;
             string attachment = string.Empty;
 
-            if (recipient == string.Empty || ObjectHelper.aeq(MailSettings.GetSmtpHost()) == string.Empty || ObjectHelper.aeq(MailSettings.GetSmtpUserName()) == string.Empty || ObjectHelper.aeq(MailSettings.GetSmtpPassword()) == string.Empty)
+            if (recipient == string.Empty || ObjectHelper.ToSafeString(MailSettings.GetSmtpHost()) == string.Empty || ObjectHelper.ToSafeString(MailSettings.GetSmtpUserName()) == string.Empty || ObjectHelper.ToSafeString(MailSettings.GetSmtpPassword()) == string.Empty)
                 WriteLog(string.Empty, "ERROR starting at: " + DateTime.Now.ToLongTimeString());
 
             mailSender.SendMailWithAttachments(recipient, ccAddress, string.Empty, subject, body, false, new string[] { attachment }, out result);
@@ -230,7 +230,7 @@ internal sealed class PdfSigner
         }
         else
         {
-            noPage = ObjectHelper.aeo(NoPageToTrackCompanySign);
+            noPage = ObjectHelper.ToInt(NoPageToTrackCompanySign);
             NoPageToTrackCompanySign = noPage.ToString();
         }
 
@@ -250,14 +250,14 @@ internal sealed class PdfSigner
         PdfFormField signature = PdfFormField.CreateSignature(stamper.Writer);
         Rectangle rect = new Rectangle(MailSettings.GetSignatureX() * 72, MailSettings.GetSignatureY() * 72);
 
-        if (ObjectHelper.aen(MailSettings.GetOffsetX()) > 0 && ObjectHelper.bh(MailSettings.GetShowOffsetX()) && ObjectHelper.aen(MailSettings.GetOffsetY()) > 0 && ObjectHelper.bh(MailSettings.GetShowOffsetY()))
+        if (ObjectHelper.ToFloat(MailSettings.GetOffsetX()) > 0 && ObjectHelper.ToBool(MailSettings.GetShowOffsetX()) && ObjectHelper.ToFloat(MailSettings.GetOffsetY()) > 0 && ObjectHelper.ToBool(MailSettings.GetShowOffsetY()))
         {
             rect.Left = MailSettings.GetSignatureX() * 72 - MailSettings.GetOffsetX();
             rect.Top = pageRectange.Height - MailSettings.GetSignatureY() * 72 - MailSettings.GetOffsetY();
             rect.Right = MailSettings.GetSignatureX() * 72 + MailSettings.GetOffsetX();
             rect.Bottom = rect.Top - 65 + MailSettings.GetOffsetY();
         }
-        else if (ObjectHelper.aen(MailSettings.GetOffsetX()) > 0 && ObjectHelper.bh(MailSettings.GetShowOffsetX()))
+        else if (ObjectHelper.ToFloat(MailSettings.GetOffsetX()) > 0 && ObjectHelper.ToBool(MailSettings.GetShowOffsetX()))
         {
             rect.Left = MailSettings.GetSignatureX() * 72 - MailSettings.GetOffsetX();
             rect.Top = pageRectange.Height - MailSettings.GetSignatureY() * 72;
@@ -274,7 +274,7 @@ internal sealed class PdfSigner
         if (pageRectange.Right < rect.Right)
         {
             rect.Left = rect.Left - (rect.Right - pageRectange.Right);
-            if (ObjectHelper.aen(MailSettings.GetOffsetX()) > 0 && ObjectHelper.bh(MailSettings.GetShowOffsetX()) && ObjectHelper.aen(MailSettings.GetOffsetY()) > 0 && ObjectHelper.bh(MailSettings.GetShowOffsetY()))
+            if (ObjectHelper.ToFloat(MailSettings.GetOffsetX()) > 0 && ObjectHelper.ToBool(MailSettings.GetShowOffsetX()) && ObjectHelper.ToFloat(MailSettings.GetOffsetY()) > 0 && ObjectHelper.ToBool(MailSettings.GetShowOffsetY()))
             {
                 rect.Right = pageRectange.Right - (rect.Right - pageRectange.Right);
             }
@@ -327,12 +327,12 @@ internal sealed class PdfSigner
         {
             if (encryptFile)
             {
-                if (MailSettings.GetQrOption() && ObjectHelper.aeo(MailSettings.GetQrText()) > 0)
+                if (MailSettings.GetQrOption() && ObjectHelper.ToInt(MailSettings.GetQrText()) > 0)
                 {
-                    if (MailSettings.GetQrText().ToLower() == "all" || ObjectHelper.aeo(MailSettings.GetQrText()) >= pdfFilePath.Length)
+                    if (MailSettings.GetQrText().ToLower() == "all" || ObjectHelper.ToInt(MailSettings.GetQrText()) >= pdfFilePath.Length)
                         pdfFilePath = pdfFilePath.ToString().Substring(0, pdfFilePath.Length);
                     else
-                        pdfFilePath = pdfFilePath.ToString().Substring(0, ObjectHelper.aeo(MailSettings.GetQrText()));
+                        pdfFilePath = pdfFilePath.ToString().Substring(0, ObjectHelper.ToInt(MailSettings.GetQrText()));
                 }
                 else
                 {
@@ -355,7 +355,7 @@ internal sealed class PdfSigner
         // loop through each page and place the signature field or barcode
         for (int i = 1; i <= pagenumber; i++)
         {
-            if (!ObjectHelper.bg(MailSettings.GetCampaign()))
+            if (!ObjectHelper.IsBlank(MailSettings.GetCampaign()))
             {
                 var page = reader.GetPageSizeWithRotation(i);
                 PdfContentByte cb = stamper.GetOverContent(i);
@@ -576,8 +576,8 @@ internal sealed class PdfSigner
                         if (appendsign)
                         {
                             string[] tempPageLocator_Details_Arr = null;
-                            if (encryptFile && File.Exists(ObjectHelper.aeq(ConfigurationManager.AppSettings[ResourceStrings.Get(1504817845)]) + @"\PageLocator.txt"))
-                                tempPageLocator_Details_Arr = File.ReadAllLines(ObjectHelper.aeq(ConfigurationManager.AppSettings[ResourceStrings.Get(1504817845)]) + @"\PageLocator.txt");
+                            if (encryptFile && File.Exists(ObjectHelper.ToSafeString(ConfigurationManager.AppSettings[ResourceStrings.Get(1504817845)]) + @"\PageLocator.txt"))
+                                tempPageLocator_Details_Arr = File.ReadAllLines(ObjectHelper.ToSafeString(ConfigurationManager.AppSettings[ResourceStrings.Get(1504817845)]) + @"\PageLocator.txt");
 
                             if (File.Exists(Application.StartupPath + @"\errPdfFilename.txt"))
                             {
@@ -619,18 +619,18 @@ internal sealed class PdfSigner
                                         if (dfdsf.Length > 0)
                                             dfdsArr = dfdsf.Split(',');
                                     }
-                                    if (ObjectHelper.aeq(dfdsArr).Length > 1)
+                                    if (ObjectHelper.ToSafeString(dfdsArr).Length > 1)
                                         pagePassword = dfdsArr[1];
                                 }
                             }
                         }
 
-                        if (MailSettings.GetQrOption() && ObjectHelper.aeo(MailSettings.GetQrText()) > 0)
+                        if (MailSettings.GetQrOption() && ObjectHelper.ToInt(MailSettings.GetQrText()) > 0)
                         {
-                            if (MailSettings.GetQrText().ToLower() == "all" || ObjectHelper.aeo(MailSettings.GetQrText()) >= pdfFilePath.Length)
+                            if (MailSettings.GetQrText().ToLower() == "all" || ObjectHelper.ToInt(MailSettings.GetQrText()) >= pdfFilePath.Length)
                                 pdfFilePath = pdfFilePath.ToString().Substring(0, pdfFilePath.Length);
                             else
-                                pdfFilePath = pdfFilePath.ToString().Substring(0, ObjectHelper.aeo(MailSettings.GetQrText()));
+                                pdfFilePath = pdfFilePath.ToString().Substring(0, ObjectHelper.ToInt(MailSettings.GetQrText()));
                         }
                         else
                         {
@@ -700,7 +700,7 @@ internal sealed class PdfSigner
                         string OcspInfo = string.Empty;
                         if (!MailSettings.GetHideInspe2())
                         {
-                            OcspInfo = ResourceStrings.Get(1504818994) + ObjectHelper.aeq(datt) + (ObjectHelper.aeq(orga) != string.Empty ? Environment.NewLine + ResourceStrings.Get(1504819149) + ObjectHelper.aeq(orga) + ResourceStrings.Get(1504819158) : string.Empty) + Environment.NewLine;
+                            OcspInfo = ResourceStrings.Get(1504818994) + ObjectHelper.ToSafeString(datt) + (ObjectHelper.ToSafeString(orga) != string.Empty ? Environment.NewLine + ResourceStrings.Get(1504819149) + ObjectHelper.ToSafeString(orga) + ResourceStrings.Get(1504819158) : string.Empty) + Environment.NewLine;
                         }
 
                         if (!MailSettings.GetHideInspe3())
@@ -856,7 +856,7 @@ internal sealed class PdfSigner
                 f2 = f1.Split(f3);
                 if (f2.Length > 0)
                 {
-                    _counter = ObjectHelper.aeo(f2[0]);
+                    _counter = ObjectHelper.ToInt(f2[0]);
                 }
             }
         }
@@ -984,7 +984,7 @@ internal sealed class PdfSigner
                         String[] dfdsArr = null;
                         if (dfdsf != null && dfdsf.Length > 0)
                             dfdsArr = dfdsf.Split(',');
-                        if (ObjectHelper.aeq(dfdsArr).Length > 1)
+                        if (ObjectHelper.ToSafeString(dfdsArr).Length > 1)
                             pagePassword = dfdsArr[1];
                     }
                     if (LicenseManager.GetTrialCountValue() < AppInfo.eq)

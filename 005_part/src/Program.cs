@@ -101,7 +101,7 @@ static class Program
                     if (command.ToLower().StartsWith("-file:"))
                     {
                         //Get Log file path
-                        String logFile = ObjectHelper.aeq(ConfigurationManager.AppSettings["DebugFile"]);
+                        String logFile = ObjectHelper.ToSafeString(ConfigurationManager.AppSettings["DebugFile"]);
                         DateTime expiryDate = AppInfo.ew();
                         DateTime now = DateTime.Now;
 
@@ -124,23 +124,23 @@ static class Program
                         //Begins silent signing operation
                         try
                         {
-                            String pdfPath = ObjectHelper.aeq(ConfigurationManager.AppSettings["PDFFilePath"]);
-                            String resultFilePath = ObjectHelper.aeq(ConfigurationManager.AppSettings["ResultFilePath"]);
-                            String debugFilePath = ObjectHelper.aeq(ConfigurationManager.AppSettings["DebugFile"]);
+                            String pdfPath = ObjectHelper.ToSafeString(ConfigurationManager.AppSettings["PDFFilePath"]);
+                            String resultFilePath = ObjectHelper.ToSafeString(ConfigurationManager.AppSettings["ResultFilePath"]);
+                            String debugFilePath = ObjectHelper.ToSafeString(ConfigurationManager.AppSettings["DebugFile"]);
                             // Folder mode and the flat mode below read the same certificate and
                             // logo keys, which SignFolder reads again for every folder it handles.
-                            Boolean isWindowsStore = ObjectHelper.bh(ConfigurationManager.AppSettings["isWindStore"]);
-                            String certificateSubject = ObjectHelper.aeq(ConfigurationManager.AppSettings["StoreCertificatesubject"]);
-                            String certificateSerialNo = ObjectHelper.aeq(ConfigurationManager.AppSettings["StoreCertificateSno"]);
-                            Boolean isClientCertificate = ObjectHelper.bh(ConfigurationManager.AppSettings["isClient"]);
-                            String clientCertificate = ObjectHelper.aeq(ConfigurationManager.AppSettings["SelectedClientCertificate"]); // Selected Client System Token/File Path
-                            String showLogo2OnPage = ObjectHelper.aeq(ConfigurationManager.AppSettings["sShowLogo2OnPage"]);
-                            String logo = ObjectHelper.aeq(ConfigurationManager.AppSettings["Logo"]);
-                            String logo2 = ObjectHelper.aeq(ConfigurationManager.AppSettings["Logo2"]);
-                            Boolean signingOption = ObjectHelper.bh(ConfigurationManager.AppSettings[ResourceStrings.Get(1504818424)]);
-                            Boolean isProcessFolder = ObjectHelper.bh(ConfigurationManager.AppSettings["IsProcessFolder"]);
-                            String processFolderPath = ObjectHelper.aeq(ConfigurationManager.AppSettings["ProcessFolderPath"]);
-                            String processOutputPath = ObjectHelper.aeq(ConfigurationManager.AppSettings["ProcessOutput"]);
+                            Boolean isWindowsStore = ObjectHelper.ToBool(ConfigurationManager.AppSettings["isWindStore"]);
+                            String certificateSubject = ObjectHelper.ToSafeString(ConfigurationManager.AppSettings["StoreCertificatesubject"]);
+                            String certificateSerialNo = ObjectHelper.ToSafeString(ConfigurationManager.AppSettings["StoreCertificateSno"]);
+                            Boolean isClientCertificate = ObjectHelper.ToBool(ConfigurationManager.AppSettings["isClient"]);
+                            String clientCertificate = ObjectHelper.ToSafeString(ConfigurationManager.AppSettings["SelectedClientCertificate"]); // Selected Client System Token/File Path
+                            String showLogo2OnPage = ObjectHelper.ToSafeString(ConfigurationManager.AppSettings["sShowLogo2OnPage"]);
+                            String logo = ObjectHelper.ToSafeString(ConfigurationManager.AppSettings["Logo"]);
+                            String logo2 = ObjectHelper.ToSafeString(ConfigurationManager.AppSettings["Logo2"]);
+                            Boolean signingOption = ObjectHelper.ToBool(ConfigurationManager.AppSettings[ResourceStrings.Get(1504818424)]);
+                            Boolean isProcessFolder = ObjectHelper.ToBool(ConfigurationManager.AppSettings["IsProcessFolder"]);
+                            String processFolderPath = ObjectHelper.ToSafeString(ConfigurationManager.AppSettings["ProcessFolderPath"]);
+                            String processOutputPath = ObjectHelper.ToSafeString(ConfigurationManager.AppSettings["ProcessOutput"]);
 
                             MailSettings.WriteLog(logFile, "]------>");
 
@@ -507,15 +507,15 @@ static class Program
     {
         String[] fileList;
 
-        Boolean isWindowsStore = ObjectHelper.bh(ConfigurationManager.AppSettings["isWindStore"]);
-        String certificateSubject = ObjectHelper.aeq(ConfigurationManager.AppSettings["StoreCertificatesubject"]);
-        String certificateSerialNo = ObjectHelper.aeq(ConfigurationManager.AppSettings["StoreCertificateSno"]);
-        Boolean isClientCertificate = ObjectHelper.bh(ConfigurationManager.AppSettings["isClient"]);
-        String clientCertificate = ObjectHelper.aeq(ConfigurationManager.AppSettings["SelectedClientCertificate"]); // Selected Client System Token/File Path
-        String showLogo2OnPage = ObjectHelper.aeq(ConfigurationManager.AppSettings["sShowLogo2OnPage"]);
-        String logo = ObjectHelper.aeq(ConfigurationManager.AppSettings["Logo"]);
-        String logo2 = ObjectHelper.aeq(ConfigurationManager.AppSettings["Logo2"]);
-        Boolean signingOption = ObjectHelper.bh(ConfigurationManager.AppSettings[ResourceStrings.Get(1504818424)]);
+        Boolean isWindowsStore = ObjectHelper.ToBool(ConfigurationManager.AppSettings["isWindStore"]);
+        String certificateSubject = ObjectHelper.ToSafeString(ConfigurationManager.AppSettings["StoreCertificatesubject"]);
+        String certificateSerialNo = ObjectHelper.ToSafeString(ConfigurationManager.AppSettings["StoreCertificateSno"]);
+        Boolean isClientCertificate = ObjectHelper.ToBool(ConfigurationManager.AppSettings["isClient"]);
+        String clientCertificate = ObjectHelper.ToSafeString(ConfigurationManager.AppSettings["SelectedClientCertificate"]); // Selected Client System Token/File Path
+        String showLogo2OnPage = ObjectHelper.ToSafeString(ConfigurationManager.AppSettings["sShowLogo2OnPage"]);
+        String logo = ObjectHelper.ToSafeString(ConfigurationManager.AppSettings["Logo"]);
+        String logo2 = ObjectHelper.ToSafeString(ConfigurationManager.AppSettings["Logo2"]);
+        Boolean signingOption = ObjectHelper.ToBool(ConfigurationManager.AppSettings[ResourceStrings.Get(1504818424)]);
 
         // The log path here is always empty, unlike the DebugFile path used in Main.
         String logFile = String.Empty;
