@@ -5,7 +5,7 @@ using X509CertificateParser = Org.BouncyCastle.X509.X509CertificateParser;
 // The signing certificate (from the user's store or a .pfx file with its password), its chain and the QR issuer.
 internal sealed class CertificateBundle
 {
-    public X509Certificate2 fb;
+    public X509Certificate2 Certificate;
     private X509Certificate[] chain;
     private string qrCodeIssuer;
 
@@ -38,33 +38,33 @@ internal sealed class CertificateBundle
         {
             if (certificate.HasPrivateKey)
             {
-                fb = certificate;
+                Certificate = certificate;
                 break;
             }
         }
-        if (fb == null)
+        if (Certificate == null)
             throw new System.Security.Cryptography.CryptographicException("No certificate with a private key was found.");
         X509CertificateParser parser = new X509CertificateParser();
-        System.Collections.Generic.List<X509Certificate> list = new System.Collections.Generic.List<X509Certificate> { parser.ReadCertificate(fb.RawData) };
+        System.Collections.Generic.List<X509Certificate> list = new System.Collections.Generic.List<X509Certificate> { parser.ReadCertificate(Certificate.RawData) };
         foreach (X509Certificate2 certificate in certificates)
         {
-            if (chainInFile && certificate != fb)
+            if (chainInFile && certificate != Certificate)
                 list.Add(parser.ReadCertificate(certificate.RawData));
         }
         chain = list.ToArray();
     }
 
-    public X509Certificate[] fc()
+    public X509Certificate[] GetCertificateChain()
     {
         return chain;
     }
 
-    public void fc(X509Certificate[] value)
+    public void SetCertificateChain(X509Certificate[] value)
     {
         chain = value;
     }
 
-    public void fc(string value)
+    public void SetQrCodeIssuer(string value)
     {
         qrCodeIssuer = value;
     }

@@ -670,8 +670,8 @@ internal sealed class PdfSigner
                     signatureAppearance.Layer2Font = new iTextSharp.text.Font(BaseFont.CreateFont(ResourceStrings.Get(1504819055), System.Text.Encoding.ASCII.EncodingName, false), 7.5f);
                     if (!MailSettings.GetDriverLicenceImage())//Append Signature Information
                     {
-                        object datt = PdfPkcs7.GetSubjectFields(cer.fc()[0]).GetField("CN");
-                        object orga = PdfPkcs7.GetSubjectFields(cer.fc()[0]).GetField("O");
+                        object datt = PdfPkcs7.GetSubjectFields(cer.GetCertificateChain()[0]).GetField("CN");
+                        object orga = PdfPkcs7.GetSubjectFields(cer.GetCertificateChain()[0]).GetField("O");
 
                         if (orga == null)
                             orga = string.Empty;
@@ -758,7 +758,7 @@ internal sealed class PdfSigner
 
                     if (appendsign)
                     {
-                        RSACryptoServiceProvider rsa = (RSACryptoServiceProvider)cer.fb.PrivateKey;
+                        RSACryptoServiceProvider rsa = (RSACryptoServiceProvider)cer.Certificate.PrivateKey;
                         CspParameters cspParameters = new CspParameters();
                         cspParameters.KeyContainerName = rsa.CspKeyContainerInfo.KeyContainerName;
                         cspParameters.ProviderName = rsa.CspKeyContainerInfo.ProviderName;
@@ -775,14 +775,14 @@ internal sealed class PdfSigner
 
                         new RSACryptoServiceProvider(cspParameters);
                         rsa.PersistKeyInCsp = true;
-                        IExternalSignature es = new X509Certificate2Signature(cer.fb, ResourceStrings.Get(1504819086));
-                        MakeSignature.SignDetached(signatureAppearance, es, cer.fc(), null, null,
+                        IExternalSignature es = new X509Certificate2Signature(cer.Certificate, ResourceStrings.Get(1504819086));
+                        MakeSignature.SignDetached(signatureAppearance, es, cer.GetCertificateChain(), null, null,
                             null, 0, CryptoStandard.Cms);
                     }
                     else
                     {
-                        IExternalSignature es = new X509Certificate2Signature(cer.fb, ResourceStrings.Get(1504819086));
-                        MakeSignature.SignDetached(signatureAppearance, es, cer.fc(), null, null,
+                        IExternalSignature es = new X509Certificate2Signature(cer.Certificate, ResourceStrings.Get(1504819086));
+                        MakeSignature.SignDetached(signatureAppearance, es, cer.GetCertificateChain(), null, null,
                             null, 0, CryptoStandard.Cms);
                     }
                     ee.Close();

@@ -198,9 +198,9 @@ static class Program
                                             X509Certificate[] chain = new X509Certificate[] {
                                                 parser.ReadCertificate(certificate.RawData)
                                             };
-                                            storeCertificate.fb = certificate;
-                                            storeCertificate.fc(chain);
-                                            storeCertificate.fc(showLogo2OnPage);
+                                            storeCertificate.Certificate = certificate;
+                                            storeCertificate.SetCertificateChain(chain);
+                                            storeCertificate.SetQrCodeIssuer(showLogo2OnPage);
                                         }
 
                                         MailSettings.WriteLog(logFile, "InEMSASigning]------>");
@@ -554,9 +554,9 @@ static class Program
                 X509Certificate[] chain = new X509Certificate[] {
                     parser.ReadCertificate(certificate.RawData)
                 };
-                storeCertificate.fb = certificate;
-                storeCertificate.fc(chain);
-                storeCertificate.fc(showLogo2OnPage);
+                storeCertificate.Certificate = certificate;
+                storeCertificate.SetCertificateChain(chain);
+                storeCertificate.SetQrCodeIssuer(showLogo2OnPage);
             }
 
             PdfSigner signer = new PdfSigner(pdfPath, resultPath, storeCertificate);
