@@ -9,7 +9,7 @@ internal static class AppInfo
     public static string ProgramVersion = System.Windows.Forms.Application.ProductVersion;
     public static int es = 2026;
     public static string ei = "Trial";
-    public static string ek = "www.vendor.example";
+    public static string WebSite = "www.vendor.example";
     public static bool ev = false;
     public static int eq = 20;
     public static int iExpFrom = 20;
@@ -48,7 +48,6 @@ internal static class AppInfo
         return !(el || em);
     }
 
-    public static string aev() { return ProductName; }
     public static string GetAppName() { return ProductName; }
     public static string GetAppTitle() { return ProductName; }
     public static string GetTitleApp() { return ProductName; }

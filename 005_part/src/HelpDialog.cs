@@ -4,12 +4,12 @@ public sealed class HelpDialog : Form
 {
     public HelpDialog()
     {
-        Text = AppInfo.aev() + " - Customer Support";
+        Text = AppInfo.GetProductName() + " - Customer Support";
         ClientSize = new System.Drawing.Size(320, 110);
         StartPosition = FormStartPosition.CenterParent;
         Label info = new Label();
         info.SetBounds(12, 12, 296, 50);
-        info.Text = "For help with " + AppInfo.aev() + " visit " + AppInfo.ek + ".";
+        info.Text = "For help with " + AppInfo.GetProductName() + " visit " + AppInfo.WebSite + ".";
         Button ok = new Button();
         ok.SetBounds(228, 72, 80, 26);
         ok.Text = "OK";

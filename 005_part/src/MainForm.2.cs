@@ -10,6 +10,6 @@ public sealed partial class MainForm
         }
 
         this.InitializeComponent();
-        this.Text = AppInfo.aev() + " - " + AppInfo.ei;
+        this.Text = AppInfo.GetProductName() + " - " + AppInfo.ei;
     }
 }

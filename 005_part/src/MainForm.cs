@@ -227,7 +227,7 @@ public sealed partial class MainForm : Form
     {
         try
         {
-            Process.Start("http://" + AppInfo.ek);
+            Process.Start("http://" + AppInfo.WebSite);
         }
         catch
         {
@@ -332,12 +332,12 @@ public sealed partial class MainForm : Form
 
                 if (!isCampaignSetup && errors != string.Empty)
                 {
-                    MessageBox.Show(errors, AppInfo.aev() + " - Error Message", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show(errors, AppInfo.GetProductName() + " - Error Message", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
 
                 if (errors == string.Empty && RunProcessing() && !isCampaignSetup)
                 {
-                    MessageBox.Show("End process successfully.", AppInfo.aev() + " - Success Message",
+                    MessageBox.Show("End process successfully.", AppInfo.GetProductName() + " - Success Message",
                         MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
             }
@@ -355,7 +355,7 @@ public sealed partial class MainForm : Form
         {
             var openDialog = new OpenFileDialog();
             openDialog.Filter = "Data Template File (*.xml)|*.xml";
-            openDialog.Title = AppInfo.aev() + " - Data Template Path :";
+            openDialog.Title = AppInfo.GetProductName() + " - Data Template Path :";
             if (openDialog.ShowDialog() != DialogResult.OK)
             {
                 return;
@@ -384,7 +384,7 @@ public sealed partial class MainForm : Form
         {
             var saveDialog = new SaveFileDialog();
             saveDialog.Filter = "CSV File (*.csv)|*.csv";
-            saveDialog.Title = AppInfo.aev() + " - Save CSV File As :";
+            saveDialog.Title = AppInfo.GetProductName() + " - Save CSV File As :";
             if (saveDialog.ShowDialog() != DialogResult.OK)
             {
                 return;
@@ -410,7 +410,7 @@ public sealed partial class MainForm : Form
     {
         var openDialog = new OpenFileDialog();
         openDialog.Filter = "Driver Licence File (*.dll)|*.dll";
-        openDialog.Title = AppInfo.aev() + " - Change Driving Licence Path :";
+        openDialog.Title = AppInfo.GetProductName() + " - Change Driving Licence Path :";
         if (openDialog.ShowDialog() != DialogResult.OK)
         {
             return;
@@ -1018,7 +1018,7 @@ public sealed partial class MainForm : Form
     {
         var openDialog = new OpenFileDialog();
         openDialog.Filter = "Driver Licence File (*.dll)|*.dll";
-        openDialog.Title = AppInfo.aev() + " - Change Driving Licence Path :";
+        openDialog.Title = AppInfo.GetProductName() + " - Change Driving Licence Path :";
         if (openDialog.ShowDialog() != DialogResult.OK)
         {
             return;

@@ -395,7 +395,7 @@ public sealed class PageLayoutForm : Form
         OpenFileDialog dialog = new OpenFileDialog();
         dialog.Filter = ResourceStrings.Get(1504832778);
         dialog.Multiselect = false;
-        dialog.Title = AppInfo.aev() + ResourceStrings.Get(1504830964);
+        dialog.Title = AppInfo.GetProductName() + ResourceStrings.Get(1504830964);
         if (dialog.ShowDialog() != DialogResult.OK)
         {
             return;
