@@ -668,7 +668,7 @@ public sealed partial class CellLinkEditorForm : RadForm
                     }
                     catch (Exception)
                     {
-                        LoadGenerated();
+                        RecreateGrid();
                         SelectNodeInGrid();
                     }
                 }

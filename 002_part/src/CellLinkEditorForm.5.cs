@@ -264,7 +264,7 @@ public sealed partial class CellLinkEditorForm : RadForm {
 			try {
 				SelectNodeInGrid();
 			} catch (Exception ){
-				iSelectCatalogoByIndex();
+				RecreateGrid();
 				SelectNodeInGrid();
 			}
 		} else gNode.Selected = true;

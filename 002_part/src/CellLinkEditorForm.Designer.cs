@@ -471,7 +471,7 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
                 + _treeIndex + _separator
                 + _levelIndex;
             _nroot.ImageIndex = 3;
-            ky(_nroot, configTable, ValueConverter.ToText(_r1[StringTable.Get(-1167383480)]), string.Empty);
+            BuildTreeNodes(_nroot, configTable, ValueConverter.ToText(_r1[StringTable.Get(-1167383480)]), string.Empty);
             if (!ValueConverter.ToBoolean(_r1[StringTable.Get(-1167383443)]) || _nroot.Nodes.Count > 0)
             {
                 mainTree.Nodes.Add(_nroot);
@@ -525,7 +525,7 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
                             }
                             this.logBuffer = this.logBuffer + StringTable.Get(-1167388928) + ExtractTagValue(_s, GetFirstSegment(_child.Name)) + StringTable.Get(-1167388928);
                             this.currentNode = _child;
-                            this.addedNodesByKey[_s] = li(_s, _nparent);
+                            this.addedNodesByKey[_s] = InsertNodeCopy(_s, _nparent);
                             _doneLinks.Add(_s);
                             _progress = true;
                         }
@@ -534,7 +534,7 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
             }
             if (!_progress) { _addFlag = true; }
         }
-        kz();
+        BuildElementTable();
         if (mainTree.Nodes.Count > 0) { mainTree.Nodes[0].Selected = true; }
     }
 }

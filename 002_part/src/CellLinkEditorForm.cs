@@ -24,7 +24,7 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
             int matchedElementId = 0;
             if (!ValueConverter.ToBoolean(sourceRow[StringTable.Get(-1167380534)]) && !ValueConverter.ToBoolean(sourceRow[StringTable.Get(-1167380515)]))
             {
-                DataRow mappedRow = ik.GetMappedColumnsTable().Rows.Find(ValueConverter.ToInt32(sourceRow[StringTable.Get(-1167383486)]));
+                DataRow mappedRow = dataSource.GetMappedColumnsTable().Rows.Find(ValueConverter.ToInt32(sourceRow[StringTable.Get(-1167383486)]));
                 if (mappedRow != null)
                 {
                     mappedId = ValueConverter.ToInt32(mappedRow[StringTable.Get(-1167380858)]);
@@ -36,7 +36,7 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
                 {
                     if (ValueConverter.ToText(sourceRow[StringTable.Get(-1167386431)]) != StringTable.Get(-1167383423))
                     {
-                        mappedRow = FindFirstRow(ik.GetMappedColumnsTable(), StringTable.Get(-1167383302) + ValueConverter.ToText(sourceRow[StringTable.Get(-1167386398)]) + StringTable.Get(-1167383352));
+                        mappedRow = FindFirstRow(dataSource.GetMappedColumnsTable(), StringTable.Get(-1167383302) + ValueConverter.ToText(sourceRow[StringTable.Get(-1167386398)]) + StringTable.Get(-1167383352));
                         if (mappedRow != null)
                         {
                             matchedElementId = ValueConverter.ToInt32(mappedRow[StringTable.Get(-1167380867)]);
@@ -98,7 +98,7 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
                 path = path + StringTable.Get(-1167382735) + ValueConverter.ToText(sourceRow[StringTable.Get(-1167386398)]);
                 // Trim strips '>' at both ends of the accumulated path.
                 path = path.Trim('>');
-                jq[ValueConverter.ToText(sourceRow[StringTable.Get(-1167383717)]) + StringTable.Get(-1167388858) + ValueConverter.ToText(sourceRow[StringTable.Get(-1167386398)])] = node;
+                nodesByKey[ValueConverter.ToText(sourceRow[StringTable.Get(-1167383717)]) + StringTable.Get(-1167388858) + ValueConverter.ToText(sourceRow[StringTable.Get(-1167386398)])] = node;
             }
             node.Tag = path;
             // Children are built before the node is attached to its parent, so the whole subtree
@@ -111,24 +111,24 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
 
     private void BuildElementTable()
     {
-        jm.BeginLoadData();
-        // Ids restart at 1 for a full rebuild. Copies added later continue from the current jv, so
+        detailTable.BeginLoadData();
+        // Ids restart at 1 for a full rebuild. Copies added later continue from the current loadedRowCount, so
         // their ids stay above existing ones and remain valid as primary keys.
-        jv = 0;
-        for (int i = 0; i < ey.Nodes.Count; i++)
+        loadedRowCount = 0;
+        for (int i = 0; i < mainTree.Nodes.Count; i++)
         {
-            AddNodeRows(ey.Nodes[i], -1, GetThirdSegment(ey.Nodes[i].Name), jm, true);
+            AddNodeRows(mainTree.Nodes[i], -1, GetThirdSegment(mainTree.Nodes[i].Name), detailTable, true);
         }
-        jm.EndLoadData();
+        detailTable.EndLoadData();
     }
 
     private void AddNodeRows(Telerik.WinControls.UI.RadTreeNode node, int parentId, string structuredName, System.Data.DataTable table, bool lookupExisting)
     {
-        // jv is a running counter shared across the whole recursion, so ids are assigned
+        // loadedRowCount is a running counter shared across the whole recursion, so ids are assigned
         // depth-first in pre-order. The value is captured before children are added because each
-        // child advances jv.
-        AddNodeRow(node, jv += 1, parentId, structuredName, table, lookupExisting);
-        int nodeId = jv;
+        // child advances loadedRowCount.
+        AddNodeRow(node, loadedRowCount += 1, parentId, structuredName, table, lookupExisting);
+        int nodeId = loadedRowCount;
 
         if (node.Nodes.Count > 0)
         {
@@ -164,7 +164,7 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
         row[StringTable.Get(-1167380886)] = GetNodePath(node);
         if (!ValueConverter.ToBoolean(row[StringTable.Get(-1167380534)]) && !ValueConverter.ToBoolean(row[StringTable.Get(-1167380515)]))
         {
-            DataRow mappedRow = ik.GetMappedColumnsTable().Rows.Find(ValueConverter.ToInt32(GetSixthSegmentValue(node.Name)));
+            DataRow mappedRow = dataSource.GetMappedColumnsTable().Rows.Find(ValueConverter.ToInt32(GetSixthSegmentValue(node.Name)));
             if (mappedRow != null)
             {
                 row[StringTable.Get(-1167380867)] = mappedRow[StringTable.Get(-1167380867)];
@@ -181,7 +181,7 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
             {
                 if (ValueConverter.ToText(row[StringTable.Get(-1167386431)]) != StringTable.Get(-1167383423))
                 {
-                    mappedRow = FindFirstRow(ik.GetMappedColumnsTable(), StringTable.Get(-1167383302) + ValueConverter.ToText(row[StringTable.Get(-1167385722)]) + StringTable.Get(-1167383352));
+                    mappedRow = FindFirstRow(dataSource.GetMappedColumnsTable(), StringTable.Get(-1167383302) + ValueConverter.ToText(row[StringTable.Get(-1167385722)]) + StringTable.Get(-1167383352));
                     if (mappedRow != null)
                     {
                         row[StringTable.Get(-1167380767)] = ValueConverter.ToInt32(mappedRow[StringTable.Get(-1167380867)]);
@@ -202,16 +202,16 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
         {
             return;
         }
-        // There is one set of three columns per row of jg, named by prefix plus member name, so
+        // There is one set of three columns per row of columnTable, named by prefix plus member name, so
         // the table must already contain those columns.
-        for (int i = 0; i < jg.Rows.Count; i++)
+        for (int i = 0; i < columnTable.Rows.Count; i++)
         {
-            DataRow roleRow = jg.Rows[i];
+            DataRow roleRow = columnTable.Rows[i];
             string memberName = ValueConverter.ToText(roleRow[StringTable.Get(-1167381257)]);
             DataRow existingRow = null;
             if (lookupExisting)
             {
-                existingRow = FindFirstRow(jf, string.Concat(new string[]
+                existingRow = FindFirstRow(factView, string.Concat(new string[]
                 {
                     StringTable.Get(-1167382765), ValueConverter.ToText(row[StringTable.Get(-1167385722)]),
                     StringTable.Get(-1167382687), ValueConverter.ToText(row[StringTable.Get(-1167386431)]),
@@ -244,17 +244,17 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
                 {
                     if (ValueConverter.IsEmpty(row[StringTable.Get(-1167385745)]))
                     {
-                        row[StringTable.Get(-1167385745)] = ik.MapTypeName(typeName, iu);
+                        row[StringTable.Get(-1167385745)] = dataSource.MapTypeName(typeName, defaultUnit);
                     }
                     if (ValueConverter.IsEmpty(row[StringTable.Get(-1167385788)]))
                     {
-                        row[StringTable.Get(-1167385788)] = ik.MapTypeId(typeName, ja);
+                        row[StringTable.Get(-1167385788)] = dataSource.MapTypeId(typeName, decimalPlaces);
                     }
                 }
                 // Both tables must hold at least one row, or this indexer throws.
                 DataRow instanceRow = instanceTable.Rows[0];
-                DataRow contextRow = je.Rows[0];
-                ik.OnRowProcessed(row, instanceRow, contextRow, memberName, reportType);
+                DataRow contextRow = baseTable.Rows[0];
+                dataSource.OnRowProcessed(row, instanceRow, contextRow, memberName, reportType);
                 // If the value column is non-empty after OnRowProcessed, the cell is marked linked
                 // just as for an existing match.
                 if (!ValueConverter.IsEmpty(row[StringTable.Get(-1167380750) + memberName]))
@@ -268,14 +268,14 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
 
     private void ShiftSiblingPositions(int offset)
     {
-        DataRow[] rows = jm.Select(string.Concat(new object[]
+        DataRow[] rows = detailTable.Select(string.Concat(new object[]
         {
-            StringTable.Get(-1167382536), kb.Level,
-            StringTable.Get(-1167382583), kb.Index,
-            StringTable.Get(-1167383005), GetThirdSegment(kb.RootNode.Name),
+            StringTable.Get(-1167382536), currentNode.Level,
+            StringTable.Get(-1167382583), currentNode.Index,
+            StringTable.Get(-1167383005), GetThirdSegment(currentNode.RootNode.Name),
             StringTable.Get(-1167388884)
         }));
-        string nodePath = GetNodePath(kb);
+        string nodePath = GetNodePath(currentNode);
         int parentCut = nodePath.LastIndexOf(StringTable.Get(-1167382982));
         string parentPrefix = parentCut >= 0 ? nodePath.Substring(0, parentCut) : string.Empty;
         for (int i = 0; i < rows.Length; i++)
@@ -333,38 +333,38 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
     {
         // This is paired with the call at the end of the method. Keep both calls around every
         // change to the nodes.
-        SetTreeSelectionHandlers(true, fb);
-        jt = new List<IPropertyListItem>();
-        fb.Nodes.Clear();
+        SetTreeSelectionHandlers(true, secondLevelTree);
+        selectedPropertyItems = new List<IPropertyListItem>();
+        secondLevelTree.Nodes.Clear();
         Telerik.WinControls.UI.RadTreeNode node = new Telerik.WinControls.UI.RadTreeNode(StringTable.Get(-1167383038));
         node.Name = StringTable.Get(-1167383038);
-        node.Image = gx.Images[0];
-        fb.Nodes.Add(node);
-        jt.Add(new PropertyItem(node.Text, node.Name));
+        node.Image = iconList2.Images[0];
+        secondLevelTree.Nodes.Add(node);
+        selectedPropertyItems.Add(new PropertyItem(node.Text, node.Name));
         node = new Telerik.WinControls.UI.RadTreeNode(StringTable.Get(-1167383017));
         node.Name = StringTable.Get(-1167383017);
-        node.Image = gx.Images[0];
-        fb.Nodes.Add(node);
-        jt.Add(new PropertyItem(node.Text, node.Name));
+        node.Image = iconList2.Images[0];
+        secondLevelTree.Nodes.Add(node);
+        selectedPropertyItems.Add(new PropertyItem(node.Text, node.Name));
         Telerik.WinControls.UI.RadTreeNode firstGroup = new Telerik.WinControls.UI.RadTreeNode(StringTable.Get(-1167383014));
         firstGroup.Name = StringTable.Get(-1167383014);
-        fb.Nodes.Add(firstGroup);
+        secondLevelTree.Nodes.Add(firstGroup);
         Telerik.WinControls.UI.RadTreeNode secondGroup = new Telerik.WinControls.UI.RadTreeNode(StringTable.Get(-1167382931));
         secondGroup.Name = StringTable.Get(-1167382931);
-        fb.Nodes.Add(secondGroup);
-        for (int i = 0; i < jh.Rows.Count; i++)
+        secondLevelTree.Nodes.Add(secondGroup);
+        for (int i = 0; i < unitTable.Rows.Count; i++)
         {
-            DataRow scopeRow = jh.Rows[i];
+            DataRow scopeRow = unitTable.Rows[i];
             string name = ValueConverter.ToText(scopeRow[StringTable.Get(-1167381304)]);
-            // Names are lowercased only for this exclusion check. The selection check against iu
+            // Names are lowercased only for this exclusion check. The selection check against defaultUnit
             // compares case-sensitively.
             if (!(name.ToLower() == StringTable.Get(-1167382913)) && !(name.ToLower() == StringTable.Get(-1167382976)))
             {
                 node = new Telerik.WinControls.UI.RadTreeNode(ValueConverter.ToText(scopeRow[StringTable.Get(-1167382953)]));
                 node.Name = name;
-                node.Image = gx.Images[0];
+                node.Image = iconList2.Images[0];
                 // Flagged rows go under the second group. Group nodes themselves are not added to
-                // jt.
+                // selectedPropertyItems.
                 if (ValueConverter.ToBoolean(scopeRow[StringTable.Get(-1167382874)]))
                 {
                     secondGroup.Nodes.Add(node);
@@ -374,81 +374,81 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
                     firstGroup.Nodes.Add(node);
                 }
                 // The matching node is selected and gets image 1, while all others keep image 0.
-                if (name == iu)
+                if (name == defaultUnit)
                 {
                     node.Selected = true;
-                    node.Image = gx.Images[1];
+                    node.Image = iconList2.Images[1];
                 }
-                jt.Add(new PropertyItem(node.Text, node.Name));
+                selectedPropertyItems.Add(new PropertyItem(node.Text, node.Name));
             }
         }
-        fb.ExpandAll();
-        SetTreeSelectionHandlers(false, fb);
+        secondLevelTree.ExpandAll();
+        SetTreeSelectionHandlers(false, secondLevelTree);
     }
 
     public void LoadRoleTree()
     {
-        SetTreeSelectionHandlers(true, fc);
-        fc.Nodes.Clear();
-        js = new List<IPropertyListItem>();
-        for (int i = 0; i < jg.Rows.Count; i++)
+        SetTreeSelectionHandlers(true, categoryTree);
+        categoryTree.Nodes.Clear();
+        propertyItems = new List<IPropertyListItem>();
+        for (int i = 0; i < columnTable.Rows.Count; i++)
         {
             Telerik.WinControls.UI.RadTreeNode node = new Telerik.WinControls.UI.RadTreeNode();
-            DataRow roleRow = jg.Rows[i];
+            DataRow roleRow = columnTable.Rows[i];
             node.Text = ValueConverter.ToText(roleRow[StringTable.Get(-1167381339)]);
             node.Name = ValueConverter.ToText(roleRow[StringTable.Get(-1167381257)]);
-            node.Image = gx.Images[0];
-            fc.Nodes.Add(node);
-            js.Add(new PropertyItem(node.Text, node.Name));
+            node.Image = iconList2.Images[0];
+            categoryTree.Nodes.Add(node);
+            propertyItems.Add(new PropertyItem(node.Text, node.Name));
         }
         // The first role is preselected. With no roles, nothing is selected.
-        if (fc.Nodes.Count > 0)
+        if (categoryTree.Nodes.Count > 0)
         {
-            fc.SelectedNode = fc.Nodes[0];
-            fc.SelectedNode.Image = gx.Images[1];
+            categoryTree.SelectedNode = categoryTree.Nodes[0];
+            categoryTree.SelectedNode.Image = iconList2.Images[1];
         }
-        fc.ExpandAll();
-        SetTreeSelectionHandlers(false, fc);
+        categoryTree.ExpandAll();
+        SetTreeSelectionHandlers(false, categoryTree);
     }
 
     public void LoadContextTree()
     {
-        SetTreeSelectionHandlers(true, fa);
-        fa.Nodes.Clear();
-        ju = new List<IPropertyListItem>();
-        for (int i = 0; i < ji.Rows.Count; i++)
+        SetTreeSelectionHandlers(true, thirdLevelTree);
+        thirdLevelTree.Nodes.Clear();
+        allPropertyItems = new List<IPropertyListItem>();
+        for (int i = 0; i < periodsTable.Rows.Count; i++)
         {
             Telerik.WinControls.UI.RadTreeNode node = new Telerik.WinControls.UI.RadTreeNode();
-            DataRow contextRow = ji.Rows[i];
+            DataRow contextRow = periodsTable.Rows[i];
             node.Text = ValueConverter.ToText(contextRow[StringTable.Get(-1167382859)]);
             node.Name = ValueConverter.ToText(contextRow[StringTable.Get(-1167381285)]);
-            node.Image = gx.Images[0];
-            fa.Nodes.Add(node);
-            ju.Add(new PropertyItem(node.Text, node.Name));
-            // node.Name holds the id as text. It is compared as an int against ja to pick the
+            node.Image = iconList2.Images[0];
+            thirdLevelTree.Nodes.Add(node);
+            allPropertyItems.Add(new PropertyItem(node.Text, node.Name));
+            // node.Name holds the id as text. It is compared as an int against decimalPlaces to pick the
             // selected context.
-            if (ValueConverter.ToInt32(contextRow[StringTable.Get(-1167381285)]) == ja)
+            if (ValueConverter.ToInt32(contextRow[StringTable.Get(-1167381285)]) == decimalPlaces)
             {
                 node.Selected = true;
-                node.Image = gx.Images[1];
+                node.Image = iconList2.Images[1];
             }
         }
-        fa.ExpandAll();
-        SetTreeSelectionHandlers(false, fa);
+        thirdLevelTree.ExpandAll();
+        SetTreeSelectionHandlers(false, thirdLevelTree);
     }
 
     private Telerik.WinControls.UI.RadTreeNode InsertNodeCopy(string tag, Telerik.WinControls.UI.RadTreeNode parentNode)
     {
-        Telerik.WinControls.UI.RadTreeNode copy = CloneNode(kb, tag);
+        Telerik.WinControls.UI.RadTreeNode copy = CloneNode(currentNode, tag);
         if (parentNode != null)
         {
-            // The copy goes directly after kb. With a null parentNode, kb must not be a root node,
-            // since kb.Parent is used.
-            parentNode.Nodes.Insert(kb.Index + 1, copy);
+            // The copy goes directly after currentNode. With a null parentNode, currentNode must not be a root node,
+            // since currentNode.Parent is used.
+            parentNode.Nodes.Insert(currentNode.Index + 1, copy);
         }
         else
         {
-            kb.Parent.Nodes.Insert(kb.Index + 1, copy);
+            currentNode.Parent.Nodes.Insert(currentNode.Index + 1, copy);
         }
         return copy;
     }
@@ -459,22 +459,22 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
         copy.Text = source.Text;
         copy.Name = source.Name;
         copy.ImageIndex = source.ImageIndex;
-        copy.Tag = ValueConverter.ToText(source.Tag).Replace(ValueConverter.ToText(kb.Tag), tag);
+        copy.Tag = ValueConverter.ToText(source.Tag).Replace(ValueConverter.ToText(currentNode.Tag), tag);
         for (int i = 0; i < source.Nodes.Count; i++)
         {
             Telerik.WinControls.UI.RadTreeNode child = source.Nodes[i];
             Telerik.WinControls.UI.RadTreeNode childCopy = null;
             if (child.Nodes.Count > 0 && GetEighthSegmentValue(child.Name) == 0)
             {
-                // kb is swapped to the nested child so that the Replace at the top of the
+                // currentNode is swapped to the nested child so that the Replace at the top of the
                 // recursive call rewrites tags relative to that child's own tag. It must be
-                // restored afterwards because callers keep using kb as the node being copied.
-                Telerik.WinControls.UI.RadTreeNode savedNode = kb;
-                kb = child;
+                // restored afterwards because callers keep using currentNode as the node being copied.
+                Telerik.WinControls.UI.RadTreeNode savedNode = currentNode;
+                currentNode = child;
                 childCopy = CloneNode(child, tag);
-                kb = savedNode;
+                currentNode = savedNode;
             }
-            else if (IsCopyableNode(child) || object.ReferenceEquals(source, kb))
+            else if (IsCopyableNode(child) || object.ReferenceEquals(source, currentNode))
             {
                 childCopy = CloneNode(child, tag);
             }
@@ -515,27 +515,27 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
 
     private void RemoveNodeWithRows(Telerik.WinControls.UI.RadTreeNode node)
     {
-        jw = string.Empty;
+        cachedLabel = string.Empty;
         CollectNodeTags(node);
         // Replace runs in a loop because a single pass can leave doubled delimiters where adjacent
         // tags were joined.
-        while (jw.Contains(StringTable.Get(-1167382911)))
+        while (cachedLabel.Contains(StringTable.Get(-1167382911)))
         {
-            jw = jw.Replace(StringTable.Get(-1167382911), StringTable.Get(-1167388928));
+            cachedLabel = cachedLabel.Replace(StringTable.Get(-1167382911), StringTable.Get(-1167388928));
         }
-        jw = jw.Trim(',');
-        jw = StringTable.Get(-1167388884) + jw.Replace(StringTable.Get(-1167388928), StringTable.Get(-1167382890)) + StringTable.Get(-1167388884);
-        if (jw != StringTable.Get(-1167388876))
+        cachedLabel = cachedLabel.Trim(',');
+        cachedLabel = StringTable.Get(-1167388884) + cachedLabel.Replace(StringTable.Get(-1167388928), StringTable.Get(-1167382890)) + StringTable.Get(-1167388884);
+        if (cachedLabel != StringTable.Get(-1167388876))
         {
-            jm.BeginLoadData();
+            detailTable.BeginLoadData();
             // Rows passing this filter are copied out, the table is cleared and refilled with only
             // those rows, and the filter is reset so later views are unfiltered.
-            jm.DefaultView.RowFilter = StringTable.Get(-1167382884) + jw + StringTable.Get(-1167382795);
-            System.Data.DataTable remainingRows = jm.DefaultView.ToTable();
-            jm.Clear();
-            jm.Merge(remainingRows);
-            jm.DefaultView.RowFilter = string.Empty;
-            jm.EndLoadData();
+            detailTable.DefaultView.RowFilter = StringTable.Get(-1167382884) + cachedLabel + StringTable.Get(-1167382795);
+            System.Data.DataTable remainingRows = detailTable.DefaultView.ToTable();
+            detailTable.Clear();
+            detailTable.Merge(remainingRows);
+            detailTable.DefaultView.RowFilter = string.Empty;
+            detailTable.EndLoadData();
         }
         // The tree node is removed only after its rows, and it must have a parent.
         node.Parent.Nodes.Remove(node);
@@ -545,9 +545,9 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
     {
         // Tags are checked and stored wrapped in delimiters, so a tag that is a prefix of another
         // is not treated as already collected.
-        if (!jw.Contains(StringTable.Get(-1167388928) + ValueConverter.ToText(node.Tag) + StringTable.Get(-1167388928)))
+        if (!cachedLabel.Contains(StringTable.Get(-1167388928) + ValueConverter.ToText(node.Tag) + StringTable.Get(-1167388928)))
         {
-            jw = jw + StringTable.Get(-1167388928) + ValueConverter.ToText(node.Tag) + StringTable.Get(-1167388928);
+            cachedLabel = cachedLabel + StringTable.Get(-1167388928) + ValueConverter.ToText(node.Tag) + StringTable.Get(-1167388928);
         }
         for (int i = 0; i < node.Nodes.Count; i++)
         {
@@ -559,20 +559,20 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
     {
         int number = 2;
         string name = StringTable.Get(-1167382787) + number;
-        // Numbering starts at 2 and skips names already recorded in jx. The chosen name is
+        // Numbering starts at 2 and skips names already recorded in logBuffer. The chosen name is
         // recorded, so successive calls return increasing numbers.
-        while (jx.Contains(StringTable.Get(-1167388928) + name + StringTable.Get(-1167388928)))
+        while (logBuffer.Contains(StringTable.Get(-1167388928) + name + StringTable.Get(-1167388928)))
         {
             number++;
             name = StringTable.Get(-1167382787) + number;
         }
-        jx = jx + StringTable.Get(-1167388928) + name + StringTable.Get(-1167388928);
+        logBuffer = logBuffer + StringTable.Get(-1167388928) + name + StringTable.Get(-1167388928);
         return name;
     }
 
     private void OnAddCopiesClick(object sender, EventArgs e)
     {
-        if (!em.Enabled)
+        if (!insertRowItem.Enabled)
         {
             return;
         }
@@ -580,26 +580,26 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
         int copyCount = ValueConverter.ToInt32(menuItem.Tag);
         this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
         // The grid is detached before bulk edits and rebuilt afterwards by RecreateGrid.
-        ff.DataSource = null;
-        jm.BeginLoadData();
+        gridView.DataSource = null;
+        detailTable.BeginLoadData();
         for (int i = 0; i < copyCount; i++)
         {
-            string oldPart = ExtractTagValue(ValueConverter.ToText(kb.Tag), GetFirstSegment(kb.Name)) + StringTable.Get(-1167388842) + GetFirstSegment(kb.Name);
-            string newTag = ValueConverter.ToText(kb.Tag).Replace(oldPart, GetNextCopyName() + StringTable.Get(-1167388842) + GetFirstSegment(kb.Name));
+            string oldPart = ExtractTagValue(ValueConverter.ToText(currentNode.Tag), GetFirstSegment(currentNode.Name)) + StringTable.Get(-1167388842) + GetFirstSegment(currentNode.Name);
+            string newTag = ValueConverter.ToText(currentNode.Tag).Replace(oldPart, GetNextCopyName() + StringTable.Get(-1167388842) + GetFirstSegment(currentNode.Name));
             Telerik.WinControls.UI.RadTreeNode copy = InsertNodeCopy(newTag, null);
-            // This runs while kb is still the original node, using its Level and Index. The copy's
+            // This runs while currentNode is still the original node, using its Level and Index. The copy's
             // rows are added afterwards, so they are not shifted again.
             ShiftSiblingPositions(1);
-            DataRow parentRow = FindFirstRow(jm, StringTable.Get(-1167382833) + GetNodePath(copy.Parent) + StringTable.Get(-1167388884));
+            DataRow parentRow = FindFirstRow(detailTable, StringTable.Get(-1167382833) + GetNodePath(copy.Parent) + StringTable.Get(-1167388884));
             // lookupExisting is false, so copies never match existing rows and get fresh GUIDs.
             // The parent row must already exist for the copy's parent path, or parentRow is null
             // here.
-            AddNodeRows(copy, ValueConverter.ToInt32(parentRow[StringTable.Get(-1167380602)]), GetThirdSegment(copy.RootNode.Name), jm, false);
+            AddNodeRows(copy, ValueConverter.ToInt32(parentRow[StringTable.Get(-1167380602)]), GetThirdSegment(copy.RootNode.Name), detailTable, false);
             // Each further copy is inserted after the previous copy, so repeated copies stay in
             // creation order.
-            kb = copy;
+            currentNode = copy;
         }
-        jm.EndLoadData();
+        detailTable.EndLoadData();
         RecreateGrid();
         this.Cursor = System.Windows.Forms.Cursors.Default;
     }
@@ -608,11 +608,11 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
     {
         this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
         ClearHistory();
-        ff.DataSource = null;
+        gridView.DataSource = null;
         // Positions are shifted before the node is removed, because ShiftSiblingPositions reads
-        // kb's Level and Index from the tree.
+        // currentNode's Level and Index from the tree.
         ShiftSiblingPositions(-1);
-        RemoveNodeWithRows(kb);
+        RemoveNodeWithRows(currentNode);
         this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
         RecreateGrid();
         this.Cursor = System.Windows.Forms.Cursors.Default;
@@ -630,63 +630,63 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
         // from the DataSet. The table is then cloned and merged into a fresh table, and the key
         // and relation are rebuilt on it. A duplicate id would make the primary-key assignment
         // throw.
-        jm.AcceptChanges();
-        jo.Relations.Clear();
-        jm.Constraints.Remove(StringTable.Get(-1167384293));
-        jm.Constraints.Clear();
-        jm.PrimaryKey = null;
-        jo.Tables.Clear();
-        jo.Dispose();
-        jo = new DataSet();
-        System.Data.DataTable copy = jm.Clone();
-        copy.Merge(jm);
-        jm.Dispose();
-        jm = copy;
-        jm.PrimaryKey = new DataColumn[] { jm.Columns[StringTable.Get(-1167380602)] };
-        jo.Tables.Add(jm);
-        jo.Relations.Add(new DataRelation(StringTable.Get(-1167384293), jm.Columns[StringTable.Get(-1167380602)], jm.Columns[StringTable.Get(-1167380597)]));
+        detailTable.AcceptChanges();
+        dataSet.Relations.Clear();
+        detailTable.Constraints.Remove(StringTable.Get(-1167384293));
+        detailTable.Constraints.Clear();
+        detailTable.PrimaryKey = null;
+        dataSet.Tables.Clear();
+        dataSet.Dispose();
+        dataSet = new DataSet();
+        System.Data.DataTable copy = detailTable.Clone();
+        copy.Merge(detailTable);
+        detailTable.Dispose();
+        detailTable = copy;
+        detailTable.PrimaryKey = new DataColumn[] { detailTable.Columns[StringTable.Get(-1167380602)] };
+        dataSet.Tables.Add(detailTable);
+        dataSet.Relations.Add(new DataRelation(StringTable.Get(-1167384293), detailTable.Columns[StringTable.Get(-1167380602)], detailTable.Columns[StringTable.Get(-1167380597)]));
     }
 
     private void RecreateGrid()
     {
         // The old grid is disposed and the dataset rebuilt before the new grid is created. Event
         // handlers are attached to the new instance, and InitializeGrid runs after the grid is in
-        // gj.
-        ff.Dispose();
-        ff = null;
-        gj.Controls.Clear();
+        // documentWindowTables.
+        gridView.Dispose();
+        gridView = null;
+        documentWindowTables.Controls.Clear();
         RebuildElementDataSet();
-        ff = new Telerik.WinControls.UI.RadGridView();
-        ff.BackColor = Color.FromArgb(233, 240, 249);
-        ff.Cursor = System.Windows.Forms.Cursors.Default;
-        ff.Dock = System.Windows.Forms.DockStyle.Fill;
-        ff.Font = new System.Drawing.Font(StringTable.Get(-1167392691), 8.25f);
-        ff.ForeColor = Color.Black;
-        ff.ImeMode = System.Windows.Forms.ImeMode.NoControl;
-        ff.Location = new Point(0, 0);
-        ff.MasterTemplate.AllowAddNewRow = false;
-        ff.MasterTemplate.AllowDragToGroup = false;
-        ff.MasterTemplate.AllowColumnReorder = false;
-        ff.MasterTemplate.EnableFiltering = true;
-        ff.MasterTemplate.Templates.AddRange(new Telerik.WinControls.UI.GridViewTemplate[] { fg });
-        ff.Name = StringTable.Get(-1167385812);
-        ff.RightToLeft = System.Windows.Forms.RightToLeft.No;
-        ff.RootElement.ForeColor = Color.Black;
-        ff.ShowGroupPanel = false;
-        ff.Size = new System.Drawing.Size(643, 584);
-        ff.TabIndex = 0;
-        ff.Text = StringTable.Get(-1167392201);
-        ff.ValueChanged += new EventHandler(OnCheckBoxValueChanged);
-        ff.CellBeginEdit += new Telerik.WinControls.UI.GridViewCellCancelEventHandler(OnCellEditorActivated);
-        ff.CellEndEdit += new Telerik.WinControls.UI.GridViewCellEventHandler(OnCellValueChanged);
-        ff.CellFormatting += new Telerik.WinControls.UI.CellFormattingEventHandler(FormatCellAppearance);
-        ff.EditorRequired += new Telerik.WinControls.UI.EditorRequiredEventHandler(OnEditorRequired);
-        ff.RowFormatting += new Telerik.WinControls.UI.RowFormattingEventHandler(FormatRowHighlight);
-        ff.CellDoubleClick += new Telerik.WinControls.UI.GridViewCellEventHandler(SyncTreeSelection);
-        ff.ViewCellFormatting += new Telerik.WinControls.UI.CellFormattingEventHandler(ReadCellColumn);
-        ff.ContextMenuOpening += new Telerik.WinControls.UI.ContextMenuOpeningEventHandler(OnContextMenuOpening);
-        ff.ToolTipTextNeeded += new Telerik.WinControls.ToolTipTextNeededEventHandler(ProvideToolTip);
-        gj.Controls.Add(ff);
+        gridView = new Telerik.WinControls.UI.RadGridView();
+        gridView.BackColor = Color.FromArgb(233, 240, 249);
+        gridView.Cursor = System.Windows.Forms.Cursors.Default;
+        gridView.Dock = System.Windows.Forms.DockStyle.Fill;
+        gridView.Font = new System.Drawing.Font(StringTable.Get(-1167392691), 8.25f);
+        gridView.ForeColor = Color.Black;
+        gridView.ImeMode = System.Windows.Forms.ImeMode.NoControl;
+        gridView.Location = new Point(0, 0);
+        gridView.MasterTemplate.AllowAddNewRow = false;
+        gridView.MasterTemplate.AllowDragToGroup = false;
+        gridView.MasterTemplate.AllowColumnReorder = false;
+        gridView.MasterTemplate.EnableFiltering = true;
+        gridView.MasterTemplate.Templates.AddRange(new Telerik.WinControls.UI.GridViewTemplate[] { gridTemplate });
+        gridView.Name = StringTable.Get(-1167385812);
+        gridView.RightToLeft = System.Windows.Forms.RightToLeft.No;
+        gridView.RootElement.ForeColor = Color.Black;
+        gridView.ShowGroupPanel = false;
+        gridView.Size = new System.Drawing.Size(643, 584);
+        gridView.TabIndex = 0;
+        gridView.Text = StringTable.Get(-1167392201);
+        gridView.ValueChanged += new EventHandler(OnCheckBoxValueChanged);
+        gridView.CellBeginEdit += new Telerik.WinControls.UI.GridViewCellCancelEventHandler(OnCellEditorActivated);
+        gridView.CellEndEdit += new Telerik.WinControls.UI.GridViewCellEventHandler(OnCellValueChanged);
+        gridView.CellFormatting += new Telerik.WinControls.UI.CellFormattingEventHandler(FormatCellAppearance);
+        gridView.EditorRequired += new Telerik.WinControls.UI.EditorRequiredEventHandler(OnEditorRequired);
+        gridView.RowFormatting += new Telerik.WinControls.UI.RowFormattingEventHandler(FormatRowHighlight);
+        gridView.CellDoubleClick += new Telerik.WinControls.UI.GridViewCellEventHandler(SyncTreeSelection);
+        gridView.ViewCellFormatting += new Telerik.WinControls.UI.CellFormattingEventHandler(ReadCellColumn);
+        gridView.ContextMenuOpening += new Telerik.WinControls.UI.ContextMenuOpeningEventHandler(OnContextMenuOpening);
+        gridView.ToolTipTextNeeded += new Telerik.WinControls.ToolTipTextNeededEventHandler(ProvideToolTip);
+        documentWindowTables.Controls.Add(gridView);
         InitializeGrid();
     }
 }
