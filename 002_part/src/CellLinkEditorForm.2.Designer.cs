@@ -214,7 +214,7 @@ public sealed partial class CellLinkEditorForm : RadForm
             if (dtbPreview.Rows.Count <= 0)
             {
                 ReportBase FinFunc = Granularity.GetFinancialReportFunction(dataSourcePath, spreadFilePath, tmpPath, ValueConverter.ExpToInt(baseTable.Rows[0]["FldStartYear"]), ValueConverter.ExpToInt(baseTable.Rows[0]["FldEndYear"]));
-                dtbPreview = FinFunc.__nde25976d9adcc19622cb15c9();
+                dtbPreview = FinFunc.Validate();
             }
             if (dtbPreview != null && dtbPreview.Rows.Count > 0)
             {

@@ -464,29 +464,29 @@ public class ReportBase
     /// </summary>
     /// <param name="prefix">the validation that failed</param>
     /// <param name="nodes">the nodelist for the xbrl</param>
-    /// <param name="tokker">the type of date context that is relevant</param>
-    public bool CheckMissingNodes(string prefix, System.Xml.XmlNodeList nodes, int tokker)
+    /// <param name="reportType">the type of date context that is relevant</param>
+    public bool CheckMissingNodes(string prefix, System.Xml.XmlNodeList nodes, int reportType)
     {
-        // For every context whose report type equals tokker, looks for a node whose contextRef
+        // For every context whose report type equals reportType, looks for a node whose contextRef
         // names it, and reports each context that no node references. The return value reflects
         // only the last context of that type and is false when no context has that type. The
         // context column gets the parent name of the last node scanned, or empty when nodes is
         // empty.
-        string nespe = string.Empty;
+        string contextName = string.Empty;
         bool isIdentified = false;
-        string nespe2 = string.Empty;
-        foreach (string obj in periodEntries.Keys)
+        string contextRef = string.Empty;
+        foreach (string contextId in periodEntries.Keys)
         {
-            nespe = string.Empty;
+            contextName = string.Empty;
             isIdentified = false;
-            ReportParameters itzli = periodEntries[obj];
-            if (tokker == (int)itzli.GetReportType())
+            ReportParameters entry = periodEntries[contextId];
+            if (reportType == (int)entry.GetReportType())
             {
                 for (int i = 0; i < nodes.Count; i++)
                 {
-                    nespe = nodes[i].ParentNode.Name.Replace(':', '_');
-                    nespe2 = GetAttributeValue(nodes[i], StringTable.Get(-1167370355));
-                    if (obj == nespe2)
+                    contextName = nodes[i].ParentNode.Name.Replace(':', '_');
+                    contextRef = GetAttributeValue(nodes[i], StringTable.Get(-1167370355));
+                    if (contextId == contextRef)
                     {
                         isIdentified = true;
                         break;
@@ -495,7 +495,7 @@ public class ReportBase
 
                 if (isIdentified == false)
                 {
-                    AddIssue(prefix, StringTable.Get(-1167365113) + obj, 3, nespe);
+                    AddIssue(prefix, StringTable.Get(-1167365113) + contextId, 3, contextName);
                 }
             }
         }
@@ -511,17 +511,17 @@ public class ReportBase
     public bool CheckNegativeValues(string pre, System.Xml.XmlNodeList nodes)
     {
         // Always returns true; findings go only into the issue table.
-        string spa = string.Empty;
-        string gg = string.Empty;
+        string contextName = string.Empty;
+        string contextRef = string.Empty;
         if (nodes.Count > 0)
         {
             for (int i = 0; i < nodes.Count; i++)
             {
                 if (nodes[i] != null && (ValueConverter.ToDouble(nodes[i].InnerText) < 0))
                 {
-                    spa = nodes[i].ParentNode.Name.Replace(':', '_');
-                    gg = GetAttributeValue(nodes[i], StringTable.Get(-1167370355));
-                    AddIssue(pre, StringTable.Get(-1167365001) + gg, 4, spa);
+                    contextName = nodes[i].ParentNode.Name.Replace(':', '_');
+                    contextRef = GetAttributeValue(nodes[i], StringTable.Get(-1167370355));
+                    AddIssue(pre, StringTable.Get(-1167365001) + contextRef, 4, contextName);
                 }
             }
         }
@@ -537,16 +537,16 @@ public class ReportBase
     public bool CheckNonPositiveValues(string pre, System.Xml.XmlNodeList nodes)
     {
         // Zero is reported as well as negative values. Always returns true.
-        string spa = string.Empty;
+        string contextName = string.Empty;
         if (nodes.Count > 0)
         {
             for (int i = 0; i < nodes.Count; i++)
             {
                 if (ValueConverter.ToDouble(nodes[i].InnerText) <= 0)
                 {
-                    spa = nodes[i].ParentNode.Name.Replace(':', '_');
-                    string gg = GetAttributeValue(nodes[i], StringTable.Get(-1167370355));
-                    AddIssue(pre, StringTable.Get(-1167364946) + gg, 8, spa);
+                    contextName = nodes[i].ParentNode.Name.Replace(':', '_');
+                    string contextRef = GetAttributeValue(nodes[i], StringTable.Get(-1167370355));
+                    AddIssue(pre, StringTable.Get(-1167364946) + contextRef, 8, contextName);
                 }
             }
         }
@@ -599,24 +599,4 @@ public class ReportBase
             return string.Empty;
         }
     }
-
-    // The short names ReportValidator uses for the members above.
-    protected SchemaLoader ss { get { return Validator; } set { Validator = value; } }
-    protected System.Xml.XmlNamespaceManager tg { get { return namespaceManager; } set { namespaceManager = value; } }
-    protected XmlDocument tf { get { return Document; } set { Document = value; } }
-    protected DataTable st { get { return issues; } set { issues = value; } }
-    protected Dictionary<string, ReportParameters> su { get { return periodEntries; } set { periodEntries = value; } }
-    protected DateTime sx { get { return startDate; } set { startDate = value; } }
-    protected DateTime sy { get { return endDate; } set { endDate = value; } }
-    protected DateTime sz { get { return priorStartDate; } set { priorStartDate = value; } }
-    protected DateTime ta { get { return priorEndDate; } set { priorEndDate = value; } }
-    protected ReportParameters tb { get { return currentRange; } set { currentRange = value; } }
-    protected ReportParameters tc { get { return priorRange; } set { priorRange = value; } }
-    protected ReportParameters td { get { return currentInstant; } set { currentInstant = value; } }
-    protected ReportParameters te { get { return priorInstant; } set { priorInstant = value; } }
-    protected DataTable tp(string prefix, string message, int code, string context) { return AddIssue(prefix, message, code, context); }
-    protected string tq(System.Xml.XmlNode node, string name) { return GetAttributeValue(node, name); }
-    protected bool tm(string prefix, System.Xml.XmlNodeList nodes, int tokker) { return CheckMissingNodes(prefix, nodes, tokker); }
-    protected bool tn(string pre, System.Xml.XmlNodeList nodes) { return CheckNegativeValues(pre, nodes); }
-    public DataTable __nde25976d9adcc19622cb15c9() { return Validate(); }
 }

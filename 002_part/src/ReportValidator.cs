@@ -19,13 +19,13 @@ internal sealed class ReportValidator : ReportBase
 	public ReportValidator(string taxonomyVersion, string businessProfileSector, DateTime reportFromdate, DateTime reportToDate)
 	: base(taxonomyVersion, businessProfileSector, reportFromdate, reportToDate)
 	{
-		// The namespace manager shares tf's name table. All prefixed XPath queries below depend on
+		// The namespace manager shares Document's name table. All prefixed XPath queries below depend on
 		// these prefixes being registered here.
-		ss = new RecordImporter();
-		tg = new XmlNamespaceManager(tf.NameTable);
-		tg.AddNamespace(StringTable.Get(-1167371021), StringTable.Get(-1167371065));
-		tg.AddNamespace(StringTable.Get(-1167364868), StringTable.Get(-1167364928));
-		tg.AddNamespace(StringTable.Get(-1167364302), StringTable.Get(-1167364348));
+		Validator = new RecordImporter();
+		namespaceManager = new XmlNamespaceManager(Document.NameTable);
+		namespaceManager.AddNamespace(StringTable.Get(-1167371021), StringTable.Get(-1167371065));
+		namespaceManager.AddNamespace(StringTable.Get(-1167364868), StringTable.Get(-1167364928));
+		namespaceManager.AddNamespace(StringTable.Get(-1167364302), StringTable.Get(-1167364348));
 	}
 
 	public override DataTable Validate()
@@ -33,17 +33,17 @@ internal sealed class ReportValidator : ReportBase
 		// When required settings are missing, the issues collected so far are returned without
 		// running any rule checks.
 		if (HasMissingSettings() == true)
-			return st;
+			return issues;
 		base.Validate();
 		RecordImporter importer = new RecordImporter();
 
 		string rulesQuery = StringTable.Get(-1167364236);
 		DataTable validationRulesTable = dataAccessor.GetDataTable(rulesQuery);
 
-		DataTable rulesTable = ss.GetElementsTable();
-		DataTable validationMessageTable = ss.GetMappedColumnsTable();
-		DataTable specialConditionTable = ss.GetRelationsTable();
-		ss.GetSimpleTypesTable();
+		DataTable rulesTable = Validator.GetElementsTable();
+		DataTable validationMessageTable = Validator.GetMappedColumnsTable();
+		DataTable specialConditionTable = Validator.GetRelationsTable();
+		Validator.GetSimpleTypesTable();
 
 		XmlNodeList element = null;
 		XmlNodeList elements1 = null;
@@ -100,18 +100,18 @@ internal sealed class ReportValidator : ReportBase
 				rulesrow = rulesTable.Rows.Find(tableName.Replace(':', '_'));
 				if (rulesrow != null)
 				{
-					// Type 1 rules are evaluated against the td context title, and all other rules
-					// against tb.
+					// Type 1 rules are evaluated against the currentInstant context title, and all other rules
+					// against currentRange.
 					rulesType = (ValueConverter.ToText(rulesrow[StringTable.Get(-1167378386)]).ToLower() == StringTable.Get(-1167370342) ? 1 : 2);
 
-					rulesLabel = ValueConverter.ToText(rulesType == 1 ? td.GetTitle() : tb.GetTitle());
+					rulesLabel = ValueConverter.ToText(rulesType == 1 ? currentInstant.GetTitle() : currentRange.GetTitle());
 
 					tableShortName = ValueConverter.ToText(validationRulesTable.Rows[i][StringTable.Get(-1167380486)]);
 
 					if (ValueConverter.ToBoolean(rulesrow[StringTable.Get(-1167378369)]))
-						element = tf.SelectNodes(StringTable.Get(-1167364181) + tableName, tg);
+						element = Document.SelectNodes(StringTable.Get(-1167364181) + tableName, namespaceManager);
 					else
-						element = tf.SelectNodes(StringTable.Get(-1167364217) + tableName, tg);
+						element = Document.SelectNodes(StringTable.Get(-1167364217) + tableName, namespaceManager);
 
 					// Indexing [0] requires at least one relation row for the concept; with none,
 					// this throws IndexOutOfRangeException.
@@ -131,7 +131,7 @@ internal sealed class ReportValidator : ReportBase
 									if (IsOptionExcluded(importer, shortName))
 										continue;
 
-									tm(tableName, element, rulesType);
+									CheckMissingNodes(tableName, element, rulesType);
 									break;
 								case string rule when rule == StringTable.Get(-1167364105):
 									contextId = string.Empty;
@@ -143,16 +143,16 @@ internal sealed class ReportValidator : ReportBase
 										for (int j = 0; j < element.Count; j++)
 										{
 											relatedElementId = element[j].ParentNode.Name.Replace(':', '_');
-											contextId = tq(element[j], StringTable.Get(-1167370355));
+											contextId = GetAttributeValue(element[j], StringTable.Get(-1167370355));
 
 											if (rulesType == 1)
 											{
-												if (td.GetTitle() != contextId)
-													tp(tableName, string.Concat(StringTable.Get(-1167367316), td.GetTitle()), 3, relatedElementId);
+												if (currentInstant.GetTitle() != contextId)
+													AddIssue(tableName, string.Concat(StringTable.Get(-1167367316), currentInstant.GetTitle()), 3, relatedElementId);
 											}
-											else if (tb.GetTitle() != contextId)
+											else if (currentRange.GetTitle() != contextId)
 											{
-												tp(tableName, string.Concat(StringTable.Get(-1167367316), tb.GetTitle()), 3, relatedElementId);
+												AddIssue(tableName, string.Concat(StringTable.Get(-1167367316), currentRange.GetTitle()), 3, relatedElementId);
 											}
 										}
 										// This break leaves the switch, so the "not reported"
@@ -160,13 +160,13 @@ internal sealed class ReportValidator : ReportBase
 										break;
 									}
 
-									tp(tableName, StringTable.Get(-1167367335), 3, string.Empty);
+									AddIssue(tableName, StringTable.Get(-1167367335), 3, string.Empty);
 									break;
 								case string rule when rule == StringTable.Get(-1167364150):
 									if (element.Count > 0)
 										break;
 
-									st = tp(tableName, StringTable.Get(-1167367266), 3, string.Empty);
+									issues = AddIssue(tableName, StringTable.Get(-1167367266), 3, string.Empty);
 									break;
 								case string rule when rule == StringTable.Get(-1167364569):
 									instantElements = false;
@@ -178,11 +178,11 @@ internal sealed class ReportValidator : ReportBase
 
 									for (int j = 0; j < conceptsArray.Length; j++)
 									{
-										element = tf.SelectNodes(StringTable.Get(-1167364217) + conceptsArray[j], tg);
+										element = Document.SelectNodes(StringTable.Get(-1167364217) + conceptsArray[j], namespaceManager);
 
 										if (element.Count > 0)
 										{
-											elements1 = tf.SelectNodes(StringTable.Get(-1167364217) + tableName, tg);
+											elements1 = Document.SelectNodes(StringTable.Get(-1167364217) + tableName, namespaceManager);
 
 											if (elements1.Count > 0)
 											{
@@ -206,7 +206,7 @@ internal sealed class ReportValidator : ReportBase
 									if (instantElements == false)
 										break;
 
-									st = tp(tableName, StringTable.Get(-1167367645), 3, string.Empty);
+									issues = AddIssue(tableName, StringTable.Get(-1167367645), 3, string.Empty);
 									break;
 								case string rule when rule == StringTable.Get(-1167364559):
 									if (element.Count <= 0)
@@ -219,17 +219,17 @@ internal sealed class ReportValidator : ReportBase
 
 										// The lookup is relative to the element's parent and
 										// restricted to the same context as the element.
-										elements1 = element[j].ParentNode.SelectNodes(elementId + StringTable.Get(-1167367558) + tq(element[j], StringTable.Get(-1167370355)) + StringTable.Get(-1167367593), tg);
+										elements1 = element[j].ParentNode.SelectNodes(elementId + StringTable.Get(-1167367558) + GetAttributeValue(element[j], StringTable.Get(-1167370355)) + StringTable.Get(-1167367593), namespaceManager);
 
 										if (elements1.Count == 0)
-											tp(tableName, string.Concat(StringTable.Get(-1167367588), elementId, StringTable.Get(-1167367495), tq(element[j], StringTable.Get(-1167370355))), 3, relatedElementId);
+											AddIssue(tableName, string.Concat(StringTable.Get(-1167367588), elementId, StringTable.Get(-1167367495), GetAttributeValue(element[j], StringTable.Get(-1167370355))), 3, relatedElementId);
 									}
 									break;
 								case string rule when rule == StringTable.Get(-1167364585):
 									if (element.Count <= 0)
 										break;
 
-									tn(tableName, element);
+									CheckNegativeValues(tableName, element);
 									break;
 								case string rule when rule == StringTable.Get(-1167364507):
 									if (element.Count <= 0)
@@ -243,7 +243,7 @@ internal sealed class ReportValidator : ReportBase
 											relatedElementId = element[ck].ParentNode.Name.Replace(':', '_');
 
 											if (dateCheck > dt)
-												tp(tableName, string.Concat(StringTable.Get(-1167367443), tq(element[ck], StringTable.Get(-1167370355))), 16, relatedElementId);
+												AddIssue(tableName, string.Concat(StringTable.Get(-1167367443), GetAttributeValue(element[ck], StringTable.Get(-1167370355))), 16, relatedElementId);
 										}
 									}
 									break;
@@ -263,19 +263,19 @@ internal sealed class ReportValidator : ReportBase
 									for (int x = 0; x < element.Count; x++)
 									{
 										errorValue = ValueConverter.ToText(element[x].InnerText);
-										elements1 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364181), elementId, StringTable.Get(-1167367558), tq(element[x], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
+										elements1 = Document.SelectNodes(string.Concat(StringTable.Get(-1167364181), elementId, StringTable.Get(-1167367558), GetAttributeValue(element[x], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), namespaceManager);
 
 										// An issue is raised when the related concept in the same
 										// context holds exactly the same text.
 										if (elements1.Count > 0 && errorValue == elements1[0].InnerText)
-											st = tp(tableName, string.Concat(StringTable.Get(-1167366870), elementId, StringTable.Get(-1167366885)), 11, relatedElementId);
+											issues = AddIssue(tableName, string.Concat(StringTable.Get(-1167366870), elementId, StringTable.Get(-1167366885)), 11, relatedElementId);
 									}
 									break;
 								case string rule when rule == StringTable.Get(-1167364422):
 									for (int j = 0; j < element.Count; j++)
 									{
 										if (ValueConverter.ToText(element[j].InnerText).ToUpper() != StringTable.Get(-1167366816))
-											tp(tableName, string.Concat(StringTable.Get(-1167366794), tq(element[j], StringTable.Get(-1167370355)), StringTable.Get(-1167382982)), 3, relatedElementId);
+											AddIssue(tableName, string.Concat(StringTable.Get(-1167366794), GetAttributeValue(element[j], StringTable.Get(-1167370355)), StringTable.Get(-1167382982)), 3, relatedElementId);
 									}
 									break;
 								case string rule when rule == StringTable.Get(-1167364471):
@@ -290,7 +290,7 @@ internal sealed class ReportValidator : ReportBase
 										// 2010 gives 14, which is under 18 and is reported. A date
 										// in 2006 gives 18 and is not reported.
 										if (DateTime.TryParse(element[j].InnerText, out dateCheck) && dateCheck < dt && ValueConverter.ToInt32(dt.Year) - ValueConverter.ToInt32(dateCheck.Year) < 18)
-											tp(tableName, string.Concat(StringTable.Get(-1167366749), tq(element[j], StringTable.Get(-1167370355)), StringTable.Get(-1167382982)), 19, relatedElementId);
+											AddIssue(tableName, string.Concat(StringTable.Get(-1167366749), GetAttributeValue(element[j], StringTable.Get(-1167370355)), StringTable.Get(-1167382982)), 19, relatedElementId);
 									}
 									break;
 								case string rule when rule == StringTable.Get(-1167364381):
@@ -304,7 +304,7 @@ internal sealed class ReportValidator : ReportBase
 										dateCheck = default(DateTime);
 										if (DateTime.TryParse(element[x].InnerText, out dateCheck))
 										{
-											elements1 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364181), elementId, StringTable.Get(-1167367558), tq(element[x], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
+											elements1 = Document.SelectNodes(string.Concat(StringTable.Get(-1167364181), elementId, StringTable.Get(-1167367558), GetAttributeValue(element[x], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), namespaceManager);
 
 											if (elements1.Count > 0)
 											{
@@ -314,7 +314,7 @@ internal sealed class ReportValidator : ReportBase
 												// Unparseable text on either side is skipped.
 												if (DateTime.TryParse(elements1[0].InnerText, out endDate) && dateCheck < endDate)
 												{
-													tp(tableName, string.Concat(StringTable.Get(-1167366690), elementId, StringTable.Get(-1167367146), tq(element[x], StringTable.Get(-1167370355)), StringTable.Get(-1167382982)), 18, relatedElementId);
+													AddIssue(tableName, string.Concat(StringTable.Get(-1167366690), elementId, StringTable.Get(-1167367146), GetAttributeValue(element[x], StringTable.Get(-1167370355)), StringTable.Get(-1167382982)), 18, relatedElementId);
 												}
 											}
 										}
@@ -331,29 +331,29 @@ internal sealed class ReportValidator : ReportBase
 										dateCheck = default(DateTime);
 										if (DateTime.TryParse(element[x].InnerText, out dateCheck))
 										{
-											elements1 = element[x].ParentNode.SelectNodes(elementId + StringTable.Get(-1167367558) + tq(element[x], StringTable.Get(-1167370355)) + StringTable.Get(-1167367593), tg);
+											elements1 = element[x].ParentNode.SelectNodes(elementId + StringTable.Get(-1167367558) + GetAttributeValue(element[x], StringTable.Get(-1167370355)) + StringTable.Get(-1167367593), namespaceManager);
 											endDate = default(DateTime);
 											if (elements1.Count > 0 && DateTime.TryParse(elements1[0].InnerText, out endDate) && dateCheck < endDate)
 											{
-												tp(tableName, string.Concat(StringTable.Get(-1167366690), elementId, StringTable.Get(-1167367050), tq(element[x], StringTable.Get(-1167370355)), StringTable.Get(-1167382982)), 17, relatedElementId);
+												AddIssue(tableName, string.Concat(StringTable.Get(-1167366690), elementId, StringTable.Get(-1167367050), GetAttributeValue(element[x], StringTable.Get(-1167370355)), StringTable.Get(-1167382982)), 17, relatedElementId);
 											}
 										}
 									}
 									break;
 								case string rule when rule == StringTable.Get(-1167367880):
 									elementId = ValueConverter.ToText(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
-									if (ValueConverter.ToText(elementId) == string.Empty || element.Count <= 0 || !tn(tableName, element))
+									if (ValueConverter.ToText(elementId) == string.Empty || element.Count <= 0 || !CheckNegativeValues(tableName, element))
 										break;
 
 									for (int gg = 0; gg < element.Count; gg++)
 									{
-										elements1 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), elementId, StringTable.Get(-1167367558), tq(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
+										elements1 = Document.SelectNodes(string.Concat(StringTable.Get(-1167364217), elementId, StringTable.Get(-1167367558), GetAttributeValue(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), namespaceManager);
 										// An issue is raised when this value exceeds the related
 										// concept's value in the same context. The case only runs
-										// after tn has returned true.
+										// after CheckNegativeValues has returned true.
 										if (elements1.Count > 0 && ValueConverter.ToDecimal(element[gg].InnerText) > ValueConverter.ToDecimal(elements1[0].InnerText))
 										{
-											tp(tableName, string.Concat(StringTable.Get(-1167367085), elementId, StringTable.Get(-1167367018), tq(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167366933)), 6, relatedElementId);
+											AddIssue(tableName, string.Concat(StringTable.Get(-1167367085), elementId, StringTable.Get(-1167367018), GetAttributeValue(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167366933)), 6, relatedElementId);
 										}
 									}
 									break;
@@ -366,17 +366,17 @@ internal sealed class ReportValidator : ReportBase
 
 										for (int gg = 0; gg < element.Count; gg++)
 										{
-											contextId = tq(element[gg], StringTable.Get(-1167370355));
+											contextId = GetAttributeValue(element[gg], StringTable.Get(-1167370355));
 
 											// The rule's own context is allowed. Any other context
-											// that appears in su is reported.
+											// that appears in periodEntries is reported.
 											if (rulesLabel == contextId)
 												continue;
 
-											foreach (string key in su.Keys)
+											foreach (string key in periodEntries.Keys)
 											{
 												if (rulesLabel != key && key == contextId)
-													tp(tableName, string.Concat(StringTable.Get(-1167366975), key, StringTable.Get(-1167382982)), 2, relatedElementId);
+													AddIssue(tableName, string.Concat(StringTable.Get(-1167366975), key, StringTable.Get(-1167382982)), 2, relatedElementId);
 											}
 										}
 										break;
@@ -384,7 +384,7 @@ internal sealed class ReportValidator : ReportBase
 
 									if (element.Count <= 0)
 										break;
-									tp(tableName, StringTable.Get(-1167366341), 1, relatedElementId);
+									AddIssue(tableName, StringTable.Get(-1167366341), 1, relatedElementId);
 									break;
 								case string rule when rule == StringTable.Get(-1167367857):
 									if (element.Count <= 0)
@@ -393,31 +393,31 @@ internal sealed class ReportValidator : ReportBase
 									break;
 								case string rule when rule == StringTable.Get(-1167367855):
 									elementId = ValueConverter.ToText(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
-									element = tf.SelectNodes(StringTable.Get(-1167364217) + elementId, tg);
+									element = Document.SelectNodes(StringTable.Get(-1167364217) + elementId, namespaceManager);
 									if (element.Count <= 0)
 										break;
 									for (int gj = 0; gj < element.Count; gj++)
 									{
 										if (ValueConverter.ToDouble(element[gj].InnerText) > 0.0)
 										{
-											elements1 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), tableName, StringTable.Get(-1167367558), tq(element[gj], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
+											elements1 = Document.SelectNodes(string.Concat(StringTable.Get(-1167364217), tableName, StringTable.Get(-1167367558), GetAttributeValue(element[gj], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), namespaceManager);
 											if (elements1.Count == 0)
-												st = tp(tableName, string.Concat(StringTable.Get(-1167366278), elementId, StringTable.Get(-1167366308), tq(element[gj], StringTable.Get(-1167370355))), 7, relatedElementId);
+												issues = AddIssue(tableName, string.Concat(StringTable.Get(-1167366278), elementId, StringTable.Get(-1167366308), GetAttributeValue(element[gj], StringTable.Get(-1167370355))), 7, relatedElementId);
 										}
 									}
 									break;
 								case string rule when rule == StringTable.Get(-1167367798):
 									contextId = string.Empty;
 									elementId = ValueConverter.ToText(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
-									element = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), tableName, StringTable.Get(-1167367558), rulesLabel, StringTable.Get(-1167367593)), tg);
-									elements1 = tf.SelectNodes(StringTable.Get(-1167364217) + elementId, tg);
+									element = Document.SelectNodes(string.Concat(StringTable.Get(-1167364217), tableName, StringTable.Get(-1167367558), rulesLabel, StringTable.Get(-1167367593)), namespaceManager);
+									elements1 = Document.SelectNodes(StringTable.Get(-1167364217) + elementId, namespaceManager);
 
 									if (element.Count <= 0 || !(ValueConverter.ToDouble(element[0].InnerText) > 0.0))
 										break;
 
 									if (elements1.Count == 0)
 									{
-										tp(tableName, string.Concat(StringTable.Get(-1167366242), elementId, StringTable.Get(-1167366610), rulesLabel), 8, relatedElementId);
+										AddIssue(tableName, string.Concat(StringTable.Get(-1167366242), elementId, StringTable.Get(-1167366610), rulesLabel), 8, relatedElementId);
 										break;
 									}
 
@@ -429,10 +429,10 @@ internal sealed class ReportValidator : ReportBase
 										{
 											for (int ck = 0; ck < elements1[ll].ChildNodes.Count; ck++)
 											{
-												contextId = tq(elements1[ll].ChildNodes[ck], StringTable.Get(-1167370355));
+												contextId = GetAttributeValue(elements1[ll].ChildNodes[ck], StringTable.Get(-1167370355));
 												// Disclosure counts as present if any child of any
-												// related node uses either the td or the tb context.
-												if (contextId == td.GetTitle() || contextId == tb.GetTitle())
+												// related node uses either the currentInstant or the currentRange context.
+												if (contextId == currentInstant.GetTitle() || contextId == currentRange.GetTitle())
 												{
 													isPresent = true;
 													break;
@@ -447,7 +447,7 @@ internal sealed class ReportValidator : ReportBase
 									if (isPresent == true)
 										break;
 
-									tp(tableName, string.Concat(StringTable.Get(-1167366242), elementId, StringTable.Get(-1167366610), rulesLabel, StringTable.Get(-1167382982)), 8, relatedElementId);
+									AddIssue(tableName, string.Concat(StringTable.Get(-1167366242), elementId, StringTable.Get(-1167366610), rulesLabel, StringTable.Get(-1167382982)), 8, relatedElementId);
 									break;
 								case string rule when rule == StringTable.Get(-1167367743):
 									contextId = string.Empty;
@@ -460,7 +460,7 @@ internal sealed class ReportValidator : ReportBase
 										if (element[n].ChildNodes.Count > 0)
 										{
 											childNames = new string[element[n].ChildNodes.Count];
-											contextId = tq(element[n].ChildNodes[0], StringTable.Get(-1167370355));
+											contextId = GetAttributeValue(element[n].ChildNodes[0], StringTable.Get(-1167370355));
 											for (int o = 0; o < element[n].ChildNodes.Count; o++)
 											{
 												childNames[o] = element[n].ChildNodes[o].Name.ToLower();
@@ -475,7 +475,7 @@ internal sealed class ReportValidator : ReportBase
 											}
 
 											if (missingMembers.Trim() != string.Empty)
-												st = tp(tableName, string.Concat(StringTable.Get(-1167366643), contextId, StringTable.Get(-1167366565), missingMembers.Trim()), 9, relatedElementId);
+												issues = AddIssue(tableName, string.Concat(StringTable.Get(-1167366643), contextId, StringTable.Get(-1167366565), missingMembers.Trim()), 9, relatedElementId);
 										}
 									}
 									break;
@@ -490,7 +490,7 @@ internal sealed class ReportValidator : ReportBase
 										endDate = default(DateTime);
 										if (DateTime.TryParse(element[r].InnerText, out dateCheck))
 										{
-											elements1 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), elementId, StringTable.Get(-1167367558), tq(element[r], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
+											elements1 = Document.SelectNodes(string.Concat(StringTable.Get(-1167364217), elementId, StringTable.Get(-1167367558), GetAttributeValue(element[r], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), namespaceManager);
 											if (elements1.Count > 0)
 											{
 												if (DateTime.TryParse(elements1[0].InnerText, out endDate))
@@ -502,17 +502,17 @@ internal sealed class ReportValidator : ReportBase
 													// is reported. Days are ignored.
 													months = Math.Abs(12 * (endDate.Year - dateCheck.Year) + endDate.Month - dateCheck.Month) + 1;
 													if (months > 18)
-														st = tp(tableName, string.Concat(StringTable.Get(-1167366496), elementId, StringTable.Get(-1167366512), tq(element[r], StringTable.Get(-1167370355))), 20, relatedElementId);
+														issues = AddIssue(tableName, string.Concat(StringTable.Get(-1167366496), elementId, StringTable.Get(-1167366512), GetAttributeValue(element[r], StringTable.Get(-1167370355))), 20, relatedElementId);
 												}
 												else
 												{
-													st = tp(elementId, string.Concat(StringTable.Get(-1167366444), tq(element[r], StringTable.Get(-1167370355))), 20, relatedElementId);
+													issues = AddIssue(elementId, string.Concat(StringTable.Get(-1167366444), GetAttributeValue(element[r], StringTable.Get(-1167370355))), 20, relatedElementId);
 												}
 											}
 										}
 										else
 										{
-											st = tp(tableName, string.Concat(StringTable.Get(-1167366444), tq(element[r], StringTable.Get(-1167370355))), 20, relatedElementId);
+											issues = AddIssue(tableName, string.Concat(StringTable.Get(-1167366444), GetAttributeValue(element[r], StringTable.Get(-1167370355))), 20, relatedElementId);
 										}
 									}
 									break;
@@ -529,8 +529,8 @@ internal sealed class ReportValidator : ReportBase
 										// Only the first child's context of each element is kept.
 										// A context seen before leaves its slot unset, so each
 										// distinct context is checked once.
-										if (Array.IndexOf(contextIds, tq(element[x].ChildNodes[0], StringTable.Get(-1167370355))) == -1)
-											contextIds[x] = tq(element[x].ChildNodes[0], StringTable.Get(-1167370355));
+										if (Array.IndexOf(contextIds, GetAttributeValue(element[x].ChildNodes[0], StringTable.Get(-1167370355))) == -1)
+											contextIds[x] = GetAttributeValue(element[x].ChildNodes[0], StringTable.Get(-1167370355));
 									}
 
 									for (int y = 0; y < contextIds.GetLength(0); y++)
@@ -539,7 +539,7 @@ internal sealed class ReportValidator : ReportBase
 										// Values for the concept are collected per context, and
 										// only groups with two or more values are checked for
 										// duplicates.
-										elements1 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), tableName, StringTable.Get(-1167388834), elementId, StringTable.Get(-1167367558), contextIds[y], StringTable.Get(-1167367593)), tg);
+										elements1 = Document.SelectNodes(string.Concat(StringTable.Get(-1167364217), tableName, StringTable.Get(-1167388834), elementId, StringTable.Get(-1167367558), contextIds[y], StringTable.Get(-1167367593)), namespaceManager);
 										if (elements1.Count > 0)
 										{
 											for (int z = 0; z < elements1.Count; z++)
@@ -569,15 +569,15 @@ internal sealed class ReportValidator : ReportBase
 										{
 											if (relatedConceptId == StringTable.Get(-1167361695))
 											{
-												elements1 = tf.SelectNodes(StringTable.Get(-1167364217) + tableShortName, tg);
+												elements1 = Document.SelectNodes(StringTable.Get(-1167364217) + tableShortName, namespaceManager);
 											}
 											else
 											{
-												elements1 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364181), relatedConceptId, StringTable.Get(-1167367558), tq(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
+												elements1 = Document.SelectNodes(string.Concat(StringTable.Get(-1167364181), relatedConceptId, StringTable.Get(-1167367558), GetAttributeValue(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), namespaceManager);
 											}
 											if (elements1.Count == 0)
 											{
-												st = tp(tableName, string.Concat(StringTable.Get(-1167361673), errorValue, StringTable.Get(-1167361706), relatedConceptId, StringTable.Get(-1167361622), tq(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167382982)), 3, relatedElementId);
+												issues = AddIssue(tableName, string.Concat(StringTable.Get(-1167361673), errorValue, StringTable.Get(-1167361706), relatedConceptId, StringTable.Get(-1167361622), GetAttributeValue(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167382982)), 3, relatedElementId);
 											}
 										}
 									}
@@ -592,18 +592,18 @@ internal sealed class ReportValidator : ReportBase
 										relatedConceptId = ValueConverter.ToText(validationRulesTable.Rows[i][StringTable.Get(-1167361769)]);
 										if (relatedConceptId != string.Empty)
 										{
-											elements1 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), relatedConceptId, StringTable.Get(-1167388834), elementId, StringTable.Get(-1167367558), tq(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
+											elements1 = Document.SelectNodes(string.Concat(StringTable.Get(-1167364217), relatedConceptId, StringTable.Get(-1167388834), elementId, StringTable.Get(-1167367558), GetAttributeValue(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), namespaceManager);
 										}
 										else
 										{
-											elements1 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), elementId, StringTable.Get(-1167367558), tq(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
+											elements1 = Document.SelectNodes(string.Concat(StringTable.Get(-1167364217), elementId, StringTable.Get(-1167367558), GetAttributeValue(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), namespaceManager);
 										}
 
 										// An issue is raised when both values match, ignoring
 										// case.
 										if (elements1.Count > 0 && element[gg].InnerText.ToLower() == elements1[0].InnerText.ToLower())
 										{
-											st = tp(tableName, string.Concat(StringTable.Get(-1167361642), elementId, StringTable.Get(-1167361595), tq(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167382982)), 12, relatedElementId);
+											issues = AddIssue(tableName, string.Concat(StringTable.Get(-1167361642), elementId, StringTable.Get(-1167361595), GetAttributeValue(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167382982)), 12, relatedElementId);
 										}
 									}
 									break;
@@ -624,33 +624,33 @@ internal sealed class ReportValidator : ReportBase
 												// relative to the parent node and a document-wide
 												// lookup, as in the initial element selection.
 												if (ValueConverter.ToBoolean(rulesrow[StringTable.Get(-1167378369)]))
-													elements1 = element[gg].ParentNode.SelectNodes(string.Concat(elementId, StringTable.Get(-1167367558), tq(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
+													elements1 = element[gg].ParentNode.SelectNodes(string.Concat(elementId, StringTable.Get(-1167367558), GetAttributeValue(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), namespaceManager);
 												else
-													elements1 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364181), elementId, StringTable.Get(-1167367558), tq(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
+													elements1 = Document.SelectNodes(string.Concat(StringTable.Get(-1167364181), elementId, StringTable.Get(-1167367558), GetAttributeValue(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), namespaceManager);
 
 												if (ValueConverter.ToBoolean(rulesrow[StringTable.Get(-1167378369)]))
-													elements2 = element[gg].ParentNode.SelectNodes(string.Concat(relatedConceptId, StringTable.Get(-1167367558), tq(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
+													elements2 = element[gg].ParentNode.SelectNodes(string.Concat(relatedConceptId, StringTable.Get(-1167367558), GetAttributeValue(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), namespaceManager);
 												else
-													elements2 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364181), relatedConceptId, StringTable.Get(-1167367558), tq(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
+													elements2 = Document.SelectNodes(string.Concat(StringTable.Get(-1167364181), relatedConceptId, StringTable.Get(-1167367558), GetAttributeValue(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), namespaceManager);
 
 												// Under this concept both related concepts must be
 												// missing to raise an issue. Elsewhere, a missing
 												// elementId alone is enough.
 												if (elements1.Count == 0 && elements2.Count == 0)
 												{
-													st = tp(tableName, string.Concat(StringTable.Get(-1167361932), elementId, StringTable.Get(-1167361878), relatedConceptId, StringTable.Get(-1167361622), tq(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167366885)), 3, relatedElementId);
+													issues = AddIssue(tableName, string.Concat(StringTable.Get(-1167361932), elementId, StringTable.Get(-1167361878), relatedConceptId, StringTable.Get(-1167361622), GetAttributeValue(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167366885)), 3, relatedElementId);
 												}
 											}
 											else
 											{
 												if (ValueConverter.ToBoolean(rulesrow[StringTable.Get(-1167378369)]))
-													elements1 = element[gg].ParentNode.SelectNodes(string.Concat(elementId, StringTable.Get(-1167367558), tq(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
+													elements1 = element[gg].ParentNode.SelectNodes(string.Concat(elementId, StringTable.Get(-1167367558), GetAttributeValue(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), namespaceManager);
 												else
-													elements1 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364181), elementId, StringTable.Get(-1167367558), tq(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
+													elements1 = Document.SelectNodes(string.Concat(StringTable.Get(-1167364181), elementId, StringTable.Get(-1167367558), GetAttributeValue(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), namespaceManager);
 
 												if (elements1.Count == 0)
 												{
-													st = tp(elementId, string.Concat(StringTable.Get(-1167366278), tableName, StringTable.Get(-1167361863), tq(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167366885)), 3, relatedElementId);
+													issues = AddIssue(elementId, string.Concat(StringTable.Get(-1167366278), tableName, StringTable.Get(-1167361863), GetAttributeValue(element[gg], StringTable.Get(-1167370355)), StringTable.Get(-1167366885)), 3, relatedElementId);
 												}
 											}
 										}
@@ -663,7 +663,7 @@ internal sealed class ReportValidator : ReportBase
 									for (int gj = 0; gj < element.Count; gj++)
 									{
 										if (element[gj].InnerText.ToLower() != StringTable.Get(-1167375037).ToLower())
-											st = tp(tableName, string.Concat(StringTable.Get(-1167361799), tq(element[gj], StringTable.Get(-1167370355))), 1, relatedElementId);
+											issues = AddIssue(tableName, string.Concat(StringTable.Get(-1167361799), GetAttributeValue(element[gj], StringTable.Get(-1167370355))), 1, relatedElementId);
 									}
 									break;
 								case string rule when rule == StringTable.Get(-1167367956):
@@ -673,8 +673,8 @@ internal sealed class ReportValidator : ReportBase
 
 									percentageTotals = new Dictionary<string, decimal>();
 									// Requires the current filing category and this specific
-									// concept. Percentages are summed per context, for the td and
-									// tb contexts only.
+									// concept. Percentages are summed per context, for the currentInstant and
+									// currentRange contexts only.
 									percentageConcepts = ColumnCatalog.app();
 
 									if (percentageConcepts.Count <= 0)
@@ -682,13 +682,13 @@ internal sealed class ReportValidator : ReportBase
 
 									for (int j = 0; j < percentageConcepts.Count; j++)
 									{
-										elements1 = tf.SelectNodes(StringTable.Get(-1167364217) + percentageConcepts[j], tg);
+										elements1 = Document.SelectNodes(StringTable.Get(-1167364217) + percentageConcepts[j], namespaceManager);
 										if (elements1.Count > 0)
 										{
 											for (int j1 = 0; j1 < elements1.Count; j1++)
 											{
-												contextId = tq(elements1[j1], StringTable.Get(-1167370355));
-												if (contextId == td.GetTitle() || contextId == tb.GetTitle())
+												contextId = GetAttributeValue(elements1[j1], StringTable.Get(-1167370355));
+												if (contextId == currentInstant.GetTitle() || contextId == currentRange.GetTitle())
 												{
 													if (!percentageTotals.ContainsKey(contextId))
 														percentageTotals[contextId] = decimal.Zero;
@@ -698,7 +698,7 @@ internal sealed class ReportValidator : ReportBase
 													if (decimal.TryParse(elements1[j1].InnerText, out percentageValue))
 														percentageTotals[contextId] += percentageValue;
 													else
-														st = tp(ValueConverter.ToText(percentageConcepts[j]), string.Concat(StringTable.Get(-1167361158), contextId), 15, relatedElementId);
+														issues = AddIssue(ValueConverter.ToText(percentageConcepts[j]), string.Concat(StringTable.Get(-1167361158), contextId), 15, relatedElementId);
 												}
 											}
 										}
@@ -710,7 +710,7 @@ internal sealed class ReportValidator : ReportBase
 										// are fractions rather than percentages. For example, 0.6
 										// + 0.4 passes and 60 + 40 is reported.
 										if (keyValuePair.Value != decimal.One)
-											st = tp(tableName, string.Concat(StringTable.Get(-1167361096), keyValuePair.Key), 15, relatedElementId);
+											issues = AddIssue(tableName, string.Concat(StringTable.Get(-1167361096), keyValuePair.Key), 15, relatedElementId);
 									}
 									break;
 								case string rule when rule == StringTable.Get(-1167367942):
@@ -722,19 +722,19 @@ internal sealed class ReportValidator : ReportBase
 									{
 										if (ValueConverter.ToDecimal(element[j1].InnerText) > decimal.Zero)
 										{
-											contextId = tq(element[j1], StringTable.Get(-1167370355));
+											contextId = GetAttributeValue(element[j1], StringTable.Get(-1167370355));
 											elementId = ValueConverter.ToText(validationRulesTable.Rows[i][StringTable.Get(-1167367223)]);
 											relatedConceptId = ValueConverter.ToText(validationRulesTable.Rows[i][StringTable.Get(-1167361769)]);
 
-											elements1 = element[j1].ParentNode.SelectNodes(string.Concat(elementId, StringTable.Get(-1167367558), contextId, StringTable.Get(-1167367593)), tg);
-											elements2 = element[j1].ParentNode.SelectNodes(string.Concat(relatedConceptId, StringTable.Get(-1167367558), contextId, StringTable.Get(-1167367593)), tg);
+											elements1 = element[j1].ParentNode.SelectNodes(string.Concat(elementId, StringTable.Get(-1167367558), contextId, StringTable.Get(-1167367593)), namespaceManager);
+											elements2 = element[j1].ParentNode.SelectNodes(string.Concat(relatedConceptId, StringTable.Get(-1167367558), contextId, StringTable.Get(-1167367593)), namespaceManager);
 
 											// The product of the two related values must equal
 											// this value exactly. For example, 10 * 2.5 must equal
 											// 25.
 											if (elements1.Count > 0 && elements2.Count > 0 && ValueConverter.ToDecimal(elements1[0].InnerText) * ValueConverter.ToDecimal(elements2[0].InnerText) != ValueConverter.ToDecimal(element[j1].InnerText))
 											{
-												st = tp(tableName, string.Concat(StringTable.Get(-1167361032), elementId, StringTable.Get(-1167361488), relatedConceptId, StringTable.Get(-1167365449), contextId, StringTable.Get(-1167382982)), 14, relatedElementId);
+												issues = AddIssue(tableName, string.Concat(StringTable.Get(-1167361032), elementId, StringTable.Get(-1167361488), relatedConceptId, StringTable.Get(-1167365449), contextId, StringTable.Get(-1167382982)), 14, relatedElementId);
 											}
 										}
 									}
@@ -752,9 +752,9 @@ internal sealed class ReportValidator : ReportBase
 									for (int j1 = 0; j1 < element.Count; j1++)
 									{
 										dateList = null;
-										elements1 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), conceptsArray[0], StringTable.Get(-1167367558), tq(element[j1], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
-										elements2 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), conceptsArray[1], StringTable.Get(-1167367558), tq(element[j1], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
-										elements3 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), conceptsArray[2], StringTable.Get(-1167367558), tq(element[j1], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
+										elements1 = Document.SelectNodes(string.Concat(StringTable.Get(-1167364217), conceptsArray[0], StringTable.Get(-1167367558), GetAttributeValue(element[j1], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), namespaceManager);
+										elements2 = Document.SelectNodes(string.Concat(StringTable.Get(-1167364217), conceptsArray[1], StringTable.Get(-1167367558), GetAttributeValue(element[j1], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), namespaceManager);
+										elements3 = Document.SelectNodes(string.Concat(StringTable.Get(-1167364217), conceptsArray[2], StringTable.Get(-1167367558), GetAttributeValue(element[j1], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), namespaceManager);
 
 										// Every matching date from the three concepts is collected
 										// into one comma-terminated list. Collection order does
@@ -788,7 +788,7 @@ internal sealed class ReportValidator : ReportBase
 											// the latest of the collected dates.
 											if (DateTime.TryParse(element[j1].InnerText, out dateCheck) && dateCheck < latestDate)
 											{
-												tp(tableName, string.Concat(StringTable.Get(-1167361518), conceptsArray[0], StringTable.Get(-1167382890), conceptsArray[1], StringTable.Get(-1167382890), conceptsArray[2], StringTable.Get(-1167361363), tq(element[j1], StringTable.Get(-1167370355)), StringTable.Get(-1167382982)), 18, relatedElementId);
+												AddIssue(tableName, string.Concat(StringTable.Get(-1167361518), conceptsArray[0], StringTable.Get(-1167382890), conceptsArray[1], StringTable.Get(-1167382890), conceptsArray[2], StringTable.Get(-1167361363), GetAttributeValue(element[j1], StringTable.Get(-1167370355)), StringTable.Get(-1167382982)), 18, relatedElementId);
 											}
 										}
 									}
@@ -804,13 +804,13 @@ internal sealed class ReportValidator : ReportBase
 
 									for (int j1 = 0; j1 < element.Count; j1++)
 									{
-										elements1 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), tableShortName, StringTable.Get(-1167388834), elementId, StringTable.Get(-1167367558), tq(element[j1], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
+										elements1 = Document.SelectNodes(string.Concat(StringTable.Get(-1167364217), tableShortName, StringTable.Get(-1167388834), elementId, StringTable.Get(-1167367558), GetAttributeValue(element[j1], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), namespaceManager);
 										if (elements1.Count > 0)
 										{
 											expenseTotal = decimal.Zero;
 											for (int j2 = 0; j2 < elements1.Count; j2++)
 											{
-												elements2 = elements1[j2].ParentNode.SelectNodes(relatedConceptId, tg);
+												elements2 = elements1[j2].ParentNode.SelectNodes(relatedConceptId, namespaceManager);
 												if (elements2.Count > 0 && ValueConverter.ToText(elements2[0].InnerText).ToLower() == StringTable.Get(-1167361403))
 												{
 													expenseTotal = expenseTotal + ValueConverter.ToDecimal(elements1[j2].InnerText);
@@ -822,7 +822,7 @@ internal sealed class ReportValidator : ReportBase
 											// sum of the matching-type values.
 											if (expenseTotal > decimal.Zero && ValueConverter.ToDecimal(element[j1].InnerText) != expenseTotal)
 											{
-												tp(tableName, string.Concat(new object[] { StringTable.Get(-1167361386), tableName, StringTable.Get(-1167361297), ValueConverter.ToDecimal(element[j1].InnerText), StringTable.Get(-1167361284), expenseTotal, StringTable.Get(-1167360713), tableShortName, StringTable.Get(-1167360763), tq(element[j1], StringTable.Get(-1167370355)), StringTable.Get(-1167382982) }), 18, relatedElementId);
+												AddIssue(tableName, string.Concat(new object[] { StringTable.Get(-1167361386), tableName, StringTable.Get(-1167361297), ValueConverter.ToDecimal(element[j1].InnerText), StringTable.Get(-1167361284), expenseTotal, StringTable.Get(-1167360713), tableShortName, StringTable.Get(-1167360763), GetAttributeValue(element[j1], StringTable.Get(-1167370355)), StringTable.Get(-1167382982) }), 18, relatedElementId);
 											}
 										}
 									}
@@ -838,13 +838,13 @@ internal sealed class ReportValidator : ReportBase
 
 									for (int j1 = 0; j1 < element.Count; j1++)
 									{
-										elements1 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), tableShortName, StringTable.Get(-1167388834), elementId, StringTable.Get(-1167367558), tq(element[j1], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), tg);
+										elements1 = Document.SelectNodes(string.Concat(StringTable.Get(-1167364217), tableShortName, StringTable.Get(-1167388834), elementId, StringTable.Get(-1167367558), GetAttributeValue(element[j1], StringTable.Get(-1167370355)), StringTable.Get(-1167367593)), namespaceManager);
 										if (elements1.Count > 0)
 										{
 											incomeTotal = decimal.Zero;
 											for (int j2 = 0; j2 < elements1.Count; j2++)
 											{
-												elements2 = elements1[j2].ParentNode.SelectNodes(relatedConceptId, tg);
+												elements2 = elements1[j2].ParentNode.SelectNodes(relatedConceptId, namespaceManager);
 												if (elements2.Count > 0 && ValueConverter.ToText(elements2[0].InnerText).ToLower() == StringTable.Get(-1167360742))
 												{
 													incomeTotal = incomeTotal + ValueConverter.ToDecimal(elements1[j2].InnerText);
@@ -853,7 +853,7 @@ internal sealed class ReportValidator : ReportBase
 
 											if (incomeTotal > decimal.Zero && ValueConverter.ToDecimal(element[j1].InnerText) != incomeTotal)
 											{
-												tp(tableName, string.Concat(new object[] { StringTable.Get(-1167361386), tableName, StringTable.Get(-1167361297), ValueConverter.ToDecimal(element[j1].InnerText), StringTable.Get(-1167360661), incomeTotal, StringTable.Get(-1167360713), tableShortName, StringTable.Get(-1167360763), tq(element[j1], StringTable.Get(-1167370355)), StringTable.Get(-1167382982) }), 18, relatedElementId);
+												AddIssue(tableName, string.Concat(new object[] { StringTable.Get(-1167361386), tableName, StringTable.Get(-1167361297), ValueConverter.ToDecimal(element[j1].InnerText), StringTable.Get(-1167360661), incomeTotal, StringTable.Get(-1167360713), tableShortName, StringTable.Get(-1167360763), GetAttributeValue(element[j1], StringTable.Get(-1167370355)), StringTable.Get(-1167382982) }), 18, relatedElementId);
 											}
 										}
 									}
@@ -881,8 +881,8 @@ internal sealed class ReportValidator : ReportBase
 									{
 										// Builds a comma-terminated list of the contexts used by
 										// the elements.
-										if (balanceContexts.Contains(tq(element[j1], StringTable.Get(-1167370355))) == false)
-											balanceContexts = string.Concat(balanceContexts, tq(element[j1], StringTable.Get(-1167370355)), StringTable.Get(-1167388928));
+										if (balanceContexts.Contains(GetAttributeValue(element[j1], StringTable.Get(-1167370355))) == false)
+											balanceContexts = string.Concat(balanceContexts, GetAttributeValue(element[j1], StringTable.Get(-1167370355)), StringTable.Get(-1167388928));
 									}
 
 									// Outer commas are trimmed before splitting, so a trailing
@@ -893,7 +893,7 @@ internal sealed class ReportValidator : ReportBase
 									{
 										for (int j1 = 0; j1 < contextIds.GetLength(0); j1++)
 										{
-											elements1 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), tableShortName, StringTable.Get(-1167388834), tableName, StringTable.Get(-1167367558), contextIds[j1], StringTable.Get(-1167367593)), tg);
+											elements1 = Document.SelectNodes(string.Concat(StringTable.Get(-1167364217), tableShortName, StringTable.Get(-1167388834), tableName, StringTable.Get(-1167367558), contextIds[j1], StringTable.Get(-1167367593)), namespaceManager);
 											// The balances are reset per context, so each
 											// context's sums are independent.
 											expenseBalance = decimal.Zero;
@@ -904,7 +904,7 @@ internal sealed class ReportValidator : ReportBase
 											{
 												for (int j2 = 0; j2 < elements1.Count; j2++)
 												{
-													elements2 = elements1[j2].ParentNode.SelectNodes(elementId, tg);
+													elements2 = elements1[j2].ParentNode.SelectNodes(elementId, namespaceManager);
 													if (elements2.Count > 0)
 													{
 														if (ValueConverter.ToText(elements2[0].InnerText).ToLower() == StringTable.Get(-1167360594))
@@ -920,8 +920,8 @@ internal sealed class ReportValidator : ReportBase
 
 												if (expenseBalance > decimal.Zero)
 												{
-													elements2 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), conceptsArray[0], StringTable.Get(-1167367558), contextIds[j1], StringTable.Get(-1167367593)), tg);
-													elements3 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), conceptsArray[1], StringTable.Get(-1167367558), contextIds[j1], StringTable.Get(-1167367593)), tg);
+													elements2 = Document.SelectNodes(string.Concat(StringTable.Get(-1167364217), conceptsArray[0], StringTable.Get(-1167367558), contextIds[j1], StringTable.Get(-1167367593)), namespaceManager);
+													elements3 = Document.SelectNodes(string.Concat(StringTable.Get(-1167364217), conceptsArray[1], StringTable.Get(-1167367558), contextIds[j1], StringTable.Get(-1167367593)), namespaceManager);
 
 													varType1Total = decimal.Zero;
 
@@ -935,14 +935,14 @@ internal sealed class ReportValidator : ReportBase
 													// example, 70 + 30 against a balance of 100 passes.
 													if (expenseBalance != varType1Total)
 													{
-														tp(tableName, string.Concat(new object[] { StringTable.Get(-1167360554), conceptsArray[0], StringTable.Get(-1167360970), conceptsArray[1], StringTable.Get(-1167361024), varType1Total, StringTable.Get(-1167361004), expenseBalance, StringTable.Get(-1167360713), tableShortName, StringTable.Get(-1167361363), contextIds[j1], StringTable.Get(-1167382982) }), 18, relatedElementId);
+														AddIssue(tableName, string.Concat(new object[] { StringTable.Get(-1167360554), conceptsArray[0], StringTable.Get(-1167360970), conceptsArray[1], StringTable.Get(-1167361024), varType1Total, StringTable.Get(-1167361004), expenseBalance, StringTable.Get(-1167360713), tableShortName, StringTable.Get(-1167361363), contextIds[j1], StringTable.Get(-1167382982) }), 18, relatedElementId);
 													}
 												}
 
 												if (incomeBalance > decimal.Zero)
 												{
-													elements2 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), conceptsArray[2], StringTable.Get(-1167367558), contextIds[j1], StringTable.Get(-1167367593)), tg);
-													elements3 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), conceptsArray[3], StringTable.Get(-1167367558), contextIds[j1], StringTable.Get(-1167367593)), tg);
+													elements2 = Document.SelectNodes(string.Concat(StringTable.Get(-1167364217), conceptsArray[2], StringTable.Get(-1167367558), contextIds[j1], StringTable.Get(-1167367593)), namespaceManager);
+													elements3 = Document.SelectNodes(string.Concat(StringTable.Get(-1167364217), conceptsArray[3], StringTable.Get(-1167367558), contextIds[j1], StringTable.Get(-1167367593)), namespaceManager);
 
 													varType2Total = decimal.Zero;
 
@@ -954,14 +954,14 @@ internal sealed class ReportValidator : ReportBase
 
 													if (incomeBalance != varType2Total)
 													{
-														tp(tableName, string.Concat(new object[] { StringTable.Get(-1167360554), conceptsArray[2], StringTable.Get(-1167360970), conceptsArray[3], StringTable.Get(-1167361024), varType2Total, StringTable.Get(-1167360935), incomeBalance, StringTable.Get(-1167360713), tableShortName, StringTable.Get(-1167361363), contextIds[j1], StringTable.Get(-1167382982) }), 18, relatedElementId);
+														AddIssue(tableName, string.Concat(new object[] { StringTable.Get(-1167360554), conceptsArray[2], StringTable.Get(-1167360970), conceptsArray[3], StringTable.Get(-1167361024), varType2Total, StringTable.Get(-1167360935), incomeBalance, StringTable.Get(-1167360713), tableShortName, StringTable.Get(-1167361363), contextIds[j1], StringTable.Get(-1167382982) }), 18, relatedElementId);
 													}
 												}
 
 												if (otherBalance > decimal.Zero)
 												{
-													elements2 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), conceptsArray[4], StringTable.Get(-1167367558), contextIds[j1], StringTable.Get(-1167367593)), tg);
-													elements3 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), conceptsArray[5], StringTable.Get(-1167367558), contextIds[j1], StringTable.Get(-1167367593)), tg);
+													elements2 = Document.SelectNodes(string.Concat(StringTable.Get(-1167364217), conceptsArray[4], StringTable.Get(-1167367558), contextIds[j1], StringTable.Get(-1167367593)), namespaceManager);
+													elements3 = Document.SelectNodes(string.Concat(StringTable.Get(-1167364217), conceptsArray[5], StringTable.Get(-1167367558), contextIds[j1], StringTable.Get(-1167367593)), namespaceManager);
 
 													varType3Total = decimal.Zero;
 
@@ -973,7 +973,7 @@ internal sealed class ReportValidator : ReportBase
 
 													if (otherBalance != varType3Total)
 													{
-														tp(tableName, string.Concat(new object[] { StringTable.Get(-1167360554), conceptsArray[4], StringTable.Get(-1167360970), conceptsArray[5], StringTable.Get(-1167361024), varType3Total, StringTable.Get(-1167360789), otherBalance, StringTable.Get(-1167360713), tableShortName, StringTable.Get(-1167361363), contextIds[j1], StringTable.Get(-1167382982) }), 18, relatedElementId);
+														AddIssue(tableName, string.Concat(new object[] { StringTable.Get(-1167360554), conceptsArray[4], StringTable.Get(-1167360970), conceptsArray[5], StringTable.Get(-1167361024), varType3Total, StringTable.Get(-1167360789), otherBalance, StringTable.Get(-1167360713), tableShortName, StringTable.Get(-1167361363), contextIds[j1], StringTable.Get(-1167382982) }), 18, relatedElementId);
 													}
 												}
 											}
@@ -1009,7 +1009,7 @@ internal sealed class ReportValidator : ReportBase
 						!ValueConverter.ToBoolean(finalValues[j1][StringTable.Get(-1167380534)]))
 					{
 						// Names are stored with '_' and restored to ':' to form the XML tag name.
-						element = tf.GetElementsByTagName(ValueConverter.ToText(finalValues[j1][StringTable.Get(-1167386398)]).Replace('_', ':'));
+						element = Document.GetElementsByTagName(ValueConverter.ToText(finalValues[j1][StringTable.Get(-1167386398)]).Replace('_', ':'));
 
 						if (element.Count > 0)
 						{
@@ -1024,11 +1024,11 @@ internal sealed class ReportValidator : ReportBase
 										if (Array.IndexOf(excludedElements, ValueConverter.ToText(finalValues[j1][StringTable.Get(-1167386398)])) != -1)
 											continue;
 
-										tp(ValueConverter.ToText(finalValues[j1][StringTable.Get(-1167386398)]), StringTable.Get(-1167360431), 1, emptyReference);
+										AddIssue(ValueConverter.ToText(finalValues[j1][StringTable.Get(-1167386398)]), StringTable.Get(-1167360431), 1, emptyReference);
 										continue;
 									}
 
-									tp(ValueConverter.ToText(finalValues[j1][StringTable.Get(-1167386398)]), StringTable.Get(-1167360431), 1, emptyReference);
+									AddIssue(ValueConverter.ToText(finalValues[j1][StringTable.Get(-1167386398)]), StringTable.Get(-1167360431), 1, emptyReference);
 									continue;
 								}
 							}
@@ -1044,16 +1044,16 @@ internal sealed class ReportValidator : ReportBase
 
 								for (int j2 = 0; j2 < element.Count; j2++)
 								{
-									checkedContext = tq(element[j2], StringTable.Get(-1167370355));
+									checkedContext = GetAttributeValue(element[j2], StringTable.Get(-1167370355));
 
-									if ((td.GetTitle() != checkedContext) && (tb.GetTitle() != checkedContext))
+									if ((currentInstant.GetTitle() != checkedContext) && (currentRange.GetTitle() != checkedContext))
 									{
-										foreach (string s1 in su.Keys)
+										foreach (string s1 in periodEntries.Keys)
 										{
 											// A context that is neither current title is reported
-											// only if su knows it.
-											if ((td.GetTitle() != s1) && (tb.GetTitle() != checkedContext) && (s1 == checkedContext))
-												tp(ValueConverter.ToText(finalValues[j1][StringTable.Get(-1167386398)]), string.Concat(StringTable.Get(-1167363810), checkedContext, StringTable.Get(-1167382982)), 2, emptyReference);
+											// only if periodEntries knows it.
+											if ((currentInstant.GetTitle() != s1) && (currentRange.GetTitle() != checkedContext) && (s1 == checkedContext))
+												AddIssue(ValueConverter.ToText(finalValues[j1][StringTable.Get(-1167386398)]), string.Concat(StringTable.Get(-1167363810), checkedContext, StringTable.Get(-1167382982)), 2, emptyReference);
 										}
 									}
 								}
@@ -1078,7 +1078,7 @@ internal sealed class ReportValidator : ReportBase
 			{
 				if ((importer.IsUnknownType(ValueConverter.ToText(finalValues[j][StringTable.Get(-1167383717)])) && ValueConverter.ToInt32(reportingBasis) == 0) || (importer.IsKnownType(ValueConverter.ToText(finalValues[j][StringTable.Get(-1167383717)])) && ValueConverter.ToInt32(reportingBasis) == 1))
 				{
-					element = tf.SelectNodes(StringTable.Get(-1167364217) + ValueConverter.ToText(finalValues[j][StringTable.Get(-1167386398)]).Replace('_', ':'), tg);
+					element = Document.SelectNodes(StringTable.Get(-1167364217) + ValueConverter.ToText(finalValues[j][StringTable.Get(-1167386398)]).Replace('_', ':'), namespaceManager);
 
 					if (element.Count != 0)
 					{
@@ -1089,46 +1089,46 @@ internal sealed class ReportValidator : ReportBase
 
 						for (int gg = 0; gg < element.Count; gg++)
 						{
-							checkedContext = tq(element[gg], StringTable.Get(-1167370355));
+							checkedContext = GetAttributeValue(element[gg], StringTable.Get(-1167370355));
 
-							if (checkedContext == tb.GetTitle())
+							if (checkedContext == currentRange.GetTitle())
 								compulsoryColumn1Flag = true;
 
-							if (checkedContext == td.GetTitle())
+							if (checkedContext == currentInstant.GetTitle())
 								compulsoryColumn2Flag = true;
 
-							if (checkedContext == tc.GetTitle())
+							if (checkedContext == priorRange.GetTitle())
 								compulsoryColumn3Flag = true;
 
-							if (checkedContext == te.GetTitle())
+							if (checkedContext == priorInstant.GetTitle())
 								compulsoryColumn4Flag = true;
 						}
 
-						// The tb and tc contexts must appear together, as must td and te. Either
+						// The currentRange and priorRange contexts must appear together, as must currentInstant and priorInstant. Either
 						// one without its partner is reported, naming the missing one.
 						if ((compulsoryColumn1Flag == true) && (compulsoryColumn3Flag == false))
 						{
-							tp(ValueConverter.ToText(finalValues[j][StringTable.Get(-1167386398)]), string.Concat(StringTable.Get(-1167363698), tc.GetTitle(), StringTable.Get(-1167382982)), 2, emptyReference);
+							AddIssue(ValueConverter.ToText(finalValues[j][StringTable.Get(-1167386398)]), string.Concat(StringTable.Get(-1167363698), priorRange.GetTitle(), StringTable.Get(-1167382982)), 2, emptyReference);
 						}
 
 						if (compulsoryColumn1Flag == false)
 						{
 							if (compulsoryColumn3Flag == true)
 							{
-								tp(ValueConverter.ToText(finalValues[j][StringTable.Get(-1167386398)]), string.Concat(StringTable.Get(-1167363619), tb.GetTitle(), StringTable.Get(-1167382982)), 2, emptyReference);
+								AddIssue(ValueConverter.ToText(finalValues[j][StringTable.Get(-1167386398)]), string.Concat(StringTable.Get(-1167363619), currentRange.GetTitle(), StringTable.Get(-1167382982)), 2, emptyReference);
 							}
 						}
 
 						if (compulsoryColumn2Flag == true && compulsoryColumn4Flag == false)
 						{
-							tp(ValueConverter.ToText(finalValues[j][StringTable.Get(-1167386398)]), string.Concat(StringTable.Get(-1167363698), te.GetTitle(), StringTable.Get(-1167382982)), 2, emptyReference);
+							AddIssue(ValueConverter.ToText(finalValues[j][StringTable.Get(-1167386398)]), string.Concat(StringTable.Get(-1167363698), priorInstant.GetTitle(), StringTable.Get(-1167382982)), 2, emptyReference);
 						}
 
 						if (compulsoryColumn2Flag == false)
 						{
 							if (compulsoryColumn4Flag == true)
 							{
-								tp(ValueConverter.ToText(finalValues[j][StringTable.Get(-1167386398)]), string.Concat(StringTable.Get(-1167363619), td.GetTitle(), StringTable.Get(-1167382982)), 2, emptyReference);
+								AddIssue(ValueConverter.ToText(finalValues[j][StringTable.Get(-1167386398)]), string.Concat(StringTable.Get(-1167363619), currentInstant.GetTitle(), StringTable.Get(-1167382982)), 2, emptyReference);
 							}
 						}
 					}
@@ -1188,7 +1188,7 @@ internal sealed class ReportValidator : ReportBase
 							continue;
 					}
 
-					element = tf.SelectNodes(StringTable.Get(-1167364217) + ValueConverter.ToText(relatedCalculationData.Rows[r][StringTable.Get(-1167385722)]).Replace('_', ':'), tg);
+					element = Document.SelectNodes(StringTable.Get(-1167364217) + ValueConverter.ToText(relatedCalculationData.Rows[r][StringTable.Get(-1167385722)]).Replace('_', ':'), namespaceManager);
 
 					if (element.Count > 0)
 					{
@@ -1196,7 +1196,7 @@ internal sealed class ReportValidator : ReportBase
 						{
 							calculatedTotal = decimal.Zero;
 							reportedTotal = ValueConverter.ToDecimal(element[gj].InnerText);
-							rulesLabel = tq(element[gj], StringTable.Get(-1167370355));
+							rulesLabel = GetAttributeValue(element[gj], StringTable.Get(-1167370355));
 
 							// The view is refiltered for every reported element so that it holds
 							// only the members of this calculation group.
@@ -1209,7 +1209,7 @@ internal sealed class ReportValidator : ReportBase
 								for (int k1 = 0; k1 < validationMessageTable.DefaultView.Count; k1++)
 								{
 									memberList = string.Concat(memberList, ValueConverter.ToText(validationMessageTable.DefaultView[k1][StringTable.Get(-1167385722)]), StringTable.Get(-1167388777));
-									elements1 = tf.SelectNodes(string.Concat(StringTable.Get(-1167364217), ValueConverter.ToText(validationMessageTable.DefaultView[k1][StringTable.Get(-1167385722)]).Replace('_', ':'), StringTable.Get(-1167363964), rulesLabel, StringTable.Get(-1167367593)), tg);
+									elements1 = Document.SelectNodes(string.Concat(StringTable.Get(-1167364217), ValueConverter.ToText(validationMessageTable.DefaultView[k1][StringTable.Get(-1167385722)]).Replace('_', ':'), StringTable.Get(-1167363964), rulesLabel, StringTable.Get(-1167367593)), namespaceManager);
 
 									if (elements1.Count == 0)
 									{
@@ -1235,12 +1235,12 @@ internal sealed class ReportValidator : ReportBase
 								{
 									if (reportedTotal != decimal.Zero)
 									{
-										st = tp(ValueConverter.ToText(relatedCalculationData.Rows[r][StringTable.Get(-1167385722)]), string.Concat(StringTable.Get(-1167363940), ValueConverter.ToText(relatedCalculationData.Rows[r][StringTable.Get(-1167385722)]), StringTable.Get(-1167363852), rulesLabel, StringTable.Get(-1167363874), memberList.Trim(), StringTable.Get(-1167363328)), 25, emptyReference);
+										issues = AddIssue(ValueConverter.ToText(relatedCalculationData.Rows[r][StringTable.Get(-1167385722)]), string.Concat(StringTable.Get(-1167363940), ValueConverter.ToText(relatedCalculationData.Rows[r][StringTable.Get(-1167385722)]), StringTable.Get(-1167363852), rulesLabel, StringTable.Get(-1167363874), memberList.Trim(), StringTable.Get(-1167363328)), 25, emptyReference);
 									}
 								}
 								else if (calculatedTotal != reportedTotal)
 								{
-									st = tp(ValueConverter.ToText(relatedCalculationData.Rows[r][StringTable.Get(-1167385722)]), string.Concat(StringTable.Get(-1167363227), rulesLabel, StringTable.Get(-1167382982)), 25, emptyReference);
+									issues = AddIssue(ValueConverter.ToText(relatedCalculationData.Rows[r][StringTable.Get(-1167385722)]), string.Concat(StringTable.Get(-1167363227), rulesLabel, StringTable.Get(-1167382982)), 25, emptyReference);
 								}
 							}
 						}
@@ -1251,7 +1251,7 @@ internal sealed class ReportValidator : ReportBase
 
 		// The issues are sorted first, then numbered 1, 2, 3 in that order. ToTable returns a
 		// sorted copy carrying those numbers.
-		DataView resultView = st.DefaultView;
+		DataView resultView = issues.DefaultView;
 		resultView.Sort = StringTable.Get(-1167371129);
 		for (int i = 0; i < resultView.Count; i++)
 		{
@@ -1353,7 +1353,7 @@ internal sealed class ReportValidator : ReportBase
 			// Every element's text must match the pattern. The issue names the offending text and
 			// its context.
 			if (!Regex.IsMatch(ValueConverter.ToText(nodes[index].InnerText), pattern))
-				tp(tableName, StringTable.Get(-1167363180) + nodes[index].InnerText + StringTable.Get(-1167363176) + tq(nodes[index], StringTable.Get(-1167370355)) + StringTable.Get(-1167382982), 13, relatedElementId);
+				AddIssue(tableName, StringTable.Get(-1167363180) + nodes[index].InnerText + StringTable.Get(-1167363176) + GetAttributeValue(nodes[index], StringTable.Get(-1167370355)) + StringTable.Get(-1167382982), 13, relatedElementId);
 		}
 	}
 
@@ -1365,10 +1365,10 @@ internal sealed class ReportValidator : ReportBase
 		{
 			relatedElementId = nodes[index].ParentNode.Name.Replace(':', '_');
 
-			string contextId = tq(nodes[index], StringTable.Get(-1167370355));
+			string contextId = GetAttributeValue(nodes[index], StringTable.Get(-1167370355));
 			// The accepted range is 0 to 100 inclusive.
 			if (ValueConverter.ToDouble(nodes[index].InnerText) > 100.0 || ValueConverter.ToDouble(nodes[index].InnerText) < 0.0)
-				tp(tableName, StringTable.Get(-1167363127) + contextId, 5, relatedElementId);
+				AddIssue(tableName, StringTable.Get(-1167363127) + contextId, 5, relatedElementId);
 		}
 	}
 
@@ -1395,7 +1395,7 @@ internal sealed class ReportValidator : ReportBase
 				}
 				if (duplicateFound)
 				{
-					st = tp(elementId, StringTable.Get(-1167363574) + duplicateValue + StringTable.Get(-1167363481) + tableName + StringTable.Get(-1167363461) + contextId + StringTable.Get(-1167382982), 10, string.Empty);
+					issues = AddIssue(elementId, StringTable.Get(-1167363574) + duplicateValue + StringTable.Get(-1167363481) + tableName + StringTable.Get(-1167363461) + contextId + StringTable.Get(-1167382982), 10, string.Empty);
 				}
 			}
 		}
@@ -1403,7 +1403,7 @@ internal sealed class ReportValidator : ReportBase
 
 	/// <summary>
 	/// Returns true, after recording an issue, when any required context or setting is missing. It
-	/// also fills in default td and te contexts and loads the basis and option fields used by the
+	/// also fills in default currentInstant and priorInstant contexts and loads the basis and option fields used by the
 	/// rules.
 	/// </summary>
 	private bool HasMissingSettings()
@@ -1412,62 +1412,62 @@ internal sealed class ReportValidator : ReportBase
 		string contextKey = string.Empty;
 		ReportParameters parameters = new ReportParameters();
 
-		if (td == null)
+		if (currentInstant == null)
 		{
 			contextKey = string.Empty;
 			parameters.SetReportType(Granularity.ReportType.Instant);
-			parameters.SetGeneratedOn(ValueConverter.ToDateTime(sy));
-			string previousYear = ValueConverter.ToText(sy.Year - 1);
+			parameters.SetGeneratedOn(ValueConverter.ToDateTime(endDate));
+			string previousYear = ValueConverter.ToText(endDate.Year - 1);
 			// The title combines the previous year with the year of the date, and the same string
-			// becomes the key in su.
-			parameters.SetTitle(StringTable.Get(-1167363491) + previousYear + StringTable.Get(-1167363410) + ValueConverter.ToText(sy.Year));
-			contextKey = StringTable.Get(-1167363491) + previousYear + StringTable.Get(-1167363410) + ValueConverter.ToText(sy.Year);
-			su[contextKey] = parameters;
-			td = parameters;
+			// becomes the key in periodEntries.
+			parameters.SetTitle(StringTable.Get(-1167363491) + previousYear + StringTable.Get(-1167363410) + ValueConverter.ToText(endDate.Year));
+			contextKey = StringTable.Get(-1167363491) + previousYear + StringTable.Get(-1167363410) + ValueConverter.ToText(endDate.Year);
+			periodEntries[contextKey] = parameters;
+			currentInstant = parameters;
 		}
 
-		if (te == null)
+		if (priorInstant == null)
 		{
 			contextKey = string.Empty;
 			parameters = new ReportParameters();
 			parameters.SetReportType(Granularity.ReportType.Instant);
-			parameters.SetGeneratedOn(ValueConverter.ToDateTime(ta));
-			string previousYear = ValueConverter.ToText(ta.Year - 1);
-			parameters.SetTitle(StringTable.Get(-1167363491) + previousYear + StringTable.Get(-1167363410) + ValueConverter.ToText(ta.Year));
-			contextKey = StringTable.Get(-1167363491) + previousYear + StringTable.Get(-1167363410) + ValueConverter.ToText(ta.Year);
-			su[contextKey] = parameters;
-			te = parameters;
+			parameters.SetGeneratedOn(ValueConverter.ToDateTime(priorEndDate));
+			string previousYear = ValueConverter.ToText(priorEndDate.Year - 1);
+			parameters.SetTitle(StringTable.Get(-1167363491) + previousYear + StringTable.Get(-1167363410) + ValueConverter.ToText(priorEndDate.Year));
+			contextKey = StringTable.Get(-1167363491) + previousYear + StringTable.Get(-1167363410) + ValueConverter.ToText(priorEndDate.Year);
+			periodEntries[contextKey] = parameters;
+			priorInstant = parameters;
 		}
 
-		// A missing tb or tc stops validation. The issue names the date range that the missing
+		// A missing currentRange or priorRange stops validation. The issue names the date range that the missing
 		// context should cover.
-		if (tb == null || tc == null)
+		if (currentRange == null || priorRange == null)
 		{
-			if (tb == null)
+			if (currentRange == null)
 			{
-				tp(StringTable.Get(-1167363406), string.Concat(
+				AddIssue(StringTable.Get(-1167363406), string.Concat(
 					StringTable.Get(-1167363446),
-					sx.ToString(StringTable.Get(-1167361531)),
+					startDate.ToString(StringTable.Get(-1167361531)),
 					StringTable.Get(-1167363332),
-					sy.ToString(StringTable.Get(-1167361531)),
+					endDate.ToString(StringTable.Get(-1167361531)),
 					StringTable.Get(-1167382982)), 0, string.Empty);
 			}
-			else if (tc == null)
+			else if (priorRange == null)
 			{
-				tp(StringTable.Get(-1167363406), string.Concat(
+				AddIssue(StringTable.Get(-1167363406), string.Concat(
 					StringTable.Get(-1167363446),
-					sz.ToString(StringTable.Get(-1167361531)),
+					priorStartDate.ToString(StringTable.Get(-1167361531)),
 					StringTable.Get(-1167363332),
-					ta.ToString(StringTable.Get(-1167361531)),
+					priorEndDate.ToString(StringTable.Get(-1167361531)),
 					StringTable.Get(-1167382982)), 0, string.Empty);
 			}
 			return true;
 		}
 
-		basisNodes = tf.SelectNodes(StringTable.Get(-1167363389) + tb.GetTitle() + StringTable.Get(-1167367593), tg);
+		basisNodes = Document.SelectNodes(StringTable.Get(-1167363389) + currentRange.GetTitle() + StringTable.Get(-1167367593), namespaceManager);
 		if (basisNodes.Count == 0)
 		{
-			tp(StringTable.Get(-1167362755), StringTable.Get(-1167362795), 0, string.Empty);
+			AddIssue(StringTable.Get(-1167362755), StringTable.Get(-1167362795), 0, string.Empty);
 			return true;
 		}
 		// Reads the text node of the first child, not InnerText.
@@ -1478,17 +1478,17 @@ internal sealed class ReportValidator : ReportBase
 		if (reportingBasis == StringTable.Get(-1167362739))
 		{
 			reportingBasis = StringTable.Get(-1167390003);
-			optionNodes = tf.SelectNodes(StringTable.Get(-1167362727) + tb.GetTitle() + StringTable.Get(-1167367593), tg);
+			optionNodes = Document.SelectNodes(StringTable.Get(-1167362727) + currentRange.GetTitle() + StringTable.Get(-1167367593), namespaceManager);
 			if (optionNodes.Count == 0)
 			{
-				tp(StringTable.Get(-1167362658), StringTable.Get(-1167362574), 0, string.Empty);
+				AddIssue(StringTable.Get(-1167362658), StringTable.Get(-1167362574), 0, string.Empty);
 				return true;
 			}
 			primaryOption = optionNodes[0].InnerText;
-			basisNodes = tf.SelectNodes(StringTable.Get(-1167363019) + tb.GetTitle() + StringTable.Get(-1167367593), tg);
+			basisNodes = Document.SelectNodes(StringTable.Get(-1167363019) + currentRange.GetTitle() + StringTable.Get(-1167367593), namespaceManager);
 			if (basisNodes.Count == 0)
 			{
-				tp(StringTable.Get(-1167362953), StringTable.Get(-1167362988), 0, string.Empty);
+				AddIssue(StringTable.Get(-1167362953), StringTable.Get(-1167362988), 0, string.Empty);
 				return true;
 			}
 			statementOption = basisNodes[0].InnerText;
@@ -1496,19 +1496,19 @@ internal sealed class ReportValidator : ReportBase
 		else
 		{
 			reportingBasis = StringTable.Get(-1167384921);
-			optionNodes = tf.SelectNodes(StringTable.Get(-1167362928) + tb.GetTitle() + StringTable.Get(-1167367593), tg);
+			optionNodes = Document.SelectNodes(StringTable.Get(-1167362928) + currentRange.GetTitle() + StringTable.Get(-1167367593), namespaceManager);
 			if (optionNodes.Count == 0)
 			{
-				tp(StringTable.Get(-1167362860), StringTable.Get(-1167362250), 0, string.Empty);
+				AddIssue(StringTable.Get(-1167362860), StringTable.Get(-1167362250), 0, string.Empty);
 				return true;
 			}
 			secondaryOption = optionNodes[0].InnerText;
 		}
-		basisNodes = tf.SelectNodes(StringTable.Get(-1167362185) + tb.GetTitle() + StringTable.Get(-1167367593), tg);
+		basisNodes = Document.SelectNodes(StringTable.Get(-1167362185) + currentRange.GetTitle() + StringTable.Get(-1167367593), namespaceManager);
 
 		if (basisNodes.Count == 0)
 		{
-			tp(StringTable.Get(-1167362118), StringTable.Get(-1167362155), 0, string.Empty);
+			AddIssue(StringTable.Get(-1167362118), StringTable.Get(-1167362155), 0, string.Empty);
 			return true;
 		}
 		// The filing category is read last, so it is set only when every earlier setting was
