@@ -501,7 +501,7 @@ public sealed partial class CellLinkEditorForm : RadForm
             this.dataSource = Granularity.arv(ValueConverter.ToText(this.dataSourcePath));
             this.dataSource.LoadSchema(this.spreadFilePath);
         });
-        RunStep(delegate { this.PopulateTree(this.dataSource.bdb()); });
+        RunStep(delegate { this.PopulateTree(this.dataSource.GetRelationsTable()); });
         RunStep(this.LoadElementTree);
         RunStep(this.LoadRoleTree);
         RunStep(this.LoadContextTree);

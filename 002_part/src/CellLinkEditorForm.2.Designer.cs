@@ -372,7 +372,7 @@ public sealed partial class CellLinkEditorForm : RadForm
         this.factView.AcceptChanges();
         this.baseTable.AcceptChanges();
 
-        this.dataSource.__ncf4dc7df9d00be15e1b47762(this.detailTable, this.columnTable, this.unitTable, this.factView,
+        this.dataSource.GenerateCodeFile(this.detailTable, this.columnTable, this.unitTable, this.factView,
             this.dataSourcePath, this.entityName, RepType, this.checkBoxAutoSave.Checked, SavePath, out strRes);
         this.columnTable.DefaultView.RowFilter = string.Empty;
         this.unitTable.DefaultView.RowFilter = string.Empty;
@@ -430,7 +430,7 @@ public sealed partial class CellLinkEditorForm : RadForm
         currentField = new FieldInfo();
         if (hashtable != null)
         {
-            DataRow dataRow = this.dataSource.bdb().Rows.Find(ValueConverter.ExpToDec(hashtable[C.str_FldPropertyNodeID]));
+            DataRow dataRow = this.dataSource.GetRelationsTable().Rows.Find(ValueConverter.ExpToDec(hashtable[C.str_FldPropertyNodeID]));
             if (dataRow != null)
             {
                 currentField.ID = ValueConverter.ExpToStr(hashtable[C.str_FldFactTaggingID]);
@@ -635,7 +635,7 @@ public sealed partial class CellLinkEditorForm : RadForm
                 PushHistory(mainTree.SelectedNode);
             }
             isDirty = false;
-            DataRow row = this.dataSource.bdb().Rows.Find(GetSixthSegmentValue(mainTree.SelectedNode.Name));
+            DataRow row = this.dataSource.GetRelationsTable().Rows.Find(GetSixthSegmentValue(mainTree.SelectedNode.Name));
             propertyGrid.SelectedObject = BuildElementDefinition(row);
             if (this.gridView.Visible && this.gridView.DataSource != null)
             {

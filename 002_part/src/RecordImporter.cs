@@ -32,7 +32,7 @@ public sealed class RecordImporter : SchemaLoader
             return defaultType;
     }
 
-    public override int __nec03a8de5bdadfe9f8010291(string typeName, int defaultLength)
+    public override int MapDecimalPlaces(string typeName, int defaultLength)
     {
         typeName = typeName.ToLower();
         if (typeName == StringTable.Get(-1167355198))

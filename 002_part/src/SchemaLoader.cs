@@ -966,18 +966,12 @@ public class SchemaLoader
     /// <summary>
     /// Decimal places for a value type; by default the given number is kept.
     /// </summary>
-    public virtual int __nec03a8de5bdadfe9f8010291(string TypeName, int DefaultLength)
+    public virtual int MapDecimalPlaces(string TypeName, int DefaultLength)
     {
         return DefaultLength;
     }
-    public int MapDecimalPlaces(string TypeName, int DefaultLength) { return __nec03a8de5bdadfe9f8010291(TypeName, DefaultLength); }
-    public int MapTypeId(string TypeName, int DefaultLength) { return __nec03a8de5bdadfe9f8010291(TypeName, DefaultLength); }
-    public int ResolveMemberName(string TypeName, int DefaultLength) { return __nec03a8de5bdadfe9f8010291(TypeName, DefaultLength); }
-    public DataTable bdb() { return GetRelationsTable(); }
-    public bool __ncf4dc7df9d00be15e1b47762(DataTable MappingTable, DataTable ScopeTable, DataTable LookupTable, DataTable ConstantTable, string ClassName, string BaseClassName, Granularity.GenerationMode GenerationMode, bool Overwrite, string OutputPath, out string ErrorMessage)
-    {
-        return GenerateCodeFile(MappingTable, ScopeTable, LookupTable, ConstantTable, ClassName, BaseClassName, GenerationMode, Overwrite, OutputPath, out ErrorMessage);
-    }
+    public int MapTypeId(string TypeName, int DefaultLength) { return MapDecimalPlaces(TypeName, DefaultLength); }
+    public int ResolveMemberName(string TypeName, int DefaultLength) { return MapDecimalPlaces(TypeName, DefaultLength); }
 
     /// <summary>
     /// Returns the first row matching a Select filter, or null when none match. Values built into
