@@ -475,7 +475,7 @@ public sealed partial class CellLinkEditorForm : RadForm
     /// </summary>
     private void LoadEditor()
     {
-        this.dataLoader = DatabaseFactory.aoj();
+        this.dataLoader = DatabaseFactory.Create();
         this.dataSet = new DataSet();
         this.linksTable = new DataTable();
         this.parentLinks = new Dictionary<string, string>();

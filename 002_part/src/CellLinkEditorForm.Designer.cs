@@ -174,11 +174,11 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
     public void LoadProject()
     {
         string _s = StringTable.Get(-1167382119) + projectCode + StringTable.Get(-1167382360);
-        instanceTable = dataLoader.__nae671992ec3d77ebb7649dd5(_s);
+        instanceTable = dataLoader.GetDataTable(_s);
         _s = StringTable.Get(-1167382351) + currentUserName + StringTable.Get(-1167381752);
-        columnTable = dataLoader.__nae671992ec3d77ebb7649dd5(_s);
+        columnTable = dataLoader.GetDataTable(_s);
         _s = StringTable.Get(-1167381655);
-        periodsTable = dataLoader.__nae671992ec3d77ebb7649dd5(_s);
+        periodsTable = dataLoader.GetDataTable(_s);
 
         DataRow _r = periodsTable.NewRow();
         _r[StringTable.Get(-1167381608)] = StringTable.Get(-1167381516);
@@ -190,17 +190,17 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
         periodsTable.Rows.InsertAt(_r, 1);
 
         _s = StringTable.Get(-1167381977);
-        unitTable = dataLoader.__nae671992ec3d77ebb7649dd5(_s);
+        unitTable = dataLoader.GetDataTable(_s);
         _s = StringTable.Get(-1167381950) + currentUserName + StringTable.Get(-1167388884);
-        baseTable = dataLoader.__nae671992ec3d77ebb7649dd5(_s);
+        baseTable = dataLoader.GetDataTable(_s);
         _s = StringTable.Get(-1167381206) + currentUserName + StringTable.Get(-1167388884);
-        factsTable = dataLoader.__nae671992ec3d77ebb7649dd5(_s);
+        factsTable = dataLoader.GetDataTable(_s);
         _s = StringTable.Get(-1167381149) + currentUserName + StringTable.Get(-1167381158);
-        factView = dataLoader.__nae671992ec3d77ebb7649dd5(_s);
+        factView = dataLoader.GetDataTable(_s);
         _s = StringTable.Get(-1167381149) + currentUserName + StringTable.Get(-1167381107);
-        contextTable = dataLoader.__nae671992ec3d77ebb7649dd5(_s);
+        contextTable = dataLoader.GetDataTable(_s);
         _s = StringTable.Get(-1167380996);
-        labelsTable = dataLoader.__nae671992ec3d77ebb7649dd5(_s);
+        labelsTable = dataLoader.GetDataTable(_s);
 
         DataRow _base = baseTable.Rows.Count > 0 ? baseTable.Rows[0] : baseTable.NewRow();
         defaultUnit = ValueConverter.ToText(_base[StringTable.Get(-1167381460)]);

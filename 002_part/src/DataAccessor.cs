@@ -159,11 +159,9 @@ public class DataAccessor
 
     public DataTable RecordSet_Data(string sql) { return GetDataTable(sql); }
     public DataTable GetTable(string sql) { return GetDataTable(sql); }
-    public DataTable __nae671992ec3d77ebb7649dd5(string sql) { return GetDataTable(sql); }
     public int ePCExecute(string sql) { return ExecuteNonQuery(sql); }
     public string GetErrorMessages() { return GetMessage(); }
     public string GetLastMessage() { return GetMessage(); }
-    public void __nf5bb63989d857312352b90a8(DataTable t1, DataTable t2, DataTable t3, DataTable t4, DataTable t5) { SaveTables(t1, t2, t3, t4, t5); }
 }
 
 /// <summary>
@@ -178,6 +176,4 @@ public static class DatabaseFactory
 
     public static DataAccessor GetDataAccessor() { return Create(); }
     public static DataAccessor CreateAccessor() { return Create(); }
-    public static DataAccessor aoj() { return Create(); }
-    public static DataAccessor aok(bool shared) { return Create(); }
 }

@@ -48,9 +48,9 @@ public sealed class RecordImporter : SchemaLoader
         filterHierarchy = filter;
         if ((filter))
         {
-            DataAccessor accessor = DatabaseFactory.aok(true);
+            DataAccessor accessor = DatabaseFactory.Create();
             var query = StringTable.Get(-1167348262);
-            hierarchyTable = accessor.__nae671992ec3d77ebb7649dd5(query);
+            hierarchyTable = accessor.GetDataTable(query);
             hierarchyTable.PrimaryKey = new DataColumn[] { hierarchyTable.Columns[StringTable.Get(-1167348635)] };
         }
         return base.GenerateCodeFile(elementTable, headerTable, detailTable, contextTable, templatePath, outputPath, mode, filter, fileName, out message);

@@ -14,7 +14,7 @@ internal sealed class ReportValidator : ReportBase
 	private string statementOption = string.Empty;
 	private string missingMembers = string.Empty;
 	private string emptyReference = string.Empty;
-	private DataAccessor dataAccessor = DatabaseFactory.aok(true);
+	private DataAccessor dataAccessor = DatabaseFactory.Create();
 
 	public ReportValidator(string taxonomyVersion, string businessProfileSector, DateTime reportFromdate, DateTime reportToDate)
 	: base(taxonomyVersion, businessProfileSector, reportFromdate, reportToDate)

@@ -1795,9 +1795,9 @@ public class SchemaLoader
     /// </summary>
     public virtual void PopulateMappedColumns()
     {
-        DataAccessor accessor = DatabaseFactory.aok(true);
+        DataAccessor accessor = DatabaseFactory.Create();
         string query = StringTable.Get(-1167348465);
-        DataTable existingColumns = accessor.__nae671992ec3d77ebb7649dd5(query);
+        DataTable existingColumns = accessor.GetDataTable(query);
         DataColumn[] ExistingPrimaryKey =
         {
             existingColumns.Columns[StringTable.Get(-1167385722)]

@@ -14,7 +14,7 @@ using FarPoint.Win.Spread.CellType;
 internal sealed class SpreadReportBuilder
 {
     private SchemaLoader XbrlFile = null;
-    private DataAccessor MethodPool = DatabaseFactory.aoj();
+    private DataAccessor MethodPool = DatabaseFactory.Create();
     private FarPoint.Win.Spread.FpSpread spMain = new FpSpread();
 
     private int intRow = 0;
@@ -102,7 +102,7 @@ internal sealed class SpreadReportBuilder
         spMain.Sheets.Add(o_App);
 
         string PDT_GetStyle = StringTable.Get(-1167380996);
-        DataTable PDT_Styles = MethodPool.__nae671992ec3d77ebb7649dd5(PDT_GetStyle);
+        DataTable PDT_Styles = MethodPool.GetDataTable(PDT_GetStyle);
 
         for (int i = 0; i < PDT_Styles.Rows.Count; i++)
         {
@@ -540,29 +540,29 @@ internal sealed class SpreadReportBuilder
     private void LoadValueTables(string taxonomyId, string valueId)
     {
         string query = StringTable.Get(-1167344766) + taxonomyId + StringTable.Get(-1167382360);
-        dtTaxonomy = MethodPool.__nae671992ec3d77ebb7649dd5(query);
+        dtTaxonomy = MethodPool.GetDataTable(query);
 
         query = StringTable.Get(-1167345065) + valueId + StringTable.Get(-1167381752);
-        dtDefinition = MethodPool.__nae671992ec3d77ebb7649dd5(query);
+        dtDefinition = MethodPool.GetDataTable(query);
 
         query = StringTable.Get(-1167344351);
-        dtUnits = MethodPool.__nae671992ec3d77ebb7649dd5(query);
+        dtUnits = MethodPool.GetDataTable(query);
         DataRow emptyUnit = dtUnits.NewRow();
         emptyUnit[StringTable.Get(-1167381608)] = StringTable.Get(-1167344303);
         emptyUnit[StringTable.Get(-1167381562)] = 0;
         dtUnits.Rows.InsertAt(emptyUnit, 0);
 
         query = StringTable.Get(-1167381977);
-        dtCategories = MethodPool.__nae671992ec3d77ebb7649dd5(query);
+        dtCategories = MethodPool.GetDataTable(query);
 
         query = StringTable.Get(-1167381950) + valueId + StringTable.Get(-1167388884);
-        dtAnttValue = MethodPool.__nae671992ec3d77ebb7649dd5(query);
+        dtAnttValue = MethodPool.GetDataTable(query);
 
         query = StringTable.Get(-1167344222);
-        dtDataBusiness = MethodPool.__nae671992ec3d77ebb7649dd5(query);
+        dtDataBusiness = MethodPool.GetDataTable(query);
 
         query = StringTable.Get(-1167380996);
-        dtStyles = MethodPool.__nae671992ec3d77ebb7649dd5(query);
+        dtStyles = MethodPool.GetDataTable(query);
 
         sPrimaryValidField = ValueConverter.ToText(dtDefinition.Rows[0][StringTable.Get(-1167381257)]);
         sSecondValidField = ValueConverter.ToText(dtDefinition.Rows[1][StringTable.Get(-1167381257)]);
@@ -701,7 +701,7 @@ internal sealed class SpreadReportBuilder
             }
         }
 
-        MethodPool.__nf5bb63989d857312352b90a8(dtAnttValue, dtMessageAnttValue, dtDefinition, dtDataBusiness, null);
+        MethodPool.SaveTables(dtAnttValue, dtMessageAnttValue, dtDefinition, dtDataBusiness, null);
     }
 
     private void AddNote(string valueId, string note)
