@@ -19,8 +19,6 @@ public sealed class CellFormatter
     {
     }
 
-    public static CellFormatter uc(FarPoint.Win.Spread.Cell cell) { return Capture(cell); }
-
     /// <summary>
     /// Cloning the cell
     /// </summary>
@@ -28,24 +26,24 @@ public sealed class CellFormatter
     /// <returns>CellFormatter</returns>
     public static CellFormatter Capture(FarPoint.Win.Spread.Cell cell)
     {
-        CellFormatter eks = new CellFormatter();
-        eks.border = cell.Border;
-        eks.backColor = cell.BackColor;
-        return eks;
+        CellFormatter formatter = new CellFormatter();
+        formatter.border = cell.Border;
+        formatter.backColor = cell.BackColor;
+        return formatter;
     }
 
     /// <summary>
     /// Restore the clone back to cell
     /// </summary>
     /// <param name="cell">The cell</param>
-    /// <param name="eks">CellFormatter</param>
-    public static void Restore(FarPoint.Win.Spread.Cell cell, CellFormatter eks)
+    /// <param name="formatter">CellFormatter</param>
+    public static void Restore(FarPoint.Win.Spread.Cell cell, CellFormatter formatter)
     {
         // A null formatter leaves the cell unchanged.
-        if (eks != null)
+        if (formatter != null)
         {
-            cell.Border = eks.border;
-            cell.BackColor = eks.backColor;
+            cell.Border = formatter.border;
+            cell.BackColor = formatter.backColor;
         }
     }
 }

@@ -355,7 +355,7 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
                 System.Collections.Hashtable _tag = _cell.Tag as System.Collections.Hashtable ?? new System.Collections.Hashtable();
                 if (_tag[StringTable.Get(-1167384386)] == null)
                 {
-                    _tag[StringTable.Get(-1167384386)] = CellFormatter.uc(_cell);
+                    _tag[StringTable.Get(-1167384386)] = CellFormatter.Capture(_cell);
                 }
                 _tag[StringTable.Get(-1167385722)] = ValueConverter.ToText(_r[StringTable.Get(-1167385722)]);
                 _tag[StringTable.Get(-1167384434)] = StringTable.Get(-1167386482);
@@ -374,7 +374,7 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
                 System.Collections.Hashtable _tag = _cell.Tag as System.Collections.Hashtable ?? new System.Collections.Hashtable();
                 if (_tag[StringTable.Get(-1167384386)] == null)
                 {
-                    _tag[StringTable.Get(-1167384386)] = CellFormatter.uc(_cell);
+                    _tag[StringTable.Get(-1167384386)] = CellFormatter.Capture(_cell);
                 }
                 _tag[StringTable.Get(-1167385722)] = ValueConverter.ToText(_r[StringTable.Get(-1167385722)]);
                 _tag[StringTable.Get(-1167384434)] = StringTable.Get(-1167385604);
