@@ -400,7 +400,7 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
 
     private void OnFormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
     {
-        if (hasChanges) { System.Windows.Forms.DialogResult m_choice = MessageService.aog(StringTable.Get(-1167383803)); if (m_choice == System.Windows.Forms.DialogResult.Yes) { SaveData(true); } else if (m_choice == System.Windows.Forms.DialogResult.Cancel) { e.Cancel = true; } else { return; } }
+        if (hasChanges) { System.Windows.Forms.DialogResult m_choice = MessageService.PromptQuestion(StringTable.Get(-1167383803)); if (m_choice == System.Windows.Forms.DialogResult.Yes) { SaveData(true); } else if (m_choice == System.Windows.Forms.DialogResult.Cancel) { e.Cancel = true; } else { return; } }
     }
 
     private void OnDockContextMenuDisplaying(object sender, Telerik.WinControls.UI.Docking.ContextMenuDisplayingEventArgs e) { e.Cancel = true; }

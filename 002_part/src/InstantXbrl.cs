@@ -679,7 +679,7 @@ class AppState
         }
         if (!System.IO.Directory.Exists(GetConfigPath()))
         {
-            MessageService.aoc("The Solution Extractcs Path Mentioned In Configuration Settings Is Incorrect.\r\nPlease Make Sure Correct Path Is Mentioned.");
+            MessageService.ShowError("The Solution Extractcs Path Mentioned In Configuration Settings Is Incorrect.\r\nPlease Make Sure Correct Path Is Mentioned.");
         }
 
         SetServerAddress(ValueConverter.ToText(System.Configuration.ConfigurationManager.AppSettings["IntAdtRpts"]));

@@ -54,9 +54,7 @@ internal static class MessageService
     public static void aoc(string message) { ShowError(message); }
     public static void ConfirmDialog(string message) { ShowError(message); }
     public static void PromptError(Exception ex) { ShowException(ex); }
-    public static void aoi(Exception ex) { ShowException(ex); }
     public static void debug(Exception ex) { WriteDetailsLog(ex); }
     public static DialogResult Confirm(string message) { return AskYesNo(message); }
     public static DialogResult aof(string message) { return AskYesNo(message); }
-    public static DialogResult aog(string message) { return PromptQuestion(message); }
 }

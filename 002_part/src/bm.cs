@@ -302,12 +302,12 @@ public sealed class ExportGridForm : RadForm
                 if (_saveFileDialog.ShowDialog() == DialogResult.OK && _saveFileDialog.FileName != string.Empty)
                 {
                     _spread.SaveExcel(_saveFileDialog.FileName);
-                    MessageService.aod(ExportSuccessMessage);
+                    MessageService.ShowInfo(ExportSuccessMessage);
                 }
             }
             catch (Exception ex)
             {
-                MessageService.aoi(ex);
+                MessageService.ShowException(ex);
             }
         });
 
