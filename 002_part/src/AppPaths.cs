@@ -2,7 +2,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 /// <summary>
-/// Builds the base-data location for the storage mode returned by AppState.arf(); each mode yields
+/// Builds the base-data location for the storage mode held in AppState.StorageMode; each mode yields
 /// a different prefix and layout.
 /// </summary>
 public sealed class AppPaths
@@ -17,35 +17,35 @@ public sealed class AppPaths
 
 	public static string GetBasePath()
 	{
-		if (AppState.arf() == StringTable.Get(-1167389400))
+		if (AppState.StorageMode == StringTable.Get(-1167389400))
 		{
-			if (AppState.arl() != string.Empty)
+			if (AppState.ConnectionOverride != string.Empty)
 			{
-				return AppState.arl();
+				return AppState.ConnectionOverride;
 			}
-			if (AppState.arn())
+			if (AppState.GetAutoSaveFlag())
 			{
-				return StringTable.Get(-1167389380) + AppState.ard() + StringTable.Get(-1167389426);
+				return StringTable.Get(-1167389380) + AppState.GetServerAddress() + StringTable.Get(-1167389426);
 			}
 			return string.Concat(new string[]
 			{
 				StringTable.Get(-1167389380),
-				AppState.ard(),
+				AppState.GetServerAddress(),
 				StringTable.Get(-1167389313),
-				AppState.arh(),
+				AppState.GetConnectionLabel(),
 				StringTable.Get(-1167389359),
-				AppState.arj()
+				AppState.GetAccessCode()
 			});
 		}
 		else
 		{
-			if (AppState.arf() == StringTable.Get(-1167389275))
+			if (AppState.StorageMode == StringTable.Get(-1167389275))
 			{
 				return StringTable.Get(-1167389270) + Application.StartupPath + StringTable.Get(-1167389255);
 			}
-			// A configured arb() value takes precedence; only when ValueConverter.axo rejects it
+			// A configured GetConfigPath() value takes precedence; only when ValueConverter.IsEmpty rejects it
 			// does the folder beside the program get used.
-			return StringTable.Get(-1167389204) + ((!ValueConverter.IsEmpty(AppState.arb())) ? AppState.arb() : (Application.StartupPath + StringTable.Get(-1167389657))) + StringTable.Get(-1167389645);
+			return StringTable.Get(-1167389204) + ((!ValueConverter.IsEmpty(AppState.GetConfigPath())) ? AppState.GetConfigPath() : (Application.StartupPath + StringTable.Get(-1167389657))) + StringTable.Get(-1167389645);
 		}
 	}
 
@@ -57,36 +57,36 @@ public sealed class AppPaths
 		{
 			return AppPaths.GetBasePath();
 		}
-		// The alternate form mirrors GetBasePath branch for branch, and an arl() override still
+		// The alternate form mirrors GetBasePath branch for branch, and a ConnectionOverride value still
 		// wins unchanged.
-		if (AppState.arf() == StringTable.Get(-1167389400))
+		if (AppState.StorageMode == StringTable.Get(-1167389400))
 		{
-			if (AppState.arl() != string.Empty)
+			if (AppState.ConnectionOverride != string.Empty)
 			{
-				return AppState.arl();
+				return AppState.ConnectionOverride;
 			}
-			if (AppState.arn())
+			if (AppState.GetAutoSaveFlag())
 			{
-				return StringTable.Get(-1167389380) + AppState.ard() + StringTable.Get(-1167389599);
+				return StringTable.Get(-1167389380) + AppState.GetServerAddress() + StringTable.Get(-1167389599);
 			}
 			return string.Concat(new string[]
 			{
 				StringTable.Get(-1167389380),
-				AppState.ard(),
+				AppState.GetServerAddress(),
 				StringTable.Get(-1167389602),
-				AppState.arh(),
+				AppState.GetConnectionLabel(),
 				StringTable.Get(-1167389359),
-				AppState.arj()
+				AppState.GetAccessCode()
 			});
 		}
 		else
 		{
-			if (AppState.arf() == StringTable.Get(-1167389275))
+			if (AppState.StorageMode == StringTable.Get(-1167389275))
 			{
 				return StringTable.Get(-1167389270) + Application.StartupPath + StringTable.Get(-1167389520);
 			}
 			// Unlike GetBasePath, this branch always uses the program folder and never consults
-			// arb().
+			// GetConfigPath().
 			return StringTable.Get(-1167389204) + Application.StartupPath + StringTable.Get(-1167389465);
 		}
 	}

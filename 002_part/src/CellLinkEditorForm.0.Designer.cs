@@ -498,7 +498,7 @@ public sealed partial class CellLinkEditorForm : RadForm
         this.detailTable = this.detailTable ?? new DataTable();
         RunStep(delegate
         {
-            this.dataSource = Granularity.arv(ValueConverter.ToText(this.dataSourcePath));
+            this.dataSource = Granularity.CreateLoader(ValueConverter.ToText(this.dataSourcePath));
             this.dataSource.LoadSchema(this.spreadFilePath);
         });
         RunStep(delegate { this.PopulateTree(this.dataSource.GetRelationsTable()); });

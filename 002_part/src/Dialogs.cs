@@ -72,7 +72,7 @@ public class AboutForm2 : PlainDialog
         AddRow("Version", new Label { Text = AppState.GetVersionCaption() });
         AddRow("Registered", new Label { Text = AppState.IsRegistered ? AppState.RegisteredUser : "Trial version" });
         AddRow("Computer", new Label { Text = AppState.GetComputerName() });
-        AddRow("Platform", new Label { Text = AppState.aqt() });
+        AddRow("Platform", new Label { Text = AppState.GetPlatformName() });
         AddRow("Program folder", new Label { Text = Application.StartupPath, AutoSize = true });
         AddButton("Close", DialogResult.Cancel).Click += (s, e) => Close();
     }

@@ -319,12 +319,6 @@ class ColumnCatalog
 
         return modules;
     }
-
-    public static string[] apn { get { return PrimaryKeywords; } }
-    public static string[] apo { get { return SecondaryKeywords; } }
-    public static ArrayList app() { return GetAllowedList(); }
-    public static string[] apq() { return GetExtendedValues(); }
-    public static string[] apr() { return GetDefaultValues(); }
 }
 
 class LicenseRegistry
@@ -746,22 +740,13 @@ class AppState
     public static string GetFilePath() { return GetConfigPath(); }
     public static DateTime GetPeriodStart() { return GetTrialStartDate(); }
     public static DateTime GetPeriodEnd() { return GetTrialEndDate(); }
-    public static string aqd { get { return GetVersionCaption(); } }
     public static string aqe { get { return MainUrl; } }
     public static bool aqf { get { return IsRegistered; } set { IsRegistered = value; } }
     public static bool aqg { get { return IsUnlicensed; } set { IsUnlicensed = value; } }
     public static string aqh { get { return RegisteredUser; } set { RegisteredUser = value; } }
     public static string aqj { get { return RegistrationKey; } set { RegistrationKey = value; } }
     public static string aqs() { return GetComputerName(); }
-    public static string aqt() { return Environment.OSVersion.ToString(); }
-    public static string aqu() { return ProductTitle; }
-    public static string arb() { return GetConfigPath(); }
-    public static string ard() { return GetServerAddress(); }
-    public static string arf() { return StorageMode; }
-    public static string arh() { return GetConnectionLabel(); }
-    public static string arj() { return GetAccessCode(); }
-    public static string arl() { return ConnectionOverride; }
-    public static bool arn() { return GetAutoSaveFlag(); }
+    public static string GetPlatformName() { return Environment.OSVersion.ToString(); }
 }
 
 public class ImportContext : System.Xml.XmlUrlResolver
@@ -769,7 +754,6 @@ public class ImportContext : System.Xml.XmlUrlResolver
     private string _cuuEntityPath;
 
     public Dictionary<string, string> EntityMap = new Dictionary<string, string>();
-    public Dictionary<string, string> arr { get { return EntityMap; } }
 
     public ImportContext(string entHome)
     {
@@ -841,7 +825,6 @@ public class Granularity
             return new SchemaLoader();
         }
     }
-    public static SchemaLoader arv(string jurisType) { return CreateLoader(jurisType); }
     public static ReportBase CreateReport(string jurisType, string path, string CompType, DateTime TimeStart, DateTime TimeEnd)
     {
         jurisType = jurisType.ToLower();

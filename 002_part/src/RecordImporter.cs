@@ -94,14 +94,14 @@ public sealed class RecordImporter : SchemaLoader
         }
         if (Mode == Granularity.GenerationMode.PL)
         {
-            if (!IsKnownType(ValueConverter.ToText(row[StringTable.Get(-1167380502)])) || System.Array.IndexOf(ColumnCatalog.apo, ValueConverter.ToText(row[StringTable.Get(-1167385722)]).ToLower()) > -1)
+            if (!IsKnownType(ValueConverter.ToText(row[StringTable.Get(-1167380502)])) || System.Array.IndexOf(ColumnCatalog.SecondaryKeywords, ValueConverter.ToText(row[StringTable.Get(-1167385722)]).ToLower()) > -1)
             {
                 return true;
             }
         }
         if (Mode == Granularity.GenerationMode.BalanceSheet)
         {
-            if (!IsUnknownType(ValueConverter.ToText(row[StringTable.Get(-1167380502)])) || System.Array.IndexOf(ColumnCatalog.apn, ValueConverter.ToText(row[StringTable.Get(-1167385722)]).ToLower()) > -1)
+            if (!IsUnknownType(ValueConverter.ToText(row[StringTable.Get(-1167380502)])) || System.Array.IndexOf(ColumnCatalog.PrimaryKeywords, ValueConverter.ToText(row[StringTable.Get(-1167385722)]).ToLower()) > -1)
             {
                 return true;
             }

@@ -675,7 +675,7 @@ internal sealed class ReportValidator : ReportBase
 									// Requires the current filing category and this specific
 									// concept. Percentages are summed per context, for the currentInstant and
 									// currentRange contexts only.
-									percentageConcepts = ColumnCatalog.app();
+									percentageConcepts = ColumnCatalog.GetAllowedList();
 
 									if (percentageConcepts.Count <= 0)
 										break;
@@ -991,8 +991,8 @@ internal sealed class ReportValidator : ReportBase
 
 		emptyReference = string.Empty;
 
-		string[] tableNames = ColumnCatalog.apq();
-		string[] excludedElements = ColumnCatalog.apr();
+		string[] tableNames = ColumnCatalog.GetExtendedValues();
+		string[] excludedElements = ColumnCatalog.GetDefaultValues();
 		string checkedContext = string.Empty;
 		ArrayList relatedElements = new ArrayList();
 		DataRow[] finalValues;

@@ -878,18 +878,18 @@ public class SchemaLoader
     protected virtual ImportContext CreateXmlResolver()
     {
         ImportContext resolver = new ImportContext(Application.StartupPath + StringTable.Get(-1167358089));
-        resolver.arr.Add(StringTable.Get(-1167352089), StringTable.Get(-1167352101));
-        resolver.arr.Add(StringTable.Get(-1167355642), StringTable.Get(-1167355532));
-        resolver.arr.Add(StringTable.Get(-1167355571), StringTable.Get(-1167355519));
-        resolver.arr.Add(StringTable.Get(-1167355412), StringTable.Get(-1167355425));
-        resolver.arr.Add(StringTable.Get(-1167355863), StringTable.Get(-1167355798));
-        resolver.arr.Add(StringTable.Get(-1167355830), StringTable.Get(-1167355776));
-        resolver.arr.Add(StringTable.Get(-1167355675), StringTable.Get(-1167355688));
-        resolver.arr.Add(StringTable.Get(-1167355075), StringTable.Get(-1167355020));
-        resolver.arr.Add(StringTable.Get(-1167355059), StringTable.Get(-1167354951));
-        resolver.arr.Add(StringTable.Get(-1167354980), StringTable.Get(-1167354931));
-        resolver.arr.Add(StringTable.Get(-1167355355), StringTable.Get(-1167355688));
-        resolver.arr.Add(StringTable.Get(-1167355365), StringTable.Get(-1167355307));
+        resolver.EntityMap.Add(StringTable.Get(-1167352089), StringTable.Get(-1167352101));
+        resolver.EntityMap.Add(StringTable.Get(-1167355642), StringTable.Get(-1167355532));
+        resolver.EntityMap.Add(StringTable.Get(-1167355571), StringTable.Get(-1167355519));
+        resolver.EntityMap.Add(StringTable.Get(-1167355412), StringTable.Get(-1167355425));
+        resolver.EntityMap.Add(StringTable.Get(-1167355863), StringTable.Get(-1167355798));
+        resolver.EntityMap.Add(StringTable.Get(-1167355830), StringTable.Get(-1167355776));
+        resolver.EntityMap.Add(StringTable.Get(-1167355675), StringTable.Get(-1167355688));
+        resolver.EntityMap.Add(StringTable.Get(-1167355075), StringTable.Get(-1167355020));
+        resolver.EntityMap.Add(StringTable.Get(-1167355059), StringTable.Get(-1167354951));
+        resolver.EntityMap.Add(StringTable.Get(-1167354980), StringTable.Get(-1167354931));
+        resolver.EntityMap.Add(StringTable.Get(-1167355355), StringTable.Get(-1167355688));
+        resolver.EntityMap.Add(StringTable.Get(-1167355365), StringTable.Get(-1167355307));
         return resolver;
     }
 

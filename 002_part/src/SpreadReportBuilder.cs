@@ -56,9 +56,9 @@ internal sealed class SpreadReportBuilder
 
     public SpreadReportBuilder(string name, string xls)
     {
-        XbrlFile = Granularity.arv(name);
+        XbrlFile = Granularity.CreateLoader(name);
 
-        xls = (xls == "") ? AppState.aqu() : xls;
+        xls = (xls == "") ? AppState.ProductTitle : xls;
 
         if (!xls.Contains(StringTable.Get(-1167381487)))
         {

@@ -43,8 +43,8 @@ public sealed partial class SupportForm : Telerik.WinControls.UI.RadForm
 
     private void SupportForm_Load(object sender, EventArgs e)
     {
-        lblVersion.Text = StringTable.Get(-1167340838) + AppState.aqd;
-        lblPlatform.Text = AppState.aqt();
+        lblVersion.Text = StringTable.Get(-1167340838) + AppState.GetVersionCaption();
+        lblPlatform.Text = AppState.GetPlatformName();
         if ((AppState.aqg))
         {
             lblTrialMessage.Visible = true;

@@ -48,7 +48,7 @@ namespace Tests.Xbrl
         [Fact]
         public void TaxonomyLoadBuildsTheTablesAndStopsAtTheFirstHiddenQuery()
         {
-            SchemaLoader loader = Granularity.arv(schema);
+            SchemaLoader loader = Granularity.CreateLoader(schema);
 
             Assert.Throws<XPathException>(() => loader.LoadSchema(schema));
 
@@ -123,9 +123,9 @@ namespace Tests.Xbrl
         [Fact]
         public void ImporterChosenForItsTaxonomyGivesItsDecimalsAndScope()
         {
-            SchemaLoader loader = Granularity.arv("in-" + Id(-1167329562));
+            SchemaLoader loader = Granularity.CreateLoader("in-" + Id(-1167329562));
             Assert.IsType<RecordImporter>(loader);
-            Assert.IsNotType<RecordImporter>(Granularity.arv("us-gaap"));
+            Assert.IsNotType<RecordImporter>(Granularity.CreateLoader("us-gaap"));
             Assert.Equal(100, loader.MapTypeId(Id(-1167355198), 2));
             Assert.Equal(2, loader.MapDecimalPlaces("xbrli:monetaryItemType", 2));
 
