@@ -39,40 +39,40 @@ public sealed partial class CellLinkEditorForm : RadForm
         this.gridView.MasterTemplate.AllowCellContextMenu = true;
         this.gridView.MasterTemplate.ShowFilteringRow = false;
         this.gridView.MasterTemplate.AllowColumnReorder = false;
-        this.gridView.MasterTemplate.Columns.Add(C.str_FldID, C.str_FldID, C.str_FldID);
-        this.gridView.MasterTemplate.Columns.Add(C.str_NodeID, C.str_NodeID, C.str_NodeID);
-        this.gridView.MasterTemplate.Columns.Add(C.str_FldMemberName, C.str_Fld42, C.str_FldMemberName);
-        this.gridView.MasterTemplate.Columns.Add(C.str_SortNo, C.str_SortNo, C.str_SortNo);
-        this.gridView.MasterTemplate.Columns.Add(C.str_BaseDimTag, C.str_BaseDimTag, C.str_BaseDimTag);
-        this.gridView.MasterTemplate.Columns.Add(C.str_LineType, C.str_LineType, C.str_LineType);
-        this.gridView.MasterTemplate.Columns.Add(C.str_MemberType, C.str_MemberType, C.str_MemberType);
-        this.gridView.MasterTemplate.Columns.Add(C.str_FldNodeType, C.str_FldNodeType, C.str_FldNodeType);
-        this.gridView.MasterTemplate.Columns.Add(C.str_IsMultiValues, C.str_IsMultiValues, C.str_IsMultiValues);
-        this.gridView.MasterTemplate.Columns.Add(C.str_IsMultiValuesInherit, C.str_IsMultiValuesInherit, C.str_IsMultiValuesInherit);
+        this.gridView.MasterTemplate.Columns.Add(CellLinkConstants.str_FldID, CellLinkConstants.str_FldID, CellLinkConstants.str_FldID);
+        this.gridView.MasterTemplate.Columns.Add(CellLinkConstants.str_NodeID, CellLinkConstants.str_NodeID, CellLinkConstants.str_NodeID);
+        this.gridView.MasterTemplate.Columns.Add(CellLinkConstants.str_FldMemberName, CellLinkConstants.str_Fld42, CellLinkConstants.str_FldMemberName);
+        this.gridView.MasterTemplate.Columns.Add(CellLinkConstants.str_SortNo, CellLinkConstants.str_SortNo, CellLinkConstants.str_SortNo);
+        this.gridView.MasterTemplate.Columns.Add(CellLinkConstants.str_BaseDimTag, CellLinkConstants.str_BaseDimTag, CellLinkConstants.str_BaseDimTag);
+        this.gridView.MasterTemplate.Columns.Add(CellLinkConstants.str_LineType, CellLinkConstants.str_LineType, CellLinkConstants.str_LineType);
+        this.gridView.MasterTemplate.Columns.Add(CellLinkConstants.str_MemberType, CellLinkConstants.str_MemberType, CellLinkConstants.str_MemberType);
+        this.gridView.MasterTemplate.Columns.Add(CellLinkConstants.str_FldNodeType, CellLinkConstants.str_FldNodeType, CellLinkConstants.str_FldNodeType);
+        this.gridView.MasterTemplate.Columns.Add(CellLinkConstants.str_IsMultiValues, CellLinkConstants.str_IsMultiValues, CellLinkConstants.str_IsMultiValues);
+        this.gridView.MasterTemplate.Columns.Add(CellLinkConstants.str_IsMultiValuesInherit, CellLinkConstants.str_IsMultiValuesInherit, CellLinkConstants.str_IsMultiValuesInherit);
 
-        this.gridView.MasterTemplate.Columns[C.str_FldID].IsVisible = false;
-        this.gridView.MasterTemplate.Columns[C.str_NodeID].IsVisible = false;
-        this.gridView.MasterTemplate.Columns[C.str_FldMemberName].ReadOnly = true;
-        this.gridView.MasterTemplate.Columns[C.str_FldMemberName].Width = 350;
-        this.gridView.MasterTemplate.Columns[C.str_FldMemberName].AllowFiltering = false;
-        this.gridView.MasterTemplate.Columns[C.str_FldMemberName].AllowSort = false;
-        this.gridView.MasterTemplate.Columns[C.str_SortNo].IsVisible = false;
-        this.gridView.MasterTemplate.Columns[C.str_BaseDimTag].IsVisible = false;
-        this.gridView.MasterTemplate.Columns[C.str_LineType].IsVisible = false;
-        this.gridView.MasterTemplate.Columns[C.str_MemberType].IsVisible = false;
-        this.gridView.MasterTemplate.Columns[C.str_FldNodeType].IsVisible = false;
-        this.gridView.MasterTemplate.Columns[C.str_IsMultiValues].IsVisible = false;
-        this.gridView.MasterTemplate.Columns[C.str_IsMultiValuesInherit].IsVisible = false;
+        this.gridView.MasterTemplate.Columns[CellLinkConstants.str_FldID].IsVisible = false;
+        this.gridView.MasterTemplate.Columns[CellLinkConstants.str_NodeID].IsVisible = false;
+        this.gridView.MasterTemplate.Columns[CellLinkConstants.str_FldMemberName].ReadOnly = true;
+        this.gridView.MasterTemplate.Columns[CellLinkConstants.str_FldMemberName].Width = 350;
+        this.gridView.MasterTemplate.Columns[CellLinkConstants.str_FldMemberName].AllowFiltering = false;
+        this.gridView.MasterTemplate.Columns[CellLinkConstants.str_FldMemberName].AllowSort = false;
+        this.gridView.MasterTemplate.Columns[CellLinkConstants.str_SortNo].IsVisible = false;
+        this.gridView.MasterTemplate.Columns[CellLinkConstants.str_BaseDimTag].IsVisible = false;
+        this.gridView.MasterTemplate.Columns[CellLinkConstants.str_LineType].IsVisible = false;
+        this.gridView.MasterTemplate.Columns[CellLinkConstants.str_MemberType].IsVisible = false;
+        this.gridView.MasterTemplate.Columns[CellLinkConstants.str_FldNodeType].IsVisible = false;
+        this.gridView.MasterTemplate.Columns[CellLinkConstants.str_IsMultiValues].IsVisible = false;
+        this.gridView.MasterTemplate.Columns[CellLinkConstants.str_IsMultiValuesInherit].IsVisible = false;
 
-        this.gridView.MasterTemplate.SortDescriptors.Add(C.str_BaseDimTag, System.ComponentModel.ListSortDirection.Ascending);
-        this.gridView.MasterTemplate.SortDescriptors.Add(C.str_LineType, System.ComponentModel.ListSortDirection.Ascending);
+        this.gridView.MasterTemplate.SortDescriptors.Add(CellLinkConstants.str_BaseDimTag, System.ComponentModel.ListSortDirection.Ascending);
+        this.gridView.MasterTemplate.SortDescriptors.Add(CellLinkConstants.str_LineType, System.ComponentModel.ListSortDirection.Ascending);
 
         for (int i = 0; i < this.columnTable.Rows.Count; i++)
         {
             DataRow row = this.columnTable.Rows[i];
 
-            GridViewTextBoxColumn colDynamic1 = new GridViewTextBoxColumn(C.str_IDFixedText + ValueConverter.ExpToStr(row[C.str_FldElementName]), C.str_IDFixedText + ValueConverter.ExpToStr(row[C.str_FldElementName]));
-            colDynamic1.HeaderText = ValueConverter.ExpToStr(row[C.str_FldElementName + C.str_LabelText]);
+            GridViewTextBoxColumn colDynamic1 = new GridViewTextBoxColumn(CellLinkConstants.str_IDFixedText + ValueConverter.ExpToStr(row[CellLinkConstants.str_FldElementName]), CellLinkConstants.str_IDFixedText + ValueConverter.ExpToStr(row[CellLinkConstants.str_FldElementName]));
+            colDynamic1.HeaderText = ValueConverter.ExpToStr(row[CellLinkConstants.str_FldElementName + CellLinkConstants.str_LabelText]);
             colDynamic1.Width = 70;
             colDynamic1.TextAlignment = ContentAlignment.MiddleRight;
             colDynamic1.AllowResize = true;
@@ -81,24 +81,24 @@ public sealed partial class CellLinkEditorForm : RadForm
             colDynamic1.ReadOnly = false;
             this.gridView.MasterTemplate.Columns.Add(colDynamic1);
 
-            GridViewTextBoxColumn colDynamic2 = new GridViewTextBoxColumn(C.str_IDFixedKeyIDText + ValueConverter.ExpToStr(row[C.str_FldElementName]), C.str_IDFixedKeyIDText + ValueConverter.ExpToStr(row[C.str_FldElementName]));
+            GridViewTextBoxColumn colDynamic2 = new GridViewTextBoxColumn(CellLinkConstants.str_IDFixedKeyIDText + ValueConverter.ExpToStr(row[CellLinkConstants.str_FldElementName]), CellLinkConstants.str_IDFixedKeyIDText + ValueConverter.ExpToStr(row[CellLinkConstants.str_FldElementName]));
             colDynamic2.IsVisible = false;
             this.gridView.MasterTemplate.Columns.Add(colDynamic2);
 
-            GridViewTextBoxColumn colDynamic3 = new GridViewTextBoxColumn(C.str_DTText + ValueConverter.ExpToStr(row[C.str_FldElementName]), C.str_DTText + ValueConverter.ExpToStr(row[C.str_FldElementName]));
+            GridViewTextBoxColumn colDynamic3 = new GridViewTextBoxColumn(CellLinkConstants.str_DTText + ValueConverter.ExpToStr(row[CellLinkConstants.str_FldElementName]), CellLinkConstants.str_DTText + ValueConverter.ExpToStr(row[CellLinkConstants.str_FldElementName]));
             colDynamic3.IsVisible = false;
             this.gridView.MasterTemplate.Columns.Add(colDynamic3);
         }
 
         this.gridView.DataSource = this.dataSet;
-        this.gridView.DataMember = C.str_InputTag;
+        this.gridView.DataMember = CellLinkConstants.str_InputTag;
 
         this.gridView.AutoGenerateHierarchy = true;
         this.gridView.TableElement.ShowSelfReferenceLines = true;
 
         this.activeFilter.Operator = FilterOperator.IsEqualTo;
         this.activeFilter.IsFilterEditor = true;
-        this.gridView.Columns[C.str_SortNo].FilterDescriptor = this.activeFilter;
+        this.gridView.Columns[CellLinkConstants.str_SortNo].FilterDescriptor = this.activeFilter;
 
         string str_NameFilter = string.Empty;
         if (this.mainTree.SelectedNode.Parent == null) //ルート
@@ -138,7 +138,7 @@ public sealed partial class CellLinkEditorForm : RadForm
 
     private void OnOpenFileClick(object sender, EventArgs e)
     {
-        this.openFileDialog.Filter = C.Excel_File_Filter;
+        this.openFileDialog.Filter = CellLinkConstants.Excel_File_Filter;
         this.openFileDialog.FileName = string.Empty;
         if (this.openFileDialog.ShowDialog() == DialogResult.OK)
         {
@@ -170,7 +170,7 @@ public sealed partial class CellLinkEditorForm : RadForm
     {
         if (hasChanges)
         {
-            DialogResult dlgRes = MessageService.PromptQuestion(C.Message_SaveData);
+            DialogResult dlgRes = MessageService.PromptQuestion(CellLinkConstants.Message_SaveData);
             if (dlgRes == DialogResult.Yes)
             {
                 SaveData(true);
@@ -337,20 +337,20 @@ public sealed partial class CellLinkEditorForm : RadForm
 
     string BuildExportPath(Granularity.GenerationMode RepType)
     {
-        string str_DefaultFileName = this.languageCode.Replace(C.str_Excel, string.Empty).Replace(C.str_Excelx, string.Empty).Replace(C.str_Excelm, string.Empty).Replace(C.str_ExportFileNameMap, string.Empty).Replace(C.str_ExportFileNameMapLower, string.Empty).Replace(C.str_ExportFileNameMapUpper, string.Empty).Replace(C.str_Xbrl, string.Empty).Replace(C.str_ExportFileNamePreview, string.Empty);
+        string str_DefaultFileName = this.languageCode.Replace(CellLinkConstants.str_Excel, string.Empty).Replace(CellLinkConstants.str_Excelx, string.Empty).Replace(CellLinkConstants.str_Excelm, string.Empty).Replace(CellLinkConstants.str_ExportFileNameMap, string.Empty).Replace(CellLinkConstants.str_ExportFileNameMapLower, string.Empty).Replace(CellLinkConstants.str_ExportFileNameMapUpper, string.Empty).Replace(CellLinkConstants.str_Xbrl, string.Empty).Replace(CellLinkConstants.str_ExportFileNamePreview, string.Empty);
         SaveFileDialog sfdMain = new SaveFileDialog();
-        sfdMain.Title = C.Message_SelectFileSavePath;
+        sfdMain.Title = CellLinkConstants.Message_SelectFileSavePath;
         if (Directory.Exists(this.currencyCode))
         {
             sfdMain.InitialDirectory = this.currencyCode;
         }
         else
         {
-            sfdMain.InitialDirectory = C.Excel_InitialDirectory;
+            sfdMain.InitialDirectory = CellLinkConstants.Excel_InitialDirectory;
         }
 
-        sfdMain.FileName = str_DefaultFileName + C.str_ExportFileNameMapLower + (reportType == Granularity.ReportScope.Consolidated ? C.str_ExportFileNameFinalCons : C.str_ExportFileNameFinalNonCons) + RepType.ToString() + C.str_ExportFileNameMapLower + System.DateTime.Now.ToString(C.str_ReportDateFormat) + C.str_Excel;
-        sfdMain.Filter = C.Excel_File_Filter;
+        sfdMain.FileName = str_DefaultFileName + CellLinkConstants.str_ExportFileNameMapLower + (reportType == Granularity.ReportScope.Consolidated ? CellLinkConstants.str_ExportFileNameFinalCons : CellLinkConstants.str_ExportFileNameFinalNonCons) + RepType.ToString() + CellLinkConstants.str_ExportFileNameMapLower + System.DateTime.Now.ToString(CellLinkConstants.str_ReportDateFormat) + CellLinkConstants.str_Excel;
+        sfdMain.Filter = CellLinkConstants.Excel_File_Filter;
         sfdMain.FilterIndex = 2;
         sfdMain.RestoreDirectory = true;
 
@@ -430,29 +430,29 @@ public sealed partial class CellLinkEditorForm : RadForm
         currentField = new FieldInfo();
         if (hashtable != null)
         {
-            DataRow dataRow = this.dataSource.GetRelationsTable().Rows.Find(ValueConverter.ExpToDec(hashtable[C.str_FldPropertyNodeID]));
+            DataRow dataRow = this.dataSource.GetRelationsTable().Rows.Find(ValueConverter.ExpToDec(hashtable[CellLinkConstants.str_FldPropertyNodeID]));
             if (dataRow != null)
             {
-                currentField.ID = ValueConverter.ExpToStr(hashtable[C.str_FldFactTaggingID]);
-                currentField.ElementName = ValueConverter.ExpToStr(dataRow[C.str_FldElementName]);
+                currentField.ID = ValueConverter.ExpToStr(hashtable[CellLinkConstants.str_FldFactTaggingID]);
+                currentField.ElementName = ValueConverter.ExpToStr(dataRow[CellLinkConstants.str_FldElementName]);
                 currentField.Location = BuildCellKey(cell, spreadSheet.ActiveSheet.SheetName);
-                currentField.DisplayName = ValueConverter.ExpToStr(dataRow[C.str_FldPropertyName]);
+                currentField.DisplayName = ValueConverter.ExpToStr(dataRow[CellLinkConstants.str_FldPropertyName]);
 
-                DataRow drPeriod = this.columnTable.Rows.Find(ValueConverter.ExpToStr(hashtable[C.str_FldElementPeriod]));
+                DataRow drPeriod = this.columnTable.Rows.Find(ValueConverter.ExpToStr(hashtable[CellLinkConstants.str_FldElementPeriod]));
                 if (drPeriod != null)
-                    currentField.Period = new PropertyItem(ValueConverter.ExpToStr(drPeriod[C.str_FldPropertyName]), ValueConverter.ExpToStr(hashtable[C.str_FldElementPeriod]));
+                    currentField.Period = new PropertyItem(ValueConverter.ExpToStr(drPeriod[CellLinkConstants.str_FldPropertyName]), ValueConverter.ExpToStr(hashtable[CellLinkConstants.str_FldElementPeriod]));
                 else
                     currentField.Period = new PropertyItem(string.Empty, string.Empty);
 
-                DataRow drUnit = this.unitTable.Rows.Find(ValueConverter.ExpToStr(hashtable[C.str_FldElementUnit]));
+                DataRow drUnit = this.unitTable.Rows.Find(ValueConverter.ExpToStr(hashtable[CellLinkConstants.str_FldElementUnit]));
                 if (drUnit != null)
-                    currentField.Unit = new PropertyItem(ValueConverter.ExpToStr(drUnit[C.str_FldMemberID]), ValueConverter.ExpToStr(hashtable[C.str_FldElementUnit]));
+                    currentField.Unit = new PropertyItem(ValueConverter.ExpToStr(drUnit[CellLinkConstants.str_FldMemberID]), ValueConverter.ExpToStr(hashtable[CellLinkConstants.str_FldElementUnit]));
                 else
                     currentField.Unit = new PropertyItem(string.Empty, string.Empty);
 
-                DataRow drPre = this.periodsTable.Rows.Find(ValueConverter.ExpToDec(hashtable[C.str_FldPrecision]));
+                DataRow drPre = this.periodsTable.Rows.Find(ValueConverter.ExpToDec(hashtable[CellLinkConstants.str_FldPrecision]));
                 if (drPre != null)
-                    currentField.Precision = new PropertyItem(ValueConverter.ExpToStr(drPre[C.str_FldOptionText]), ValueConverter.ExpToStr(hashtable[C.str_FldPrecision]));
+                    currentField.Precision = new PropertyItem(ValueConverter.ExpToStr(drPre[CellLinkConstants.str_FldOptionText]), ValueConverter.ExpToStr(hashtable[CellLinkConstants.str_FldPrecision]));
                 else
                     currentField.Precision = new PropertyItem(string.Empty, string.Empty);
 
@@ -498,12 +498,12 @@ public sealed partial class CellLinkEditorForm : RadForm
             if (IsActive)
             {
                 mapNode.ForeColor = Color.FromArgb(0, 0, 150);
-                mapNode.ToolTipText = C.str_BaseDimensionNodeActiveText;
+                mapNode.ToolTipText = CellLinkConstants.str_BaseDimensionNodeActiveText;
             }
             else
             {
                 mapNode.ForeColor = Color.Black;
-                mapNode.ToolTipText = C.str_BaseDimensionNodeNonActiveText;
+                mapNode.ToolTipText = CellLinkConstants.str_BaseDimensionNodeNonActiveText;
             }
         }
     }
@@ -513,12 +513,12 @@ public sealed partial class CellLinkEditorForm : RadForm
         if (IsActive)
         {
             tn.ForeColor = Color.FromArgb(0, 0, 150);
-            tn.ToolTipText = C.str_BaseDimensionNodeActiveText;
+            tn.ToolTipText = CellLinkConstants.str_BaseDimensionNodeActiveText;
         }
         else
         {
             tn.ForeColor = Color.Black;
-            tn.ToolTipText = C.str_BaseDimensionNodeNonActiveText;
+            tn.ToolTipText = CellLinkConstants.str_BaseDimensionNodeNonActiveText;
         }
     }
 
@@ -529,11 +529,11 @@ public sealed partial class CellLinkEditorForm : RadForm
             string savedLocation = ExtractTagValue(ValueConverter.ExpToStr(e.Node.Tag), GetFirstSegment(e.Node.Name));
             if (savedLocation != string.Empty)
             {
-                if (savedLocation == C.Excel_Column_MaxIndex)
+                if (savedLocation == CellLinkConstants.Excel_Column_MaxIndex)
                 {
-                    savedLocation = C.Excel_Column_MaxText;
+                    savedLocation = CellLinkConstants.Excel_Column_MaxText;
                 }
-                e.NodeElement.ContentElement.Text = C.str_StarText + savedLocation + C.str_StarHyphenText + e.Node.Text;
+                e.NodeElement.ContentElement.Text = CellLinkConstants.str_StarText + savedLocation + CellLinkConstants.str_StarHyphenText + e.Node.Text;
             }
         }
     }
@@ -544,9 +544,9 @@ public sealed partial class CellLinkEditorForm : RadForm
         char[] splitHint = { '>' };
         string[] strArray = Tag.Split(splitHint);
         string Location = strArray[strArray.Length - 1];
-        if (Location.Contains(C.ColonText + key))
+        if (Location.Contains(CellLinkConstants.ColonText + key))
         {
-            Location = Location.Replace(C.ColonText + key, string.Empty);
+            Location = Location.Replace(CellLinkConstants.ColonText + key, string.Empty);
         }
         else
         {
@@ -583,13 +583,13 @@ public sealed partial class CellLinkEditorForm : RadForm
         if (savedLocation != string.Empty)
         {
             this.insertRowItem.Enabled = true;
-            if (savedLocation != C.Excel_Column_MaxIndex)
+            if (savedLocation != CellLinkConstants.Excel_Column_MaxIndex)
             {
                 this.deleteRowItem.Enabled = true;
             }
         }
         this.menuItemGridPaste.Enabled = ValueConverter.ExpToBool(GetNinthSegmentValue(e.Node.Name));
-        DataRow dr = FindFirstRow(this.detailTable, C.str_NodeIDFilter + GetNodePath(e.Node) + C.str_Quote);
+        DataRow dr = FindFirstRow(this.detailTable, CellLinkConstants.str_NodeIDFilter + GetNodePath(e.Node) + CellLinkConstants.str_Quote);
         this.activeRow = dr;
     }
 

@@ -1,7 +1,7 @@
 /// <summary>
 /// Column names, texts and file-name parts of the cell-link editor.
 /// </summary>
-internal static class C
+internal static class CellLinkConstants
 {
     public const string ColonText = ":";
     public const string Excel_Column_MaxIndex = "16384";
