@@ -509,9 +509,7 @@ public sealed class MainForm2 : System.Windows.Forms.Form
                 // complete on disk when it is reopened.
                 document.Close();
 
-                // This is a string comparison of the bool, so the branch runs only when the box is
-                // ticked.
-                if (chkEncrypt.Checked.ToString() == true.ToString())
+                if (chkEncrypt.Checked)
                 {                        
                     //---------------- if checked encrypt pdf
                     string filename = System.IO.Path.GetFileNameWithoutExtension(outputPath);

@@ -87,8 +87,7 @@ public sealed class MailSender
 	{
 		strOutResult = string.Empty;
 		string[] attachments = new string[0];
-		bool flag = this.SendMailWithAttachments(mailto, mailcc, subject, strMsg, mailattachment, false, attachments, out strOutResult);
-		return flag;
+		return this.SendMailWithAttachments(mailto, mailcc, subject, strMsg, mailattachment, false, attachments, out strOutResult);
 	}
 
 	public bool SendMailWithAttachments(string mailto, string mailcc, string subject, string strMsg, string mailattachment, bool IsAttachementExists, string[] AttachList, out string strOutResult)
@@ -100,20 +99,17 @@ public sealed class MailSender
 		mail.Subject = strMsg.Trim();
 		mail.ReplyTo = new MailAddress(this.from);
 		mail.Priority = MailPriority.Normal;
-		bool flag = mailcc != string.Empty;
-		if (flag)
+		if (mailcc != string.Empty)
 		{
 			mail.CC.Add(new MailAddress(mailcc.Trim()));
 		}
 		mail.Body = mailattachment.Trim();
 		mail.IsBodyHtml = false;
-		bool flag2 = IsAttachementExists;
-		if (flag2)
+		if (IsAttachementExists)
 		{
 			for (int i = 0; i < AttachList.Length; i++)
 			{
-				bool flag3 = AttachList[i] != null && AttachList[i].Trim() != string.Empty;
-				if (flag3)
+				if (AttachList[i] != null && AttachList[i].Trim() != string.Empty)
 				{
 					Attachment attachObj = new Attachment(AttachList[i]);
 					mail.Attachments.Add(attachObj);
@@ -121,12 +117,10 @@ public sealed class MailSender
 			}
 		}
 		SmtpClient client = new SmtpClient();
-		bool flag4 = ObjectHelper.ToSafeString(this.SMTPServerAddress) != string.Empty;
-		if (flag4)
+		if (ObjectHelper.ToSafeString(this.SMTPServerAddress) != string.Empty)
 		{
 			client.Host = this.SMTPServerAddress;
-			bool flag5 = this.mailPort == 0;
-			if (flag5)
+			if (this.mailPort == 0)
 			{
 				client.Port = 25;
 			}
@@ -155,8 +149,7 @@ public sealed class MailSender
 			for (int k = 0; k < exm.InnerExceptions.Length; k++)
 			{
 				string smtpInnerExMessage = string.Empty;
-				bool flag6 = exm.InnerExceptions[k].InnerException != null;
-				if (flag6)
+				if (exm.InnerExceptions[k].InnerException != null)
 				{
 					smtpInnerExMessage = exm.InnerExceptions[k].InnerException.Message;
 				}

@@ -212,8 +212,7 @@ public sealed partial class PdfMergeForm
 		int counter = 0;
 		try
 		{
-			bool flag = this.txtMailNotificationSourceFolder1.Text == string.Empty || this.txtMailNotificationSourceFolder2.Text == string.Empty || this.txtMailNotificationOutput.Text == string.Empty;
-			if (flag)
+			if (this.txtMailNotificationSourceFolder1.Text == string.Empty || this.txtMailNotificationSourceFolder2.Text == string.Empty || this.txtMailNotificationOutput.Text == string.Empty)
 			{
 				MessageBox.Show("Please select The Folder", AppInfo.GetAppTitle() + " - nMergePdf", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			}
@@ -235,8 +234,7 @@ public sealed partial class PdfMergeForm
 					string FileName = System.IO.Path.GetFileNameWithoutExtension(IntrestedFiles[i].ToString());
 					string[] NotIntrestedList;
 					string[] MailFilter = System.IO.Directory.GetFiles(this.txtMailNotificationSourceFolder2.Text, RefNo + "*.pdf", System.IO.SearchOption.TopDirectoryOnly);
-					bool flag2 = this.txtMailNotificationCC.Text != string.Empty;
-					if (flag2)
+					if (this.txtMailNotificationCC.Text != string.Empty)
 					{
 						string[] OutLookFilter = System.IO.Directory.GetFiles(this.txtMailNotificationCC.Text, RefNo + "*.pdf", System.IO.SearchOption.TopDirectoryOnly);
 						NotIntrestedList = MailFilter.Concat(OutLookFilter).ToArray<string>();
@@ -245,8 +243,7 @@ public sealed partial class PdfMergeForm
 					{
 						NotIntrestedList = MailFilter.ToArray<string>();
 					}
-					bool flag3 = NotIntrestedList.Length > 0;
-					if (flag3)
+					if (NotIntrestedList.Length > 0)
 					{
 						FileName = FileName + "_" + System.IO.Path.GetFileName(NotIntrestedList[0]).Substring(RefNo.Length + 1);
 						string[] MyData = new string[1 + NotIntrestedList.Length];
@@ -268,8 +265,7 @@ public sealed partial class PdfMergeForm
 								{
 									OutputDocument.SetPageSize(reader.GetPageSizeWithRotation(currentPage + 1));
 									OutputDocument.NewPage();
-									bool flag4 = currentPage == 0;
-									if (flag4)
+									if (currentPage == 0)
 									{
 										iTextSharp.text.Chunk pageloc = new iTextSharp.text.Chunk(" ");
 										pageloc.SetLocalDestination(f);
@@ -277,8 +273,7 @@ public sealed partial class PdfMergeForm
 									}
 									iTextSharp.text.pdf.PdfImportedPage page = writer.GetImportedPage(reader, currentPage + 1);
 									page_rotation = reader.GetPageRotation(currentPage + 1);
-									bool flag5 = page_rotation == 90 || page_rotation == 270;
-									if (flag5)
+									if (page_rotation == 90 || page_rotation == 270)
 									{
 										cb.AddTemplate(page, 0f, -1f, 1f, 0f, 0f, reader.GetPageSizeWithRotation(currentPage + 1).Height);
 									}
@@ -293,8 +288,7 @@ public sealed partial class PdfMergeForm
 							this.label5.Visible = true;
 							this.label5.Text = "Counter: " + counter;
 						}
-						bool flag6 = this.chkPDFEncryption.Checked.ToString() == "True";
-						if (flag6)
+						if (this.chkPDFEncryption.Checked)
 						{
 							string AccPassword = FileName.Substring(0, 10);
 							iTextSharp.text.pdf.PdfReader PDFdocument = new iTextSharp.text.pdf.PdfReader(this.txtMailNotificationOutput.Text + "\\" + FileName);
@@ -307,8 +301,7 @@ public sealed partial class PdfMergeForm
 						}
 					}
 				}
-				bool flag7 = this.txtMailNotificationCC.Text != string.Empty;
-				if (flag7)
+				if (this.txtMailNotificationCC.Text != string.Empty)
 				{
 					for (int i = 0; i < NotIntrestedFiles.Length; i++)
 					{
@@ -322,8 +315,7 @@ public sealed partial class PdfMergeForm
 						string FileName = System.IO.Path.GetFileNameWithoutExtension(NotIntrestedFiles[i].ToString());
 						string[] OutLookFilter = System.IO.Directory.GetFiles(this.txtMailNotificationCC.Text, RefNo + "*.pdf", System.IO.SearchOption.TopDirectoryOnly);
 						string[] WinFilter = System.IO.Directory.GetFiles(this.txtMailNotificationSourceFolder1.Text, RefNo + "*.pdf", System.IO.SearchOption.TopDirectoryOnly);
-						bool flag8 = OutLookFilter.Length > 0 && WinFilter.Length == 0;
-						if (flag8)
+						if (OutLookFilter.Length > 0 && WinFilter.Length == 0)
 						{
 							FileName = FileName + "_" + System.IO.Path.GetFileName(OutLookFilter[0]).Substring(RefNo.Length + 1);
 							string[] MyData = new string[1 + OutLookFilter.Length];
@@ -345,8 +337,7 @@ public sealed partial class PdfMergeForm
 									{
 										OutputDocument.SetPageSize(reader.GetPageSizeWithRotation(currentPage + 1));
 										OutputDocument.NewPage();
-										bool flag9 = currentPage == 0;
-										if (flag9)
+										if (currentPage == 0)
 										{
 											iTextSharp.text.Chunk pageloc = new iTextSharp.text.Chunk(" ");
 											pageloc.SetLocalDestination(f);
@@ -354,8 +345,7 @@ public sealed partial class PdfMergeForm
 										}
 										iTextSharp.text.pdf.PdfImportedPage page = writer.GetImportedPage(reader, currentPage + 1);
 										page_rotation = reader.GetPageRotation(currentPage + 1);
-										bool flag10 = page_rotation == 90 || page_rotation == 270;
-										if (flag10)
+										if (page_rotation == 90 || page_rotation == 270)
 										{
 											cb.AddTemplate(page, 0f, -1f, 1f, 0f, 0f, reader.GetPageSizeWithRotation(currentPage + 1).Height);
 										}
@@ -370,8 +360,7 @@ public sealed partial class PdfMergeForm
 								this.label5.Visible = true;
 								this.label5.Text = "Counter: " + counter;
 							}
-							bool flag11 = this.chkPDFEncryption.Checked.ToString() == "True";
-							if (flag11)
+							if (this.chkPDFEncryption.Checked)
 							{
 								string AccPassword = FileName.Substring(0, 10);
 								iTextSharp.text.pdf.PdfReader PDFdocument = new iTextSharp.text.pdf.PdfReader(this.txtMailNotificationOutput.Text + "\\" + FileName);
@@ -398,8 +387,7 @@ public sealed partial class PdfMergeForm
 	{
 		FolderBrowserDialog fbd = new FolderBrowserDialog();
 		fbd.ShowNewFolderButton = false;
-		bool flag = fbd.ShowDialog() != DialogResult.OK;
-		if (!flag)
+		if (fbd.ShowDialog() == DialogResult.OK)
 		{
 			this.txtMailNotificationSourceFolder1.Text = fbd.SelectedPath;
 		}
@@ -409,8 +397,7 @@ public sealed partial class PdfMergeForm
 	{
 		FolderBrowserDialog fbd = new FolderBrowserDialog();
 		fbd.ShowNewFolderButton = false;
-		bool flag = fbd.ShowDialog() != DialogResult.OK;
-		if (!flag)
+		if (fbd.ShowDialog() == DialogResult.OK)
 		{
 			this.txtMailNotificationSourceFolder2.Text = fbd.SelectedPath;
 		}
@@ -420,8 +407,7 @@ public sealed partial class PdfMergeForm
 	{
 		FolderBrowserDialog fbd = new FolderBrowserDialog();
 		fbd.ShowNewFolderButton = false;
-		bool flag = fbd.ShowDialog() != DialogResult.OK;
-		if (!flag)
+		if (fbd.ShowDialog() == DialogResult.OK)
 		{
 			this.txtMailNotificationOutput.Text = fbd.SelectedPath;
 		}
@@ -434,13 +420,11 @@ public sealed partial class PdfMergeForm
 
 	private void btnMailNotificationExisting(object sender, EventArgs e)
 	{
-		bool flag = this.txtMailNotificationSourceFolder1.Text != string.Empty && this.txtMailNotificationSourceFolder2.Text != string.Empty;
-		if (flag)
+		if (this.txtMailNotificationSourceFolder1.Text != string.Empty && this.txtMailNotificationSourceFolder2.Text != string.Empty)
 		{
 			FolderBrowserDialog fbd = new FolderBrowserDialog();
 			fbd.ShowNewFolderButton = false;
-			bool flag2 = fbd.ShowDialog() != DialogResult.OK;
-			if (!flag2)
+			if (fbd.ShowDialog() == DialogResult.OK)
 			{
 				this.txtMailNotificationCC.Text = fbd.SelectedPath;
 			}
