@@ -31,13 +31,13 @@ public sealed partial class CellLinkEditorForm : RadForm
             return false;
         }
 
-        if (ValueConverter.ToBoolean((object)dataRow[StringTable.Get(-1167383443)]))
+        if (ValueConverter.ToBoolean(dataRow[StringTable.Get(-1167383443)]))
         {
             this.currentDisplayText = StringTable.Get(-1167377897);
             return false;
         }
 
-        if (ValueConverter.ToText((object)dataRow[StringTable.Get(-1167377972)]) == StringTable.Get(-1167377807))
+        if (ValueConverter.ToText(dataRow[StringTable.Get(-1167377972)]) == StringTable.Get(-1167377807))
         {
             this.currentDisplayText = StringTable.Get(-1167377851);
             return false;
@@ -45,7 +45,7 @@ public sealed partial class CellLinkEditorForm : RadForm
 
         // Rejected only when the ninth segment is set and the tenth is not. A name too short to
         // have either segment reads both as 0 and passes this check.
-        if (ValueConverter.ToBoolean((object)this.GetNinthSegmentValue(node.Name)) && !ValueConverter.ToBoolean((object)this.GetTenthSegmentValue(node.Name)))
+        if (ValueConverter.ToBoolean(this.GetNinthSegmentValue(node.Name)) && !ValueConverter.ToBoolean(this.GetTenthSegmentValue(node.Name)))
         {
             this.currentDisplayText = StringTable.Get(-1167377757);
             return false;
@@ -57,7 +57,7 @@ public sealed partial class CellLinkEditorForm : RadForm
             return false;
         }
 
-        if (ValueConverter.ToText((object)dataRow[StringTable.Get(-1167377972)]) == StringTable.Get(-1167377667))
+        if (ValueConverter.ToText(dataRow[StringTable.Get(-1167377972)]) == StringTable.Get(-1167377667))
         {
             return true;
         }

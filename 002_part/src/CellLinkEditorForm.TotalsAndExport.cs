@@ -446,11 +446,11 @@ public sealed partial class CellLinkEditorForm : RadForm
 			// are empty, so existing values are never replaced.
 			if (ValueConverter.IsEmpty(rowView["DocumentCurrentID"]))
 			{
-				rowView["DocumentCurrentID"] = (object)currentUserName;
+				rowView["DocumentCurrentID"] = currentUserName;
 			}
 			if (ValueConverter.IsEmpty(rowView["DocumentUnitID"]))
 			{
-				rowView["DocumentUnitID"] = (object)Guid.NewGuid().ToString();
+				rowView["DocumentUnitID"] = Guid.NewGuid().ToString();
 			}
 		}
 	}

@@ -551,7 +551,7 @@ internal sealed class LookupParser
             // Replace substitutes every occurrence of the placeholder in the template, not just
             // the first.
             string body = requestTemplate.Replace(StringTable.Get(-1167343374), value);
-            httpWebRequest.ContentLength = (long)System.Text.Encoding.UTF8.GetByteCount(body);
+            httpWebRequest.ContentLength = System.Text.Encoding.UTF8.GetByteCount(body);
             httpWebRequest.Headers.Add(StringTable.Get(-1167343420), string.Empty);
             httpWebRequest.ContentType = StringTable.Get(-1167343403);
             System.IO.StreamWriter streamWriter = new System.IO.StreamWriter(httpWebRequest.GetRequestStream());
