@@ -83,27 +83,27 @@ public sealed class MailSender
 		this.mailPort = value;
 	}
 
-	public bool SendMail(string mailto, string mailcc, string subject, string strMsg, string mailattachment, out string strOutResult)
+	public bool SendMail(string mailto, string mailcc, string reserved, string subject, string body, out string strOutResult)
 	{
 		strOutResult = string.Empty;
 		string[] attachments = new string[0];
-		return this.SendMailWithAttachments(mailto, mailcc, subject, strMsg, mailattachment, false, attachments, out strOutResult);
+		return this.SendMailWithAttachments(mailto, mailcc, reserved, subject, body, false, attachments, out strOutResult);
 	}
 
-	public bool SendMailWithAttachments(string mailto, string mailcc, string subject, string strMsg, string mailattachment, bool IsAttachementExists, string[] AttachList, out string strOutResult)
+	public bool SendMailWithAttachments(string mailto, string mailcc, string reserved, string subject, string body, bool IsAttachementExists, string[] AttachList, out string strOutResult)
 	{
 		strOutResult = string.Empty;
 		MailMessage mail = new MailMessage();
 		mail.To.Add(new MailAddress(mailto.Trim()));
 		mail.From = new MailAddress(this.from);
-		mail.Subject = strMsg.Trim();
+		mail.Subject = subject.Trim();
 		mail.ReplyTo = new MailAddress(this.from);
 		mail.Priority = MailPriority.Normal;
 		if (mailcc != string.Empty)
 		{
 			mail.CC.Add(new MailAddress(mailcc.Trim()));
 		}
-		mail.Body = mailattachment.Trim();
+		mail.Body = body.Trim();
 		mail.IsBodyHtml = false;
 		if (IsAttachementExists)
 		{
