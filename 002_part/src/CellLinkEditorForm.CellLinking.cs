@@ -409,7 +409,7 @@ public sealed partial class CellLinkEditorForm : RadForm {
 		if (SchemaLoader.IsNumericTypeName(typeName))
 		{
 			statusTable[StringTable.Get(-1167385745)] = dataSource.MapTypeName(typeName, this.secondLevelTree.SelectedNode.Name);
-			statusTable[StringTable.Get(-1167385788)] = dataSource.ResolveMemberName(typeName, ValueConverter.ToInt(this.thirdLevelTree.SelectedNode.Name));
+			statusTable[StringTable.Get(-1167385788)] = dataSource.MapDecimalPlaces(typeName, ValueConverter.ToInt(this.thirdLevelTree.SelectedNode.Name));
 		}
 		else
 		{

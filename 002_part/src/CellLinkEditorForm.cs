@@ -248,7 +248,7 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
                     }
                     if (ValueConverter.IsEmpty(row[StringTable.Get(-1167385788)]))
                     {
-                        row[StringTable.Get(-1167385788)] = dataSource.MapTypeId(typeName, decimalPlaces);
+                        row[StringTable.Get(-1167385788)] = dataSource.MapDecimalPlaces(typeName, decimalPlaces);
                     }
                 }
                 // Both tables must hold at least one row, or this indexer throws.

@@ -970,8 +970,6 @@ public class SchemaLoader
     {
         return DefaultLength;
     }
-    public int MapTypeId(string TypeName, int DefaultLength) { return MapDecimalPlaces(TypeName, DefaultLength); }
-    public int ResolveMemberName(string TypeName, int DefaultLength) { return MapDecimalPlaces(TypeName, DefaultLength); }
 
     /// <summary>
     /// Returns the first row matching a Select filter, or null when none match. Values built into

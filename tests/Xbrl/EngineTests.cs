@@ -126,7 +126,7 @@ namespace Tests.Xbrl
             SchemaLoader loader = Granularity.CreateLoader("in-" + Id(-1167329562));
             Assert.IsType<RecordImporter>(loader);
             Assert.IsNotType<RecordImporter>(Granularity.CreateLoader("us-gaap"));
-            Assert.Equal(100, loader.MapTypeId(Id(-1167355198), 2));
+            Assert.Equal(100, loader.MapDecimalPlaces(Id(-1167355198), 2));
             Assert.Equal(2, loader.MapDecimalPlaces("xbrli:monetaryItemType", 2));
 
             DataTable rows = new DataTable();
