@@ -657,71 +657,70 @@ public sealed partial class CellLinkEditorForm : RadForm
         this.gridView.ValueChanged -= new EventHandler(this.OnCheckBoxValueChanged);
         try
         {
-        if (this.gridView.CurrentColumn.Name == StringTable.Get(-1167377079))
-        {
-            RadCheckBoxEditor checkBoxEditor = sender as RadCheckBoxEditor;
-            if (checkBoxEditor == null)
+            if (this.gridView.CurrentColumn.Name == StringTable.Get(-1167377079))
             {
-                return;
-            }
-
-            this.hasChanges = true;
-            DataRowView rowView = this.gridView.CurrentRow.DataBoundItem as DataRowView;
-            if (rowView != null)
-            {
-                // The checked row is a child row, so its parent must be a hierarchy row bound to a
-                // DataRowView.
-                DataRowView parentView = ((GridViewHierarchyRowInfo)this.gridView.CurrentRow.Parent).DataBoundItem as DataRowView;
-                rowView.Row.BeginEdit();
-                parentView.Row.BeginEdit();
-
-                bool highlight = false;
-                // Unless the box was set to the one special value, the child's value is copied up
-                // to the parent's value column. Unit and precision are then reset to type-based
-                // defaults for numeric parents, or cleared for any other parent.
-                if (ValueConverter.ToText(checkBoxEditor.Value) != StringTable.Get(-1167377064))
+                RadCheckBoxEditor checkBoxEditor = sender as RadCheckBoxEditor;
+                if (checkBoxEditor == null)
                 {
-                    parentView[StringTable.Get(-1167380750) + ValueConverter.ToText(rowView[StringTable.Get(-1167385795)])] = rowView[StringTable.Get(-1167382555)];
+                    return;
+                }
 
-                    this.gridView.CurrentRow.Cells[StringTable.Get(-1167382555)].Value = DBNull.Value;
+                this.hasChanges = true;
+                DataRowView rowView = this.gridView.CurrentRow.DataBoundItem as DataRowView;
+                if (rowView != null)
+                {
+                    // The checked row is a child row, so its parent must be a hierarchy row bound to a
+                    // DataRowView.
+                    DataRowView parentView = ((GridViewHierarchyRowInfo)this.gridView.CurrentRow.Parent).DataBoundItem as DataRowView;
+                    rowView.Row.BeginEdit();
+                    parentView.Row.BeginEdit();
 
-                    if (SchemaLoader.IsNumericTypeName( ValueConverter.ToText( parentView[StringTable.Get(-1167376991)] ) ))
+                    bool highlight = false;
+                    // Unless the box was set to the one special value, the child's value is copied up
+                    // to the parent's value column. Unit and precision are then reset to type-based
+                    // defaults for numeric parents, or cleared for any other parent.
+                    if (ValueConverter.ToText(checkBoxEditor.Value) != StringTable.Get(-1167377064))
                     {
-                        this.gridView.CurrentRow.Cells[StringTable.Get(-1167385745)].Value = this.dataSource.MapTypeName( ValueConverter.ToText(parentView[StringTable.Get(-1167376991)]), this.defaultUnit );
-                        this.gridView.CurrentRow.Cells[StringTable.Get(-1167385788)].Value = this.dataSource.MapDecimalPlaces( ValueConverter.ToText(parentView[StringTable.Get(-1167376991)]), this.decimalPlaces );
+                        parentView[StringTable.Get(-1167380750) + ValueConverter.ToText(rowView[StringTable.Get(-1167385795)])] = rowView[StringTable.Get(-1167382555)];
+
+                        this.gridView.CurrentRow.Cells[StringTable.Get(-1167382555)].Value = DBNull.Value;
+
+                        if (SchemaLoader.IsNumericTypeName( ValueConverter.ToText( parentView[StringTable.Get(-1167376991)] ) ))
+                        {
+                            this.gridView.CurrentRow.Cells[StringTable.Get(-1167385745)].Value = this.dataSource.MapTypeName( ValueConverter.ToText(parentView[StringTable.Get(-1167376991)]), this.defaultUnit );
+                            this.gridView.CurrentRow.Cells[StringTable.Get(-1167385788)].Value = this.dataSource.MapDecimalPlaces( ValueConverter.ToText(parentView[StringTable.Get(-1167376991)]), this.decimalPlaces );
+                        }
+                        else
+                        {
+                            this.gridView.CurrentRow.Cells[StringTable.Get(-1167385745)].Value = DBNull.Value;
+                            this.gridView.CurrentRow.Cells[StringTable.Get(-1167385788)].Value = DBNull.Value;
+                        }
                     }
                     else
                     {
-                        this.gridView.CurrentRow.Cells[StringTable.Get(-1167385745)].Value = DBNull.Value;
-                        this.gridView.CurrentRow.Cells[StringTable.Get(-1167385788)].Value = DBNull.Value;
-                    }
-                }
-                else
-                {
-                    highlight = true;
-                }
-
-                // The parent stays highlighted while any other child row is still checked, even if
-                // this one was just cleared.
-                for (int i = 0; i < this.gridView.CurrentRow.Parent.ChildRows.Count; i++)
-                {
-                    if ((this.gridView.CurrentRow != this.gridView.CurrentRow.Parent.ChildRows[i]) && ValueConverter.ToBoolean( this.gridView.CurrentRow.Parent.ChildRows[i].Cells[StringTable.Get(-1167377079)].Value ))
-                    {
                         highlight = true;
                     }
+
+                    // The parent stays highlighted while any other child row is still checked, even if
+                    // this one was just cleared.
+                    for (int i = 0; i < this.gridView.CurrentRow.Parent.ChildRows.Count; i++)
+                    {
+                        if ((this.gridView.CurrentRow != this.gridView.CurrentRow.Parent.ChildRows[i]) && ValueConverter.ToBoolean( this.gridView.CurrentRow.Parent.ChildRows[i].Cells[StringTable.Get(-1167377079)].Value ))
+                        {
+                            highlight = true;
+                        }
+                    }
+
+                    this.SetNodeHighlightByName(ValueConverter.ToText( parentView[StringTable.Get(-1167380886)] ), highlight);
+
+                    // Totals are updated only after both rows have ended their edit, so they are
+                    // computed from the committed values.
+                    parentView.Row.EndEdit();
+                    rowView.Row.EndEdit();
+
+                    this.UpdateParentTotals(ValueConverter.ToText( parentView[StringTable.Get(-1167380907)] ), ValueConverter.ToText( parentView[StringTable.Get(-1167380927)]) );
                 }
-
-                this.SetNodeHighlightByName(ValueConverter.ToText( parentView[StringTable.Get(-1167380886)] ), highlight);
-
-                // Totals are updated only after both rows have ended their edit, so they are
-                // computed from the committed values.
-                parentView.Row.EndEdit();
-                rowView.Row.EndEdit();
-
-                this.UpdateParentTotals(ValueConverter.ToText( parentView[StringTable.Get(-1167380907)] ), ValueConverter.ToText( parentView[StringTable.Get(-1167380927)]) );
             }
-        }
-
         }
         finally
         {
