@@ -373,7 +373,7 @@ class LicenseRegistry
     {
         PrjEvnolixIXBRLRegDLL.ClsEvnolixReg conReg = new PrjEvnolixIXBRLRegDLL.ClsEvnolixReg();
 
-        return ValueConverter.ToText(conReg.CreateDeactivationKey(cusCode, PassKey));
+        return ValueConverter.axw(conReg.CreateDeactivationKey(cusCode, PassKey));
     }
 
     /// <summary>
@@ -396,8 +396,8 @@ class LicenseRegistry
         {
             // A missing subkey makes OpenSubKey return null, and the GetValue call then throws.
             // The catch turns that into false and leaves AppState untouched.
-            string regCode = ValueConverter.Decrypt(ValueConverter.ToText(regKey.OpenSubKey(GetRegistryPath()).GetValue("RK1")));
-            string comCode = ValueConverter.Decrypt(ValueConverter.ToText(regKey.OpenSubKey(GetRegistryPath()).GetValue("RK2")));
+            string regCode = ValueConverter.ayg(ValueConverter.axw(regKey.OpenSubKey(GetRegistryPath()).GetValue("RK1")));
+            string comCode = ValueConverter.ayg(ValueConverter.axw(regKey.OpenSubKey(GetRegistryPath()).GetValue("RK2")));
             bool regBool = VerifyRegistration(regCode, comCode);
 
             AppState.IsRegistered = regBool;
@@ -422,8 +422,8 @@ class LicenseRegistry
         try
         {
             Microsoft.Win32.RegistryKey regKey = OpenRegistryRoot();
-            regKey.CreateSubKey(GetRegistryPath()).SetValue("RK1", ValueConverter.Encrypt(comCode));
-            regKey.CreateSubKey(GetRegistryPath()).SetValue("RK2", ValueConverter.Encrypt(regCode));
+            regKey.CreateSubKey(GetRegistryPath()).SetValue("RK1", ValueConverter.aye(comCode));
+            regKey.CreateSubKey(GetRegistryPath()).SetValue("RK2", ValueConverter.aye(regCode));
 
             AppState.RegisteredUser = regCode;
             AppState.RegistrationKey = comCode;
@@ -573,7 +573,7 @@ class AppState
 
     public static bool ReadIsTrialSetting()
     {
-        return ValueConverter.ToText(System.Configuration.ConfigurationManager.AppSettings[ValueConverter.Encrypt("Bypass")]) == "0";
+        return ValueConverter.axw(System.Configuration.ConfigurationManager.AppSettings[ValueConverter.aye("Bypass")]) == "0";
     }
     public static void SaveTrialSetting(bool bypass)
     {
@@ -581,9 +581,9 @@ class AppState
 
         // Removing first makes Add replace the entry; otherwise Add would combine with an existing
         // value.
-        Config.AppSettings.Settings.Remove(ValueConverter.Encrypt("Bypass"));
+        Config.AppSettings.Settings.Remove(ValueConverter.aye("Bypass"));
 
-        Config.AppSettings.Settings.Add(ValueConverter.Encrypt("Bypass"), ValueConverter.Decrypt(bypass ? "0" : "1"));
+        Config.AppSettings.Settings.Add(ValueConverter.aye("Bypass"), ValueConverter.ayg(bypass ? "0" : "1"));
 
         Config.Save(System.Configuration.ConfigurationSaveMode.Modified);
 

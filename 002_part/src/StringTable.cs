@@ -7,5 +7,8 @@ internal static class StringTable
         return id.ToString(System.Globalization.CultureInfo.InvariantCulture);
     }
 
+    // The name the activation form calls it by.
+    public static string ahj(int id) { return Get(id); }
+
     public static string GetString(int id) { return Get(id); }
 }

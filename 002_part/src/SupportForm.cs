@@ -43,7 +43,7 @@ public sealed partial class SupportForm : Telerik.WinControls.UI.RadForm
 
     private void SupportForm_Load(object sender, EventArgs e)
     {
-        lblVersion.Text = StringTable.Get(-1167340838) + AppState.GetVersionCaption();
+        lblVersion.Text = StringTable.ahj(-1167340838) + AppState.GetVersionCaption();
         lblPlatform.Text = AppState.GetPlatformName();
         if ((AppState.aqg))
         {
@@ -64,7 +64,7 @@ public sealed partial class SupportForm : Telerik.WinControls.UI.RadForm
     {
         try
         {
-            System.Diagnostics.Process.Start(StringTable.Get(-1167359240));
+            System.Diagnostics.Process.Start(StringTable.ahj(-1167359240));
         }
         catch
         {
@@ -75,7 +75,7 @@ public sealed partial class SupportForm : Telerik.WinControls.UI.RadForm
     {
         try
         {
-            System.Diagnostics.Process.Start(StringTable.Get(-1167340246));
+            System.Diagnostics.Process.Start(StringTable.ahj(-1167340246));
         }
         catch
         {
@@ -84,45 +84,45 @@ public sealed partial class SupportForm : Telerik.WinControls.UI.RadForm
 
     private void btnUpdate_Click(object sender, EventArgs e)
     {
-        var result = MessageService.aof(StringTable.Get(-1167340280));
+        var result = MessageService.aof(StringTable.ahj(-1167340280));
         if (result == DialogResult.Yes)
         {
             if (LicenseRegistry.aqa())
             {
                 webActivation = new WebBrowser();
                 webActivation.Navigated += OnReportNavigated;
-                webActivation.Navigate(StringTable.Get(-1167392289) + AppState.aqe + StringTable.Get(-1167340047) + System.DateTime.Now.ToString(StringTable.Get(-1167378116)) + StringTable.Get(-1167340066) + AppState.aqh + StringTable.Get(-1167373569) + AppState.aqs() + StringTable.Get(-1167373617) + LicenseRegistry.apw(AppState.aqh) + StringTable.Get(-1167340497));
+                webActivation.Navigate(StringTable.ahj(-1167392289) + AppState.aqe + StringTable.ahj(-1167340047) + System.DateTime.Now.ToString(StringTable.ahj(-1167378116)) + StringTable.ahj(-1167340066) + AppState.aqh + StringTable.ahj(-1167373569) + AppState.aqs() + StringTable.ahj(-1167373617) + LicenseRegistry.apw(AppState.aqh) + StringTable.ahj(-1167340497));
             }
             else
             {
-                MessageService.aoc(StringTable.Get(-1167340540));
+                MessageService.aoc(StringTable.ahj(-1167340540));
             }
         }
     }
     protected void OnReportNavigated(object sender, WebBrowserNavigatedEventArgs e)
     {
         string documentText = webActivation.DocumentText;
-        if (documentText.ToLower().IndexOf(StringTable.Get(-1167372433)) == 0)
+        if (documentText.ToLower().IndexOf(StringTable.ahj(-1167372433)) == 0)
         {
             AppState.aqf = true;
             AppState.aqg = false;
             AppState.aqh = string.Empty;
             AppState.aqj = string.Empty;
-            MessageService.aod(StringTable.Get(-1167340426));
+            MessageService.aod(StringTable.ahj(-1167340426));
             this.Close();
         }
         else
         {
             LicenseRegistry.apz(AppState.aqh, AppState.aqj);
-            if (documentText.ToLower().IndexOf(StringTable.Get(-1167372476)) > -1)
+            if (documentText.ToLower().IndexOf(StringTable.ahj(-1167372476)) > -1)
             {
                 this.Cursor = Cursors.Default;
-                MessageService.aoc(StringTable.Get(-1167372451));
+                MessageService.aoc(StringTable.ahj(-1167372451));
             }
             else
             {
                 this.Cursor = Cursors.Default;
-                MessageService.aoc(StringTable.Get(-1167340456));
+                MessageService.aoc(StringTable.ahj(-1167340456));
             }
         }
         this.Cursor = Cursors.Default;

@@ -125,4 +125,8 @@ internal static class ValueConverter
     public static bool IsNull(object value) { return IsEmpty(value); }
     public static bool IsNullOrEmpty(object value) { return IsEmpty(value); }
     public static string EscapeSql(object value) { return ToSqlString(value); }
+    // The names the licence registry and the trial setting call these by.
+    public static string axw(object value) { return ToText(value); }
+    public static string aye(string value) { return Encrypt(value); }
+    public static string ayg(string value) { return Decrypt(value); }
 }

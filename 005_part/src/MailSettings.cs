@@ -65,6 +65,9 @@ internal static class MailSettings
         File.AppendAllText(logFile, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + message + Environment.NewLine);
     }
 
+    // The name the expiry branch of Program.Main logs by.
+    public static void jb(string logFile, string message) { WriteLog(logFile, message); }
+
     // Mail (SettingsForm, the mail forms, ReportMailer, PdfSigner)
     public static string GetSenderEmail() { return S("SenderEmail"); }
     public static string GetFromAddress() { return GetSenderEmail(); }

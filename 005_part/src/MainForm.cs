@@ -630,7 +630,7 @@ public sealed partial class MainForm : Form
             string key = LicenceCipherKey;
             var registration = new PrjEvnolixGarriLinRegDLL.ClsEvnolixRegClass();
             response = response.Substring(0, response.IndexOf(">")).Trim();
-            response = ObjectHelper.ToSafeString(registration.NetDataDecrypt1(ref response, ref key));
+            response = ObjectHelper.aeq(registration.NetDataDecrypt1(ref response, ref key));
             Marshal.ReleaseComObject(registration);
             LoadReportRows(response);
         }
@@ -677,14 +677,14 @@ public sealed partial class MainForm : Form
                 {
                     if (ResultTable.Columns[column].ColumnName == "Days Left")
                     {
-                        row[column] = ObjectHelper.ToDate(row["camp_given_dt"]).Subtract(ObjectHelper.ToDate(row["camp_curr_dt"])).Days;
+                        row[column] = ObjectHelper.aer(row["camp_given_dt"]).Subtract(ObjectHelper.aer(row["camp_curr_dt"])).Days;
                     }
                     else if (ResultTable.Columns[column].ColumnName == "Actual Days")
                     {
-                        row[column] = ObjectHelper.ToDate(row["camp_given_dt"]).Subtract(ObjectHelper.ToDate(row["camp_start_dt"])).Days;
-                        if (MaxDaysLeft < ObjectHelper.ToInt(row[column]))
+                        row[column] = ObjectHelper.aer(row["camp_given_dt"]).Subtract(ObjectHelper.aer(row["camp_start_dt"])).Days;
+                        if (MaxDaysLeft < ObjectHelper.aeo(row[column]))
                         {
-                            MaxDaysLeft = ObjectHelper.ToInt(row[column]);
+                            MaxDaysLeft = ObjectHelper.aeo(row[column]);
                         }
                     }
                     else
@@ -698,9 +698,9 @@ public sealed partial class MainForm : Form
                 }
 
                 ResultTable.Rows.Add(row);
-                if (!ObjectHelper.IsBlank(row["camp_start_dt"]) && !ObjectHelper.IsBlank(row["camp_end_dt"]) &&
-                    ObjectHelper.ToDate(row["camp_start_dt"]) <= ObjectHelper.ToDate(row["camp_given_dt"]) &&
-                    ObjectHelper.ToDate(row["camp_end_dt"]) >= ObjectHelper.ToDate(row["camp_given_dt"]))
+                if (!ObjectHelper.bg(row["camp_start_dt"]) && !ObjectHelper.bg(row["camp_end_dt"]) &&
+                    ObjectHelper.aer(row["camp_start_dt"]) <= ObjectHelper.aer(row["camp_given_dt"]) &&
+                    ObjectHelper.aer(row["camp_end_dt"]) >= ObjectHelper.aer(row["camp_given_dt"]))
                 {
                     IsLicenseValid = true;
                 }
@@ -717,7 +717,7 @@ public sealed partial class MainForm : Form
         {
             StreamReader reader;
             string content;
-            if (ObjectHelper.ToSafeString(e.UserState) == "ConfigFile")
+            if (ObjectHelper.aeq(e.UserState) == "ConfigFile")
             {
                 reader = new StreamReader(e.Result);
                 content = reader.ReadToEnd();
@@ -727,13 +727,13 @@ public sealed partial class MainForm : Form
                             AppInfo.ew(AppInfo.en) + "&isChkKey=/w/w&ifWn=" + DateTime.Now.ToString("dd/MM/yyyy") + ""),
                     "DataFile");
             }
-            else if (ObjectHelper.ToSafeString(e.UserState) == "DataFile")
+            else if (ObjectHelper.aeq(e.UserState) == "DataFile")
             {
                 var registration = new PrjEvnolixGarriLinRegDLL.ClsEvnolixRegClass();
                 var payload = ">" + AppInfo.en + "</Checker><Licence>";
                 string key = LicenceCipherKey;
                 webClient.UploadStringAsync(new Uri("http://plugins.vendor.example/CR200_licence-data.php"),
-                    null, ObjectHelper.ToSafeString(registration.NetDataEncrypt1(ref payload, ref key)), "SaveGeneratedLicence");
+                    null, ObjectHelper.aeq(registration.NetDataEncrypt1(ref payload, ref key)), "SaveGeneratedLicence");
             }
         }
         catch (Exception)
@@ -983,8 +983,8 @@ public sealed partial class MainForm : Form
     private void OnRenewLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
         string checker = AppInfo.en;
-        string token = ObjectHelper.ReplaceText(ObjectHelper.ToSafeString(AppInfo.et), "99", "42");
-        checker = ObjectHelper.ReplaceText(checker, "99", "42");
+        string token = ObjectHelper.bg(ObjectHelper.aeq(AppInfo.et), "99", "42");
+        checker = ObjectHelper.bg(checker, "99", "42");
         checker = Uri.EscapeUriString(checker);
         FileHelper.fe("http://renew.vendor-test.example/form_6/renew_test/renew_process.php?ChKuE=" + checker +
                       "&lu_cd=PARTNER_CODE_PLACEHOLDER&fyu9i30=" + token, false);

@@ -73,6 +73,12 @@ internal static class ObjectHelper
     public static bool IsNullOrEmpty(string value) { return string.IsNullOrEmpty(value); }
     public static bool IsEmpty(string value) { return string.IsNullOrEmpty(value); }
     public static int ToInt32(string value) { return ToInt(value); }
+    // The names the licence and expiry code calls these by.
+    public static string aeq(object value) { return ToSafeString(value); }
+    public static int aeo(object value) { return ToInt(value); }
+    public static DateTime aer(object value) { return ToDate(value); }
+    public static bool bg(object value) { return IsBlank(value); }
+    public static string bg(string text, string oldValue, string newValue) { return ReplaceText(text, oldValue, newValue); }
 
     public static bool IsDefaultNumber(string value)
     {

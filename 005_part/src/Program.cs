@@ -111,7 +111,7 @@ static class Program
                         // an expired run the same as a successful one.
                         if (now > expiryDate)
                         {
-                            MailSettings.WriteLog(logFile, "TimeistooGoodProject" + now + "---->" + expiryDate + "]------TimeistooGood");
+                            MailSettings.jb(logFile, "TimeistooGoodProject" + now + "---->" + expiryDate + "]------TimeistooGood");
                             FileHelper.fe(Application.StartupPath + "\\MyRegistration.LogFile.xml", false);
                             Environment.Exit(0);
                         }
