@@ -481,14 +481,13 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
 
         string _keySeparator = StringTable.Get(-1167383463);
         bool _addFlag = false;
-        System.Collections.Generic.HashSet<string> _doneLinks = new System.Collections.Generic.HashSet<string>();
         while (!_addFlag)
         {
             _addFlag = true;
             bool _progress = false;
             foreach (string _s in parentLinks.Keys)
             {
-                if (_doneLinks.Contains(_s)) { continue; }
+                if (addedNodesByKey.ContainsKey(_s)) { continue; }
                 if (nodesByKey.ContainsKey(parentLinks[_s]))
                 {
                     Telerik.WinControls.UI.RadTreeNode _child = nodesByKey[parentLinks[_s]];
@@ -526,7 +525,6 @@ public sealed partial class CellLinkEditorForm : Telerik.WinControls.UI.RadForm
                             this.logBuffer = this.logBuffer + StringTable.Get(-1167388928) + ExtractTagValue(_s, GetFirstSegment(_child.Name)) + StringTable.Get(-1167388928);
                             this.currentNode = _child;
                             this.addedNodesByKey[_s] = InsertNodeCopy(_s, _nparent);
-                            _doneLinks.Add(_s);
                             _progress = true;
                         }
                     }
