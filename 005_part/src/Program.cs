@@ -297,7 +297,7 @@ static class Program
 
                                     // SignFolder runs for the root even when it has no PDFs, while
                                     // the Done and Fail folders are created only when it has some.
-                                    SignFolder(processFolderPath, failFolder, doneFolder);
+                                    SignFolder(processFolderPath, doneFolder, failFolder);
 
                                     MailSettings.WriteLog(logFile, "]------>");
 
@@ -328,7 +328,7 @@ static class Program
                                             {
                                                 Directory.CreateDirectory(firstFail);
                                             }
-                                            SignFolder(firstFolder, firstFail, firstDone);
+                                            SignFolder(firstFolder, firstDone, firstFail);
                                         }
 
                                         for (int second = 0; second < firstSubFolders.Length; second++)
@@ -353,7 +353,7 @@ static class Program
                                                 {
                                                     Directory.CreateDirectory(secondFail);
                                                 }
-                                                SignFolder(secondFolder, secondFail, secondDone);
+                                                SignFolder(secondFolder, secondDone, secondFail);
                                             }
 
                                             for (int third = 0; third < secondSubFolders.Length; third++)
@@ -378,7 +378,7 @@ static class Program
                                                     {
                                                         Directory.CreateDirectory(thirdFail);
                                                     }
-                                                    SignFolder(thirdFolder, thirdFail, thirdDone);
+                                                    SignFolder(thirdFolder, thirdDone, thirdFail);
                                                 }
 
                                                 for (int fourth = 0; fourth < thirdSubFolders.Length; fourth++)
@@ -404,7 +404,7 @@ static class Program
                                                         {
                                                             Directory.CreateDirectory(fourthFail);
                                                         }
-                                                        SignFolder(fourthFolder, fourthFail, fourthDone);
+                                                        SignFolder(fourthFolder, fourthDone, fourthFail);
                                                     }
 
                                                     for (int fifth = 0; fifth < fourthSubFolders.Length; fifth++)
@@ -434,7 +434,7 @@ static class Program
                                                                 {
                                                                     Directory.CreateDirectory(fifthFail);
                                                                 }
-                                                                SignFolder(fifthFolder, fifthFail, fifthDone);
+                                                                SignFolder(fifthFolder, fifthDone, fifthFail);
                                                             }
                                                         }
                                                     }
