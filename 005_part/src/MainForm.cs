@@ -558,7 +558,8 @@ public sealed partial class MainForm : Form
             catch (Exception ex)
             {
                 pendingOutput = PdfSigner.PendingOutputPath;
-                File.Delete(pendingOutput);
+                if (pendingOutput != string.Empty)
+                    File.Delete(pendingOutput);
                 PdfSigner.PendingSourcePath = string.Empty;
                 PdfSigner.PendingOutputPath = string.Empty;
                 ShowStatus(ex.Message);

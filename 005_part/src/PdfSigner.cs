@@ -83,7 +83,7 @@ internal sealed class PdfSigner
             foreach (string file in Files)
             {
                 WriteLog(PagePath, "File Exist : ");
-                if (file.Substring(file.LastIndexOf('.')).ToUpper() == ".PDF" && file.ToLower().IndexOf("_all") == -1)
+                if (Path.GetExtension(file).ToUpper() == ".PDF" && file.ToLower().IndexOf("_all") == -1)
                 {
                     string name = Path.GetFileName(file);
                     WriteLog(PagePath, ResourceStrings.Get(1504824994) + name);
@@ -822,6 +822,8 @@ internal sealed class PdfSigner
         {
             ms.Close();
         }
+        PendingSourcePath = string.Empty;
+        PendingOutputPath = string.Empty;
     }
     #endregion
 
@@ -975,7 +977,7 @@ internal sealed class PdfSigner
             foreach (string file in Files)
             {
                 pagePassword = string.Empty;
-                if (file.Substring(file.LastIndexOf('.')).ToUpper() == ".PDF" && file.ToLower().IndexOf("_all") == -1)
+                if (Path.GetExtension(file).ToUpper() == ".PDF" && file.ToLower().IndexOf("_all") == -1)
                 {
                     string name = Path.GetFileName(file);
                     if (tempPageLocator_Details_Arr != null && tempPageLocator_Details_Arr.Length > 1)
@@ -988,7 +990,7 @@ internal sealed class PdfSigner
                             pagePassword = dfdsArr[1];
                     }
                     if (LicenseManager.GetTrialCountValue() < AppInfo.eq)
-                        SignFile(SignReason, SignContact, SignLocation, SignDate, Approved, file, filedestination + @"\\" + name, append, encryptFile, pagePassword, appendsign);
+                        SignFile(SignReason, SignContact, SignLocation, SignDate, Approved, file, filedestination + @"\\" + name, append, encryptFile, pagePassword, appendsign, keyPassword);
                     else
                         throw new Exception(ResourceStrings.Get(1504818502));
                 }
@@ -1000,7 +1002,8 @@ internal sealed class PdfSigner
                 Files = Directory.GetFiles(folder);
                 foreach (string file in Files)
                 {
-                    if (file.Substring(file.LastIndexOf('.')).ToUpper() == ".PDF" && file.ToLower().IndexOf("_all") == -1)
+                    pagePassword = string.Empty;
+                    if (Path.GetExtension(file).ToUpper() == ".PDF" && file.ToLower().IndexOf("_all") == -1)
                     {
                         string name = Path.GetFileName(file);
                         if (tempPageLocator_Details_Arr != null && tempPageLocator_Details_Arr.Length > 1)
@@ -1014,7 +1017,7 @@ internal sealed class PdfSigner
                             }
                         }
                         if (LicenseManager.GetTrialCountValue() < AppInfo.eq)
-                            SignFile(SignReason, SignContact, SignLocation, SignDate, Approved, file, filedestination + @"\\" + name, append, encryptFile, pagePassword);
+                            SignFile(SignReason, SignContact, SignLocation, SignDate, Approved, file, filedestination + @"\\" + name, append, encryptFile, pagePassword, appendsign, keyPassword);
                         else
                             throw new Exception(ResourceStrings.Get(1504818502));
                     }
