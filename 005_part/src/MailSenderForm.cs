@@ -33,7 +33,16 @@ public sealed class MailSenderForm : Form
 
     private void button2_Click(object sender, EventArgs e)
     {
-        this.RunDefault();
+        // Send stays disabled while a run is in progress, so DoEvents cannot start a second one.
+        this.button2.Enabled = false;
+        try
+        {
+            this.RunDefault();
+        }
+        finally
+        {
+            this.button2.Enabled = true;
+        }
     }
 
     private void button1_Click(object sender, EventArgs e)
@@ -81,8 +90,7 @@ public sealed class MailSenderForm : Form
                 (float)(this.progressBar.Width / 3 - 10), (float)(this.progressBar.Height / 2 - 7));
 
             this.ttMessages.SetToolTip(this.progressBar, msg);
-            // DoEvents keeps the form responsive because sending runs on the UI thread. It also
-            // lets Send be clicked again while a run is in progress.
+            // DoEvents keeps the form responsive because sending runs on the UI thread.
             Application.DoEvents();
     }
 
@@ -198,11 +206,8 @@ public sealed class MailSenderForm : Form
                         BounceBackFileContent = string.Empty;
                         foreach (string str3 in files)
                         {
-                            // Only top-level files ending in ".CSV" are kept. A name with no '.'
-                            // makes LastIndexOf return -1 and Substring throw. That exception
-                            // reaches the empty catch below, which ends the whole bounce-back run
-                            // without a log or a message.
-                            if (str3.Substring(str3.LastIndexOf('.')).ToUpper() == ".CSV" && !str3.Contains(@"\CSV\"))
+                            // Only top-level files ending in ".CSV" are kept.
+                            if (Path.GetExtension(str3).ToUpper() == ".CSV" && !str3.Contains(@"\CSV\"))
                             { 
                                 // Each CSV is checked against the last dirCount days, oldest
                                 // first. With dirCount 3 it tries today-2, today-1 and today. If
@@ -251,7 +256,7 @@ public sealed class MailSenderForm : Form
                                                     // settings, and the whole run stops at once. Rows
                                                     // already handled are counted, but Output.txt is not
                                                     // written.
-                                                    if (MailSettings.GetCcList() != string.Empty && !Regex.Match(MailSettings.GetCcList(), "^(?(\")(\".+?(?<!\\\\)\"@)|(([0-9a-z]((\\.(?!\\.))|[-!#\\$%&\\'\\*\\+/=\\?\\^`\\{\\}\\|~\\w])*)(?<=[0-9a-z])@))(?(\\[)(\\[(\\d{1,3}\\.){3}\\d{1,3}\\])|(([0-9a-z][-\\w]*[0-9a-z]*\\.)+[a-z0-9][\\-a-z0-9]{0,22}[a-z0-9]))$").Success) 
+                                                    if (MailSettings.GetCcList() != string.Empty && !Regex.Match(MailSettings.GetCcList(), "^(?(\")(\".+?(?<!\\\\)\"@)|(([0-9a-z]((\\.(?!\\.))|[-!#\\$%&\\'\\*\\+/=\\?\\^`\\{\\}\\|~\\w])*)(?<=[0-9a-z])@))(?(\\[)(\\[(\\d{1,3}\\.){3}\\d{1,3}\\])|(([0-9a-z][-\\w]*[0-9a-z]*\\.)+[a-z0-9][\\-a-z0-9]{0,22}[a-z0-9]))$", RegexOptions.IgnoreCase).Success) 
                                                     {
                                                         this.ShowMessage(MailSettings.GetCcList() + " is not a valid Email address format");
                                                         MailSettings.SetCcList(string.Empty);
@@ -357,15 +362,17 @@ public sealed class MailSenderForm : Form
                                                         {
                                                             find = true;
                                                             Attachements = new string[] { BounceBackFiles[k] };
-                                                            // This branch copies to BounceBackOutputFodler even
-                                                            // when that value is empty, which gives a path
-                                                            // rooted at "\". It does not break out of the loop,
+                                                            // The copy goes to BounceBackOutputFodler only when
+                                                            // one is given. It does not break out of the loop,
                                                             // so a later matching file replaces the attachment.
-                                                            File.Copy(BounceBackFiles[k], BounceBackOutputFodler + @"\" + this.acno, true);
-                                                            FileHelper2.WaitForFile(BounceBackOutputFodler + @"\" + this.acno);
+                                                            if (BounceBackOutputFodler != string.Empty)
+                                                            {
+                                                                File.Copy(BounceBackFiles[k], BounceBackOutputFodler + @"\" + this.acno, true);
+                                                                FileHelper2.WaitForFile(BounceBackOutputFodler + @"\" + this.acno);
+                                                            }
 
                                                             TxtOutputFile = BounceBackFiles[k];
-                                                            if (UseExcel)
+                                                            if (UseExcel && BounceBackOutputFodler != string.Empty)
                                                             {
                                                                 try
                                                                 {
@@ -508,6 +515,7 @@ public sealed class MailSenderForm : Form
                     }
                     catch (Exception)
                     {
+                        throw;
                     }
                 }
             }
@@ -546,7 +554,7 @@ public sealed class MailSenderForm : Form
                             {
                                 MailSender Sender = new MailSender();
                                 string UserGeneratedText = MailSettings.GetCcList();
-                                if ((MailSettings.GetCcList() != string.Empty) && !Regex.Match(MailSettings.GetCcList(), "^(?(\")(\".+?(?<!\\\\)\"@)|(([0-9a-z]((\\.(?!\\.))|[-!#\\$%&\\'\\*\\+/=\\?\\^`\\{\\}\\|~\\w])*)(?<=[0-9a-z])@))(?(\\[)(\\[(\\d{1,3}\\.){3}\\d{1,3}\\])|(([0-9a-z][-\\w]*[0-9a-z]*\\.)+[a-z0-9][\\-a-z0-9]{0,22}[a-z0-9]))$").Success)
+                                if ((MailSettings.GetCcList() != string.Empty) && !Regex.Match(MailSettings.GetCcList(), "^(?(\")(\".+?(?<!\\\\)\"@)|(([0-9a-z]((\\.(?!\\.))|[-!#\\$%&\\'\\*\\+/=\\?\\^`\\{\\}\\|~\\w])*)(?<=[0-9a-z])@))(?(\\[)(\\[(\\d{1,3}\\.){3}\\d{1,3}\\])|(([0-9a-z][-\\w]*[0-9a-z]*\\.)+[a-z0-9][\\-a-z0-9]{0,22}[a-z0-9]))$", RegexOptions.IgnoreCase).Success)
                                 {
                                     this.ShowMessage(MailSettings.GetCcList() + " is not a valid Email address format");
                                     this.WriteLog(MailSettings.GetCcList() + " is not a valid Email address format");
@@ -654,14 +662,17 @@ public sealed class MailSenderForm : Form
                                         find = true;
                                         Attachements = new string[] { BounceBackFiles[k] };
                                         // The copy happens before the UseExcel check, so even
-                                        // plain sends copy the file into BounceBackOutputFodler.
-                                        // An empty value there gives a path rooted at "\".
-                                        File.Copy(BounceBackFiles[k], BounceBackOutputFodler + @"\" + this.acno, true);
-                                        FileHelper2.WaitForFile(BounceBackOutputFodler + @"\" + this.acno);
+                                        // plain sends copy the file into BounceBackOutputFodler
+                                        // when one is given.
+                                        if (BounceBackOutputFodler != string.Empty)
+                                        {
+                                            File.Copy(BounceBackFiles[k], BounceBackOutputFodler + @"\" + this.acno, true);
+                                            FileHelper2.WaitForFile(BounceBackOutputFodler + @"\" + this.acno);
+                                        }
 
                                         TxtOutputFile = BounceBackFiles[k];
                                         this.WriteLog(@"Copied Bounce Back to Output folder");
-                                        if (!UseExcel)
+                                        if (!UseExcel || BounceBackOutputFodler == string.Empty)
                                         {
                                             break;
                                         }

@@ -375,8 +375,6 @@ public sealed class SettingsForm : Form
                 return;
             }
 
-            // The pattern holds only lowercase letters, so an address with capitals fails the
-            // match and blocks the save.
             string pattern = @"^(?!\.)(""([^""\r\\]|\\[""\r\\])*""|"
                             + @"([-a-z0-9!#$%&'*+/=?^_`{|}~]|(?<!\.)\.)*)(?<!\.)"
                             + @"@[a-z0-9][\w\.-]*[a-z0-9]\.[a-z][a-z\.]*[a-z]$";
@@ -384,7 +382,7 @@ public sealed class SettingsForm : Form
             // This check is always true here, because empty text has already returned above.
             if (str != string.Empty)
             {
-                Regex reg1 = new Regex(pattern);
+                Regex reg1 = new Regex(pattern, RegexOptions.IgnoreCase);
                 Match c1 = reg1.Match(str);
                 if (!c1.Success)
                 {
@@ -445,7 +443,7 @@ public sealed class SettingsForm : Form
                                     + @"([-a-z0-9!#$%&'*+/=?^_`{|}~]|(?<!\.)\.)*)(?<!\.)"
                                     + @"@[a-z0-9][\w\.-]*[a-z0-9]\.[a-z][a-z\.]*[a-z]$";
 
-                    Regex reg1 = new Regex(pattern);
+                    Regex reg1 = new Regex(pattern, RegexOptions.IgnoreCase);
                     Match c1 = reg1.Match(Sender);
                     if (!c1.Success)
                     {
