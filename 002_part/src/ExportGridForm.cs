@@ -15,7 +15,7 @@ public sealed class ExportGridForm : RadForm
     /// </summary>
     private const string DateFormat = @"yyyy-MM-dd hh-mm-ss";
     private const string ReportDateFormat = @"MM/dd/yyyy";
-    private const string DateLabelText = @"Tuesday, July 12, 2016";
+    private const string DateLabelFormat = @"dddd, MMMM d, yyyy";
     private const string ReportTitleText = @"Report Title: ";
     private const string UserNameText = @"User Name: ";
     private const string ReportTimeText = @"Report Time: ";
@@ -338,7 +338,7 @@ public sealed class ExportGridForm : RadForm
         this.bmDateLabel.Name = "bmDateLabel";
         this.bmDateLabel.Size = new System.Drawing.Size(255, 18);
         this.bmDateLabel.TabIndex = 1;
-        this.bmDateLabel.Text = DateLabelText;
+        this.bmDateLabel.Text = DateTime.Now.ToString(DateLabelFormat);
         this.bmDateLabel.Visible = false;
         this.bmCancelButton.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
         this.bmCancelButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;

@@ -95,9 +95,9 @@ public sealed class RecordEditForm2 : Telerik.WinControls.UI.RadForm
     {
         // load selection list for display setting
         string strSql = "select FilingDataDisplayId, FilingDataDisplayDesc from FilingDataDisplay";
-        // The display list is filtered only when a record id is set. Otherwise every display row
-        // is listed.
-        if (GetRecordId() != String.Empty)
+        // The display list is filtered only when a record id is set outside edit mode, where the
+        // id is the record's own FilingDataId. Otherwise every display row is listed.
+        if (GetRecordId() != String.Empty && GetMode() != "EF")
             strSql += " where MainFilerId = '" + GetRecordId().Replace("'", "''") + "'";
         DataTable daDataType = objInvar.GetDataTable(strSql);
         // Placeholder row at index 0 with an empty id. Choosing it makes the selected value empty,
@@ -199,11 +199,11 @@ public sealed class RecordEditForm2 : Telerik.WinControls.UI.RadForm
         // A blank reference skips the file check entirely.
         if (txtReferenceUrl.Text.Trim() != String.Empty)
         {
-            // Text containing "http" is checked with File.Exists as given. Any other text is
+            // Text containing "http" must be a well-formed web address. Any other text is
             // resolved against the application's startup folder.
             if (txtReferenceUrl.Text.Contains("http"))
             {
-                if (!File.Exists(txtReferenceUrl.Text))
+                if (!Uri.IsWellFormedUriString(txtReferenceUrl.Text, UriKind.Absolute))
                 {
                     MessageService.ShowWarning("Provided URL does not exist");
                     return;

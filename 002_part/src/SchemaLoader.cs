@@ -18,6 +18,7 @@ public class SchemaLoader
     private DataTable RelationsTable;
     private DataTable SecondaryRelationsTable;
     private DataTable LabelsTable;
+    private HashSet<string> LabelKeys;
     private DataTable SimpleTypesTable;
     private DataTable MappedColumnsTable;
     private Dictionary<string, string> ValueIdentifiers;
@@ -206,6 +207,7 @@ public class SchemaLoader
             LabelsTable.Columns[StringTable.Get(-1167353200)]
         };
         LabelsTable.PrimaryKey = LabelsPrimaryKey;
+        LabelKeys = new HashSet<string>();
         // The relation counter is reset here together with the table, so ids restart at 1 on each
         // LoadSchema.
         RelationId = 0;
@@ -1072,7 +1074,7 @@ public class SchemaLoader
 
     /// <summary>
     /// The label primary key is label role, separator, element id. A second label with the same
-    /// role for the same element makes Rows.Add fail once constraints are enforced.
+    /// role for the same element (another language) is skipped, so the first one read is kept.
     /// </summary>
     private void AddLabel(XmlNode Locator, XmlNode Label)
     {
@@ -1086,6 +1088,8 @@ public class SchemaLoader
         labelRow[StringTable.Get(-1167353200)] = ValueConverter.ToText(labelRow[StringTable.Get(-1167386431)])
             + StringTable.Get(-1167388834) + ValueConverter.ToText(labelRow[StringTable.Get(-1167385722)]);
         labelRow[StringTable.Get(-1167378420)] = Label.InnerText;
+        if (!LabelKeys.Add(ValueConverter.ToText(labelRow[StringTable.Get(-1167353200)])))
+            return;
         LabelsTable.Rows.Add(labelRow);
     }
 
