@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -82,7 +83,7 @@ namespace Tests.Signing
             NewFolder();
             SettingsForm form = new SettingsForm();
             form.Show();
-            Field<TextBox>(form, "senderTB").Text = "signer@example.org";
+            Field<TextBox>(form, "senderTB").Text = "Signer@Example.org";
             Field<TextBox>(form, "smtpPORTTB").Text = "127.0.0.1";
             Field<TextBox>(form, "loginTB").Text = "signer";
             Field<TextBox>(form, "SMTPPasswordTB").Text = "secret";
@@ -106,7 +107,7 @@ namespace Tests.Signing
 
             MailSettings.Load();
 
-            Assert.Equal("signer@example.org", MailSettings.GetFromAddress());
+            Assert.Equal("Signer@Example.org", MailSettings.GetFromAddress());
             Assert.Equal("127.0.0.1", MailSettings.GetSmtpHost());
             Assert.Equal("signer", MailSettings.GetUserName());
             Assert.Equal("secret", MailSettings.GetSmtpPassword());
@@ -116,7 +117,7 @@ namespace Tests.Signing
             Assert.False(MailSettings.UseOutlook());
         }
 
-        private static string Send(string folder, string csv, SmtpListener listener)
+        private static string Send(string folder, string csv, SmtpListener listener, string cc = "")
         {
             File.WriteAllText(Path.Combine(folder, "list.csv"), csv);
             MailSettings.SetSenderEmail("signer@example.org");
@@ -127,7 +128,7 @@ namespace Tests.Signing
             // what AttachmentMailerForm's OK stores for the form it opens
             MailSettings.SetCsvPath(Path.Combine(folder, "list.csv"));
             MailSettings.SetFolderPath(Path.Combine(folder, "out"));
-            MailSettings.SetCc(string.Empty);
+            MailSettings.SetCc(cc);
             MailSettings.SetSubject("Your monthly file");
             MailSettings.SetBody("Please find your file attached.");
             MailSenderForm form = new MailSenderForm();
@@ -146,7 +147,7 @@ namespace Tests.Signing
             File.WriteAllText(Path.Combine(folder, "out", "bob.csv"), "B-2,200");
             SmtpListener listener = new SmtpListener();
 
-            string output = Send(folder, "alice@example.org,alice.csv\nbob@example.org,bob.csv\n", listener);
+            string output = Send(folder, "alice@example.org,alice.csv\nbob@example.org,bob.csv\n", listener, "Archive@Example.org");
 
             Assert.Equal(2, listener.Messages.Count);
             string[] names = { "alice", "bob" };
@@ -154,10 +155,53 @@ namespace Tests.Signing
             {
                 Assert.Contains("To: " + names[i] + "@example.org", listener.Messages[i]);
                 Assert.Contains("Subject: Your monthly file", listener.Messages[i]);
+                Assert.Contains("Cc: Archive@Example.org", listener.Messages[i]);
                 Assert.Contains("filename=" + names[i] + ".csv", listener.Messages[i]);
                 Assert.DoesNotContain("filename=" + names[1 - i] + ".csv", listener.Messages[i]);
                 Assert.Contains(names[i] + "@example.org," + names[i] + ".csv,Password Changed", output);
             }
+        }
+
+        [Fact]
+        public void SendClickedAgainDuringARunMailsEachRowOnce()
+        {
+            string folder = NewFolder();
+            File.WriteAllText(Path.Combine(folder, "out", "alice.csv"), "A-1,100");
+            File.WriteAllText(Path.Combine(folder, "out", "bob.csv"), "B-2,200");
+            SmtpListener listener = new SmtpListener();
+            System.Windows.Forms.Timer again = new System.Windows.Forms.Timer { Interval = 1 };
+            again.Tick += (s, e) =>
+            {
+                again.Stop();
+                foreach (Form open in Application.OpenForms)
+                    if (open is MailSenderForm)
+                        Field<Button>(open, "button2").PerformClick();
+            };
+            again.Start();
+
+            Send(folder, "alice@example.org,alice.csv\nbob@example.org,bob.csv\n", listener);
+
+            Assert.False(again.Enabled);
+            Assert.Equal(2, listener.Messages.Count);
+        }
+
+        // Bounce-back: the CSVs beside the input whose names hold one of the last DaysBack dates
+        // list the rows to send again; other files there are passed over.
+        [Fact]
+        public void BounceBackSendsTheDatedFilesRowsAndPassesOverAFileWithoutExtension()
+        {
+            string folder = NewFolder();
+            File.WriteAllText(MailSettings.FilePath, "<settings><setting key=\"UseDailyFiles\">true</setting><setting key=\"DaysBack\">1</setting></settings>");
+            MailSettings.Load();
+            File.WriteAllText(Path.Combine(folder, "README"), "not a list");
+            File.WriteAllText(Path.Combine(folder, "bounced-" + DateTime.Now.ToString("ddMMyyyy") + ".csv"), "alice@example.org,alice.csv\n");
+            File.WriteAllText(Path.Combine(folder, "out", "alice.csv"), "A-1,100");
+            SmtpListener listener = new SmtpListener();
+
+            string output = Send(folder, "alice@example.org,alice.csv\nbob@example.org,bob.csv\n", listener);
+
+            Assert.Contains("To: alice@example.org", listener.Messages.Single());
+            Assert.Contains("alice@example.org,alice.csv,Password Changed", output);
         }
 
         [Fact]

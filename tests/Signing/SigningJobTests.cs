@@ -64,6 +64,19 @@ namespace Tests.Signing
             Assert.Equal(3, Directory.GetFiles(source).Length);
         }
 
+        // Folder mode, by the mode id the signer compares, in the folder and its subfolders.
+        [Fact]
+        public void FolderModePassesOverFilesWithoutAnExtension()
+        {
+            ResetSettings();
+            string source = NewFolder(), signedFolder = NewFolder();
+            Directory.CreateDirectory(Path.Combine(source, "sub"));
+            File.WriteAllText(Path.Combine(source, "README"), "text");
+            File.WriteAllText(Path.Combine(source, "sub", "NOTES"), "text");
+            new PdfSigner(source, signedFolder).QueueSigning("", "", "", DateTime.Now, false, ResourceStrings.Get(1504830583), false, false);
+            Assert.Empty(Directory.GetFiles(signedFolder));
+        }
+
         [Fact]
         public void SignDirectoryOnAnEmptyFolderWritesNothing()
         {

@@ -194,6 +194,17 @@ namespace Tests.Xbrl
         }
 
         [Fact]
+        public void ReportPreviewWithItsTableHeaderShowsTodaysDate()
+        {
+            xbrl::ExportGridForm preview = new xbrl::ExportGridForm(new DataTable(), true, form, xbrl::Granularity.GenerationMode.PL);
+            preview.Show();
+            RadLabel date = (RadLabel)typeof(xbrl::ExportGridForm).GetField("bmDateLabel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(preview);
+            Assert.True(date.Visible);
+            Assert.Equal(DateTime.Today, DateTime.Parse(date.Text));
+            preview.Dispose();
+        }
+
+        [Fact]
         public void ExportToExcelWritesTheSheetsAndTheFacts()
         {
             DataRow row = LinkableElementRow();

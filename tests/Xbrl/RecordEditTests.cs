@@ -112,6 +112,27 @@ namespace Tests.Xbrl
             dialog.Close();
         }
 
+        // Edit mode: the record id is the record's own FilingDataId.
+        [Fact]
+        public void EditKeepsTheStoredDisplaySettingAndTakesAWebReference()
+        {
+            DataAccessor db = DatabaseFactory.Create();
+            db.ePCExecute("insert into FilingDataDisplay values ('d-1', 'Table', 'filer-1'), ('d-2', 'Text', 'filer-1')");
+            db.ePCExecute("insert into FilingData (FilingDataId, FilingDataLabel, FilingDataDisplayId, ValueId, FilingDataElement, FilingDataPeriodType) values ('f-1', 'Revenues', 'd-2', 1, 'us-gaap:Revenues', 'instant')");
+            DataTable records = db.GetDataTable("select FilingDataId, FilingDataLabel, FilingDataDisplayId from FilingData");
+            records.PrimaryKey = new[] { records.Columns[0] };
+            xbrl::RecordEditForm2 dialog = new xbrl::RecordEditForm2();
+            dialog.SetMode("EF");
+            dialog.SetRecordId("f-1");
+            dialog.SetRecords(records);
+            dialog.Show();
+            Field<RadTextBox>(dialog, "txtReferenceUrl").Text = "https://example.org/revenues";
+            List<string> shown = Drive(Field<RadButton>(dialog, "btnOkay").PerformClick, null, "OK");
+
+            Assert.Empty(shown);
+            Assert.Equal(new object[] { "d-2", "https://example.org/revenues" }, db.GetDataTable("select FilingDataDisplayId, FilingDataReference from FilingData").Rows[0].ItemArray);
+        }
+
         private static xbrl::DetailForm ShowDetails()
         {
             xbrl::DetailForm details = new xbrl::DetailForm();
