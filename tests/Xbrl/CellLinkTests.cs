@@ -198,7 +198,7 @@ namespace Tests.Xbrl
         {
             xbrl::ExportGridForm preview = new xbrl::ExportGridForm(new DataTable(), true, form, xbrl::Granularity.GenerationMode.PL);
             preview.Show();
-            RadLabel date = (RadLabel)typeof(xbrl::ExportGridForm).GetField("bmDateLabel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(preview);
+            RadLabel date = Reflect.Field<RadLabel>(preview, "bmDateLabel");
             Assert.True(date.Visible);
             Assert.Equal(DateTime.Today, DateTime.Parse(date.Text));
             preview.Dispose();
